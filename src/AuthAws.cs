@@ -20,63 +20,63 @@ namespace Chilkat {
 		/// All imports bind to the same native library by name and use the Unicode character set,
 		/// so strings cross the boundary as UTF-16 (LPWStr) in both directions.
 		/// </summary>
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAwsU_CreateW();
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAwsU_DisposeW(IntPtr handle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAwsU_accessKeyW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAwsU_putAccessKeyW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAwsU_canonicalizedResourceV2W(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAwsU_putCanonicalizedResourceV2W(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAwsU_debugLogFilePathW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAwsU_putDebugLogFilePathW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAwsU_lastErrorHtmlW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAwsU_lastErrorTextW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAwsU_lastErrorXmlW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern int CkAuthAwsU_getLastMethodSuccessW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAwsU_putLastMethodSuccessW(IntPtr objHandle, int newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAwsU_precomputedMd5W(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAwsU_putPrecomputedMd5W(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAwsU_precomputedSha256W(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAwsU_putPrecomputedSha256W(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAwsU_regionW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAwsU_putRegionW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAwsU_secretKeyW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAwsU_putSecretKeyW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAwsU_serviceNameW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAwsU_putServiceNameW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern int CkAuthAwsU_getSignatureVersionW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAwsU_putSignatureVersionW(IntPtr objHandle, int newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern int CkAuthAwsU_getVerboseLoggingW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAwsU_putVerboseLoggingW(IntPtr objHandle, int newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAwsU_versionW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern int CkAuthAwsU_SaveLastErrorW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string path);
 		/// <summary>
 		/// Set true by both constructors and cleared on the first disposal, so the native dispose

@@ -19,74 +19,74 @@ namespace Chilkat {
 		/// Same binding and string rules as the other wrappers: one native library, UTF-16 strings,
 		/// and booleans passed as int.
 		/// </summary>
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAzureADU_Create2W(int bCallbackOwned);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_DisposeW(IntPtr handle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAzureADU_accessTokenW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_putAccessTokenW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAzureADU_clientIdW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_putClientIdW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAzureADU_clientSecretW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_putClientSecretW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAzureADU_debugLogFilePathW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_putDebugLogFilePathW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAzureADU_lastErrorHtmlW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAzureADU_lastErrorTextW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAzureADU_lastErrorXmlW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern int CkAuthAzureADU_getLastMethodSuccessW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_putLastMethodSuccessW(IntPtr objHandle, int newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern int CkAuthAzureADU_getNumSecondsRemainingW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAzureADU_resourceW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_putResourceW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAzureADU_tenantIdW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_putTenantIdW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern int CkAuthAzureADU_getValidW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern int CkAuthAzureADU_getVerboseLoggingW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_putVerboseLoggingW(IntPtr objHandle, int newPropVal);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAzureADU_versionW(IntPtr objHandle);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern int CkAuthAzureADU_ObtainAccessTokenW(IntPtr objHandle, IntPtr connection);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern IntPtr CkAuthAzureADU_ObtainAccessTokenAsyncW(IntPtr objHandle, IntPtr connection);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern int CkAuthAzureADU_SaveLastErrorW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string path);
 		/// <summary>
 		/// Callback setters pass a managed delegate to native code. The marshaller keeps the
 		/// delegate alive only for the duration of the setter call, so the caller must keep its own
 		/// reference for as long as the native side may invoke it.
 		/// </summary>
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_setFnAbortCheckW(IntPtr objHandle, AbortCheck delegateFn);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_setFnPercentDoneW(IntPtr objHandle, PercentDone delegateFn);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_setFnProgressInfoW(IntPtr objHandle, ProgressInfo delegateFn);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_setFnTaskIdCompletedW(IntPtr objHandle, TaskIdCompleted delegateFn);
-		[DllImport("chilkatDnCore-9_5_0", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
+		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern void CkAuthAzureADU_setFnTextDataW(IntPtr objHandle, TextData delegateFn);
 		/// <summary>
 		/// Guarantees that the native dispose call runs at most once per instance, whether reached

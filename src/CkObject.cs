@@ -132,7 +132,7 @@ namespace Chilkat {
 	    /// Native strings come back as UTF-16, so PtrToStringUni reads up to the first null
 	    /// character. A zero pointer maps to null rather than an empty string.
 	    /// </summary>
-	    public string ckFromUni(System.IntPtr pUni)
+	    public static string ckFromUni(System.IntPtr pUni)
 	    {
 		    if (pUni == System.IntPtr.Zero)
 			    return null;

@@ -19,98 +19,98 @@ namespace Chilkat {
         /// All imports use CharSet.Unicode, so strings cross as UTF-16; the "W" entry points are
         /// the wide-character forms that match this.
         /// </summary>
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkCsvU_CreateW();
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkCsvU_DisposeW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_getAutoTrimW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkCsvU_putAutoTrimW(IntPtr pObj, int newVal);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_getCrlfW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkCsvU_putCrlfW(IntPtr pObj, int newVal);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkCsvU_debugLogFilePathW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkCsvU_putDebugLogFilePathW(IntPtr pObj, string newVal);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkCsvU_delimiterW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkCsvU_putDelimiterW(IntPtr pObj, string newVal);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_getEscapeBackslashW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkCsvU_putEscapeBackslashW(IntPtr pObj, int newVal);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_getHasColumnNamesW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkCsvU_putHasColumnNamesW(IntPtr pObj, int newVal);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkCsvU_lastErrorHtmlW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkCsvU_lastErrorTextW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkCsvU_lastErrorXmlW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_getLastMethodSuccessW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkCsvU_putLastMethodSuccessW(IntPtr pObj, int newVal);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_getNumColumnsW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_getNumRowsW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_getVerboseLoggingW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkCsvU_putVerboseLoggingW(IntPtr pObj, int newVal);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkCsvU_versionW(IntPtr pObj);
 
         /// <summary>
         /// Native methods report success as an int, where zero means failure and any other value
         /// means success; the public wrappers map this to bool.
         /// </summary>
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_DeleteColumnW(IntPtr pObj, int index);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_DeleteColumnByNameW(IntPtr pObj, string columnName);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_DeleteRowW(IntPtr pObj, int index);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkCsvU_getCellW(IntPtr pObj, int row, int col);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkCsvU_getCellByNameW(IntPtr pObj, int rowIndex, string columnName);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkCsvU_getColumnNameW(IntPtr pObj, int index);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_GetIndexW(IntPtr pObj, string columnName);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_GetNumColsW(IntPtr pObj, int row);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_LoadFileW(IntPtr pObj, string path);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_LoadFile2W(IntPtr pObj, string filename, string charset);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_LoadFromStringW(IntPtr pObj, string csvData);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_RowMatchesW(IntPtr pObj, int rowIndex, string matchPattern, int caseSensitive);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_SaveFileW(IntPtr pObj, string path);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_SaveFile2W(IntPtr pObj, string filename, string charset);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_SaveLastErrorW(IntPtr pObj, string path);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkCsvU_saveToStringW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_SetCellW(IntPtr pObj, int row, int col, string content);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_SetCellByNameW(IntPtr pObj, int rowIndex, string columnName, string contentStr);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_SetColumnNameW(IntPtr pObj, int index, string columnName);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkCsvU_SortByColumnW(IntPtr pObj, string columnName, int ascending, int caseSensitive);
 
 

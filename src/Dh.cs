@@ -15,56 +15,56 @@ namespace Chilkat {
         /// <summary>
         /// The imports follow the same Unicode, wide-character convention as the Csv wrapper.
         /// </summary>
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkDhU_CreateW();
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkDhU_DisposeW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkDhU_debugLogFilePathW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkDhU_putDebugLogFilePathW(IntPtr pObj, string newVal);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkDhU_getGW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkDhU_lastErrorHtmlW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkDhU_lastErrorTextW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkDhU_lastErrorXmlW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkDhU_getLastMethodSuccessW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkDhU_putLastMethodSuccessW(IntPtr pObj, int newVal);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkDhU_pW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkDhU_getVerboseLoggingW(IntPtr pObj);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkDhU_putVerboseLoggingW(IntPtr pObj, int newVal);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkDhU_versionW(IntPtr pObj);
 
         /// <summary>
         /// The public value E and the shared key K come back as strings, not numbers, so large
         /// values cross the boundary without overflowing an int.
         /// </summary>
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkDhU_createEW(IntPtr pObj, int numBits);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern IntPtr CkDhU_findKW(IntPtr pObj, string E);
         /// <summary>
         /// The prime is given by a bit count and exchanged as a string, while the generator G is a
         /// plain int.
         /// </summary>
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkDhU_GenPGW(IntPtr pObj, int numBits, int G);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkDhU_SaveLastErrorW(IntPtr pObj, string path);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkDhU_SetPGW(IntPtr pObj, string p, int g);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern int CkDhU_UnlockComponentW(IntPtr pObj, string unlockCode);
-        [DllImport("chilkatDnCore-9_5_0", CharSet=CharSet.Unicode)]
+        [DllImport(ChilkatConst.DllPath, CharSet=CharSet.Unicode)]
         private static extern void CkDhU_UseKnownPrimeW(IntPtr pObj, int index);
 
 

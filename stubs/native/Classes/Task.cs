@@ -1,0 +1,116 @@
+// Stand-in for the native library cyviLin-9_5_0: Task, made by every ...Async call. Run starts the
+// captured call on a background thread; the result, status and error text are read back here, and
+// TaskIdCompleted fires on the object that made the task when it ends.
+using System.Reflection;
+
+namespace Native.Classes;
+
+public class Task : NObj
+{
+    static int lastId = -1;
+    [ThreadStatic] internal static Task Current;
+
+    NObj target;
+    MethodInfo method;
+    object[] args;
+    object result;
+    volatile string status = "empty";
+    volatile bool canceled;
+    readonly ManualResetEventSlim done = new(true);
+
+    public int TaskId { get; } = Interlocked.Increment(ref lastId);
+    public string UserData { get; set; } = "";
+    public int HeartbeatMs { get; set; }
+    public int PercentDoneValue;
+    public string Status => status;
+    public int StatusInt => status switch { "empty" => 0, "loaded" => 1, "queued" => 2, "running" => 3, "canceled" => 4, "aborted" => 5, _ => 7 };
+    public bool Finished => status is "canceled" or "aborted" or "completed";
+    public bool Live => status is "queued" or "running";
+    public bool Inert => !Live;
+    public bool TaskSuccess { get; private set; }
+    public string ResultErrorText { get; private set; } = "";
+    public string ResultType => method == null ? "" : method.ReturnType == typeof(bool) ? "bool" : method.ReturnType == typeof(int) ? "int"
+        : method.ReturnType == typeof(string) ? "string" : method.ReturnType == typeof(byte[]) ? "bytes"
+        : method.ReturnType == typeof(void) ? "void" : "object";
+    public new int PercentDone => PercentDoneValue;
+
+    internal bool CancelRequested => canceled;
+
+    /// <summary>A loaded task that calls method on target with args when run.</summary>
+    public static Task For(NObj target, MethodInfo method, object[] args)
+    {
+        // Input buffers are copied now: the wrapper releases its byte data as soon as the call returns.
+        for (int i = 0; i < args.Length; i++) if (args[i] is byte[] b) args[i] = b.ToArray();
+        return new Task { ClassName = "Task", target = target, method = method, args = args, status = "loaded" };
+    }
+
+    void Execute()
+    {
+        status = "running";
+        Current = this;
+        try
+        {
+            result = Dispatcher.Invoke(target, method.Name, false, args);
+            if (result is NObj o) o.ClassName = o.ClassName.Length > 0 ? o.ClassName : o.GetType().Name;
+            TaskSuccess = result switch { bool b => b, null => method.ReturnType == typeof(void), _ => true } && target.LastMethodSuccess;
+            ResultErrorText = target.LastErrorText;
+        }
+        catch (Exception e)
+        {
+            TaskSuccess = false;
+            ResultErrorText = (e is TargetInvocationException { InnerException: not null } t ? t.InnerException : e).Message;
+        }
+        finally
+        {
+            Current = null;
+        }
+        status = canceled ? "canceled" : "completed";
+        done.Set();
+        target.TaskIdCompleted(TaskId);
+    }
+
+    public bool Run()
+    {
+        if (status != "loaded" && !Finished) return Fail("the task is not loaded or is already running");
+        if (method == null) return Fail("the task is empty");
+        canceled = false;
+        done.Reset();
+        status = "queued";
+        new Thread(Execute) { IsBackground = true }.Start();
+        return true;
+    }
+
+    public bool RunSynchronously()
+    {
+        if (method == null) return Fail("the task is empty");
+        canceled = false;
+        done.Reset();
+        Execute();
+        return true;
+    }
+
+    public bool Wait(int maxWaitMs) => done.Wait(maxWaitMs <= 0 ? Timeout.Infinite : maxWaitMs) && Finished;
+
+    public bool Cancel()
+    {
+        if (!Live) return false;
+        canceled = true;
+        return true;
+    }
+
+    public void SleepMs(int ms) => Thread.Sleep(ms);
+
+    public bool GetResultBool() => result is bool b && b;
+    public int GetResultInt() => result is int i ? i : result is bool b && b ? 1 : 0;
+    public string GetResultString() => result as string ?? (result is NObj ? null : result?.ToString());
+    public bool GetResultBytes(ByteData outBytes)
+    {
+        if (result is not byte[] b) return Fail("the task's result is not bytes");
+        outBytes.Data = b;
+        return true;
+    }
+    public bool CopyResultBytes(ByteData outBytes) => GetResultBytes(outBytes);
+
+    /// <summary>The object a finished task produced, for LoadTaskResult.</summary>
+    internal object Result => result;
+}
