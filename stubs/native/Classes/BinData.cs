@@ -2,7 +2,7 @@
 // text, strings in a charset or a file, and read back the same ways.
 namespace Native.Classes;
 
-public class BinData : NObj
+public partial class BinData : NObj
 {
     public byte[] Data = Array.Empty<byte>();
 

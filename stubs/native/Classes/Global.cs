@@ -4,7 +4,7 @@ using System.Collections.Concurrent;
 
 namespace Native.Classes;
 
-public class Global : NObj
+public partial class Global : NObj
 {
     static readonly Dictionary<string, object> settings = new(StringComparer.OrdinalIgnoreCase);
 

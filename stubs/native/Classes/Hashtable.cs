@@ -4,7 +4,7 @@ using System.Xml.Linq;
 
 namespace Native.Classes;
 
-public class Hashtable : NObj
+public partial class Hashtable : NObj
 {
     public readonly Dictionary<string, string> Map = new();
 

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 
 namespace Native.Classes;
 
-public class StringArray : NObj
+public partial class StringArray : NObj
 {
     public readonly List<string> Items = new();
 

@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 
 namespace Native.Classes;
 
-public class StringBuilder : NObj
+public partial class StringBuilder : NObj
 {
     public System.Text.StringBuilder Text = new();
 

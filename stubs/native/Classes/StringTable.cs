@@ -1,7 +1,7 @@
 // Stand-in for the native library cyviLin-9_5_0: StringTable, an indexed list of strings.
 namespace Native.Classes;
 
-public class StringTable : NObj
+public partial class StringTable : NObj
 {
     public readonly List<string> Items = new();
 

@@ -5,7 +5,7 @@ using System.Reflection;
 
 namespace Native.Classes;
 
-public class Task : NObj
+public partial class Task : NObj
 {
     static int lastId = -1;
     [ThreadStatic] internal static Task Current;

@@ -4,7 +4,7 @@ using System.Xml.Linq;
 
 namespace Native.Classes;
 
-public class Xml : NObj
+public partial class Xml : NObj
 {
     public XElement Root = new("root");
 

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 
 namespace Native.Classes;
 
-public class ByteData : NObj
+public partial class ByteData : NObj
 {
     public byte[] Data = Array.Empty<byte>();
     nint copy;
