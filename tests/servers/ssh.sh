@@ -1,0 +1,42 @@
+#!/usr/bin/env bash
+# OpenSSH's sshd on 127.0.0.1:2222 for the SSH, SFTP, SCP and tunnel tests: its own host key and
+# config, password and public-key login for "sectest" (the key pair is written to run/id_ed25519 and
+# run/id_rsa for the tests), the sftp subsystem, and TCP forwarding.
+set -euo pipefail
+cd "$(dirname "$0")"
+run="$PWD/run"
+case "${1:-}" in
+start)
+    if [ ! -x /usr/sbin/sshd ]; then
+        [ -e /tmp/.apt-updated ] || { apt-get update -qq && touch /tmp/.apt-updated; }
+        DEBIAN_FRONTEND=noninteractive apt-get install -y -qq openssh-server >/dev/null
+    fi
+    bash ./testuser
+    mkdir -p "$run" /run/sshd
+    [ -e "$run/host_ed25519" ] || ssh-keygen -q -t ed25519 -N '' -f "$run/host_ed25519"
+    [ -e "$run/id_rsa" ] || ssh-keygen -q -t rsa -b 2048 -m PEM -N '' -C sectest-key -f "$run/id_rsa"
+    cp "$run/id_rsa.pub" "$run/authorized_keys"
+    chmod 644 "$run/authorized_keys"
+    cat > "$run/sshd_config" <<CONF
+Port 2222
+ListenAddress 127.0.0.1
+HostKey $run/host_ed25519
+PidFile $run/sshd.pid
+AuthorizedKeysFile $run/authorized_keys
+StrictModes no
+PasswordAuthentication yes
+KbdInteractiveAuthentication no
+PubkeyAuthentication yes
+UsePAM no
+AllowTcpForwarding yes
+PermitOpen any
+Subsystem sftp internal-sftp
+CONF
+    /usr/sbin/sshd -f "$run/sshd_config"
+    for _ in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/2222) 2>/dev/null && exit 0; sleep 0.2; done
+    echo "sshd did not start" >&2; exit 1
+    ;;
+stop)
+    [ -e "$run/sshd.pid" ] && kill "$(cat "$run/sshd.pid")" 2>/dev/null || true
+    ;;
+esac
