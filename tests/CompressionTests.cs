@@ -35,7 +35,7 @@ public class CompressionTests
         var words = new[] { "alpha ", "beta ", "gamma\n", "delta ", "ε-épsilon ", "zeta\r\n" };
         var sb = new System.Text.StringBuilder();
         while (sb.Length < n) sb.Append(words[r.Next(words.Length)]).Append(r.Next(1000));
-        return Encoding.UTF8.GetBytes(sb.ToString());
+        return Encoding.UTF8.GetBytes(sb.ToString())[..n];
     }
 
     [Fact]

@@ -1,0 +1,339 @@
+// Stand-in for the native library cyviLin-9_5_0: Zip. Holds a list of entries (from files, memory
+// or an opened archive), writes them as a .zip through SharpZipLib's ZipOutputStream (deflate, with
+// WinZip AES or traditional PKWARE encryption when asked), opens archives with SharpZipLib's
+// ZipFile, extracts, edits, and fires the class events (ToBeAdded, FileAdded, ToBeZipped,
+// FileZipped, ToBeUnzipped, FileUnzipped, ...) where the named thing happens.
+using System.Text.RegularExpressions;
+using SZ = ICSharpCode.SharpZipLib.Zip;
+
+namespace Native.Classes;
+
+public partial class Zip : NObj
+{
+    internal readonly List<ZipEntry> Entries = new();
+    readonly List<string> exclusions = new(), excludedDirs = new();
+    int level = 6;
+
+    public string FileName { get; set; } = "";
+    public string Comment { get; set; } = "";
+    public string PathPrefix { get; set; } = "";
+    public string AppendFromDir { get; set; } = "";
+    public bool DiscardPaths { get; set; }
+    public bool CaseSensitive { get; set; }
+    public bool OverwriteExisting { get; set; } = true;
+    /// <summary>0 none, 4 WinZip AES (EncryptKeyLength 128 or 256); 1-3 are not available here.</summary>
+    public int Encryption { get; set; }
+    public int EncryptKeyLength { get; set; } = 128;
+    public string EncryptPassword { get; set; } = "";
+    public string DecryptPassword { get; set; } = "";
+    /// <summary>Traditional PKWARE (ZipCrypto) password protection with EncryptPassword.</summary>
+    public bool PasswordProtect { get; set; }
+    public int NumEntries => Entries.Count;
+    public int FileCount => Entries.Count(e => !e.IsDirectory);
+
+    public void SetPassword(string password) { EncryptPassword = DecryptPassword = password ?? ""; PasswordProtect = !string.IsNullOrEmpty(password); }
+    public void SetCompressionLevel(int level) => this.level = Math.Clamp(level, 0, 9);
+    public void ExcludeDir(string dirName) => excludedDirs.Add(dirName);
+    public void SetExclusions(StringArray excludePatterns) { exclusions.Clear(); if (excludePatterns != null) exclusions.AddRange(excludePatterns.Items); }
+
+    public StringArray GetExclusions()
+    {
+        var a = new StringArray { ClassName = "StringArray" };
+        a.Items.AddRange(exclusions);
+        return a;
+    }
+
+    internal bool Matches(string name, string pattern)
+    {
+        var re = "^" + Regex.Escape(pattern ?? "*").Replace("\\*", ".*").Replace("\\?", ".") + "$";
+        return Regex.IsMatch(name, re, CaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
+    }
+
+    void Abort(bool abort) { if (abort) throw new OperationCanceledException("aborted by the caller"); }
+
+    // ---- new, open, close ----
+
+    public bool NewZip(string zipFilePath)
+    {
+        CloseZip();
+        FileName = zipFilePath ?? "";
+        return true;
+    }
+
+    public void CloseZip()
+    {
+        Entries.Clear();
+        Comment = "";
+    }
+
+    public bool OpenZip(string zipPath)
+    {
+        if (!Open(Compression.ReadFile(zipPath))) return false;
+        FileName = zipPath;
+        return true;
+    }
+
+    public bool OpenFromMemory(byte[] inData) => Open(inData);
+    public bool OpenFromByteData(byte[] byteData) => Open(byteData);
+    public bool OpenBd(BinData binData) => Open(binData.Data);
+
+    bool Open(byte[] bytes)
+    {
+        var list = Read(bytes, out var comment);
+        CloseZip();
+        Entries.AddRange(list);
+        Comment = comment;
+        return true;
+    }
+
+    List<ZipEntry> Read(byte[] bytes, out string comment)
+    {
+        bytes = (bytes ?? Array.Empty<byte>()).ToArray();
+        SZ.ZipFile zf;
+        try { zf = new SZ.ZipFile(new MemoryStream(bytes)); }
+        catch (Exception e) { throw new InvalidDataException("not a valid zip archive: " + e.Message); }
+        using (zf)
+        {
+            comment = zf.ZipFileComment ?? "";
+            return zf.Cast<SZ.ZipEntry>().Select(e => ZipEntry.Mapped(this, bytes, e)).ToList();
+        }
+    }
+
+    public bool IsPasswordProtected(string zipFilename) => Read(Compression.ReadFile(zipFilename), out _).Any(e => e.mapped.IsCrypted);
+
+    /// <summary>True when DecryptPassword opens the first encrypted entry (or nothing is encrypted).</summary>
+    public bool VerifyPassword()
+    {
+        var enc = Entries.FirstOrDefault(e => e.mapped?.IsCrypted == true && e.data == null);
+        if (enc == null) return true;
+        try { enc.Content(); return true; }
+        catch (UnauthorizedAccessException e) { return Fail(e.Message); }
+    }
+
+    // ---- entries from memory ----
+
+    ZipEntry Add(string name, byte[] data, int at = -1)
+    {
+        var e = new ZipEntry { Owner = this, FileName = (name ?? "").Replace('\\', '/'), data = data, CompressionLevel = level };
+        if (at < 0 || at > Entries.Count) Entries.Add(e); else Entries.Insert(at, e);
+        return e;
+    }
+
+    public ZipEntry AppendData(string fileName, byte[] inData) => Add(fileName, (inData ?? Array.Empty<byte>()).ToArray());
+    public ZipEntry AppendString(string internalZipFilepath, string textData) => AppendString2(internalZipFilepath, textData, "utf-8");
+    public ZipEntry AppendString2(string internalZipFilepath, string textData, string charset) => Add(internalZipFilepath, Codec.Charset(charset).GetBytes(textData ?? ""));
+    public ZipEntry AppendBd(string pathInZip, BinData byteData) => Add(pathInZip, byteData.Data.ToArray());
+    public ZipEntry AppendDataEncoded(string filename, string encoding, string data) => Add(filename, Codec.Decode(data, encoding));
+    public ZipEntry AppendNew(string fileName) => Add(fileName, Array.Empty<byte>());
+    public ZipEntry AppendNewDir(string dirName) => Add(dirName.TrimEnd('/', '\\') + "/", Array.Empty<byte>());
+    public ZipEntry InsertNew(string fileName, int beforeIndex) => Add(fileName, Array.Empty<byte>(), beforeIndex);
+
+    public bool DeleteEntry(ZipEntry entry) => Entries.Remove(entry) || Fail("the entry is not in this zip");
+
+    /// <summary>Adds the entries of another .zip file (read with DecryptPassword when encrypted).</summary>
+    public bool AppendZip(string zipFileName)
+    {
+        foreach (var e in Read(Compression.ReadFile(zipFileName), out _))
+            Add(e.FileName, e.Content()).SetDt(e.GetDt());
+        return true;
+    }
+
+    // ---- entries from files ----
+
+    string Base(string p) => Path.IsPathRooted(p) || AppendFromDir.Length == 0 ? p : Path.Combine(AppendFromDir, p);
+
+    bool Excluded(string rel) => exclusions.Any(x => Matches(rel, x) || Matches(Path.GetFileName(rel.TrimEnd('/')), x));
+
+    /// <summary>Adds one file as an entry named rel, firing ToBeAdded (skip) and FileAdded (abort).</summary>
+    void AddFile(string path, string rel)
+    {
+        if (Excluded(rel)) return;
+        long size = new FileInfo(path).Length;
+        if (Fire("ToBeAdded", path, size, false)) return;
+        string name = DiscardPaths ? Path.GetFileName(rel) : PathPrefix + rel;
+        Entries.Add(new ZipEntry { Owner = this, FileName = name, srcPath = Path.GetFullPath(path), CompressionLevel = level });
+        Entries[^1].SetDt(new DateTime { Utc = File.GetLastWriteTimeUtc(path) });
+        Abort(Fire("FileAdded", path, size, false));
+    }
+
+    /// <summary>Adds the files of dir matching mask, named relPrefix + their path below dir.</summary>
+    void AddDir(string dir, string mask, string relPrefix, bool recurse)
+    {
+        foreach (var f in Directory.GetFiles(dir).Order())
+            if (Matches(Path.GetFileName(f), mask)) AddFile(f, relPrefix + Path.GetFileName(f));
+        if (!recurse) return;
+        foreach (var d in Directory.GetDirectories(dir).Order())
+        {
+            string name = Path.GetFileName(d), rel = relPrefix + name + "/";
+            if (excludedDirs.Any(x => Matches(name, x) || Matches(rel.TrimEnd('/'), x)) || Excluded(rel)) continue;
+            if (Fire("DirToBeAdded", d, false)) continue;
+            AddDir(d, mask, rel, true);
+        }
+    }
+
+    /// <summary>
+    /// Files matching the pattern's last part, in the pattern's directory (and below it when
+    /// recurse is set). A relative pattern keeps its directories in the entry names; an absolute
+    /// one is named from its directory down. A directory named alone is added with its name.
+    /// </summary>
+    public bool AppendFiles(string filePattern, bool recurse)
+    {
+        Fire("AddFilesBegin");
+        try
+        {
+            string full = Base(filePattern);
+            if (Directory.Exists(full)) return AppendOneFileOrDir(filePattern, false);
+            string dir = Path.GetDirectoryName(full), mask = Path.GetFileName(full);
+            if (string.IsNullOrEmpty(dir)) dir = ".";
+            if (!Directory.Exists(dir)) return Fail("directory not found: " + dir);
+            string relDir = Path.IsPathRooted(filePattern) ? "" : Path.GetDirectoryName(filePattern)?.Replace('\\', '/') ?? "";
+            int before = Entries.Count;
+            AddDir(dir, mask, relDir.Length > 0 ? relDir + "/" : "", recurse);
+            return Entries.Count > before || mask.Contains('*') || mask.Contains('?') || Fail("no file matches " + filePattern);
+        }
+        finally { Fire("AddFilesEnd"); }
+    }
+
+    public bool AppendFilesEx(string filePattern, bool recurse, bool saveExtraPath, bool archiveOnly, bool includeHidden, bool includeSystem) => AppendFiles(filePattern, recurse);
+
+    /// <summary>A file is named by its file name (its whole relative path with saveExtraPath); a directory by its name, with everything below it.</summary>
+    public bool AppendOneFileOrDir(string fileOrDirPath, bool saveExtraPath)
+    {
+        string full = Base(fileOrDirPath);
+        string rel = saveExtraPath && !Path.IsPathRooted(fileOrDirPath) ? fileOrDirPath.Replace('\\', '/').TrimEnd('/') : Path.GetFileName(full.TrimEnd('/', '\\'));
+        if (File.Exists(full)) { AddFile(full, rel); return true; }
+        if (!Directory.Exists(full)) return Fail("file or directory not found: " + fileOrDirPath);
+        if (Fire("DirToBeAdded", full, false)) return true;
+        AddDir(full, "*", rel + "/", true);
+        return true;
+    }
+
+    public bool AppendMultiple(StringArray fileSpecs, bool recurse) => fileSpecs.Items.All(s => AppendFiles(s, recurse));
+
+    // ---- write ----
+
+    byte[] Build()
+    {
+        if (Encryption is not (0 or 4)) throw new NotSupportedException("Encryption " + Encryption + " is not available; use 4 (WinZip AES) or PasswordProtect");
+        bool encrypt = Encryption == 4 || PasswordProtect;
+        if (encrypt && string.IsNullOrEmpty(EncryptPassword)) throw new InvalidOperationException("EncryptPassword is required to encrypt");
+        if (Encryption == 4 && EncryptKeyLength is not (128 or 256)) throw new NotSupportedException("EncryptKeyLength must be 128 or 256");
+        Fire("WriteZipBegin");
+        var ms = new MemoryStream();
+        using (var zos = new SZ.ZipOutputStream(ms) { IsStreamOwner = false })
+        {
+            if (encrypt) zos.Password = EncryptPassword;
+            if (Comment.Length > 0) zos.SetComment(Comment);
+            int i = 0;
+            foreach (var e in Entries)
+            {
+                var content = e.IsDirectory ? Array.Empty<byte>() : e.Content();
+                if (Fire("ToBeZipped", e.FileName, (long)content.Length, false)) continue;
+                var ze = new SZ.ZipEntry(e.FileName)
+                {
+                    DateTime = e.Dt.ToLocalTime(), Size = content.Length, IsUnicodeText = true,
+                    Comment = e.Comment.Length > 0 ? e.Comment : null,
+                    CompressionMethod = e.CompressionLevel == 0 || e.IsDirectory ? SZ.CompressionMethod.Stored : SZ.CompressionMethod.Deflated,
+                };
+                if (encrypt && !e.IsDirectory) ze.AESKeySize = Encryption == 4 ? EncryptKeyLength : 0;
+                zos.SetLevel(Math.Clamp(e.CompressionLevel, 0, 9));
+                zos.PutNextEntry(ze);
+                zos.Write(content, 0, content.Length);
+                zos.CloseEntry();
+                e.compressedSize = ze.CompressedSize;
+                Abort(Fire("FileZipped", e.FileName, (long)content.Length, ze.CompressedSize, false));
+                Abort(PercentDone(++i * 100 / Entries.Count));
+            }
+        }
+        Fire("WriteZipEnd");
+        return ms.ToArray();
+    }
+
+    public bool WriteZip()
+    {
+        if (FileName.Length == 0) return Fail("no FileName: call NewZip or OpenZip first");
+        var bytes = Build();
+        var dir = Path.GetDirectoryName(Path.GetFullPath(FileName));
+        Directory.CreateDirectory(dir!);
+        File.WriteAllBytes(FileName, bytes);
+        return true;
+    }
+
+    public bool WriteZipAndClose()
+    {
+        if (!WriteZip()) return false;
+        CloseZip();
+        return true;
+    }
+
+    public byte[] WriteToMemory() => Build();
+    public bool WriteToMemory(ByteData outData) { outData.Data = Build(); return true; }
+    public bool WriteBd(BinData binData) { binData.Data = Build(); return true; }
+
+    /// <summary>Adds this object's entries to the .zip file zipPath and rewrites that file.</summary>
+    public bool QuickAppend(string ZipFileName)
+    {
+        var other = new Zip { ClassName = ClassName, DecryptPassword = DecryptPassword, EncryptPassword = EncryptPassword,
+            Encryption = Encryption, EncryptKeyLength = EncryptKeyLength, PasswordProtect = PasswordProtect };
+        other.OpenZip(ZipFileName);
+        foreach (var e in Entries) other.Entries.Add(new ZipEntry { Owner = other, FileName = e.FileName, data = e.Content(), Comment = e.Comment, CompressionLevel = e.CompressionLevel }.WithDt(e.Dt));
+        return other.WriteZip();
+    }
+
+    // ---- read entries ----
+
+    public ZipEntry FirstEntry() => Entries.FirstOrDefault();
+    public ZipEntry FirstMatchingEntry(string pattern) => Entries.FirstOrDefault(e => Matches(e.FileName, pattern));
+    public ZipEntry GetEntryByName(string entryName) => Entries.FirstOrDefault(e => string.Equals(e.FileName, entryName?.Replace('\\', '/'), CaseSensitive ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase));
+    public ZipEntry GetEntryByIndex(int index) => index >= 0 && index < Entries.Count ? Entries[index] : Fail<ZipEntry>("index " + index + " is out of range");
+    public ZipEntry GetEntryByID(int entryID) => Entries.FirstOrDefault(e => e.EntryID == entryID);
+
+    // ---- extract ----
+
+    /// <summary>Writes one entry under dir (with its path, or into dir itself), refusing paths that climb out.</summary>
+    internal bool ExtractEntry(ZipEntry e, string dir, bool withPath)
+    {
+        string name = e.FileName.TrimStart('/');
+        if (name.Split('/').Contains("..")) throw new InvalidDataException("entry path climbs out of the directory: " + e.FileName);
+        string path = Path.Combine(dir, withPath ? name : Path.GetFileName(name.TrimEnd('/')));
+        if (e.IsDirectory) { if (withPath) Directory.CreateDirectory(path); return true; }
+        if (File.Exists(path) && !OverwriteExisting) return true;
+        long size = e.UncompressedLength64, comp = e.CompressedLength64;
+        if (Fire("ToBeUnzipped", path, comp, size, false)) return true;
+        var content = e.Content();
+        Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path))!);
+        File.WriteAllBytes(path, content);
+        File.SetLastWriteTimeUtc(path, e.Dt);
+        Abort(Fire("FileUnzipped", path, comp, (long)content.Length, false));
+        return true;
+    }
+
+    int UnzipWhere(string dir, string pattern, bool withPath)
+    {
+        Fire("UnzipBegin");
+        try
+        {
+            Directory.CreateDirectory(dir);
+            var list = Entries.Where(e => pattern == null || Matches(e.FileName, pattern)).ToList();
+            int n = 0;
+            foreach (var e in list)
+            {
+                ExtractEntry(e, dir, withPath);
+                n++;
+                Abort(PercentDone(n * 100 / list.Count));
+            }
+            return n;
+        }
+        finally { Fire("UnzipEnd"); }
+    }
+
+    /// <summary>Extracts every entry under dirPath; returns how many entries were unzipped (a failure throws: 0, LastMethodSuccess false).</summary>
+    public int Unzip(string dirPath) => UnzipWhere(dirPath, null, true);
+    public int UnzipInto(string dirPath) => UnzipWhere(dirPath, null, false);
+    public int UnzipMatching(string dirPath, string pattern, bool verbose) => UnzipWhere(dirPath, pattern, true);
+    public int UnzipMatchingInto(string dirPath, string pattern, bool verbose) => UnzipWhere(dirPath, pattern, false);
+    public bool Extract(string dirPath) => Unzip(dirPath) >= 0;
+    public bool ExtractInto(string dirPath) => UnzipInto(dirPath) >= 0;
+    public bool ExtractMatching(string dirPath, string pattern) => UnzipMatching(dirPath, pattern, false) >= 0;
+    public bool ExtractOne(ZipEntry entry, string dirPath) => entry.Owner == this ? ExtractEntry(entry, dirPath, true) : Fail("the entry is not in this zip");
+}
