@@ -179,5 +179,33 @@ public class CompressionTests
 
         Assert.Equal(0u, crc.FileCrc(path + ".missing"));
         Assert.False(crc.LastMethodSuccess);
+
+        var task = crc.FileCrcAsync(path);
+        Assert.True(task.Run());
+        Assert.True(task.Wait(10_000));
+        Assert.Equal(whole, unchecked((uint)task.GetResultInt()));
+    }
+
+    [Fact]
+    public void An_abort_from_a_callback_stops_the_work_and_fails()
+    {
+        var bz = new Bz2();
+        Bz2.PercentDone stop = (int pct, out bool abort) => abort = true;
+        bz.setPercentDoneCb(stop);
+        Assert.Empty(bz.CompressMemory(Sample(200_000)));
+        Assert.False(bz.LastMethodSuccess);
+        Assert.Contains("abort", bz.LastErrorText);
+
+        var dir = TempDir();
+        File.WriteAllText(Path.Combine(dir, "a.txt"), "a");
+        File.WriteAllText(Path.Combine(dir, "b.txt"), "b");
+        var zip = new Zip();
+        int seen = 0;
+        Zip.FileAdded fileAdded = (string p, long size, out bool abort) => abort = ++seen == 1;
+        zip.setFileAddedCb(fileAdded);
+        zip.NewZip(Path.Combine(dir, "x.zip"));
+        Assert.False(zip.AppendFiles(Path.Combine(dir, "*.txt"), false));
+        Assert.Equal(1, seen);
+        GC.KeepAlive(stop); GC.KeepAlive(fileAdded);
     }
 }

@@ -63,6 +63,10 @@ public class ZipTests
         Assert.Equal(new[] { "a.txt", "b.bin" }, unzipped);
         Assert.Equal(Sample(3000), File.ReadAllBytes(Path.Combine(dir, "out/a.txt")));
         Assert.Equal(Sample(40_000), File.ReadAllBytes(Path.Combine(dir, "out/sub/b.bin")));
+        var one = new Zip();
+        one.NewZip("one.zip");
+        Assert.True(one.AppendOneFileOrDir(Path.Combine(src, "sub"), false));
+        Assert.Equal("sub/b.bin", one.FirstEntry().FileName);
         GC.KeepAlive(toBeAdded); GC.KeepAlive(fileAdded); GC.KeepAlive(fileUnzipped);
     }
 
@@ -102,6 +106,9 @@ public class ZipTests
         Assert.True(back.GetEntryByName("d.bin").ExtractInto(Path.Combine(dir, "flat")));
         Assert.True(File.Exists(Path.Combine(dir, "flat/d.bin")));
         Assert.Null(back.GetEntryByName("none"));
+        Assert.Equal("bd.txt", back.FirstEntry().NextMatchingEntry("*.TXT").FileName);
+        Assert.True(back.ExtractMatching(Path.Combine(dir, "match"), "*.bin"));
+        Assert.Equal(new[] { "d.bin" }, Directory.GetFiles(Path.Combine(dir, "match"), "*", SearchOption.AllDirectories).Select(Path.GetFileName));
     }
 
     [Fact]

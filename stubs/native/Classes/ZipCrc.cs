@@ -8,7 +8,8 @@ public partial class ZipCrc : NObj
 
     public uint CalculateCrc(byte[] data) => Compression.Crc32(data ?? Array.Empty<byte>());
 
-    public uint FileCrc(string path)
+    /// <summary>Returned as int so that a Task (FileCrcAsync) carries it too; the wrapper reads the same 32 bits as uint.</summary>
+    public int FileCrc(string path)
     {
         var crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
         using var f = File.Exists(path) ? File.OpenRead(path) : throw new FileNotFoundException("file not found: " + path);
@@ -20,7 +21,7 @@ public partial class ZipCrc : NObj
             done += n;
             if (PercentDone((int)(done * 100 / Math.Max(1, f.Length)))) throw new OperationCanceledException("aborted by the caller");
         }
-        return (uint)crc.Value;
+        return unchecked((int)(uint)crc.Value);
     }
 
     public void BeginStream() => running = new();
