@@ -101,7 +101,7 @@ public partial class Task : NObj
     public void SleepMs(int ms) => Thread.Sleep(ms);
 
     public bool GetResultBool() => result is bool b && b;
-    public int GetResultInt() => result is int i ? i : result is bool b && b ? 1 : 0;
+    public int GetResultInt() => result switch { bool b => b ? 1 : 0, IConvertible c and not string => unchecked((int)c.ToInt64(null)), _ => 0 };
     public string GetResultString() => result as string ?? (result is NObj ? null : result?.ToString());
     public bool GetResultBytes(ByteData outBytes)
     {

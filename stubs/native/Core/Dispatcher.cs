@@ -132,7 +132,8 @@ public static unsafe class Dispatcher
         object r;
         try { r = found.Invoke(o, conv); }
         catch (TargetInvocationException e) when (e.InnerException != null) { throw e.InnerException; }
-        o.LastMethodSuccess = r switch { bool b => b, null => found.ReturnType == typeof(void), _ => true };
+        // A method fails when it returned false or null, or recorded why it failed (an int result such as -1).
+        o.LastMethodSuccess = o.LastErrorText.Length == 0 && r switch { bool b => b, null => found.ReturnType == typeof(void), _ => true };
         return r;
     }
 
