@@ -111,6 +111,7 @@ public unsafe class NObj
                 case "s": ((delegate* unmanaged<nint, void>)f)(S(0)); break;
                 case "ss": ((delegate* unmanaged<nint, nint, void>)f)(S(0), S(1)); break;
                 case "sb": ((delegate* unmanaged<nint, int*, void>)f)(S(0), &flag); break;
+                case "ssb": ((delegate* unmanaged<nint, nint, int*, void>)f)(S(0), S(1), &flag); break;
                 case "slb": ((delegate* unmanaged<nint, long, int*, void>)f)(S(0), L(1), &flag); break;
                 case "sllb": ((delegate* unmanaged<nint, long, long, int*, void>)f)(S(0), L(1), L(2), &flag); break;
                 case "sl": ((delegate* unmanaged<nint, long, void>)f)(S(0), L(1)); break;

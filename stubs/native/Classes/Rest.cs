@@ -1,0 +1,208 @@
+// Stand-in for the native library cyviLin-9_5_0: Rest, requests to one connected HTTP(S) server
+// over HttpClient. Connect opens the TCP connection that the client's first request then uses;
+// requests are one-shot (FullRequest...) or two-step (SendReq... then ReadResponseHeader and
+// ReadResp...). A 101 reply leaves the raw connection for WebSocket.
+using System.Net;
+using System.Net.Http.Headers;
+using System.Text;
+
+namespace Native.Classes;
+
+public partial class Rest : NObj
+{
+    public string Host { get; set; } = "";
+    public int ConnectFailReason { get; private set; }
+    public int ResponseStatusCode { get; private set; }
+    public string ResponseStatusText { get; private set; } = "";
+    public string LastRequestStartLine { get; private set; } = "";
+    public string LastRequestHeader { get; private set; } = "";
+    public int NumResponseHeaders => respFields.Count;
+    public string ResponseHeader => string.Concat(respFields.Select(f => f.Key + ": " + f.Value + "\r\n"));
+
+    string scheme, hostname;
+    int port;
+    bool autoReconnect;
+    HttpClient client;
+    System.Net.Sockets.Socket preconnected;
+    string basicAuth;
+    readonly List<KeyValuePair<string, string>> headers = new(), query = new(), pathParams = new();
+    readonly List<KeyValuePair<string, string>> respFields = new();
+    HttpResponseMessage pending;
+
+    /// <summary>The connection left by a 101 Switching Protocols reply (read and write).</summary>
+    internal Stream Upgraded;
+
+    /// <summary>Hook for request signing (auth providers), called just before each request is sent.</summary>
+    partial void SignRequest(HttpRequestMessage request, byte[] body);
+
+    public bool Connect(string hostname, int port, bool tls, bool autoReconnect)
+    {
+        Disconnect(0);
+        this.hostname = hostname; this.port = port; scheme = tls ? "https" : "http"; this.autoReconnect = autoReconnect;
+        var s = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+        try { s.Connect(hostname, port); }
+        catch (System.Net.Sockets.SocketException e)
+        {
+            s.Dispose();
+            ConnectFailReason = e.SocketErrorCode == System.Net.Sockets.SocketError.ConnectionRefused ? 4 : e.SocketErrorCode == System.Net.Sockets.SocketError.TimedOut ? 5 : 1;
+            return Fail("connect to " + hostname + ":" + port + " failed: " + e.Message);
+        }
+        ConnectFailReason = 0;
+        preconnected = s;
+        var h = new SocketsHttpHandler
+        {
+            AllowAutoRedirect = false, UseCookies = false, MaxConnectionsPerServer = 1,
+            // The first request uses the connection made here; later ones reconnect when allowed.
+            ConnectCallback = async (ctx, ct) =>
+            {
+                var sock = Interlocked.Exchange(ref preconnected, null);
+                if (sock == null)
+                {
+                    if (!this.autoReconnect) throw new IOException("the connection was closed and AutoReconnect is off");
+                    sock = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+                    await sock.ConnectAsync(ctx.DnsEndPoint, ct);
+                }
+                return new System.Net.Sockets.NetworkStream(sock, true);
+            },
+        };
+        h.SslOptions.RemoteCertificateValidationCallback = (_, _, _, _) => true;
+        client = new HttpClient(h) { Timeout = Timeout.InfiniteTimeSpan };
+        return true;
+    }
+
+    public bool Disconnect(int maxWaitMs)
+    {
+        pending?.Dispose(); pending = null;
+        Upgraded?.Dispose(); Upgraded = null;
+        client?.Dispose(); client = null;
+        Interlocked.Exchange(ref preconnected, null)?.Dispose();
+        return true;
+    }
+
+    static void Put(List<KeyValuePair<string, string>> list, string name, string value)
+    {
+        list.RemoveAll(kv => kv.Key.Equals(name, StringComparison.OrdinalIgnoreCase));
+        list.Add(new(name, value));
+    }
+
+    public bool AddHeader(string name, string value) { Put(headers, name, value); return true; }
+    public bool RemoveHeader(string name) { headers.RemoveAll(kv => kv.Key.Equals(name, StringComparison.OrdinalIgnoreCase)); return true; }
+    public bool ClearAllHeaders() { headers.Clear(); return true; }
+    public bool AddQueryParam(string name, string value) { query.RemoveAll(kv => kv.Key == name); query.Add(new(name, value)); return true; }
+    public bool AddQueryParamSb(string name, StringBuilder value) => AddQueryParam(name, value.Text.ToString());
+    public bool RemoveQueryParam(string name) { query.RemoveAll(kv => kv.Key == name); return true; }
+    public bool ClearAllQueryParams() { query.Clear(); return true; }
+
+    public bool AddQueryParams(string queryString)
+    {
+        foreach (var p in queryString.TrimStart('?').Split('&', StringSplitOptions.RemoveEmptyEntries))
+        {
+            var kv = p.Split('=', 2);
+            AddQueryParam(Uri.UnescapeDataString(kv[0]), kv.Length > 1 ? Uri.UnescapeDataString(kv[1].Replace('+', ' ')) : "");
+        }
+        return true;
+    }
+
+    public bool AddPathParam(string name, string value) { Put(pathParams, name, value); return true; }
+    public bool ClearAllPathParams() { pathParams.Clear(); return true; }
+    public bool SetAuthBasic(string username, string password) { basicAuth = Convert.ToBase64String(Encoding.UTF8.GetBytes(username + ":" + password)); return true; }
+    public bool ClearAuth() { basicAuth = null; return true; }
+
+    string Query() => string.Join("&", query.Select(kv => Uri.EscapeDataString(kv.Key) + "=" + Uri.EscapeDataString(kv.Value ?? "")));
+
+    /// <summary>Builds, signs and sends one request, keeping the response for the ReadResp... calls.</summary>
+    bool Send(string verb, string path, byte[] body)
+    {
+        if (client == null) return Fail("not connected: call Connect first");
+        pending?.Dispose(); pending = null;
+        foreach (var kv in pathParams) path = path.Replace("{$" + kv.Key + "}", Uri.EscapeDataString(kv.Value)).Replace("{" + kv.Key + "}", Uri.EscapeDataString(kv.Value));
+        if (query.Count > 0) path += (path.Contains('?') ? "&" : "?") + Query();
+        var req = new HttpRequestMessage(new HttpMethod(verb), scheme + "://" + (hostname.Contains(':') ? "[" + hostname + "]" : hostname) + ":" + port + path);
+        if (body != null) req.Content = new ByteArrayContent(body);
+        foreach (var kv in headers)
+            if (!req.Headers.TryAddWithoutValidation(kv.Key, kv.Value))
+            {
+                req.Content ??= new ByteArrayContent(Array.Empty<byte>());
+                req.Content.Headers.TryAddWithoutValidation(kv.Key, kv.Value);
+            }
+        if (Host.Length > 0) req.Headers.Host = Host;
+        if (basicAuth != null && req.Headers.Authorization == null) req.Headers.Authorization = new AuthenticationHeaderValue("Basic", basicAuth);
+        SignRequest(req, body ?? Array.Empty<byte>());
+        LastRequestStartLine = verb + " " + req.RequestUri.PathAndQuery + " HTTP/1.1";
+        LastRequestHeader = "Host: " + (req.Headers.Host ?? req.RequestUri.Authority) + "\r\n" + string.Concat(req.Headers.Where(h => h.Key != "Host")
+            .Concat(req.Content?.Headers ?? Enumerable.Empty<KeyValuePair<string, IEnumerable<string>>>()).Select(h => h.Key + ": " + string.Join(", ", h.Value) + "\r\n"));
+        try { pending = client.Send(req, HttpCompletionOption.ResponseHeadersRead); }
+        catch (Exception e) { return Fail("request failed: " + (e.InnerException?.Message ?? e.Message)); }
+        respFields.Clear();
+        foreach (var h in pending.Headers.Concat(pending.Content.Headers))
+            foreach (var v in h.Value) respFields.Add(new(h.Key, v));
+        ResponseStatusCode = (int)pending.StatusCode;
+        ResponseStatusText = pending.ReasonPhrase ?? "";
+        if (ResponseStatusCode == 101) { Upgraded = pending.Content.ReadAsStream(); pending = null; }
+        return true;
+    }
+
+    /// <summary>The status of the response to the last SendReq..., or -1 when there is none.</summary>
+    public int ReadResponseHeader() => pending == null && ResponseStatusCode != 101 ? -1 : ResponseStatusCode;
+
+    byte[] Body()
+    {
+        if (pending == null) return Fail<byte[]>("no response body is waiting to be read");
+        var s = pending.Content.ReadAsStream();
+        var ms = new MemoryStream();
+        var buf = new byte[16384];
+        long total = pending.Content.Headers.ContentLength ?? 0;
+        int n;
+        while ((n = s.Read(buf)) > 0)
+        {
+            ms.Write(buf, 0, n);
+            if (total > 0 && PercentDone((int)(ms.Length * 100 / total))) { pending.Dispose(); pending = null; return Fail<byte[]>("aborted by the caller"); }
+        }
+        pending.Dispose(); pending = null;
+        return ms.ToArray();
+    }
+
+    string BodyText() => Body() is { } b ? Encoding.UTF8.GetString(b) : null;
+
+    public string ReadRespBodyString() => BodyText();
+    public bool ReadRespBodyBinary(ByteData outData) => Body() is { } b && (outData.Data = b) != null;
+    public bool ReadRespBd(BinData responseBody) => Body() is { } b && responseBody.LoadBinary(b);
+    public bool ReadRespSb(StringBuilder responseBody) => BodyText() is { } s && responseBody.SetString(s);
+
+    static byte[] Utf8(string s) => Encoding.UTF8.GetBytes(s ?? "");
+
+    public bool SendReqNoBody(string httpVerb, string uriPath) => Send(httpVerb, uriPath, null);
+    public bool SendReqStringBody(string httpVerb, string uriPath, string bodyText) => Send(httpVerb, uriPath, Utf8(bodyText));
+    public bool SendReqBinaryBody(string httpVerb, string uriPath, byte[] body) => Send(httpVerb, uriPath, body ?? Array.Empty<byte>());
+    public bool SendReqBd(string httpVerb, string uriPath, BinData body) => Send(httpVerb, uriPath, body.Data);
+    public bool SendReqSb(string httpVerb, string uriPath, StringBuilder bodySb) => Send(httpVerb, uriPath, Utf8(bodySb.Text.ToString()));
+
+    /// <summary>Sends the query parameters as an application/x-www-form-urlencoded body.</summary>
+    public bool SendReqFormUrlEncoded(string httpVerb, string uriPath)
+    {
+        var form = Utf8(Query());
+        var saved = query.ToList();
+        query.Clear();
+        if (!headers.Any(kv => kv.Key.Equals("Content-Type", StringComparison.OrdinalIgnoreCase))) AddHeader("Content-Type", "application/x-www-form-urlencoded");
+        try { return Send(httpVerb, uriPath, form); }
+        finally { query.AddRange(saved); }
+    }
+
+    // One-shot: send, then read the whole response body.
+    string Full(bool sent) => sent ? (ResponseStatusCode == 101 ? "" : BodyText()) : null;
+    public string FullRequestNoBody(string httpVerb, string uriPath) => Full(SendReqNoBody(httpVerb, uriPath));
+    public string FullRequestString(string httpVerb, string uriPath, string bodyText) => Full(SendReqStringBody(httpVerb, uriPath, bodyText));
+    public string FullRequestBinary(string httpVerb, string uriPath, byte[] bodyBytes) => Full(SendReqBinaryBody(httpVerb, uriPath, bodyBytes));
+    public string FullRequestFormUrlEncoded(string httpVerb, string uriPath) => Full(SendReqFormUrlEncoded(httpVerb, uriPath));
+    public bool FullRequestSb(string httpVerb, string uriPath, StringBuilder requestBody, StringBuilder responseBody) =>
+        SendReqSb(httpVerb, uriPath, requestBody) && ReadRespSb(responseBody);
+    public bool FullRequestBd(string httpVerb, string uriPath, BinData binData, StringBuilder responseBody) =>
+        SendReqBd(httpVerb, uriPath, binData) && ReadRespSb(responseBody);
+    public bool FullRequestNoBodySb(string httpVerb, string uriPath, StringBuilder sb) => SendReqNoBody(httpVerb, uriPath) && ReadRespSb(sb);
+    public bool FullRequestNoBodyBd(string httpVerb, string uriPath, BinData binData) => SendReqNoBody(httpVerb, uriPath) && ReadRespBd(binData);
+
+    public string ResponseHdrByName(string name) =>
+        respFields.Where(f => f.Key.Equals(name, StringComparison.OrdinalIgnoreCase)).Select(f => f.Value).FirstOrDefault() ?? Fail<string>("no response header " + name);
+    public string ResponseHdrName(int index) => index >= 0 && index < respFields.Count ? respFields[index].Key : Fail<string>("no response header " + index);
+    public string ResponseHdrValue(int index) => index >= 0 && index < respFields.Count ? respFields[index].Value : Fail<string>("no response header " + index);
+}

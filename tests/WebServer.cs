@@ -1,0 +1,127 @@
+using System.Collections.Concurrent;
+using System.Net;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Text.Json;
+using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
+using Microsoft.AspNetCore.Hosting.Server;
+using Microsoft.AspNetCore.Hosting.Server.Features;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+
+namespace Security.Tests;
+
+/// <summary>
+/// The web server of the Web tests, in the test process on 127.0.0.1: plain HTTP and HTTPS (with a
+/// certificate made here) on ports the system picks. It serves the pages the tests put in Pages,
+/// echoes any /echo request as JSON, and has /redirect, /setcookie, /basic, /upload and a /ws
+/// WebSocket echo.
+/// </summary>
+public sealed class WebServer : IDisposable
+{
+    public readonly ConcurrentDictionary<string, (string Type, byte[] Body)> Pages = new();
+    public readonly string Url, TlsUrl;
+    public readonly int Port;
+    readonly WebApplication app;
+
+    public WebServer()
+    {
+        using var rsa = RSA.Create(2048);
+        var req = new CertificateRequest("CN=127.0.0.1", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+        var san = new SubjectAlternativeNameBuilder();
+        san.AddIpAddress(IPAddress.Loopback);
+        req.CertificateExtensions.Add(san.Build());
+        using var made = req.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1));
+        var cert = X509CertificateLoader.LoadPkcs12(made.Export(X509ContentType.Pfx), null);
+
+        var b = WebApplication.CreateSlimBuilder();
+        b.Logging.ClearProviders();
+        b.WebHost.ConfigureKestrel(k =>
+        {
+            k.Listen(IPAddress.Loopback, 0);
+            k.Listen(IPAddress.Loopback, 0, o => o.UseHttps(cert));
+        });
+        app = b.Build();
+        app.UseWebSockets();
+        app.Run(Handle);
+        app.StartAsync().GetAwaiter().GetResult();
+        var addrs = app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses;
+        Url = addrs.First(a => a.StartsWith("http:"));
+        TlsUrl = addrs.First(a => a.StartsWith("https:"));
+        Port = new Uri(Url).Port;
+    }
+
+    public void Page(string path, string type, string text) => Pages[path] = (type, System.Text.Encoding.UTF8.GetBytes(text));
+
+    async Task Handle(HttpContext ctx)
+    {
+        var rq = ctx.Request;
+        var rs = ctx.Response;
+        var path = rq.Path.Value;
+        if (path == "/ws" && ctx.WebSockets.IsWebSocketRequest)
+        {
+            using var ws = await ctx.WebSockets.AcceptWebSocketAsync();
+            var buf = new byte[65536];
+            while (true)
+            {
+                var r = await ws.ReceiveAsync(buf, default);
+                if (r.MessageType == System.Net.WebSockets.WebSocketMessageType.Close)
+                {
+                    await ws.CloseOutputAsync(r.CloseStatus ?? System.Net.WebSockets.WebSocketCloseStatus.NormalClosure, "bye " + r.CloseStatusDescription, default);
+                    return;
+                }
+                await ws.SendAsync(buf.AsMemory(0, r.Count), r.MessageType, r.EndOfMessage, default);
+            }
+        }
+        if (Pages.TryGetValue(path, out var page))
+        {
+            rs.ContentType = page.Type;
+            await rs.Body.WriteAsync(page.Body);
+            return;
+        }
+        switch (path)
+        {
+            case "/redirect":
+                rs.Redirect(rq.Query["to"]);
+                return;
+            case "/setcookie":
+                rs.Cookies.Append(rq.Query["name"], rq.Query["value"]);
+                return;
+            case "/basic" when !rq.Headers.Authorization.ToString().StartsWith("Basic "):
+                rs.StatusCode = 401;
+                rs.Headers.WWWAuthenticate = "Basic realm=\"test\"";
+                return;
+            case "/upload":
+                var form = await rq.ReadFormAsync();
+                var files = new List<object>();
+                foreach (var f in form.Files)
+                {
+                    using var sr = new StreamReader(f.OpenReadStream());
+                    files.Add(new { name = f.Name, fileName = f.FileName, text = await sr.ReadToEndAsync() });
+                }
+                await rs.WriteAsJsonAsync(new { fields = form.ToDictionary(kv => kv.Key, kv => kv.Value.ToString()), files, custom = rq.Headers["X-Custom"].ToString() });
+                return;
+        }
+        if (!path.StartsWith("/echo") && path != "/basic")
+        {
+            rs.StatusCode = 404;
+            return;
+        }
+        var ms = new MemoryStream();
+        await rq.Body.CopyToAsync(ms);
+        var body = ms.ToArray();
+        rs.ContentType = "application/json";
+        await rs.WriteAsync(JsonSerializer.Serialize(new
+        {
+            method = rq.Method,
+            url = rq.Path + rq.QueryString,
+            headers = rq.Headers.ToDictionary(h => h.Key.ToLowerInvariant(), h => h.Value.ToString()),
+            body = System.Text.Encoding.UTF8.GetString(body),
+            b64 = Convert.ToBase64String(body),
+        }));
+    }
+
+    public void Dispose() => app.DisposeAsync().AsTask().GetAwaiter().GetResult();
+}
