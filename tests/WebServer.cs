@@ -113,14 +113,16 @@ public sealed class WebServer : IDisposable
         await rq.Body.CopyToAsync(ms);
         var body = ms.ToArray();
         rs.ContentType = "application/json";
-        await rs.WriteAsync(JsonSerializer.Serialize(new
+        var json = JsonSerializer.SerializeToUtf8Bytes(new
         {
             method = rq.Method,
             url = rq.Path + rq.QueryString,
             headers = rq.Headers.ToDictionary(h => h.Key.ToLowerInvariant(), h => h.Value.ToString()),
             body = System.Text.Encoding.UTF8.GetString(body),
             b64 = Convert.ToBase64String(body),
-        }));
+        });
+        rs.ContentLength = json.Length;
+        await rs.Body.WriteAsync(json);
     }
 
     public void Dispose() => app.DisposeAsync().AsTask().GetAwaiter().GetResult();

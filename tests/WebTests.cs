@@ -49,4 +49,149 @@ public class WebTests : IClassFixture<WebServer>
         Assert.Equal(Encoding.UTF8.GetByteCount(text), resp.Body.Length);
         Assert.Equal(200, http.LastStatus);
     }
+    [Fact]
+    public void Http_requests_send_bodies_auth_headers_and_keep_cookies()
+    {
+        var http = new Http { Login = "ann", Password = "s3cret", BasicAuth = true };
+        http.SetRequestHeader("X-Trace", "t1");
+        int begins = 0, ends = 0;
+        var pcts = new List<int>();
+        Http.HttpBeginSend onBegin = () => begins++;
+        Http.HttpEndReceive onEnd = ok => { if (ok) ends++; };
+        Http.PercentDone onPct = (int p, out bool abort) => { pcts.Add(p); abort = false; };
+        http.setHttpBeginSendCb(onBegin);
+        http.setHttpEndReceiveCb(onEnd);
+        http.setPercentDoneCb(onPct);
+
+        var echo = Json(http.PostJson(srv.Url + "/echo/json", "{\"a\":1}").BodyStr);
+        Assert.Equal("POST", echo.GetProperty("method").GetString());
+        Assert.Equal("{\"a\":1}", echo.GetProperty("body").GetString());
+        Assert.Equal("application/json", Hdr(echo, "content-type"));
+        Assert.Equal("t1", Hdr(echo, "x-trace"));
+        Assert.Equal("Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("ann:s3cret")), Hdr(echo, "authorization"));
+        Assert.Equal(1, begins);
+        Assert.Equal(1, ends);
+        Assert.Equal(100, pcts.Last());
+
+        // PText with Content-MD5 and a gzip body, PBinary, XML.
+        var resp = http.PText("PUT", srv.Url + "/echo/t", "héllo", "utf-8", "text/plain", true, true);
+        echo = Json(resp.BodyStr);
+        var sent = Convert.FromBase64String(echo.GetProperty("b64").GetString());
+        using (var gz = new System.IO.Compression.GZipStream(new MemoryStream(sent), System.IO.Compression.CompressionMode.Decompress))
+        using (var sr = new StreamReader(gz)) Assert.Equal("héllo", sr.ReadToEnd());
+        Assert.Equal("gzip", Hdr(echo, "content-encoding"));
+        Assert.Equal(Convert.ToBase64String(MD5.HashData(sent)), Hdr(echo, "content-md5"));
+        Assert.Equal("text/plain; charset=utf-8", Hdr(echo, "content-type"));
+        echo = Json(http.PBinary("PATCH", srv.Url + "/echo/b", new byte[] { 0, 1, 255 }, "application/x-bin", false, false).BodyStr);
+        Assert.Equal(("PATCH", "AAH/"), (echo.GetProperty("method").GetString(), echo.GetProperty("b64").GetString()));
+        Assert.Equal("<r/>", Json(http.PostXml(srv.Url + "/echo/x", "<r/>", "utf-8").BodyStr).GetProperty("body").GetString());
+
+        // HttpRequest: url-encoded form, then a GET with parameters in the query.
+        var req = new HttpRequest();
+        req.AddParam("q", "a b&c");
+        req.AddParam("n", "2");
+        echo = Json(http.PostUrlEncoded(srv.Url + "/echo/form", req).BodyStr);
+        Assert.Equal("q=a%20b%26c&n=2", echo.GetProperty("body").GetString());
+        Assert.Equal("application/x-www-form-urlencoded", Hdr(echo, "content-type"));
+        req.UseGet();
+        req.Path = "/echo/sync";
+        req.AddHeader("X-Req", "r1");
+        resp = http.SynchronousRequest("127.0.0.1", srv.Port, false, req);
+        echo = Json(resp.BodyStr);
+        Assert.Equal("/echo/sync?q=a%20b%26c&n=2", echo.GetProperty("url").GetString());
+        Assert.Equal("r1", Hdr(echo, "x-req"));
+
+        // Cookies the server sets are read from the response and sent back on the next call.
+        resp = http.QuickGetObj(srv.Url + "/setcookie?name=sid&value=abc123");
+        Assert.Equal(1, resp.NumCookies);
+        Assert.Equal(("sid", "abc123", "127.0.0.1"), (resp.GetCookieName(0), resp.GetCookieValue(0), resp.GetCookieDomain(0)));
+        Assert.Equal("sid=abc123", Hdr(Json(http.QuickGetStr(srv.Url + "/echo/c")), "cookie"));
+        Assert.Null(Hdr(Json(new Http().QuickGetStr(srv.Url + "/echo/c")), "cookie"));
+    }
+
+    [Fact]
+    public void Http_challenge_auth_404_refused_and_redirects()
+    {
+        // Without BasicAuth the credentials answer the server's 401 challenge.
+        var http = new Http { Login = "bob", Password = "pw" };
+        Assert.Equal("Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("bob:pw")), Hdr(Json(http.QuickGetStr(srv.Url + "/basic")), "authorization"));
+        Assert.Equal(401, new Http().QuickGetObj(srv.Url + "/basic").StatusCode);
+
+        Assert.Null(http.QuickGetStr(srv.Url + "/missing"));
+        Assert.Equal(404, http.LastStatus);
+        Assert.Contains("404", http.LastErrorText);
+        Assert.False(http.Download(srv.Url + "/missing", Path.GetTempFileName()));
+        var resp = http.QuickGetObj(srv.Url + "/missing");
+        Assert.True(http.LastMethodSuccess);
+        Assert.Equal(404, resp.StatusCode);
+
+        Assert.Null(http.QuickGetObj("http://127.0.0.1:" + ClosedPort() + "/"));
+        Assert.False(http.LastMethodSuccess);
+        Assert.Contains("refused", http.LastErrorText, StringComparison.OrdinalIgnoreCase);
+
+        srv.Page("/target.txt", "text/plain", "landed");
+        var hops = new List<string>();
+        Http.HttpRedirect onRedirect = (string from, string to, out bool abort) => { hops.Add(from + " -> " + to); abort = false; };
+        http.setHttpRedirectCb(onRedirect);
+        Assert.Equal("landed", http.QuickGetStr(srv.Url + "/redirect?to=/target.txt"));
+        Assert.True(http.WasRedirected);
+        Assert.Equal(srv.Url + "/target.txt", http.FinalRedirectUrl);
+        Assert.Equal(new[] { srv.Url + "/redirect?to=/target.txt -> " + srv.Url + "/target.txt" }, hops);
+
+        http.FollowRedirects = false;
+        resp = http.QuickGetObj(srv.Url + "/redirect?to=/target.txt");
+        Assert.Equal(302, resp.StatusCode);
+        Assert.Equal("/target.txt", resp.GetHeaderField("Location"));
+        Assert.Null(http.QuickGetStr(srv.Url + "/redirect?to=/target.txt"));
+        Assert.Single(hops);
+    }
+
+    [Fact]
+    public void Https_with_the_test_certificate()
+    {
+        srv.Page("/tls.txt", "text/plain", "secure");
+        var http = new Http();
+        Assert.Equal("secure", http.QuickGetStr(srv.TlsUrl + "/tls.txt"));
+        http.RequireSslCertVerify = true;
+        Assert.Null(http.QuickGetStr(srv.TlsUrl + "/tls.txt"));
+    }
+
+    [Fact]
+    public void Rest_full_and_two_step_requests()
+    {
+        var rest = new Rest();
+        Assert.True(rest.Connect("127.0.0.1", srv.Port, false, true));
+        rest.AddHeader("Content-Type", "application/json");
+        rest.AddHeader("X-Api", "k1");
+        rest.AddQueryParam("page", "2 of 3");
+        var echo = Json(rest.FullRequestString("POST", "/echo/items", "{\"x\":true}"));
+        Assert.Equal(200, rest.ResponseStatusCode);
+        Assert.Equal("application/json", rest.ResponseHdrByName("content-type"));
+        Assert.Equal("/echo/items?page=2%20of%203", echo.GetProperty("url").GetString());
+        Assert.Equal("{\"x\":true}", echo.GetProperty("body").GetString());
+        Assert.Equal(("application/json", "k1"), (Hdr(echo, "content-type"), Hdr(echo, "x-api")));
+
+        rest.ClearAllQueryParams();
+        rest.RemoveHeader("Content-Type");
+        Assert.True(rest.SetAuthBasic("u", "p"));
+        Assert.True(rest.SendReqBinaryBody("PUT", "/echo/bin", new byte[] { 9, 8, 7 }));
+        Assert.Equal(200, rest.ReadResponseHeader());
+        echo = Json(Encoding.UTF8.GetString(rest.ReadRespBodyBinary()));
+        Assert.Equal(("PUT", "CQgH"), (echo.GetProperty("method").GetString(), echo.GetProperty("b64").GetString()));
+        Assert.Equal("Basic dTpw", Hdr(echo, "authorization"));
+
+        var sb = new Chilkat.StringBuilder();
+        Assert.True(rest.FullRequestNoBodySb("GET", "/missing", sb));
+        Assert.Equal(404, rest.ResponseStatusCode);
+        Assert.Equal(-1, rest.ReadResponseHeader());
+
+        srv.Page("/tls.txt", "text/plain", "secure");
+        Assert.True(rest.Connect("127.0.0.1", new Uri(srv.TlsUrl).Port, true, false));
+        Assert.Equal("secure", rest.FullRequestNoBody("GET", "/tls.txt"));
+        Assert.True(rest.Disconnect(100));
+
+        Assert.False(rest.Connect("127.0.0.1", ClosedPort(), false, false));
+        Assert.Equal(4, rest.ConnectFailReason);
+        Assert.Null(rest.FullRequestNoBody("GET", "/"));
+    }
 }
