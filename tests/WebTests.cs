@@ -194,4 +194,165 @@ public class WebTests : IClassFixture<WebServer>
         Assert.Equal(4, rest.ConnectFailReason);
         Assert.Null(rest.FullRequestNoBody("GET", "/"));
     }
+    [Fact]
+    public void WebSocket_over_Rest_text_binary_ping_and_close()
+    {
+        var rest = new Rest();
+        Assert.True(rest.Connect("127.0.0.1", srv.Port, false, false));
+        var ws = new WebSocket();
+        Assert.True(ws.UseConnection(rest));
+        Assert.True(ws.AddClientHeaders());
+        rest.FullRequestNoBody("GET", "/ws");
+        Assert.Equal(101, rest.ResponseStatusCode);
+        Assert.True(ws.ValidateServerHandshake());
+
+        Assert.True(ws.SendFrame("héllo ", false));
+        Assert.True(ws.SendFrame("world", true));
+        var got = new Chilkat.StringBuilder();
+        do
+        {
+            Assert.True(ws.ReadFrame());
+            Assert.True(ws.GetFrameDataSb(got));
+        } while (!ws.FinalFrame);
+        Assert.Equal("héllo world", got.GetAsString());
+
+        var bd = new BinData();
+        bd.AppendBinary(Enumerable.Range(0, 300).Select(i => (byte)i).ToArray());
+        Assert.True(ws.SendFrameBd(bd, true));
+        Assert.True(ws.ReadFrame());
+        Assert.Equal(("Binary", 300), (ws.FrameOpcode, ws.FrameDataLen));
+        var back = new BinData();
+        Assert.True(ws.GetFrameDataBd(back));
+        Assert.True(back.ContentsEqual(bd));
+
+        Assert.True(ws.SendPing("p1"));
+        Assert.True(ws.ReadFrame());
+        Assert.Equal(("Pong", "p1"), (ws.FrameOpcode, ws.GetFrameData()));
+
+        Assert.True(ws.SendClose(true, 1000, "done"));
+        Assert.True(ws.ReadFrame());
+        Assert.True(ws.CloseReceived);
+        Assert.Equal((1000, "bye done"), (ws.CloseStatusCode, ws.CloseReason));
+        Assert.False(ws.ReadFrame());
+        Assert.Equal(2, ws.ReadFrameFailReason);
+
+        // A plain page gives no 101, so the handshake is refused.
+        Assert.True(rest.Connect("127.0.0.1", srv.Port, false, false));
+        ws.UseConnection(rest);
+        ws.AddClientHeaders();
+        rest.FullRequestNoBody("GET", "/echo/notws");
+        Assert.False(ws.ValidateServerHandshake());
+    }
+
+    [Fact]
+    public void Upload_files_fields_and_headers_as_multipart()
+    {
+        var file = Path.Combine(Path.GetTempPath(), "up-" + Guid.NewGuid().ToString("N") + ".txt");
+        File.WriteAllText(file, new string('x', 200000) + "end");
+        var up = new Upload { Hostname = "127.0.0.1", Port = srv.Port, Path = "/upload", ChunkSize = 50000 };
+        up.AddFileReference("doc", file);
+        up.AddParam("title", "Report 1");
+        up.AddCustomHeader("X-Custom", "c1");
+        var pcts = new List<int>();
+        Upload.PercentDone onPct = (int p, out bool abort) => { pcts.Add(p); abort = false; };
+        up.setPercentDoneCb(onPct);
+        Assert.True(up.BlockingUpload());
+        Assert.Equal(200, up.ResponseStatus);
+        Assert.True(up.UploadSuccess);
+        Assert.Contains("application/json", up.ResponseHeader);
+        var r = Json(Encoding.UTF8.GetString(up.ResponseBody));
+        Assert.Equal("Report 1", r.GetProperty("fields").GetProperty("title").GetString());
+        Assert.Equal("c1", r.GetProperty("custom").GetString());
+        var f = r.GetProperty("files")[0];
+        Assert.Equal(("doc", Path.GetFileName(file), File.ReadAllText(file)), (f.GetProperty("name").GetString(), f.GetProperty("fileName").GetString(), f.GetProperty("text").GetString()));
+        Assert.True(pcts.Count >= 4);
+        Assert.Equal(100, pcts.Last());
+        Assert.Equal(up.TotalUploadSize, up.NumBytesSent);
+
+        up.ClearFileReferences();
+        Assert.Equal("Report 1", Json(Encoding.UTF8.GetString(up.UploadToMemory())).GetProperty("fields").GetProperty("title").GetString());
+
+        // Aborting from PercentDone fails the upload; a missing file or a refused port fails it too.
+        onPct = (int p, out bool abort) => abort = true;
+        up.setPercentDoneCb(onPct);
+        up.AddFileReference("doc", file);
+        Assert.False(up.BlockingUpload());
+        Assert.Contains("abort", up.LastErrorText);
+        up.AddFileReference("other", file + ".missing");
+        Assert.False(up.BlockingUpload());
+        var refused = new Upload { Hostname = "127.0.0.1", Port = ClosedPort(), Path = "/upload" };
+        Assert.True(refused.BeginUpload());
+        while (refused.UploadInProgress) Thread.Sleep(10);
+        Assert.False(refused.UploadSuccess);
+    }
+
+    [Fact]
+    public void Spider_crawls_the_site_and_keeps_outbound_and_failed_links()
+    {
+        srv.Page("/robots.txt", "text/plain", "User-agent: *\nDisallow: /private\n");
+        srv.Page("/site/index.html", "text/html", "<html><head><title>Home &amp; more</title><meta name=\"Description\" content=\"start page\"></head><body>" +
+            "<a href=\"a.html\">A</a> <a href=\"/site/b.html#top\">B</a> <a href=\"http://example.com/x\">out</a> <a href=\"/private/p.html\">p</a>" +
+            " <a href=\"/site/skip.pdf\">pdf</a> <a href=\"mailto:me@example.com\">m</a></body></html>");
+        srv.Page("/site/a.html", "text/html", "<a href=\"index.html\">home</a><a href=\"gone.html\">gone</a><a href=\"https://other.example.org/\">o</a>");
+        srv.Page("/site/b.html", "text/html", "<title>B</title><a href=\"http://example.com/x\">dup</a>");
+        var sp = new Spider();
+        sp.Initialize("127.0.0.1:" + srv.Port);
+        sp.AddUnspidered(srv.Url + "/site/index.html");
+        sp.AddAvoidPattern("*.pdf");
+        Assert.Contains("Disallow: /private", sp.FetchRobotsText());
+        Assert.True(sp.CrawlNext());
+        Assert.Equal(("Home & more", "start page"), (sp.LastHtmlTitle, sp.LastHtmlDescription));
+        while (sp.NumUnspidered > 0) sp.CrawlNext();
+
+        string[] List(int n, Func<int, string> get) => Enumerable.Range(0, n).Select(get).ToArray();
+        Assert.Equal(new[] { "/site/index.html", "/site/a.html", "/site/b.html" }.Select(p => srv.Url + p), List(sp.NumSpidered, sp.GetSpideredUrl));
+        Assert.Equal(new[] { srv.Url + "/site/gone.html" }, List(sp.NumFailed, sp.GetFailedUrl));
+        Assert.Equal(new[] { "http://example.com/x", "https://other.example.org/" }, List(sp.NumOutboundLinks, sp.GetOutboundLink));
+        Assert.False(sp.CrawlNext());
+
+        Assert.Equal("http://www.example.com/a/c?q=1", sp.CanonicalizeUrl("HTTP://WWW.Example.com:80/a/b/../c?q=1#frag"));
+        Assert.Equal("www.example.com", sp.GetUrlDomain("https://www.example.com/x"));
+        Assert.Equal(("example.com", "example.co.uk"), (sp.GetBaseDomain("a.b.example.com"), sp.GetBaseDomain("www.example.co.uk")));
+    }
+
+    [Fact]
+    public void Rss_download_read_build_and_emit()
+    {
+        srv.Page("/feed.xml", "application/rss+xml", "<?xml version=\"1.0\"?><rss version=\"2.0\" xmlns:dc=\"http://purl.org/dc/elements/1.1/\"><channel>" +
+            "<title>News</title><ttl>60</ttl><image><url>http://x/logo.png</url></image>" +
+            "<item><title>First</title><pubDate>Tue, 10 Jun 2003 04:00:00 GMT</pubDate><dc:creator>Ann</dc:creator><category>a</category><category>b</category>" +
+            "<enclosure url=\"http://x/a.mp3\" length=\"12\" type=\"audio/mpeg\"/></item><item><title>Second</title></item></channel></rss>");
+        var rss = new Rss();
+        Assert.True(rss.DownloadRss(srv.Url + "/feed.xml"));
+        Assert.Equal(1, rss.NumChannels);
+        var ch = rss.GetChannel(0);
+        Assert.Equal(("News", 60, 2), (ch.GetString("title"), ch.GetInt("ttl"), ch.NumItems));
+        Assert.Equal("http://x/logo.png", ch.GetImage().GetString("url"));
+        var item = ch.GetItem(0);
+        Assert.Equal(DateTimeOffset.Parse("2003-06-10T04:00:00Z").UtcDateTime.ToString("r"), item.GetDateStr("pubDate"));
+        Assert.Equal(("Ann", 2, "b"), (item.GetString("dc:creator"), item.GetCount("category"), item.MGetString("category", 1)));
+        Assert.Equal(("audio/mpeg", "12"), (item.GetAttr("enclosure", "type"), item.MGetAttr("enclosure", 0, "length")));
+        Assert.Null(ch.GetItem(5));
+        Assert.False(rss.DownloadRss(srv.Url + "/missing.xml"));
+        Assert.False(rss.LoadRssString("<feed/>"));
+
+        var doc = new Rss();
+        doc.NewRss();
+        var c = doc.AddNewChannel();
+        c.SetString("title", "Built");
+        c.SetInt("ttl", 5);
+        var it = c.AddNewItem();
+        it.SetString("title", "T & 1");
+        it.SetAttr("guid", "isPermaLink", "false");
+        it.SetDateNow("pubDate");
+        it.SetString("tmp", "x");
+        it.Remove("tmp");
+        Assert.True(it.MSetString("title", 0, "T & 2"));
+        var x = System.Xml.Linq.XDocument.Parse(doc.ToXmlString()).Root;
+        Assert.Equal("2.0", x.Attribute("version").Value);
+        var xi = x.Element("channel").Element("item");
+        Assert.Equal(("Built", "5"), (x.Element("channel").Element("title").Value, x.Element("channel").Element("ttl").Value));
+        Assert.Equal(("T & 2", "false", null), (xi.Element("title").Value, xi.Element("guid").Attribute("isPermaLink").Value, xi.Element("tmp")));
+        Assert.True(Math.Abs((DateTime.UtcNow - DateTime.Parse(xi.Element("pubDate").Value).ToUniversalTime()).TotalMinutes) < 2);
+    }
 }
