@@ -48,6 +48,13 @@ public class WebTests : IClassFixture<WebServer>
         Assert.Equal(text, resp.BodyStr);
         Assert.Equal(Encoding.UTF8.GetByteCount(text), resp.Body.Length);
         Assert.Equal(200, http.LastStatus);
+
+        var task = http.QuickGetObjAsync(url);
+        Assert.True(task.Run());
+        Assert.True(task.Wait(10000));
+        var fromTask = new HttpResponse();
+        Assert.True(fromTask.LoadTaskResult(task));
+        Assert.Equal(text, fromTask.BodyStr);
     }
     [Fact]
     public void Http_requests_send_bodies_auth_headers_and_keep_cookies()
@@ -100,6 +107,14 @@ public class WebTests : IClassFixture<WebServer>
         echo = Json(resp.BodyStr);
         Assert.Equal("/echo/sync?q=a%20b%26c&n=2", echo.GetProperty("url").GetString());
         Assert.Equal("r1", Hdr(echo, "x-req"));
+        var up = new HttpRequest();
+        up.UsePostMultipartForm();
+        up.Path = "/upload";
+        up.AddParam("kind", "notes");
+        Assert.True(up.AddStringForUpload("file", "n.txt", "some notes", "utf-8"));
+        var form = Json(http.SynchronousRequest("127.0.0.1", srv.Port, false, up).BodyStr);
+        Assert.Equal("notes", form.GetProperty("fields").GetProperty("kind").GetString());
+        Assert.Equal(("n.txt", "some notes"), (form.GetProperty("files")[0].GetProperty("fileName").GetString(), form.GetProperty("files")[0].GetProperty("text").GetString()));
 
         // Cookies the server sets are read from the response and sent back on the next call.
         resp = http.QuickGetObj(srv.Url + "/setcookie?name=sid&value=abc123");

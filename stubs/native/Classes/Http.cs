@@ -73,7 +73,8 @@ public partial class Http : NObj
             var url = request.RequestUri;
             if (!request.Headers.Contains("User-Agent") && UserAgent.Length > 0) request.Headers.TryAddWithoutValidation("User-Agent", UserAgent);
             if (!request.Headers.Contains("Accept") && Accept.Length > 0) request.Headers.TryAddWithoutValidation("Accept", Accept);
-            if (AuthToken.Length > 0) request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", AuthToken);
+            if (request.Headers.Authorization != null) { }
+            else if (AuthToken.Length > 0) request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", AuthToken);
             else if (Login.Length > 0 && BasicAuth)
                 request.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(Login + ":" + Password)));
             foreach (var kv in reqHeaders)
