@@ -233,7 +233,9 @@ public class WebTests : IClassFixture<WebServer>
 
         var bd = new BinData();
         bd.AppendBinary(Enumerable.Range(0, 300).Select(i => (byte)i).ToArray());
+        Assert.False(ws.PollDataAvailable());
         Assert.True(ws.SendFrameBd(bd, true));
+        Assert.True(SpinWait.SpinUntil(ws.PollDataAvailable, 5000));
         Assert.True(ws.ReadFrame());
         Assert.Equal(("Binary", 300), (ws.FrameOpcode, ws.FrameDataLen));
         var back = new BinData();
@@ -328,6 +330,7 @@ public class WebTests : IClassFixture<WebServer>
         Assert.Equal("http://www.example.com/a/c?q=1", sp.CanonicalizeUrl("HTTP://WWW.Example.com:80/a/b/../c?q=1#frag"));
         Assert.Equal("www.example.com", sp.GetUrlDomain("https://www.example.com/x"));
         Assert.Equal(("example.com", "example.co.uk"), (sp.GetBaseDomain("a.b.example.com"), sp.GetBaseDomain("www.example.co.uk")));
+        Assert.Equal("abc.de", sp.GetBaseDomain("www.abc.de"));
     }
 
     [Fact]

@@ -81,7 +81,7 @@ public partial class Spider : NObj
     {
         var l = domain.ToLowerInvariant().TrimEnd('.').Split('.');
         if (l.Length <= 2 || System.Net.IPAddress.TryParse(domain, out _)) return domain.ToLowerInvariant();
-        int n = l[^1].Length == 2 && l[^2].Length <= 3 ? 3 : 2;
+        int n = l[^1].Length == 2 && new[] { "co", "com", "org", "net", "ac", "gov", "edu", "ne", "or", "go" }.Contains(l[^2]) ? 3 : 2;
         return string.Join('.', l[^n..]);
     }
 
