@@ -88,70 +88,76 @@ public class SocketTests
         using var key = RSA.Create(2048);
         var req = new CertificateRequest("CN=localhost", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
         var cert = req.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1));
-        return X509CertificateLoader.LoadPkcs12(cert.Export(X509ContentType.Pfx), null);
+        return X509CertificateLoader.LoadPkcs12(cert.Export(X509ContentType.Pfx, "pw"), "pw");
     }
 
     [Fact]
-    public async System.Threading.Tasks.Task Tls_connect_and_ConvertToSsl_carry_data_both_ways()
+    public async System.Threading.Tasks.Task Tls_server_and_client_carry_data_both_ways()
+    {
+        var x509 = SelfSigned();
+        var noKey = new Cert();
+        Assert.True(noKey.LoadFromBinary(x509.RawData));
+        var listener = new Chilkat.Socket();
+        Assert.False(listener.InitSslServer(noKey));
+        var cert = new Cert();
+        Assert.True(cert.LoadPfxData(x509.Export(X509ContentType.Pfx, "pw"), "pw"), cert.LastErrorText);
+        Assert.True(listener.InitSslServer(cert), listener.LastErrorText);
+        Assert.True(listener.BindAndListen(0, 5));
+
+        var client = new Chilkat.Socket();
+        var connect = System.Threading.Tasks.Task.Run(() => client.Connect("localhost", listener.ListenPort, true, 5000));
+        var accepted = listener.AcceptNextConnection(5000);
+        Assert.True(await connect, client.LastErrorText);
+        Assert.NotNull(accepted);
+        Assert.True(client.Ssl && accepted.Ssl);
+        Assert.StartsWith("Tls", client.TlsVersion);
+        var data = RandomNumberGenerator.GetBytes(50000);
+        Assert.True(client.SendBytes(data));
+        Assert.Equal(data, accepted.ReceiveBytesN((uint)data.Length));
+        Assert.True(accepted.SendString("done\r\n"));
+        Assert.Equal("done\r\n", client.ReceiveToCRLF());
+        client.Close(0);
+
+        // The self-signed server is refused when the client requires a verified certificate.
+        var strict = new Chilkat.Socket { RequireSslCertVerify = true };
+        connect = System.Threading.Tasks.Task.Run(() => strict.Connect("localhost", listener.ListenPort, true, 5000));
+        listener.AcceptNextConnection(5000)?.Close(0);
+        Assert.False(await connect);
+        Assert.Equal(103, strict.ConnectFailReason);
+        listener.Close(0);
+    }
+
+    [Fact]
+    public async System.Threading.Tasks.Task ConvertToSsl_turns_a_plain_connection_to_tls()
     {
         var cert = SelfSigned();
         var server = new TcpListener(IPAddress.Loopback, 0);
         server.Start();
-        int port = ((IPEndPoint)server.LocalEndpoint).Port;
-        // The .NET server answers each TLS session with its line reversed; the second session
-        // starts plain and turns to TLS after "STARTTLS\r\n".
+        // The .NET server reads "STARTTLS", then answers the line sent over TLS reversed.
         var serve = System.Threading.Tasks.Task.Run(() =>
         {
-            for (int i = 0; i < 2; i++)
-            {
-                using var c = server.AcceptTcpClient();
-                System.IO.Stream ns = c.GetStream();
-                if (i == 1)
-                {
-                    Assert.Equal("STARTTLS", ReadLine(ns));
-                }
-                using var ssl = new SslStream(ns);
-                ssl.AuthenticateAsServer(cert);
-                var line = ReadLine(ssl);
-                ssl.Write(Encoding.ASCII.GetBytes(new string(line.Reverse().ToArray()) + "\r\n"));
-                ssl.Flush();
-                ReadLine(ssl);
-            }
+            using var c = server.AcceptTcpClient();
+            Assert.Equal("STARTTLS", ReadLine(c.GetStream()));
+            using var ssl = new SslStream(c.GetStream());
+            ssl.AuthenticateAsServer(cert);
+            var line = ReadLine(ssl);
+            ssl.Write(Encoding.ASCII.GetBytes(new string(line.Reverse().ToArray()) + "\r\n"));
+            ssl.Flush();
+            ReadLine(ssl);
         });
 
-        var s = new Chilkat.Socket();
-        Assert.True(s.Connect("localhost", port, true, 5000), s.LastErrorText);
-        Assert.True(s.Ssl);
-        Assert.True(s.SendString("abc123\r\n"));
-        Assert.Equal("321cba\r\n", s.ReceiveToCRLF());
-        s.Close(0);
-
         var p = new Chilkat.Socket();
-        Assert.True(p.Connect("127.0.0.1", port, false, 5000), p.LastErrorText);
+        Assert.True(p.Connect("localhost", ((IPEndPoint)server.LocalEndpoint).Port, false, 5000), p.LastErrorText);
         Assert.True(p.SendString("STARTTLS\r\n"));
         Assert.False(p.Ssl);
         Assert.True(p.ConvertToSsl(), p.LastErrorText);
         Assert.True(p.Ssl);
         Assert.True(p.SendString("xyz\r\n"));
         Assert.Equal("zyx\r\n", p.ReceiveToCRLF());
+        Assert.False(p.ConvertToSsl());
         p.Close(0);
         await serve.WaitAsync(TimeSpan.FromSeconds(5));
         server.Stop();
-
-        // A server whose certificate is not trusted is refused when verification is required.
-        var v = new Chilkat.Socket { RequireSslCertVerify = true };
-        var l2 = new TcpListener(IPAddress.Loopback, 0);
-        l2.Start();
-        var bad = System.Threading.Tasks.Task.Run(() =>
-        {
-            using var c = l2.AcceptTcpClient();
-            using var ssl = new SslStream(c.GetStream());
-            try { ssl.AuthenticateAsServer(cert); } catch (Exception) { }
-        });
-        Assert.False(v.Connect("localhost", ((IPEndPoint)l2.LocalEndpoint).Port, true, 5000));
-        Assert.Equal(103, v.ConnectFailReason);
-        await bad.WaitAsync(TimeSpan.FromSeconds(5));
-        l2.Stop();
     }
 
     static string ReadLine(System.IO.Stream s)
