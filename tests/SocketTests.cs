@@ -50,6 +50,11 @@ public class SocketTests
         Assert.Equal(data.Length, accepted.ReceiveCount());
         Assert.Equal(data, accepted.ReceiveBytesN((uint)data.Length));
 
+        // Little-endian out, read as big-endian: the bytes come back reversed.
+        Assert.True(client.SendInt32(0x01020304, false));
+        Assert.True(accepted.ReceiveInt32(true));
+        Assert.Equal(0x04030201, accepted.ReceivedInt);
+
         accepted.StringCharset = client.StringCharset = "utf-8";
         Assert.True(accepted.SendString("réponse ✓"));
         Assert.Equal("réponse ✓", client.ReceiveString());

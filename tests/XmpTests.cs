@@ -80,7 +80,9 @@ public class XmpTests
         creators.Append("Ann");
         creators.Append("Bo");
         Assert.True(xmp.AddArray(n, "seq", "dc:creator", creators));
+        Assert.True(xmp.AddStructProp(n, "xmpMM:DerivedFrom", "stRef:instanceID", "inst-1"));
         Assert.True(xmp.Append(n));
+        Assert.Contains(">alpha<", xmp.GetProperty(x, "dc:subject").GetXml());
         var dst = Path.GetTempFileName() + ".jpg";
         Assert.True(xmp.SaveAppFile(dst), xmp.LastErrorText);
 
@@ -90,6 +92,8 @@ public class XmpTests
         Assert.Equal("Editor 2", back.GetSimpleStr(back.GetEmbedded(0), "xmp:CreatorTool"));
         Assert.Equal("image/jpeg", back.GetSimpleStr(back.GetEmbedded(1), "dc:format"));
         Assert.Equal("Bo", back.GetArray(back.GetEmbedded(1), "dc:creator").GetString(1));
+        Assert.Equal("inst-1", back.GetStructValue(back.GetEmbedded(1), "xmpMM:DerivedFrom", "stRef:instanceID"));
+        Assert.Equal("stRef:instanceID", back.GetStructPropNames(back.GetEmbedded(1), "xmpMM:DerivedFrom").GetString(0));
 
         // Read by hand: the packets sit in APP1 segments, the image data is unchanged.
         var packets = Packets(dst);

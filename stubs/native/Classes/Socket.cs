@@ -39,6 +39,9 @@ public partial class Socket : NObj
     /// out, 7 connection refused or rejected (also by the SOCKS proxy), 103 TLS handshake failed.</summary>
     public int ConnectFailReason { get; private set; }
 
+    /// <summary>The value read by ReceiveInt32.</summary>
+    public int ReceivedInt { get; set; }
+
     public bool IsConnected => Sock != null && !listening && Sock.Connected;
     public bool Ssl => Stream is SslStream;
     public string TlsVersion => Stream is SslStream s ? s.SslProtocol.ToString() : "";
@@ -250,6 +253,13 @@ public partial class Socket : NObj
     /// <summary>A 4-byte big-endian count.</summary>
     public bool SendCount(int byteCount) => Send(new[] { (byte)(byteCount >> 24), (byte)(byteCount >> 16), (byte)(byteCount >> 8), (byte)byteCount });
 
+    public bool SendInt32(int value, bool bigEndian)
+    {
+        var b = BitConverter.GetBytes(value);
+        if (BitConverter.IsLittleEndian == bigEndian) Array.Reverse(b);
+        return Send(b);
+    }
+
     // Receiving: every read waits at most MaxReadIdleMs (0 = no limit) for data.
     bool Fill()
     {
@@ -332,5 +342,15 @@ public partial class Socket : NObj
             if (!Fill()) return -1;
         var b = Take(4);
         return b[0] << 24 | b[1] << 16 | b[2] << 8 | b[3];
+    }
+
+    public bool ReceiveInt32(bool bigEndian)
+    {
+        while (pending.Count < 4)
+            if (!Fill()) return false;
+        var b = Take(4);
+        if (BitConverter.IsLittleEndian == bigEndian) Array.Reverse(b);
+        ReceivedInt = BitConverter.ToInt32(b);
+        return true;
     }
 }

@@ -152,6 +152,14 @@ public partial class Xmp : NObj
         return o == null ? Fail<string>("no property " + propName) : Value(o);
     }
 
+    /// <summary>A copy of the property as an element (an attribute-form property becomes one).</summary>
+    public Xml GetProperty(Xml iXml, string propName)
+    {
+        var o = Find(Doc(iXml), Name(iXml.Root, propName));
+        if (o == null) return Fail<Xml>("no property " + propName);
+        return new Xml { ClassName = "Xml", Root = o is XAttribute a ? new XElement(a.Name, a.Value) : new XElement((XElement)o) };
+    }
+
     public int GetSimpleInt(Xml iXml, string propName) => int.TryParse(GetSimpleStr(iXml, propName), out var v) ? v : 0;
 
     public bool AddSimpleStr(Xml iXml, string propName, string propVal)
