@@ -230,17 +230,17 @@ public partial class Xmp : NObj
         return r;
     }
 
-    public bool AddStructProp(Xml iChilkatXml, string structName, string propName, string propValue)
+    public bool AddStructProp(Xml iXml, string structName, string propName, string propValue)
     {
-        var s = Struct(iChilkatXml, structName);
+        var s = Struct(iXml, structName);
         if (s == null)
         {
-            s = NewProp(Doc(iChilkatXml), structName);
+            s = NewProp(Doc(iXml), structName);
             if (StructInnerDescrip) s.Add(new XElement(Rdf + "Description"));
             else s.SetAttributeValue(Rdf + "parseType", "Resource");
         }
         var f = Fields(s);
-        var name = Name(iChilkatXml.Root, propName);
+        var name = Name(iXml.Root, propName);
         f.Attribute(name)?.Remove();
         if (f.GetNamespaceOfPrefix(propName[..propName.IndexOf(':')]) == null)
             f.SetAttributeValue(XNamespace.Xmlns + propName[..propName.IndexOf(':')], name.NamespaceName);
