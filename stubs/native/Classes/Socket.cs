@@ -264,6 +264,7 @@ public partial class Socket : NObj
     bool Fill()
     {
         if (Stream == null) return Fail("not connected");
+        if (AbortCheck()) return Fail("the receive was aborted");
         var buf = new byte[65536];
         int n;
         Stream.ReadTimeout = Wait(MaxReadIdleMs);
