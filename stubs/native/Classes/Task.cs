@@ -1,6 +1,7 @@
 // Stand-in for the native library cyviLin-9_5_0: Task, made by every ...Async call. Run starts the
 // captured call on a background thread; the result, status and error text are read back here, and
-// TaskIdCompleted fires on the object that made the task when it ends.
+// TaskIdCompleted fires on the object that made the task when it ends. With KeepProgressLog set, the
+// ProgressInfo events of the work are also kept here as name/value pairs.
 using System.Reflection;
 
 namespace Native.Classes;
@@ -23,7 +24,8 @@ public partial class Task : NObj
     public int HeartbeatMs { get; set; }
     public int PercentDoneValue;
     public string Status => status;
-    public int StatusInt => status switch { "empty" => 0, "loaded" => 1, "queued" => 2, "running" => 3, "canceled" => 4, "aborted" => 5, _ => 7 };
+    public int StatusInt => StatusNumber(status);
+    internal static int StatusNumber(string s) => s switch { "empty" => 1, "loaded" => 2, "queued" => 3, "running" => 4, "canceled" => 5, "aborted" => 6, _ => 7 };
     public bool Finished => status is "canceled" or "aborted" or "completed";
     public bool Live => status is "queued" or "running";
     public bool Inert => !Live;
@@ -35,6 +37,26 @@ public partial class Task : NObj
     public new int PercentDone => PercentDoneValue;
 
     internal bool CancelRequested => canceled;
+
+    readonly List<(string name, string value)> progress = new();
+    public bool KeepProgressLog { get; set; }
+    public int ProgressLogSize { get { lock (progress) return progress.Count; } }
+
+    /// <summary>Called by NObj.ProgressInfo on the task's own thread.</summary>
+    internal void LogProgress(string name, string value)
+    {
+        if (KeepProgressLog) lock (progress) progress.Add((name ?? "", value ?? ""));
+    }
+    (string name, string value)? Entry(int index)
+    {
+        lock (progress) if (index >= 0 && index < progress.Count) return progress[index];
+        Fail("progress entry " + index + " is out of range");
+        return null;
+    }
+    public string ProgressInfoName(int index) => Entry(index)?.name;
+    public string ProgressInfoValue(int index) => Entry(index)?.value;
+    public void RemoveProgressInfo(int index) { lock (progress) if (index >= 0 && index < progress.Count) progress.RemoveAt(index); }
+    public void ClearProgressLog() { lock (progress) progress.Clear(); }
 
     /// <summary>A loaded task that calls method on target with args when run.</summary>
     public static Task For(NObj target, MethodInfo method, object[] args)

@@ -83,7 +83,11 @@ public unsafe class NObj
         return abort != 0;
     }
 
-    public void ProgressInfo(string name, string value) => Fire("ProgressInfo", name, value);
+    public void ProgressInfo(string name, string value)
+    {
+        Classes.Task.Current?.LogProgress(name, value);
+        Fire("ProgressInfo", name, value);
+    }
 
     public void TaskIdCompleted(int taskId)
     {
