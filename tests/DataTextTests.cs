@@ -115,6 +115,16 @@ public class DataTextTests
         Assert.Equal(4, again.JsonTypeOf("list"));
         Assert.Equal(1, again.TypeAt(0));
 
+        // Firebase events put and patch at a path; EmitWithSubs fills {$name} placeholders.
+        var fb = new JsonObject();
+        Assert.True(fb.FirebaseApplyEvent("put", "{\"path\":\"/\",\"data\":{\"a\":{\"x\":1,\"y\":2}}}"));
+        Assert.True(fb.FirebaseApplyEvent("patch", "{\"path\":\"/a\",\"data\":{\"y\":null,\"z\":\"{$who}\"}}"));
+        Assert.True(fb.FirebasePut("/b", "true"));
+        var subs = new Hashtable();
+        subs.AddStr("who", "me");
+        Assert.Equal("{\"a\":{\"x\":1,\"z\":\"me\"},\"b\":true}", fb.EmitWithSubs(subs, false));
+        Assert.False(fb.FirebaseApplyEvent("remove", "{\"path\":\"/\",\"data\":null}"));
+
         // Malformed text and indexes past the end fail.
         Assert.False(again.Load("{\"a\": [1, 2}"));
         Assert.False(again.Load("[1,2]"));
