@@ -89,7 +89,7 @@ public class StreamTaskTests
         Assert.True(task.TaskSuccess);
         Assert.True(task.GetResultBool());
         Assert.Equal(data, File.ReadAllBytes(dst));
-        Assert.Equal(100, pcts.Last());
+        Assert.Equal(100, task.CurrentPercentDone);
         Assert.Equal(new[] { 16, 33, 50, 66, 83, 100 }, pcts.ToArray());
         Assert.Equal("bytesSent=300000", infos.Last());
         Assert.Equal(6, task.ProgressLogSize);

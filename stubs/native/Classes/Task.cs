@@ -35,6 +35,9 @@ public partial class Task : NObj
         : method.ReturnType == typeof(string) ? "string" : method.ReturnType == typeof(byte[]) ? "bytes"
         : method.ReturnType == typeof(void) ? "void" : "object";
     public new int PercentDone => PercentDoneValue;
+    // The wrapper's CurrentPercentDone reads getPercentDone, which names no wrapper property, so it
+    // arrives as a method call.
+    public int GetPercentDone() => PercentDoneValue;
 
     internal bool CancelRequested => canceled;
 
