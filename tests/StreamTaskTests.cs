@@ -141,6 +141,7 @@ public class StreamTaskTests
         Assert.False(t1.TaskSuccess);
         Assert.Contains("abort", t1.ResultErrorText);
         Assert.Equal(200_000, new FileInfo(strm.SinkFile).Length);
+        Assert.False(new CkDateTime().LoadTaskResult(t1));
 
         // AbortCheck stops a read that waits for data.
         var waiting = new Chilkat.Stream { ReadTimeoutMs = 0 };

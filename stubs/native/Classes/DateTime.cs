@@ -8,6 +8,9 @@ public partial class DateTime : NObj
 {
     public System.DateTime Utc = System.DateTime.SpecifyKind(default, DateTimeKind.Utc);
 
+    // Objects handed out by other members name their class in error texts too.
+    public DateTime() => ClassName = "DateTime";
+
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
     static readonly System.DateTime Epoch = new(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 

@@ -9,6 +9,9 @@ public partial class JsonArray : NObj
 {
     public System.Text.Json.Nodes.JsonArray Arr = new();
 
+    // Objects handed out by other members name their class in error texts too.
+    public JsonArray() => ClassName = "JsonArray";
+
     public bool EmitCompact { get; set; } = true;
     public bool EmitCrlf { get; set; } = true;
     public int Size => Arr.Count;

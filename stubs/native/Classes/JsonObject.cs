@@ -11,6 +11,9 @@ public partial class JsonObject : NObj
 {
     public System.Text.Json.Nodes.JsonObject Obj = new();
 
+    // Objects handed out by other members name their class in error texts too.
+    public JsonObject() => ClassName = "JsonObject";
+
     public bool EmitCompact { get; set; } = true;
     public bool EmitCrLf { get; set; } = true;
     public string DelimiterChar { get; set; } = ".";
