@@ -258,7 +258,7 @@ public class DataTextTests
 
         var htmlPath = Path.Combine(dir, "in.html");
         var xmlPath = Path.Combine(dir, "out.xml");
-        File.WriteAllText(htmlPath, html);
+        File.WriteAllText(htmlPath, "<!DOCTYPE html>\n<!-- a -- comment -->" + html);
         Assert.True(h2x.ConvertFile(htmlPath, xmlPath));
         var fromFile = XDocument.Load(xmlPath);
         Assert.Equal("html", fromFile.Root.Name.LocalName);

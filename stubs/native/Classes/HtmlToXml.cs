@@ -33,16 +33,19 @@ public partial class HtmlToXml : NObj
 
     public string ToXml()
     {
-        var doc = new HtmlDocument { OptionFixNestedTags = true };
-        doc.LoadHtml(Html ?? "");
+        var html = new HtmlDocument { OptionFixNestedTags = true };
+        html.LoadHtml(Html ?? "");
         var root = new XElement("root");
-        Add(doc.DocumentNode, root);
-        // One element at the top (the <html> of a whole page) becomes the root itself.
+        Add(html.DocumentNode, root);
+        // One element at the top (the <html> of a whole page) becomes the root itself; comments
+        // beside it stay at the document level.
         var top = root.Nodes().Where(n => n is not XText t || t.Value.Trim().Length > 0).ToList();
-        if (top.Count == 1 && top[0] is XElement only) root = only;
+        var doc = top.Count(n => n is XElement) == 1 && top.All(n => n is XElement or XComment)
+            ? new XDocument(top.Select(n => n is XElement e ? new XElement(e) : (object)new XComment((XComment)n)))
+            : new XDocument(root);
         var settings = new XmlWriterSettings { Indent = true, Encoding = Codec.Charset(XmlCharset), OmitXmlDeclaration = true };
         var sb = new System.Text.StringBuilder();
-        using (var w = XmlWriter.Create(sb, settings)) root.WriteTo(w);
+        using (var w = XmlWriter.Create(sb, settings)) doc.WriteTo(w);
         return "<?xml version=\"1.0\" encoding=\"" + XmlCharset + "\" ?>\r\n" + sb.ToString().Replace("\r\n", "\n").Replace("\n", "\r\n") + "\r\n";
     }
 
