@@ -265,7 +265,10 @@ public partial class Stream : NObj
             done += chunk.Length;
             ProgressInfo("bytesSent", done.ToString());
             if ((total > 0 && PercentDone((int)Math.Min(100, done * 100 / total))) || AbortCheck())
+            {
+                sinkFileStream?.Flush();   // what was written before the abort stays in the sink file
                 return Fail("the stream was aborted by the caller");
+            }
         }
         CloseSink();
         return true;
