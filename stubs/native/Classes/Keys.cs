@@ -118,9 +118,13 @@ public static class Keys
     /// <summary>A private key from PEM text: PKCS8 (plain or encrypted), RSA, EC or DSA (plain or legacy-encrypted).</summary>
     public static AsymmetricAlgorithm PrivateFromPem(string pem, string password)
     {
-        var (label, der) = FirstPem(pem);
-        if (label == "ENCRYPTED PRIVATE KEY") return FromEncryptedPkcs8(der, password);
-        if (!pem.Contains("Proc-Type:") && label.EndsWith("PRIVATE KEY")) return PrivateFromDer(der);
+        if (!pem.Contains("Proc-Type:"))
+        {
+            // RFC 7468 PEM (no headers): .NET reads it.
+            var (label, der) = FirstPem(pem);
+            if (label == "ENCRYPTED PRIVATE KEY") return FromEncryptedPkcs8(der, password);
+            if (label.EndsWith("PRIVATE KEY")) return PrivateFromDer(der);
+        }
         object o = new PemReader(new StringReader(pem), new Pw(password)).ReadObject();
         var p = o switch
         {
