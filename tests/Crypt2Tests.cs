@@ -88,6 +88,11 @@ public class Crypt2Tests
         ctr.SetEncodedKey("2b7e151628aed2a6abf7158809cf4f3c", "hex");
         ctr.SetEncodedIV("f0f1f2f3f4f5f6f7f8f9fafbfcfdfeff", "hex");
         Assert.Equal("874D6191B620E3261BEF6864990DB6CE", ctr.EncryptEncoded("6bc1bee22e409f96e93d7e117393172a"));
+        // RFC 8439 2.4.2 (ChaCha20, block counter 1).
+        var cha = new Crypt2 { CryptAlgorithm = "chacha20", InitialCount = 1, EncodingMode = "hex", Charset = "utf-8" };
+        cha.SetEncodedKey("000102030405060708090a0b0c0d0e0f101112131415161718191a1b1c1d1e1f", "hex");
+        cha.SetEncodedIV("000000000000004a00000000", "hex");
+        Assert.StartsWith("6E2E359A2568F98041BA0728DD0D6981", cha.EncryptStringENC("Ladies and Gentlemen of the class of '99: If I could offer you only one tip"));
         var des = new Crypt2 { CryptAlgorithm = "3des", CipherMode = "ecb", KeyLength = 192, PaddingScheme = 3 };
         var dkey = RandomNumberGenerator.GetBytes(24);
         des.SecretKey = dkey;

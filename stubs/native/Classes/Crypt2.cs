@@ -20,6 +20,7 @@ public partial class Crypt2 : NObj
     public string MacAlgorithm { get; set; } = "hmac";
     public string CompressionAlgorithm { get; set; } = "deflate";
     public int BCryptWorkFactor { get; set; } = 10;
+    public int InitialCount { get; set; }
     public byte[] IV { get; set; } = Array.Empty<byte>();
     public byte[] SecretKey { get; set; } = Array.Empty<byte>();
     public byte[] Salt { get; set; } = Array.Empty<byte>();
@@ -260,6 +261,9 @@ public partial class Crypt2 : NObj
     {
         var e = new Org.BouncyCastle.Crypto.Engines.ChaCha7539Engine();
         e.Init(true, new Org.BouncyCastle.Crypto.Parameters.ParametersWithIV(new Org.BouncyCastle.Crypto.Parameters.KeyParameter(Fit(SecretKey, 32)), Fit(IV, 12)));
+        // The keystream starts at block InitialCount.
+        var skip = new byte[Math.Max(0, InitialCount) * 64];
+        e.ProcessBytes(skip, 0, skip.Length, skip, 0);
         var o = new byte[data.Length];
         e.ProcessBytes(data, 0, data.Length, o, 0);
         return o;
