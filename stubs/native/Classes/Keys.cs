@@ -77,16 +77,22 @@ public static class Keys
         try { return FromPkcs8(der); } catch (Exception e) when (e is CryptographicException or AsnContentException or NotSupportedException) { }
         try { var r = RSA.Create(); r.ImportRSAPrivateKey(der, out _); return r; } catch (CryptographicException) { }
         try { var ec = ECDsa.Create(); ec.ImportECPrivateKey(der, out _); return ec; } catch (CryptographicException) { }
-        var p = PrivateKeyFactory.CreateKey(PrivateKeyInfoFactory.CreatePrivateKeyInfo(DsaFromOpenSsl(der)));
-        return FromPkcs8(PrivateKeyInfoFactory.CreatePrivateKeyInfo(p).GetDerEncoded());
+        return DsaFromOpenSsl(der);
     }
 
-    static Bc.AsymmetricKeyParameter DsaFromOpenSsl(byte[] der)
+    /// <summary>OpenSSL's "DSA PRIVATE KEY": SEQUENCE { 0, p, q, g, y, x }.</summary>
+    static DSA DsaFromOpenSsl(byte[] der)
     {
-        var seq = Org.BouncyCastle.Asn1.Asn1Sequence.GetInstance(der);
-        if (seq.Count != 6) throw new CryptographicException("not a private key in a known DER form");
-        Org.BouncyCastle.Math.BigInteger I(int i) => Org.BouncyCastle.Asn1.DerInteger.GetInstance(seq[i]).Value;
-        return new Bc.Parameters.DsaPrivateKeyParameters(I(5), new Bc.Parameters.DsaParameters(I(1), I(2), I(3)));
+        var seq = new AsnReader(der, AsnEncodingRules.DER).ReadSequence();
+        var v = new List<byte[]>();
+        while (seq.HasData) v.Add(seq.ReadIntegerBytes().ToArray());
+        if (v.Count != 6) throw new CryptographicException("not a private key in a known DER form");
+        byte[] U(byte[] b) => b.Length > 1 && b[0] == 0 ? b[1..] : b;
+        byte[] Pad(byte[] b, int len) => b.Length >= len ? b : new byte[len - b.Length].Concat(b).ToArray();
+        int pl = U(v[1]).Length, ql = U(v[2]).Length;
+        var d = DSA.Create();
+        d.ImportParameters(new DSAParameters { P = U(v[1]), Q = U(v[2]), G = Pad(U(v[3]), pl), Y = Pad(U(v[4]), pl), X = Pad(U(v[5]), ql) });
+        return d;
     }
 
     public static AsymmetricAlgorithm PublicFromDer(byte[] der)
