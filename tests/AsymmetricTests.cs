@@ -91,7 +91,7 @@ public class AsymmetricTests
         var alice = ecc.GenEccKey("secp256r1", prng);
         Assert.Equal("ecc", alice.KeyType);
         using var bob = ECDiffieHellman.Create(ECCurve.NamedCurves.nistP256);
-        var bobPub = new Chilkat.PublicKey();
+        var bobPub = new PublicKey();
         Assert.True(bobPub.LoadFromString(bob.ExportSubjectPublicKeyInfoPem()));
         using var alicePubNet = ECDiffieHellman.Create();
         alicePubNet.ImportFromPem(alice.GetPublicKey().GetPem(false));

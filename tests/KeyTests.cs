@@ -43,14 +43,14 @@ public class KeyTests
         var pub = key.GetPublicKey();
         Assert.Equal(rsa.ExportSubjectPublicKeyInfoPem().Trim(), pub.GetPem(false).Trim());
         Assert.Equal(rsa.ExportRSAPublicKey(), pub.GetDer(true));
-        var pub2 = new Chilkat.PublicKey();
+        var pub2 = new PublicKey();
         Assert.True(pub2.LoadFromString(pub.GetXml()));
         Assert.Equal(2048, pub2.KeySize);
         Assert.Equal(rsa.ExportSubjectPublicKeyInfo(), pub2.GetDer(false));
 
         Assert.False(key.LoadPem("-----BEGIN PRIVATE KEY-----\nAAAA\n-----END PRIVATE KEY-----\n"));
         Assert.False(key.LastMethodSuccess);
-        Assert.False(new Chilkat.PublicKey().LoadFromString("not a key"));
+        Assert.False(new PublicKey().LoadFromString("not a key"));
     }
 
     [Fact]
@@ -66,7 +66,7 @@ public class KeyTests
         var path = Path.GetTempFileName();
         Assert.True(key.SavePemFile(path));
         using (var back = ECDsa.Create()) { back.ImportFromPem(File.ReadAllText(path)); Assert.Equal(ep.D, back.ExportParameters(true).D); }
-        var pub = new Chilkat.PublicKey();
+        var pub = new PublicKey();
         Assert.True(pub.LoadFromFile(path));
         Assert.Equal(ec.ExportSubjectPublicKeyInfo(), pub.GetDer(false));
 
