@@ -149,7 +149,11 @@ public class AuthTests
         var g = new AuthGoogle { JsonKey = GoogleKey(rsa, email), Scope = "https://www.googleapis.com/auth/drive", ExpireNumSeconds = 600 };
         Assert.False(g.Valid);
         Assert.True(g.ObtainAccessToken(null), g.LastErrorText);
-        Assert.Equal(200, WhoAmI(g.AccessToken));
+        var rest = new Rest();
+        Assert.True(rest.Connect("127.0.0.1", new Uri(Svc).Port, false, true));
+        Assert.True(rest.SetAuthGoogle(g));
+        Assert.Contains(email, rest.FullRequestNoBody("GET", "/api/whoami"));
+        Assert.Equal(200, rest.ResponseStatusCode);
         Assert.True(g.Valid);
         Assert.InRange(g.NumSecondsRemaining, 3000, 3600);
 
@@ -181,7 +185,11 @@ public class AuthTests
         Assert.True(o.Monitor(), o.FailureInfo);
         Assert.Equal(3, o.AuthFlowState);
         Assert.NotEqual("", o.GetRedirectRequestParam("code"));
-        Assert.Equal(200, WhoAmI(o.AccessToken));
+        var rest = new Rest();
+        Assert.True(rest.Connect("127.0.0.1", new Uri(Svc).Port, false, true));
+        Assert.True(rest.SetAuthOAuth2(o));
+        Assert.Contains(id, rest.FullRequestNoBody("GET", "/api/whoami"));
+        Assert.Equal(200, rest.ResponseStatusCode);
         string first = o.AccessToken;
         Assert.True(o.RefreshAccessToken(), o.LastErrorText);
         Assert.NotEqual(first, o.AccessToken);

@@ -72,7 +72,13 @@ public partial class OAuth1 : NObj
         return true;
     }
 
-    public bool Generate()
+    /// <summary>The oauth_* parameters of the last Generate, the signature last (Rest puts them in the query).</summary>
+    internal List<KeyValuePair<string, string>> OAuthParams = new();
+
+    public bool Generate() => Generate(Array.Empty<KeyValuePair<string, string>>());
+
+    /// <summary>Signs with the extra parameters plus formParams (a form-urlencoded body's fields).</summary>
+    internal bool Generate(IEnumerable<KeyValuePair<string, string>> formParams)
     {
         if (OauthUrl == "") return Fail("OauthUrl is not set.");
         if (Nonce == "") GenNonce(16);
@@ -83,6 +89,7 @@ public partial class OAuth1 : NObj
         if (OauthVersion != "") oauth.Add(new("oauth_version", OauthVersion));
         var all = new List<KeyValuePair<string, string>>(oauth);
         all.AddRange(extra);
+        all.AddRange(formParams);
         foreach (var part in uri.Query.TrimStart('?').Split('&', StringSplitOptions.RemoveEmptyEntries))
         {
             int eq = part.IndexOf('=');
@@ -104,6 +111,7 @@ public partial class OAuth1 : NObj
         Signature = Convert.ToBase64String(sig);
         EncodedSignature = Enc(Signature);
         oauth.Add(new("oauth_signature", Signature));
+        OAuthParams = oauth;
         AuthorizationHeader = "OAuth " + (Realm != "" ? "realm=\"" + Enc(Realm) + "\"," : "") + string.Join(",", oauth.Select(p => p.Key + "=\"" + Enc(p.Value) + "\""));
         QueryString = string.Join("&", oauth.Concat(extra).Select(p => Enc(p.Key) + "=" + Enc(p.Value)));
         GeneratedUrl = baseUrl + "?" + (uri.Query.Length > 1 ? uri.Query[1..] + "&" : "") + QueryString;
