@@ -79,39 +79,53 @@ public class CloudTests
         Assert.Contains("SignatureDoesNotMatch", rest.FullRequestNoBody("GET", "/" + bucket + "/note.txt"));
         Assert.Equal(403, rest.ResponseStatusCode);
 
+        // Azure Storage Shared Key: the store rebuilds the string to sign; a wrong key gets 403.
+        byte[] key = RandomNumberGenerator.GetBytes(64);
+        string account = "acct" + Guid.NewGuid().ToString("N")[..8];
+        Register("azure", account, Convert.ToBase64String(key));
+        var azure = new AuthAzureStorage { Account = account, AccessKey = Convert.ToBase64String(key), Service = "Blob", Scheme = "SharedKey", XMsVersion = "2021-08-06" };
+        var ar = new Rest();
+        Assert.True(ar.Connect("127.0.0.1", SvcPort, false, true));
+        Assert.True(ar.SetAuthAzureStorage(azure));
+        ar.AddQueryParam("restype", "container");
+        ar.FullRequestNoBody("PUT", "/c" + account);
+        Assert.Equal(200, ar.ResponseStatusCode);
+        ar.ClearAllQueryParams();
+        ar.AddHeader("x-ms-blob-type", "BlockBlob");
+        ar.FullRequestString("PUT", "/c" + account + "/b.txt", "blob body");
+        Assert.Equal(200, ar.ResponseStatusCode);
+        Assert.Equal("blob body", ar.FullRequestNoBody("GET", "/c" + account + "/b.txt"));
+        azure.AccessKey = Convert.ToBase64String(RandomNumberGenerator.GetBytes(64));
+        Assert.Contains("AuthenticationFailed", ar.FullRequestNoBody("GET", "/c" + account + "/b.txt"));
+        Assert.Equal(403, ar.ResponseStatusCode);
+
+        // OAuth1 in the header, then in the query, with a form body: checked by the service; a wrong secret gets 401.
+        string consumer = "ck" + Guid.NewGuid().ToString("N")[..8];
+        Register("oauth1", consumer, "cs&ts");
+        var o1 = new OAuth1 { ConsumerKey = consumer, ConsumerSecret = "cs", Token = "tk", TokenSecret = "ts", SignatureMethod = "HMAC-SHA256" };
+        var or = new Rest();
+        Assert.True(or.Connect("127.0.0.1", SvcPort, false, true));
+        Assert.True(or.SetAuthOAuth1(o1, false));
+        Assert.Contains(consumer, or.FullRequestNoBody("GET", "/statuses/home.json?count=5&q=a%20b"));
+        Assert.Equal(200, or.ResponseStatusCode);
+        Assert.True(or.SetAuthOAuth1(o1, true));
+        or.AddQueryParam("status", "Hello Ladies + Gentlemen");
+        Assert.Contains(consumer, or.FullRequestFormUrlEncoded("POST", "/statuses/update.json"));
+        Assert.Equal(200, or.ResponseStatusCode);
+        Assert.Contains("oauth_signature=", or.LastRequestStartLine);
+        o1.TokenSecret = "wrong";
+        Assert.Contains("Could not authenticate you", or.FullRequestNoBody("GET", "/statuses/home.json"));
+        Assert.Equal(401, or.ResponseStatusCode);
+
+        // Azure SAS: the token goes in the Authorization header (seen by the echo server).
         using var web = new WebServer();
         var er = new Rest();
         Assert.True(er.Connect("127.0.0.1", web.Port, false, true));
-
-        // Azure Storage Shared Key: the test rebuilds the string to sign from what arrived.
-        byte[] key = RandomNumberGenerator.GetBytes(64);
-        Assert.True(er.SetAuthAzureStorage(new AuthAzureStorage { Account = "acct", AccessKey = Convert.ToBase64String(key), Service = "Blob", Scheme = "SharedKey", XMsVersion = "2021-08-06" }));
-        er.AddQueryParam("comp", "list");
-        var got = Echo(er, "GET", "/echo/c1");
-        var h = got["headers"];
-        string toSign = "GET\n\n\n\n\n\n\n\n\n\n\n\nx-ms-date:" + h["x-ms-date"] + "\nx-ms-version:2021-08-06\n/acct/echo/c1\ncomp:list";
-        Assert.Equal("SharedKey acct:" + Convert.ToBase64String(HMACSHA256.HashData(key, Encoding.UTF8.GetBytes(toSign))), (string)h["authorization"]);
-        er.ClearAllQueryParams();
-
-        // Azure SAS: the token goes in the Authorization header.
         var sas = new AuthAzureSAS { AccessKey = Convert.ToBase64String(key), StringToSign = "resource,expiry" };
         sas.SetTokenParam("resource", "sr", "https://ns.servicebus.windows.net/q");
         sas.SetTokenParam("expiry", "se", "1900000000");
         Assert.True(er.SetAuthAzureSas(sas));
         Assert.Equal("SharedAccessSignature " + sas.GenerateToken(), (string)Echo(er, "POST", "/echo/q", "m")["headers"]["authorization"]);
-
-        // OAuth1 in the header, then in the query: the signature is the HMAC of the base string the test rebuilds.
-        var o1 = new OAuth1 { ConsumerKey = "ck", ConsumerSecret = "cs", Token = "tk", TokenSecret = "ts", SignatureMethod = "HMAC-SHA256" };
-        Assert.True(er.SetAuthOAuth1(o1, false));
-        string auth = (string)Echo(er, "GET", "/echo/o1?x=1")["headers"]["authorization"];
-        var fields = auth[6..].Split(',').Select(p => p.Split('=', 2)).ToDictionary(p => p[0].Trim(), p => Uri.UnescapeDataString(p[1].Trim('"')));
-        string norm = "oauth_consumer_key=ck&oauth_nonce=" + fields["oauth_nonce"] + "&oauth_signature_method=HMAC-SHA256&oauth_timestamp=" + fields["oauth_timestamp"] + "&oauth_token=tk&oauth_version=1.0&x=1";
-        string baseString = "GET&" + Uri.EscapeDataString("http://127.0.0.1:" + web.Port + "/echo/o1") + "&" + Uri.EscapeDataString(norm);
-        Assert.Equal(Convert.ToBase64String(HMACSHA256.HashData(Encoding.ASCII.GetBytes("cs&ts"), Encoding.UTF8.GetBytes(baseString))), fields["oauth_signature"]);
-        Assert.True(er.SetAuthOAuth1(o1, true));
-        var inQuery = Echo(er, "GET", "/echo/o1");
-        Assert.Contains("oauth_signature=" + o1.EncodedSignature, (string)inQuery["url"]);
-        Assert.False(((System.Text.Json.Nodes.JsonObject)inQuery["headers"]).ContainsKey("authorization"));
     }
 
     [Fact]

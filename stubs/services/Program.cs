@@ -2,16 +2,21 @@
 // an OAuth2 authorization server (authorize redirect, authorization-code, refresh-token and
 // client-credentials grants), a Google-style token endpoint (JWT-bearer assertion checked against
 // the public key the test registered), an Azure-AD-style token endpoint (client credentials), a
-// bearer-token check, and an S3-style object store that recomputes each request's AWS Signature V4.
+// bearer-token check, and an object store (S3 path style, also reached with Azure Storage Shared Key)
+// that recomputes each request's AWS Signature V4 or Shared Key signature; OAuth 1.0a-signed requests
+// are checked and answered with the consumer they were signed for.
 // It listens on 127.0.0.1 on a free port and writes that port to the file named by its argument.
 //
-//   POST /register           form kind=client|google|aws, id, secret (google: secret = public key PEM)
+//   POST /register           form kind=client|google|aws|azure|oauth1, id, secret (google: secret = public
+//                            key PEM; azure: id = account, secret = base64 key; oauth1: id = consumer
+//                            key, secret = the HMAC key "consumer secret&token secret")
 //   GET  /oauth2/authorize   ?client_id&redirect_uri&state[&code_challenge&code_challenge_method]
 //   POST /oauth2/token       grant_type=authorization_code|refresh_token|client_credentials
 //   POST /google/token       grant_type=urn:ietf:params:oauth:grant-type:jwt-bearer&assertion=JWT
 //   POST /<tenant>/oauth2/token   Azure AD v1 client credentials
 //   GET  /api/whoami         Authorization: Bearer <token issued here>
-//   anything else            S3 path style: /, /<bucket>, /<bucket>/<key>
+//   anything else            by its Authorization: AWS4-HMAC-SHA256 or SharedKey -> the object store
+//                            (/, /<bucket>, /<bucket>/<key>); OAuth (header or query) -> {"who": key}
 using System.Collections.Concurrent;
 using System.Security.Cryptography;
 using System.Text;
@@ -23,6 +28,8 @@ using Microsoft.AspNetCore.Http.Features;
 var clients = new ConcurrentDictionary<string, string>();    // client id -> secret
 var googleKeys = new ConcurrentDictionary<string, string>(); // service-account email -> public key PEM
 var awsKeys = new ConcurrentDictionary<string, string>();    // access key -> secret key
+var azureKeys = new ConcurrentDictionary<string, string>();  // storage account -> base64 key
+var oauth1Keys = new ConcurrentDictionary<string, string>(); // consumer key -> HMAC key
 var codes = new ConcurrentDictionary<string, (string client, string redirect, string challenge, string method)>();
 var refreshTokens = new ConcurrentDictionary<string, string>(); // refresh token -> client id
 var accessTokens = new ConcurrentDictionary<string, string>();  // access token -> who
@@ -67,7 +74,7 @@ bool ClientOk(string id, string secret) =>
 app.MapPost("/register", async (HttpRequest req) =>
 {
     var f = await req.ReadFormAsync();
-    var map = (string)f["kind"] switch { "client" => clients, "google" => googleKeys, "aws" => awsKeys, _ => null };
+    var map = (string)f["kind"] switch { "client" => clients, "google" => googleKeys, "aws" => awsKeys, "azure" => azureKeys, "oauth1" => oauth1Keys, _ => null };
     if (map == null) return Results.BadRequest();
     map[f["id"]] = f["secret"];
     return Results.Ok();
@@ -199,6 +206,53 @@ IResult CheckSigV4(HttpContext ctx, byte[] body)
         : S3Error(403, "SignatureDoesNotMatch", "The request signature we calculated does not match the signature you provided. Check your key and signing method.");
 }
 
+// Azure Storage Shared Key: the string to sign rebuilt from the request as it arrived.
+IResult CheckSharedKey(HttpContext ctx)
+{
+    var req = ctx.Request;
+    string auth = req.Headers.Authorization.ToString()[10..];
+    int colon = auth.IndexOf(':');
+    IResult refused = S3Error(403, "AuthenticationFailed", "Server failed to authenticate the request. Make sure the value of Authorization header is formed correctly including the signature.");
+    if (colon < 0 || !azureKeys.TryGetValue(auth[..colon], out var key)) return refused;
+    string H(string n) => req.Headers[n].ToString();
+    string len = H("Content-Length") is "0" ? "" : H("Content-Length");
+    string ms = string.Concat(req.Headers.Where(h => h.Key.StartsWith("x-ms-", StringComparison.OrdinalIgnoreCase))
+        .Select(h => (k: h.Key.ToLowerInvariant(), v: h.Value.ToString().Trim())).OrderBy(h => h.k, StringComparer.Ordinal).Select(h => h.k + ":" + h.v + "\n"));
+    var res = new StringBuilder("/" + auth[..colon] + req.Path.ToUriComponent());
+    foreach (var q in req.Query.OrderBy(q => q.Key.ToLowerInvariant(), StringComparer.Ordinal))
+        res.Append('\n').Append(q.Key.ToLowerInvariant()).Append(':').Append(string.Join(",", q.Value.Order(StringComparer.Ordinal)));
+    string toSign = string.Join("\n", req.Method, H("Content-Encoding"), H("Content-Language"), len, H("Content-MD5"), H("Content-Type"), H("Date"),
+        H("If-Modified-Since"), H("If-Match"), H("If-None-Match"), H("If-Unmodified-Since"), H("Range")) + "\n" + ms + res;
+    string expect = Convert.ToBase64String(HMACSHA256.HashData(Convert.FromBase64String(key), Encoding.UTF8.GetBytes(toSign)));
+    return expect == auth[(colon + 1)..] ? null : refused;
+}
+
+// OAuth 1.0a: the signature base string rebuilt from the request (header or query parameters, the
+// query, a form body), signed with the consumer's registered HMAC key; null plus the consumer when it matches.
+(IResult, string) CheckOAuth1(HttpContext ctx, byte[] body)
+{
+    var req = ctx.Request;
+    IResult refused = Results.Json(new { errors = new[] { new { code = 32, message = "Could not authenticate you." } } }, statusCode: 401);
+    var pars = new List<(string k, string v)>();
+    string auth = req.Headers.Authorization;
+    if (auth != null && auth.StartsWith("OAuth "))
+        foreach (var p in auth[6..].Split(',').Select(p => p.Trim().Split('=', 2)).Where(p => p.Length == 2 && p[0] != "realm"))
+            pars.Add((Uri.UnescapeDataString(p[0]), Uri.UnescapeDataString(p[1].Trim('"'))));
+    foreach (var q in req.Query) foreach (var v in q.Value) pars.Add((q.Key, v));
+    if (req.HasFormContentType)
+        foreach (var p in Encoding.UTF8.GetString(body).Split('&', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=', 2)))
+            pars.Add((Uri.UnescapeDataString(p[0].Replace('+', ' ')), p.Length > 1 ? Uri.UnescapeDataString(p[1].Replace('+', ' ')) : ""));
+    string sig = pars.FirstOrDefault(p => p.k == "oauth_signature").v, consumer = pars.FirstOrDefault(p => p.k == "oauth_consumer_key").v;
+    string method = pars.FirstOrDefault(p => p.k == "oauth_signature_method").v;
+    if (sig == null || consumer == null || !oauth1Keys.TryGetValue(consumer, out var key)) return (refused, null);
+    string norm = string.Join("&", pars.Where(p => p.k != "oauth_signature").Select(p => (k: Enc(p.k, false), v: Enc(p.v, false)))
+        .OrderBy(p => p.k, StringComparer.Ordinal).ThenBy(p => p.v, StringComparer.Ordinal).Select(p => p.k + "=" + p.v));
+    string baseString = req.Method + "&" + Enc(req.Scheme + "://" + req.Host.Value.ToLowerInvariant() + req.Path.ToUriComponent(), false) + "&" + Enc(norm, false);
+    byte[] k = Encoding.UTF8.GetBytes(key), data = Encoding.UTF8.GetBytes(baseString);
+    byte[] expect = method switch { "HMAC-SHA1" => HMACSHA1.HashData(k, data), "HMAC-SHA256" => HMACSHA256.HashData(k, data), _ => null };
+    return expect != null && Convert.ToBase64String(expect) == sig ? (null, consumer) : (refused, null);
+}
+
 XNamespace s3 = "http://s3.amazonaws.com/doc/2006-03-01/";
 app.MapFallback("{**path}", async (HttpContext ctx) =>
 {
@@ -206,7 +260,14 @@ app.MapFallback("{**path}", async (HttpContext ctx) =>
     var ms = new MemoryStream();
     await req.Body.CopyToAsync(ms);
     byte[] body = ms.ToArray();
-    IResult result = CheckSigV4(ctx, body);
+    string scheme = req.Headers.Authorization.ToString().Split(' ')[0];
+    if (scheme == "OAuth" || req.Query.ContainsKey("oauth_signature"))
+    {
+        var (refused, consumer) = CheckOAuth1(ctx, body);
+        await (refused ?? Results.Json(new { who = consumer, method = req.Method, path = req.Path.Value })).ExecuteAsync(ctx);
+        return;
+    }
+    IResult result = scheme == "SharedKey" ? CheckSharedKey(ctx) : CheckSigV4(ctx, body);
     if (result == null)
     {
         var segs = req.Path.Value.TrimStart('/').Split('/', 2);
