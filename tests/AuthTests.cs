@@ -30,8 +30,10 @@ public class AuthTests
             Content = new FormUrlEncodedContent(new Dictionary<string, string> { ["kind"] = kind, ["id"] = id, ["secret"] = secret }),
         }).EnsureSuccessStatusCode();
 
-    static string Browse(string url) =>
+    internal static string Browse(string url) =>
         new StreamReader(web.Send(new HttpRequestMessage(HttpMethod.Get, url)).Content.ReadAsStream()).ReadToEnd();
+
+    internal static int Status(string url) => (int)web.Send(new HttpRequestMessage(HttpMethod.Get, url)).StatusCode;
 
     static int WhoAmI(string token)
     {

@@ -37,6 +37,10 @@ public class CloudTests
         Assert.DoesNotContain("hello.txt", http.S3_ListBucketObjects(bucket + "?prefix=dir/"));
         Assert.Contains("<Name>" + bucket + "</Name>", http.S3_ListBuckets());
         Assert.Equal(1, http.S3_FileExists(bucket, "hello.txt"));
+        // A presigned URL works without headers; altered, it is refused.
+        string url = http.S3_GenerateUrlV4(false, bucket, "hello.txt", 60, "s3");
+        Assert.Equal("grüße", Browse(url));
+        Assert.Equal(403, Status(url.Replace("X-Amz-Expires=60", "X-Amz-Expires=600")));
         Assert.True(http.S3_DeleteObject(bucket, "hello.txt"));
         Assert.Equal(0, http.S3_FileExists(bucket, "hello.txt"));
         var names = new StringArray();

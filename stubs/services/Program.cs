@@ -177,19 +177,35 @@ IResult S3Error(int status, string code, string message) =>
 IResult CheckSigV4(HttpContext ctx, byte[] body)
 {
     var req = ctx.Request;
-    string auth = req.Headers.Authorization;
-    if (auth == null || !auth.StartsWith("AWS4-HMAC-SHA256 ")) return S3Error(403, "AccessDenied", "Access Denied");
-    var fields = auth[17..].Split(',').Select(p => p.Trim().Split('=', 2)).Where(p => p.Length == 2).ToDictionary(p => p[0], p => p[1]);
+    string auth = req.Headers.Authorization, amzDate, payload;
+    Dictionary<string, string> fields;
+    bool presigned = req.Query.ContainsKey("X-Amz-Signature");
+    if (presigned)
+    {
+        // Query-string auth (a presigned URL): host signed, payload unsigned, valid X-Amz-Expires seconds.
+        fields = new() { ["Credential"] = req.Query["X-Amz-Credential"], ["SignedHeaders"] = req.Query["X-Amz-SignedHeaders"], ["Signature"] = req.Query["X-Amz-Signature"] };
+        amzDate = req.Query["X-Amz-Date"];
+        payload = "UNSIGNED-PAYLOAD";
+        if (!DateTime.TryParseExact(amzDate, "yyyyMMdd'T'HHmmss'Z'", null, System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal, out var signedAt)
+            || !int.TryParse(req.Query["X-Amz-Expires"], out int secs) || signedAt.AddSeconds(secs) < DateTime.UtcNow)
+            return S3Error(403, "AccessDenied", "Request has expired");
+    }
+    else
+    {
+        if (auth == null || !auth.StartsWith("AWS4-HMAC-SHA256 ")) return S3Error(403, "AccessDenied", "Access Denied");
+        fields = auth[17..].Split(',').Select(p => p.Trim().Split('=', 2)).Where(p => p.Length == 2).ToDictionary(p => p[0], p => p[1]);
+        amzDate = req.Headers["x-amz-date"];
+        payload = req.Headers["x-amz-content-sha256"];
+    }
     var cred = fields.GetValueOrDefault("Credential", "").Split('/');
     if (cred.Length != 5 || !awsKeys.TryGetValue(cred[0], out var secret)) return S3Error(403, "InvalidAccessKeyId", "The AWS Access Key Id you provided does not exist in our records.");
-    string amzDate = req.Headers["x-amz-date"], payload = req.Headers["x-amz-content-sha256"];
     if (amzDate == null || !amzDate.StartsWith(cred[1]) || payload == null) return S3Error(400, "AuthorizationHeaderMalformed", "x-amz-date or x-amz-content-sha256 missing");
     if (payload != "UNSIGNED-PAYLOAD" && payload != Hex(SHA256.HashData(body))) return S3Error(400, "XAmzContentSHA256Mismatch", "The provided 'x-amz-content-sha256' header does not match what was computed.");
     string raw = ctx.Features.Get<IHttpRequestFeature>().RawTarget;
     int qi = raw.IndexOf('?');
     string path = qi < 0 ? raw : raw[..qi], query = qi < 0 ? "" : raw[(qi + 1)..];
     string canonPath = string.Join("/", path.Split('/').Select(s => Enc(Uri.UnescapeDataString(s), false)));
-    string canonQuery = string.Join("&", query.Split('&', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=', 2))
+    string canonQuery = string.Join("&", query.Split('&', StringSplitOptions.RemoveEmptyEntries).Select(p => p.Split('=', 2)).Where(p => p[0] != "X-Amz-Signature")
         .Select(p => (k: Enc(Uri.UnescapeDataString(p[0]), false), v: Enc(p.Length > 1 ? Uri.UnescapeDataString(p[1]) : "", false)))
         .OrderBy(p => p.k, StringComparer.Ordinal).ThenBy(p => p.v, StringComparer.Ordinal).Select(p => p.k + "=" + p.v));
     string signed = fields.GetValueOrDefault("SignedHeaders", "");

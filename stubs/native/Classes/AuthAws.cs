@@ -75,10 +75,29 @@ internal static class SigV4
             payloadHash);
         string scope = day + "/" + region + "/" + service + "/aws4_request";
         string toSign = "AWS4-HMAC-SHA256\n" + amzDate + "\n" + scope + "\n" + Hex(SHA256.HashData(Encoding.UTF8.GetBytes(canonical)));
+        string sig = Hex(HMACSHA256.HashData(SigningKey(secretKey, day, region, service), Encoding.UTF8.GetBytes(toSign)));
+        req.Headers.TryAddWithoutValidation("Authorization", "AWS4-HMAC-SHA256 Credential=" + accessKey + "/" + scope + ", SignedHeaders=" + signedHeaders + ", Signature=" + sig);
+    }
+
+    /// <summary>A presigned GET URL (query-string auth, host signed, payload unsigned) valid for secs seconds.</summary>
+    public static string Presign(Uri url, string accessKey, string secretKey, string region, string service, int secs)
+    {
+        var now = System.DateTime.UtcNow;
+        string amzDate = now.ToString("yyyyMMdd'T'HHmmss'Z'"), day = now.ToString("yyyyMMdd"), scope = day + "/" + region + "/" + service + "/aws4_request";
+        string host = url.IsDefaultPort ? url.Host : url.Host + ":" + url.Port;
+        string query = (url.Query.Length > 1 ? url.Query[1..] + "&" : "") + "X-Amz-Algorithm=AWS4-HMAC-SHA256&X-Amz-Credential=" + UriEncode(accessKey + "/" + scope, false)
+            + "&X-Amz-Date=" + amzDate + "&X-Amz-Expires=" + secs + "&X-Amz-SignedHeaders=host";
+        string canonical = string.Join("\n", "GET", CanonicalPath(url.AbsolutePath), CanonicalQuery(query), "host:" + host + "\n", "host", "UNSIGNED-PAYLOAD");
+        string toSign = "AWS4-HMAC-SHA256\n" + amzDate + "\n" + scope + "\n" + Hex(SHA256.HashData(Encoding.UTF8.GetBytes(canonical)));
+        string sig = Hex(HMACSHA256.HashData(SigningKey(secretKey, day, region, service), Encoding.UTF8.GetBytes(toSign)));
+        return url.GetLeftPart(UriPartial.Path) + "?" + query + "&X-Amz-Signature=" + sig;
+    }
+
+    static byte[] SigningKey(string secretKey, string day, string region, string service)
+    {
         byte[] k = Encoding.UTF8.GetBytes("AWS4" + secretKey);
         foreach (var part in new[] { day, region, service, "aws4_request" }) k = HMACSHA256.HashData(k, Encoding.UTF8.GetBytes(part));
-        string sig = Hex(HMACSHA256.HashData(k, Encoding.UTF8.GetBytes(toSign)));
-        req.Headers.TryAddWithoutValidation("Authorization", "AWS4-HMAC-SHA256 Credential=" + accessKey + "/" + scope + ", SignedHeaders=" + signedHeaders + ", Signature=" + sig);
+        return k;
     }
 
     static string CanonicalPath(string absPath) =>

@@ -98,6 +98,15 @@ public partial class Http : NObj
         return S3(HttpMethod.Post, req, body, "application/xml");
     }
 
+    public string S3_GenerateUrlV4(bool useHttps, string bucketName, string path, int numSecondsValid, string awsService)
+    {
+        if (AwsAccessKey == "" || AwsSecretKey == "") return Fail<string>("AwsAccessKey and AwsSecretKey are needed.");
+        bool ssl = S3Ssl;
+        S3Ssl = useHttps;
+        try { return SigV4.Presign(S3Url(bucketName, path), AwsAccessKey, AwsSecretKey, AwsRegion, awsService == "" ? "s3" : awsService, numSecondsValid); }
+        finally { S3Ssl = ssl; }
+    }
+
     public string S3_ListBuckets() => S3(HttpMethod.Get, S3Url("", "")) is { } r ? r.BodyStr : null;
 
     /// <summary>The bucket's listing XML; bucketPath may carry a query such as "bucket?prefix=a/".</summary>
