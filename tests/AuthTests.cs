@@ -206,5 +206,11 @@ public class AuthTests
         Assert.Equal(5, o.AuthFlowState);
         Assert.Contains("invalid_client", o.FailureInfo);
         Assert.Equal(401, WhoAmI("not-a-token"));
+
+        // Cancel ends a flow that waits for the browser.
+        o.StartAuth();
+        Assert.True(o.Cancel());
+        Assert.False(o.Monitor());
+        Assert.Equal(5, o.AuthFlowState);
     }
 }

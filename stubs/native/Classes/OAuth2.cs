@@ -109,10 +109,10 @@ public partial class OAuth2 : NObj
             if (verifier != "") form.Add(("code_verifier", verifier));
             AuthFlowState = TakeTokens(form) ? 3 : 5;
         }
-        catch (Exception e) when (AuthFlowState is 1 or 2)
+        catch (Exception e)
         {
-            FailureInfo = e.Message;
-            AuthFlowState = 5;
+            // Cancel stops the listener, which ends the wait here; the flow is then already failed.
+            if (AuthFlowState is 1 or 2) { FailureInfo = e.Message; AuthFlowState = 5; }
         }
     }
 
