@@ -42,6 +42,19 @@ public class AuthTests
         return (int)web.Send(req).StatusCode;
     }
 
+    /// <summary>A Pfx (loaded through the wrapper) holding a self-signed certificate with the test's RSA key.</summary>
+    static Pfx PfxOf(RSA rsa)
+    {
+        var req = new System.Security.Cryptography.X509Certificates.CertificateRequest("CN=test", rsa, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+        using var cert = req.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1));
+        var pfx = new Pfx();
+        Assert.True(pfx.LoadPfxBytes(cert.Export(System.Security.Cryptography.X509Certificates.X509ContentType.Pkcs12, "pw"), "pw"));
+        return pfx;
+    }
+
+    [System.Runtime.InteropServices.DllImport("libc", EntryPoint = "setenv")]
+    internal static extern int SetEnv(string name, string value, int overwrite);
+
     [Fact]
     public void OAuth1_signs_the_base_string_with_hmac_and_rsa()
     {
@@ -60,10 +73,14 @@ public class AuthTests
         Assert.Equal("tnnArxj06cWHq44gCs1OSKk%2FjLY%3D", o.EncodedSignature);
         Assert.Contains("oauth_signature=\"tnnArxj06cWHq44gCs1OSKk%2FjLY%3D\"", o.AuthorizationHeader);
 
-        // RSA-SHA256 without a key set by SetRsaKey is refused.
+        // RSA-SHA256: refused without a key, then checked with the public half of the test's own key.
         o.SignatureMethod = "RSA-SHA256";
         Assert.False(o.Generate());
         Assert.Contains("SetRsaKey", o.LastErrorText);
+        using var rsa = RSA.Create(2048);
+        Assert.True(o.SetRsaKey(PfxOf(rsa).GetPrivateKey(0)));
+        Assert.True(o.Generate());
+        Assert.True(rsa.VerifyData(Encoding.UTF8.GetBytes(o.BaseString), Convert.FromBase64String(o.Signature), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1));
     }
 
     static byte[] LmResponse(string type3Hex)
@@ -158,6 +175,14 @@ public class AuthTests
         Assert.Equal(200, rest.ResponseStatusCode);
         Assert.True(g.Valid);
         Assert.InRange(g.NumSecondsRemaining, 3000, 3600);
+
+        // A P12 key with EmailAddress; the token URL from the stand-in's setting (no JSON key names one).
+        Assert.Equal(0, SetEnv("SECURITY_STANDIN_GOOGLE_TOKEN_URL", Svc + "/google/token", 1));
+        var p = new AuthGoogle { EmailAddress = email, Scope = "s" };
+        Assert.True(p.SetP12(PfxOf(rsa)));
+        Assert.True(p.ObtainAccessToken(null), p.LastErrorText);
+        Assert.Equal(200, WhoAmI(p.AccessToken));
+        Assert.Equal(1, p.GetP12().NumPrivateKeys);
 
         using var other = RSA.Create(2048);
         var bad = new AuthGoogle { JsonKey = GoogleKey(other, email), Scope = "s" };

@@ -151,6 +151,10 @@ public class CloudTests
         Assert.Contains(id, rest.FullRequestNoBody("GET", "/api/whoami"));
         Assert.Equal(200, rest.ResponseStatusCode);
 
+        // Without a socket it connects itself, to the host that the stand-in's setting names.
+        Assert.Equal(0, SetEnv("SECURITY_STANDIN_AZUREAD_URL", Svc, 1));
+        Assert.True(ad.ObtainAccessToken(null), ad.LastErrorText);
+
         ad.ClientSecret = "wrong";
         Assert.False(ad.ObtainAccessToken(sock));
         Assert.Contains("AADSTS7000215", ad.LastErrorText);

@@ -1,8 +1,10 @@
 // Stand-in for the native library cyviLin-9_5_0: AuthGoogle, a Google service-account access token:
-// a JWT assertion (RS256, signed with the JSON key's private key) exchanged at the token endpoint.
+// a JWT assertion (RS256, signed with the JSON key's private key, or the P12 key's with EmailAddress)
+// exchanged at the token endpoint.
 // The endpoint is the key's token_uri, or Google's; the setting SECURITY_STANDIN_GOOGLE_TOKEN_URL
 // points it at a stand-in service on this machine.
 using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using System.Text;
 using System.Text.Json.Nodes;
 
@@ -11,6 +13,7 @@ namespace Native.Classes;
 public partial class AuthGoogle : NObj
 {
     System.DateTime expires;
+    Pfx p12;
 
     public string JsonKey { get; set; } = "";
     public string EmailAddress { get; set; } = "";
@@ -21,19 +24,35 @@ public partial class AuthGoogle : NObj
     public int NumSecondsRemaining => AccessToken == "" ? 0 : Math.Max(0, (int)(expires - System.DateTime.UtcNow).TotalSeconds);
     public bool Valid => NumSecondsRemaining > 0;
 
+    public bool SetP12(Pfx key)
+    {
+        if (key?.Certs.FirstOrDefault(c => c.HasPrivateKey)?.GetRSAPrivateKey() == null) return Fail("The Pfx holds no RSA private key.");
+        p12 = key;
+        return true;
+    }
+
+    public Pfx GetP12() => p12 == null ? Fail<Pfx>("No P12 key was set.") : new Pfx { ClassName = "Pfx", Certs = p12.Certs.ToList() };
+
     public bool ObtainAccessToken(Socket connection)
     {
-        JsonNode key;
-        try { key = JsonNode.Parse(JsonKey); }
-        catch (System.Text.Json.JsonException) { return Fail("JsonKey is not a JSON service-account key."); }
-        string pem = (string)key?["private_key"], email = (string)key?["client_email"] ?? EmailAddress;
-        if (string.IsNullOrEmpty(pem)) return Fail("JsonKey has no private_key.");
-        string url = TokenHttp.Setting("SECURITY_STANDIN_GOOGLE_TOKEN_URL", (string)key["token_uri"] ?? "https://oauth2.googleapis.com/token");
-        using var rsa = RSA.Create();
-        rsa.ImportFromPem(pem);
+        JsonNode key = null;
+        RSA rsa;
+        string email = EmailAddress;
+        if (JsonKey == "" && p12 != null) rsa = p12.Certs.First(c => c.HasPrivateKey).GetRSAPrivateKey();
+        else
+        {
+            try { key = JsonNode.Parse(JsonKey); }
+            catch (System.Text.Json.JsonException) { return Fail("JsonKey is not a JSON service-account key."); }
+            string pem = (string)key?["private_key"];
+            if (string.IsNullOrEmpty(pem)) return Fail("JsonKey has no private_key.");
+            email = (string)key["client_email"] ?? EmailAddress;
+            rsa = RSA.Create();
+            rsa.ImportFromPem(pem);
+        }
+        string url = TokenHttp.Setting("SECURITY_STANDIN_GOOGLE_TOKEN_URL", (string)key?["token_uri"] ?? "https://oauth2.googleapis.com/token");
         long now = DateTimeOffset.UtcNow.ToUnixTimeSeconds();
         var header = new System.Text.Json.Nodes.JsonObject { ["alg"] = "RS256", ["typ"] = "JWT" };
-        if (key["private_key_id"] is JsonNode kid) header["kid"] = (string)kid;
+        if (key?["private_key_id"] is JsonNode kid) header["kid"] = (string)kid;
         var claims = new System.Text.Json.Nodes.JsonObject { ["iss"] = email, ["scope"] = Scope, ["aud"] = url, ["iat"] = now, ["exp"] = now + ExpireNumSeconds };
         if (SubEmailAddress != "") claims["sub"] = SubEmailAddress;
         string B64(string s) => Codec.Encode(Encoding.UTF8.GetBytes(s), "base64url");
