@@ -18,9 +18,10 @@ public static unsafe class Dispatcher
     static readonly object gate = new();
     static readonly Dictionary<nint, NObj> handles = new();
     static nint next = 0x10000;
+    // A stand-in class whose wrapper name would hide a .NET type (Stream) is named Ck<Name>.
     static readonly Dictionary<string, Type> classes = typeof(NObj).Assembly.GetTypes()
         .Where(t => typeof(NObj).IsAssignableFrom(t) && t.Namespace == "Native.Classes")
-        .ToDictionary(t => t.Name, StringComparer.OrdinalIgnoreCase);
+        .ToDictionary(t => t.Name.StartsWith("Ck") ? t.Name[2..] : t.Name, StringComparer.OrdinalIgnoreCase);
     static readonly ConcurrentDictionary<(string, bool), (string cls, string member)> names = new();
 
     public static string Str(char* p) => p == null ? null : new string(p);

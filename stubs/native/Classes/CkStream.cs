@@ -1,4 +1,5 @@
-// Stand-in for the native library cyviLin-9_5_0: Stream, a byte pipe. Its source is a file, bytes, a
+// Stand-in for the native library cyviLin-9_5_0: Stream (class CkStream, so that System.IO.Stream
+// stays visible to the other classes), a byte pipe. Its source is a file, bytes, a
 // string, another Stream, or else its own buffer, which its writes fill when it has no sink. Its sink
 // is a file, another Stream's buffer, or its own buffer. Readers block until data comes or the writer
 // closes. RunStream pumps the source to the sink in chunks, with PercentDone and AbortCheck.
@@ -7,14 +8,14 @@ using System.Text;
 
 namespace Native.Classes;
 
-public partial class Stream : NObj
+public partial class CkStream : NObj
 {
     readonly object gate = new();
     readonly List<byte> buf = new();
     bool closed;                 // no more data will come into buf
     bool sourceLoaded;
     byte[] sourceBytes;
-    Stream sourceStream, sinkStream;
+    CkStream sourceStream, sinkStream;
     FileStream sinkFileStream;
     bool sinkClosed;
     Decoder decoder;
@@ -52,8 +53,8 @@ public partial class Stream : NObj
         var bytes = Codec.Charset(charset).GetBytes(srcStr ?? "");
         return SetSourceBytes(StringBom ? Codec.Bom(charset).Concat(bytes).ToArray() : bytes);
     }
-    public bool SetSourceStream(Stream strm) { ResetSource(); sourceStream = strm; return true; }
-    public bool SetSinkStream(Stream strm) { sinkStream = strm; SinkFile = ""; return true; }
+    public bool SetSourceStream(CkStream strm) { ResetSource(); sourceStream = strm; return true; }
+    public bool SetSinkStream(CkStream strm) { sinkStream = strm; SinkFile = ""; return true; }
 
     void ResetSource()
     {
@@ -62,7 +63,7 @@ public partial class Stream : NObj
     }
 
     /// <summary>The stream whose buffer reads come from, with a file/bytes/string source loaded into it.</summary>
-    Stream Reader()
+    CkStream Reader()
     {
         if (sourceStream != null) return sourceStream.Reader();
         if (!sourceLoaded && (sourceBytes != null || !string.IsNullOrEmpty(SourceFile)))
