@@ -106,7 +106,7 @@ public partial class Rest : NObj
     public bool AddPathParam(string name, string value) { Put(pathParams, name, value); return true; }
     public bool ClearAllPathParams() { pathParams.Clear(); return true; }
     public bool SetAuthBasic(string username, string password) { basicAuth = Convert.ToBase64String(Encoding.UTF8.GetBytes(username + ":" + password)); return true; }
-    public bool ClearAuth() { basicAuth = null; return true; }
+    public bool ClearAuth() { basicAuth = null; authProvider = null; return true; }
 
     string Query() => string.Join("&", query.Select(kv => Uri.EscapeDataString(kv.Key) + "=" + Uri.EscapeDataString(kv.Value ?? "")));
 

@@ -78,6 +78,7 @@ public partial class Task : NObj
             result = Dispatcher.Invoke(target, method.Name, false, args);
             if (result is NObj o) o.ClassName = o.ClassName.Length > 0 ? o.ClassName : o.GetType().Name;
             TaskSuccess = result switch { bool b => b, null => method.ReturnType == typeof(void), _ => true } && target.LastMethodSuccess;
+            if (TaskSuccess && args.Length > 0 && args[^1] is ByteData outBytes) result = outBytes.Data;
             ResultErrorText = target.LastErrorText;
         }
         catch (Exception e)

@@ -127,6 +127,9 @@ public static unsafe class Dispatcher
         var found = Find(o.GetType(), m, rest, out var conv);
         if (found == null && m.EndsWith("Async") && Find(o.GetType(), m[..^5], rest, out conv) is MethodInfo target)
             return Classes.Task.For(o, target, conv);
+        // A method whose last argument is a CkByteData output: the task's result is those bytes.
+        if (found == null && m.EndsWith("Async") && Find(o.GetType(), m[..^5], [.. rest, new ByteData()], out conv) is MethodInfo withBytes)
+            return Classes.Task.For(o, withBytes, conv);
         if (found == null)
             throw new NotSupportedException("the stand-in does not implement " + o.ClassName + "." + m + " with " + rest.Length + " argument(s)");
         o.LastErrorText = "";

@@ -77,6 +77,7 @@ public unsafe class NObj
     public bool PercentDone(int pct)
     {
         if (Classes.Task.Current != null) Classes.Task.Current.PercentDoneValue = pct;
+        if (Classes.Task.Current?.CancelRequested == true) return true;
         if (!Callbacks.TryGetValue("PercentDone", out var f)) return AbortCheck();
         int abort = 0;
         ((delegate* unmanaged<int, int*, void>)f)(pct, &abort);
