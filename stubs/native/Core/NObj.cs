@@ -77,13 +77,18 @@ public unsafe class NObj
     public bool PercentDone(int pct)
     {
         if (Classes.Task.Current != null) Classes.Task.Current.PercentDoneValue = pct;
+        if (Classes.Task.Current?.CancelRequested == true) return true;
         if (!Callbacks.TryGetValue("PercentDone", out var f)) return AbortCheck();
         int abort = 0;
         ((delegate* unmanaged<int, int*, void>)f)(pct, &abort);
         return abort != 0;
     }
 
-    public void ProgressInfo(string name, string value) => Fire("ProgressInfo", name, value);
+    public void ProgressInfo(string name, string value)
+    {
+        Classes.Task.Current?.LogProgress(name, value);
+        Fire("ProgressInfo", name, value);
+    }
 
     public void TaskIdCompleted(int taskId)
     {
@@ -111,6 +116,7 @@ public unsafe class NObj
                 case "s": ((delegate* unmanaged<nint, void>)f)(S(0)); break;
                 case "ss": ((delegate* unmanaged<nint, nint, void>)f)(S(0), S(1)); break;
                 case "sb": ((delegate* unmanaged<nint, int*, void>)f)(S(0), &flag); break;
+                case "ssb": ((delegate* unmanaged<nint, nint, int*, void>)f)(S(0), S(1), &flag); break;
                 case "slb": ((delegate* unmanaged<nint, long, int*, void>)f)(S(0), L(1), &flag); break;
                 case "sllb": ((delegate* unmanaged<nint, long, long, int*, void>)f)(S(0), L(1), L(2), &flag); break;
                 case "sl": ((delegate* unmanaged<nint, long, void>)f)(S(0), L(1)); break;
