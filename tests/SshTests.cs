@@ -92,3 +92,84 @@ public class SshTests
         Assert.Contains("timed out", ok.LastErrorText);
     }
 }
+
+public class ScpAndTunnelTests
+{
+    static string RunDir()
+    {
+        var d = new DirectoryInfo(AppContext.BaseDirectory);
+        while (d != null && !Directory.Exists(Path.Combine(d.FullName, "tests", "servers"))) d = d.Parent;
+        return Path.Combine(d!.FullName, "tests", "servers", "run");
+    }
+
+    [Fact]
+    public void Ssh_logs_in_with_a_key_and_Scp_copies_files_and_memory_over_it()
+    {
+        var key = new SshKey();
+        Assert.True(key.FromOpenSshPrivateKey(key.LoadText(Path.Combine(RunDir(), "id_rsa"))), key.LastErrorText);
+        var ssh = new Ssh();
+        Assert.True(ssh.Connect("127.0.0.1", 2222));
+        Assert.True(ssh.AuthenticatePk(SshTests.User, key), ssh.LastErrorText);
+
+        var scp = new Scp();
+        Assert.True(scp.UseSsh(ssh));
+        string name = "scp-" + Guid.NewGuid().ToString("N")[..8];
+        var local = Path.GetTempFileName();
+        var data = new byte[50_000];
+        new Random(3).NextBytes(data);
+        File.WriteAllBytes(local, data);
+        Assert.True(scp.UploadFile(local, name + ".bin"), scp.LastErrorText);
+        var back = Path.GetTempFileName();
+        Assert.True(scp.DownloadFile(name + ".bin", back));
+        Assert.Equal(data, File.ReadAllBytes(back));
+        Assert.True(scp.UploadString(name + ".txt", "grüße", "utf-8"));
+        Assert.Equal("grüße", scp.DownloadString(name + ".txt", "utf-8"));
+        Assert.Equal("grüße\n", ssh.QuickCommand("cat " + name + ".txt; echo", "utf-8"));
+        Assert.True(scp.UploadBinary(name + ".raw", new byte[] { 0, 255, 7 }));
+        Assert.Equal(new byte[] { 0, 255, 7 }, scp.DownloadBinary(name + ".raw"));
+        var task = scp.DownloadBinaryAsync(name + ".raw");
+        Assert.True(task.RunSynchronously());
+        Assert.Equal(new byte[] { 0, 255, 7 }, task.GetResultBytes());
+        ssh.QuickCommand("rm -f " + name + ".*", "utf-8");
+
+        Assert.False(scp.DownloadFile("no-such-file", back));
+        Assert.False(scp.LastMethodSuccess);
+        Assert.False(new Scp().UploadString("x", "y", "utf-8"));
+    }
+
+    [Fact]
+    public void SshTunnel_forwards_a_local_port_and_acts_as_a_socks_proxy()
+    {
+        var tunnel = new SshTunnel();
+        Assert.True(tunnel.Connect("127.0.0.1", 2222));
+        Assert.True(tunnel.AuthenticatePw(SshTests.User, SshTests.Pw), tunnel.LastErrorText);
+        tunnel.DestHostname = "127.0.0.1";
+        tunnel.DestPort = SshTests.EchoServer("fwd:");
+        Assert.True(tunnel.BeginAccepting(0), tunnel.LastErrorText);
+        Assert.True(tunnel.IsAccepting);
+        using (var c = new System.Net.Sockets.TcpClient("127.0.0.1", tunnel.ListenPort))
+        {
+            c.GetStream().Write(new byte[] { 9, 8, 7 });
+            var buf = new byte[16];
+            int n = 0;
+            while (n < 7) n += c.GetStream().Read(buf, n, buf.Length - n);
+            Assert.Equal("fwd:\t\b\a", System.Text.Encoding.ASCII.GetString(buf, 0, n));
+        }
+        Assert.True(tunnel.StopAccepting(true));
+        Assert.False(tunnel.IsAccepting);
+
+        tunnel.DynamicPortForwarding = true;
+        Assert.True(tunnel.BeginAccepting(0));
+        var sock = new Chilkat.Socket { SocksHostname = "127.0.0.1", SocksPort = tunnel.ListenPort, SocksVersion = 5 };
+        Assert.True(sock.Connect("127.0.0.1", SshTests.EchoServer("socks:"), false, 5000), sock.LastErrorText);
+        Assert.True(sock.SendString("hi"));
+        Assert.Equal("socks:hi", sock.ReceiveString());
+        sock.Close(1000);
+        Assert.True(tunnel.CloseTunnel(true));
+
+        var unauth = new SshTunnel();
+        Assert.True(unauth.Connect("127.0.0.1", 2222));
+        Assert.False(unauth.BeginAccepting(0));
+        Assert.False(unauth.AuthenticatePw(SshTests.User, "wrong"));
+    }
+}
