@@ -44,8 +44,9 @@ public class Crypt2Tests
     [Fact]
     public void Encrypts_as_dotnet_does_and_decrypts_back()
     {
-        var key = RandomNumberGenerator.GetBytes(32);
-        var iv = RandomNumberGenerator.GetBytes(16);
+        // Fixed key and IV, so that the wrong key below always meets bad padding.
+        var key = Enumerable.Range(1, 32).Select(i => (byte)i).ToArray();
+        var iv = Enumerable.Range(100, 16).Select(i => (byte)i).ToArray();
         var c = new Crypt2 { CryptAlgorithm = "aes", CipherMode = "cbc", KeyLength = 256, EncodingMode = "base64", Charset = "utf-8" };
         c.SetEncodedKey(Convert.ToHexString(key), "hex");
         c.SetEncodedIV(Convert.ToBase64String(iv), "base64");
@@ -64,7 +65,7 @@ public class Crypt2Tests
         Assert.True(c.CkDecryptFile(src + ".enc", src + ".dec"));
         Assert.Equal(File.ReadAllBytes(src), File.ReadAllBytes(src + ".dec"));
         var other = new Crypt2 { CryptAlgorithm = "aes", KeyLength = 256, PaddingScheme = 0 };
-        other.SetEncodedKey(Convert.ToHexString(RandomNumberGenerator.GetBytes(32)), "hex");
+        other.SetEncodedKey(Convert.ToHexString(key.Reverse().ToArray()), "hex");
         other.IV = iv;
         Assert.Null(other.DecryptStringENC(ct));
         Assert.False(other.LastMethodSuccess);
