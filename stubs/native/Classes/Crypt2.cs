@@ -198,6 +198,7 @@ public partial class Crypt2 : NObj
     {
         data ??= Array.Empty<byte>();
         if (Alg() == "none") return data.ToArray();
+        if (Alg() == "pki") return Pki7(data, encrypt);
         if (Alg() == "chacha20") return ChaCha(data);
         string mode = Mode();
         if (mode == "gcm") return Gcm(data, encrypt);
@@ -333,7 +334,7 @@ public partial class Crypt2 : NObj
         return m.ToArray();
     }
 
-    Stream Deflater(Stream s, bool compress)
+    System.IO.Stream Deflater(System.IO.Stream s, bool compress)
     {
         var mode = compress ? CompressionMode.Compress : CompressionMode.Decompress;
         return (CompressionAlgorithm ?? "").ToLowerInvariant() switch

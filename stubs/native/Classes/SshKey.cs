@@ -149,13 +149,13 @@ public partial class SshKey : NObj
         _ => throw new NotSupportedException("unsupported key"),
     };
 
-    static void Str(Stream s, byte[] b)
+    static void Str(System.IO.Stream s, byte[] b)
     {
         s.Write(new[] { (byte)(b.Length >> 24), (byte)(b.Length >> 16), (byte)(b.Length >> 8), (byte)b.Length });
         s.Write(b);
     }
 
-    static void Mpint(Stream s, byte[] v)
+    static void Mpint(System.IO.Stream s, byte[] v)
     {
         int i = 0;
         while (i < v.Length && v[i] == 0) i++;
