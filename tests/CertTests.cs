@@ -301,6 +301,21 @@ public class CertTests
         var read = X509CertificateLoader.LoadPkcs12Collection(pfx2.ToBinary("x"), "x");
         Material.AssertLeafKey(read.Single(x => x.HasPrivateKey).GetRSAPrivateKey().ExportPkcs8PrivateKeyPem());
 
+        // JWK Set out (checked as JSON against the leaf), and back into a new keystore.
+        var sb = new Chilkat.StringBuilder();
+        Assert.True(back.ToJwkSet("key-pass", sb));
+        var set = System.Text.Json.JsonDocument.Parse(sb.GetAsString()).RootElement.GetProperty("keys");
+        Assert.Equal("mykey", set[0].GetProperty("kid").GetString());
+        Assert.Equal(Convert.ToBase64String(Material.Leaf.GetRSAPublicKey().ExportParameters(false).Modulus).TrimEnd('=').Replace('+', '-').Replace('/', '_'), set[0].GetProperty("n").GetString());
+        Assert.Equal(2, set[0].GetProperty("x5c").GetArrayLength());
+        var json = new Chilkat.JsonObject();
+        Assert.True(json.Load(sb.GetAsString()));
+        var fromJwk = new JavaKeyStore();
+        Assert.True(fromJwk.LoadJwkSet("p2", json));
+        Assert.Equal(1, fromJwk.NumPrivateKeys);
+        Assert.Equal(1, fromJwk.NumTrustedCerts);
+        Assert.NotNull(fromJwk.GetPrivateKey("p2", 0));
+
         var roots = new TrustedRoots();
         Assert.True(roots.AddJavaKeyStore(back));
         Assert.Equal(1, roots.NumCerts);

@@ -172,6 +172,55 @@ public partial class JavaKeyStore : NObj
         return pfx;
     }
 
+    /// <summary>The entries as a JWK Set: private keys (opened with password) with kid = alias and their x5c chain; trusted certificates as public keys.</summary>
+    public bool ToJwkSet(string password, StringBuilder sbJwkSet)
+    {
+        var keys = new System.Text.Json.Nodes.JsonArray();
+        foreach (var a in keyAliases)
+        {
+            var k = Key(password, a);
+            if (k == null) return false;
+            keys.Add(Jwk(Keys.ToJwk(k.Key, true), a, store.GetCertificateChain(a).Select(Net)));
+        }
+        foreach (var a in certAliases)
+        {
+            var c = Net(store.GetCertificate(a));
+            keys.Add(Jwk(Keys.ToJwk(Pki.PublicOf(c), false), a, new[] { c }));
+        }
+        sbJwkSet.Text.Append(new System.Text.Json.Nodes.JsonObject { ["keys"] = keys }.ToJsonString());
+        return true;
+    }
+
+    static System.Text.Json.Nodes.JsonObject Jwk(string json, string kid, IEnumerable<X509Certificate2> chain)
+    {
+        var o = System.Text.Json.Nodes.JsonNode.Parse(json).AsObject();
+        o["kid"] = kid;
+        o["x5c"] = new System.Text.Json.Nodes.JsonArray(chain.Select(c => (System.Text.Json.Nodes.JsonNode)Convert.ToBase64String(c.RawData)).ToArray());
+        return o;
+    }
+
+    /// <summary>Adds the keys of a JWK Set that carry an x5c chain: private keys (protected with password) and, for public ones, their certificate as trusted.</summary>
+    public bool LoadJwkSet(string password, JsonObject jwkSet)
+    {
+        if (jwkSet.Obj["keys"] is not System.Text.Json.Nodes.JsonArray arr) return Fail("not a JWK Set (no keys array)");
+        int i = 0;
+        foreach (var n in arr.OfType<System.Text.Json.Nodes.JsonObject>())
+        {
+            i++;
+            if (n["x5c"] is not System.Text.Json.Nodes.JsonArray x5c || x5c.Count == 0) continue;
+            var chain = x5c.Select(c => X509CertificateLoader.LoadCertificate(Convert.FromBase64String((string)c))).ToList();
+            string alias = (string)n["kid"] ?? "key" + i;
+            if (n["d"] != null)
+            {
+                var keyed = Pki.WithKey(chain[0], Keys.FromJwk(n.ToJsonString()));
+                if (!keyed.HasPrivateKey) return Fail("the JWK " + alias + " does not fit its x5c certificate");
+                if (!AddKeyed(keyed, chain, alias, password)) return false;
+            }
+            else if (!AddTrustedCert(Cert.Of(chain[0]), alias)) return false;
+        }
+        return true;
+    }
+
     public Pem ToPem(string password)
     {
         var pfx = ToPfx(password);
