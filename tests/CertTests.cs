@@ -254,6 +254,12 @@ public class CertTests
         Assert.Contains("O=Example GmbH", req.SubjectName.Name);
         Assert.Equal(Material.Leaf.PublicKey.ExportSubjectPublicKeyInfo(), req.PublicKey.ExportSubjectPublicKeyInfo());
 
+        var bundle = new Pem();
+        Assert.True(bundle.LoadPem(pem, ""));
+        Assert.Equal(1, bundle.NumCsrs);
+        var csrDer = Convert.FromBase64String(string.Concat(pem.Split('\n').Where(l => !l.StartsWith("-----"))));
+        Assert.Equal(Convert.ToBase64String(csrDer), bundle.GetEncodedItem("csr", "", "base64", 0));
+
         var read = new Csr();
         Assert.True(read.LoadCsrPem(pem));
         Assert.Equal("www.example.test", read.CommonName);
@@ -261,7 +267,7 @@ public class CertTests
         Assert.Equal("admin@example.test", read.EmailAddress);
 
         // A changed byte breaks the signature or the encoding.
-        var der = Convert.FromBase64String(string.Concat(pem.Split('\n').Where(l => !l.StartsWith("-----"))));
+        var der = csrDer.ToArray();
         der[^10] ^= 0xFF;
         Assert.False(read.LoadCsrPem(PemEncoding.WriteString("CERTIFICATE REQUEST", der)));
         Assert.Null(new Csr().GenCsrPem(key));

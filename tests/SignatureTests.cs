@@ -259,6 +259,41 @@ public class SignatureTests
     }
 
     [Fact]
+    public void XmlDSigGen_signs_with_hmac_an_enveloping_object_and_an_external_reference()
+    {
+        var key = Encoding.ASCII.GetBytes("0123456789abcdef0123456789abcdef");
+        var gen = new XmlDSigGen { SigLocation = "order", KeyInfoType = "None", SignedInfoCanonAlg = "C14N" };
+        var content = new Chilkat.StringBuilder();
+        content.Append("<note xmlns=\"urn:n\">signed inside</note>");
+        Assert.True(gen.AddEnvelopedRef("obj1", content, "sha256", "C14N", ""));
+        Assert.True(gen.SetHmacKey("0123456789abcdef0123456789abcdef", "ascii"));
+        var signed = gen.CreateXmlDSig(Doc);
+        var doc = new XmlDocument { PreserveWhitespace = true };
+        doc.LoadXml(signed);
+        var sx = new SignedXml(doc);
+        sx.LoadXml((XmlElement)doc.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl)[0]);
+        Assert.True(sx.CheckSignature(new HMACSHA256(key)));
+
+        var ext = new XmlDSigGen { KeyInfoType = "None" };
+        var bd = new BinData();
+        bd.AppendString("external bytes", "utf-8");
+        Assert.True(ext.AddExternalBinaryRef("data.bin", bd, "sha256", ""));
+        Assert.True(ext.SetHmacKey("0123456789abcdef0123456789abcdef", "ascii"));
+        var v = new XmlDSig();
+        Assert.True(v.LoadSignature(ext.CreateXmlDSig(Doc)));
+        Assert.True(v.IsReferenceExternal(0));
+        Assert.True(v.SetHmacKey("0123456789abcdef0123456789abcdef", "ascii"));
+        Assert.False(v.VerifySignature(true));
+        Assert.True(v.SetRefDataBd(0, bd));
+        Assert.True(v.VerifySignature(true), v.LastErrorText);
+        bd.AppendString("!", "utf-8");
+        Assert.True(v.SetRefDataBd(0, bd));
+        Assert.False(v.VerifySignature(true));
+        Assert.True(v.SetHmacKey("wrong", "ascii"));
+        Assert.False(v.VerifySignature(false));
+    }
+
+    [Fact]
     public void XmlDSig_verifies_a_dotnet_signature_by_id_and_canonicalizes()
     {
         var doc = new XmlDocument { PreserveWhitespace = true };
