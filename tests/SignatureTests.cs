@@ -319,7 +319,7 @@ public class SignatureTests
         Assert.True(v.LoadSignature(doc.OuterXml));
         Assert.False(v.VerifySignature(false));
 
-        Assert.Equal("<a xmlns=\"urn:x\" a=\"1\" b=\"2\"><b></b></a>", v.CanonicalizeXml("<a b='2'  a='1' xmlns='urn:x'><b/><!--c--></a>", "C14N", false));
+        Assert.Equal("<?pi x?>\n<a xmlns=\"urn:x\" a=\"1\" b=\"2\"><b></b></a>", v.CanonicalizeXml("<?xml version='1.0'?>\n<?pi x?>\n<a b='2'  a='1' xmlns='urn:x'><b/><!--c--></a>", "C14N", false));
         Assert.Equal("<item xmlns=\"urn:shop\" id=\"i\">pen</item>", v.CanonicalizeFragment("<order xmlns='urn:shop' xmlns:u='urn:unused'><item id='i'>pen</item></order>", "i", "EXCL_C14N", "", false));
     }
 }

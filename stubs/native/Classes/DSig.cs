@@ -87,8 +87,14 @@ internal static class DSig
     {
         var d = new XmlDocument { PreserveWhitespace = true };
         var src = node is XmlDocument doc ? doc.DocumentElement : (XmlElement)node;
-        var copy = (XmlElement)d.ImportNode(src, true);
-        d.AppendChild(copy);
+        XmlElement copy = null;
+        // A whole document keeps its comments and processing instructions around the root.
+        foreach (XmlNode c in node is XmlDocument whole ? whole.ChildNodes.Cast<XmlNode>().ToList() : new List<XmlNode> { src })
+        {
+            if (c is XmlDeclaration or XmlDocumentType or XmlWhitespace or XmlSignificantWhitespace) continue;
+            var ic = d.AppendChild(d.ImportNode(c, true));
+            if (c == src) copy = (XmlElement)ic;
+        }
         if (node is not XmlDocument)
             for (var p = src.ParentNode as XmlElement; p != null; p = p.ParentNode as XmlElement)
                 foreach (XmlAttribute a in p.Attributes)
