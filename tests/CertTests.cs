@@ -1,5 +1,6 @@
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
+using System.Text;
 using Chilkat;
 using Xunit;
 
@@ -147,6 +148,59 @@ public class CertTests
         other.AddCert(stranger);
         Assert.False(expChain.IsRootTrusted(other));
         Assert.Contains("not trusted", expChain.LastErrorText);
+    }
+
+    [Fact]
+    public void Cert_CheckRevoked_asks_the_ocsp_responder_named_in_the_certificate()
+    {
+        // An OCSP responder on 127.0.0.1 (answers made with BouncyCastle, signed by the CA): serial 0x66 is revoked.
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        var caBc = new Org.BouncyCastle.X509.X509Certificate(Material.Ca.RawData);
+        var caKey = Org.BouncyCastle.Security.PrivateKeyFactory.CreateKey(Material.Ca.GetRSAPrivateKey().ExportPkcs8PrivateKey());
+        var server = System.Threading.Tasks.Task.Run(() =>
+        {
+            for (int n = 0; n < 2; n++)
+            {
+                using var client = listener.AcceptTcpClient();
+                var stream = client.GetStream();
+                var head = new List<byte>();
+                while (!Encoding.ASCII.GetString(head.ToArray()).EndsWith("\r\n\r\n")) head.Add((byte)stream.ReadByte());
+                int len = int.Parse(System.Text.RegularExpressions.Regex.Match(Encoding.ASCII.GetString(head.ToArray()), @"Content-Length: (\d+)", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Groups[1].Value);
+                var body = new byte[len];
+                stream.ReadExactly(body);
+                var id = new Org.BouncyCastle.Ocsp.OcspReq(body).GetRequestList()[0].GetCertID();
+                var gen = new Org.BouncyCastle.Ocsp.BasicOcspRespGenerator(caBc.GetPublicKey());
+                gen.AddResponse(id, id.SerialNumber.IntValue == 0x66 ? new Org.BouncyCastle.Ocsp.RevokedStatus(DateTime.UtcNow.AddDays(-1), 1) : Org.BouncyCastle.Ocsp.CertificateStatus.Good);
+                var basic = gen.Generate(new Org.BouncyCastle.Crypto.Operators.Asn1SignatureFactory("SHA256WITHRSA", caKey), null, DateTime.UtcNow);
+                var resp = new Org.BouncyCastle.Ocsp.OCSPRespGenerator().Generate(Org.BouncyCastle.Ocsp.OCSPRespGenerator.Successful, basic).GetEncoded();
+                stream.Write(Encoding.ASCII.GetBytes($"HTTP/1.1 200 OK\r\nContent-Type: application/ocsp-response\r\nContent-Length: {resp.Length}\r\nConnection: close\r\n\r\n"));
+                stream.Write(resp);
+            }
+        });
+
+        Cert Issue(byte serial)
+        {
+            using var k = RSA.Create(2048);
+            var req = new CertificateRequest("CN=ocsp" + serial, k, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            req.CertificateExtensions.Add(new X509AuthorityInformationAccessExtension(new[] { $"http://127.0.0.1:{port}/" }, null));
+            var x = req.Create(Material.Ca, DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(30), new[] { serial });
+            var c = new Cert();
+            Assert.True(c.LoadFromBinary(x.RawData));
+            var v = new XmlCertVault();
+            v.AddCertBinary(Material.Ca.RawData);
+            c.UseCertVault(v);
+            return c;
+        }
+        var revoked = Issue(0x66);
+        Assert.Equal($"http://127.0.0.1:{port}/", revoked.OcspUrl);
+        Assert.Equal(1, revoked.CheckRevoked());
+        Assert.True(revoked.Revoked);
+        Assert.Equal(0, Issue(0x67).CheckRevoked());
+        Assert.True(server.Wait(10000));
+        listener.Stop();
+        Assert.Equal(-1, Material.LoadLeaf().CheckRevoked());
     }
 
     [Fact]

@@ -20,7 +20,7 @@ internal static class Ocsp
         content.Headers.ContentType = new("application/ocsp-request");
         var resp = new OcspResp(http.PostAsync(url, content).Result.Content.ReadAsByteArrayAsync().Result);
         if (resp.Status != OcspRespStatus.Successful || resp.GetResponseObject() is not BasicOcspResp basic) return -1;
-        var single = basic.Responses.FirstOrDefault(r => r.GetCertID().Equals(id));
+        var single = basic.Responses.FirstOrDefault(r => r.GetCertID().SerialNumber.Equals(id.SerialNumber));
         if (single == null) return -1;
         var status = single.GetCertStatus();
         bool revoked = status is RevokedStatus;
