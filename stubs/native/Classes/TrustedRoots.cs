@@ -35,7 +35,9 @@ public partial class TrustedRoots : NObj
         if (a == null) return errors == SslPolicyErrors.None;
         if (cert == null || (errors & SslPolicyErrors.RemoteCertificateNameMismatch) != 0) return false;
         var leaf = cert as X509Certificate2 ?? X509CertificateLoader.LoadCertificate(cert.GetRawCertData());
-        var extra = chain?.ChainPolicy.ExtraStore.Cast<X509Certificate2>() ?? Enumerable.Empty<X509Certificate2>();
+        // The certificates the server sent (as .NET gathered them) may fill the gaps up to a root.
+        var extra = chain == null ? Enumerable.Empty<X509Certificate2>()
+            : chain.ChainElements.Select(e => e.Certificate).Concat(chain.ChainPolicy.ExtraStore.Cast<X509Certificate2>()).ToList();
         var path = Pki.BuildChain(leaf, extra.Concat(a.Certs).Concat(a.TrustSystemCaRoots ? Pki.SystemRoots : new()));
         var cc = new CertChain { Certs = path };
         return cc.VerifyCertSignatures() && cc.NumExpiredCerts == 0 && cc.ReachesRoot && IsTrusted(path[^1]);
