@@ -13,6 +13,8 @@ public static class Material
     public static readonly X509Certificate2 Ca, Leaf, Expired, Stranger;
     public static readonly string PfxPath = Path.Combine(Dir, "leaf.pfx"), LeafPem, CaPem;
     public const string Pw = "pfx-pass";
+    public static readonly string Data = Path.Combine(Here(), "data");
+    static string Here([System.Runtime.CompilerServices.CallerFilePath] string path = "") => Path.GetDirectoryName(path);
 
     static Material()
     {
@@ -281,6 +283,18 @@ public class CertTests
         var leafOnly = pem.ToPemEx(true, true, false, true, "", "");
         Assert.Contains("subject=CN=leaf.test", leafOnly);
         Assert.DoesNotContain("subject=CN=Test Root CA", leafOnly);
+
+        // A traditional OpenSSL-encrypted key ("Proc-Type: 4,ENCRYPTED", made with openssl rsa -aes128 -traditional).
+        var legacy = new Pem();
+        Assert.False(legacy.LoadPemFile(Path.Combine(Material.Data, "legacy-rsa.pem"), "wrong"));
+        Assert.True(legacy.LoadPemFile(Path.Combine(Material.Data, "legacy-rsa.pem"), "legacy-pw"));
+        using (var k = RSA.Create())
+        using (var pub = RSA.Create())
+        {
+            k.ImportFromPem(legacy.ToPem());
+            pub.ImportFromPem(File.ReadAllText(Path.Combine(Material.Data, "legacy-rsa.pub.pem")));
+            Assert.Equal(pub.ExportSubjectPublicKeyInfo(), k.ExportSubjectPublicKeyInfo());
+        }
 
         var pfx = pem.ToPfx();
         Assert.Equal(1, pfx.NumPrivateKeys);
