@@ -1,5 +1,6 @@
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
+using System.Text;
 using Chilkat;
 using Xunit;
 
@@ -12,6 +13,8 @@ public static class Material
     public static readonly X509Certificate2 Ca, Leaf, Expired, Stranger;
     public static readonly string PfxPath = Path.Combine(Dir, "leaf.pfx"), LeafPem, CaPem;
     public const string Pw = "pfx-pass";
+    public static readonly string Data = Path.Combine(Here(), "data");
+    static string Here([System.Runtime.CompilerServices.CallerFilePath] string path = "") => Path.GetDirectoryName(path);
 
     static Material()
     {
@@ -150,6 +153,59 @@ public class CertTests
     }
 
     [Fact]
+    public void Cert_CheckRevoked_asks_the_ocsp_responder_named_in_the_certificate()
+    {
+        // An OCSP responder on 127.0.0.1 (answers made with BouncyCastle, signed by the CA): serial 0x66 is revoked.
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        var caBc = new Org.BouncyCastle.X509.X509Certificate(Material.Ca.RawData);
+        var caKey = Org.BouncyCastle.Security.PrivateKeyFactory.CreateKey(Material.Ca.GetRSAPrivateKey().ExportPkcs8PrivateKey());
+        var server = System.Threading.Tasks.Task.Run(() =>
+        {
+            for (int n = 0; n < 2; n++)
+            {
+                using var client = listener.AcceptTcpClient();
+                var stream = client.GetStream();
+                var head = new List<byte>();
+                while (!Encoding.ASCII.GetString(head.ToArray()).EndsWith("\r\n\r\n")) head.Add((byte)stream.ReadByte());
+                int len = int.Parse(System.Text.RegularExpressions.Regex.Match(Encoding.ASCII.GetString(head.ToArray()), @"Content-Length: (\d+)", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Groups[1].Value);
+                var body = new byte[len];
+                stream.ReadExactly(body);
+                var id = new Org.BouncyCastle.Ocsp.OcspReq(body).GetRequestList()[0].GetCertID();
+                var gen = new Org.BouncyCastle.Ocsp.BasicOcspRespGenerator(caBc.GetPublicKey());
+                gen.AddResponse(id, id.SerialNumber.IntValue == 0x66 ? new Org.BouncyCastle.Ocsp.RevokedStatus(DateTime.UtcNow.AddDays(-1), 1) : Org.BouncyCastle.Ocsp.CertificateStatus.Good);
+                var basic = gen.Generate(new Org.BouncyCastle.Crypto.Operators.Asn1SignatureFactory("SHA256WITHRSA", caKey), null, DateTime.UtcNow);
+                var resp = new Org.BouncyCastle.Ocsp.OCSPRespGenerator().Generate(Org.BouncyCastle.Ocsp.OCSPRespGenerator.Successful, basic).GetEncoded();
+                stream.Write(Encoding.ASCII.GetBytes($"HTTP/1.1 200 OK\r\nContent-Type: application/ocsp-response\r\nContent-Length: {resp.Length}\r\nConnection: close\r\n\r\n"));
+                stream.Write(resp);
+            }
+        });
+
+        Cert Issue(byte serial)
+        {
+            using var k = RSA.Create(2048);
+            var req = new CertificateRequest("CN=ocsp" + serial, k, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            req.CertificateExtensions.Add(new X509AuthorityInformationAccessExtension(new[] { $"http://127.0.0.1:{port}/" }, null));
+            var x = req.Create(Material.Ca, DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(30), new[] { serial });
+            var c = new Cert();
+            Assert.True(c.LoadFromBinary(x.RawData));
+            var v = new XmlCertVault();
+            v.AddCertBinary(Material.Ca.RawData);
+            c.UseCertVault(v);
+            return c;
+        }
+        var revoked = Issue(0x66);
+        Assert.Equal($"http://127.0.0.1:{port}/", revoked.OcspUrl);
+        Assert.Equal(1, revoked.CheckRevoked());
+        Assert.True(revoked.Revoked);
+        Assert.Equal(0, Issue(0x67).CheckRevoked());
+        Assert.True(server.Wait(10000));
+        listener.Stop();
+        Assert.Equal(-1, Material.LoadLeaf().CheckRevoked());
+    }
+
+    [Fact]
     public void CertStore_finds_certs_and_XmlCertVault_keeps_keys_for_a_cert()
     {
         var store = new CertStore();
@@ -228,6 +284,18 @@ public class CertTests
         Assert.Contains("subject=CN=leaf.test", leafOnly);
         Assert.DoesNotContain("subject=CN=Test Root CA", leafOnly);
 
+        // A traditional OpenSSL-encrypted key ("Proc-Type: 4,ENCRYPTED", made with openssl rsa -aes128 -traditional).
+        var legacy = new Pem();
+        Assert.False(legacy.LoadPemFile(Path.Combine(Material.Data, "legacy-rsa.pem"), "wrong"));
+        Assert.True(legacy.LoadPemFile(Path.Combine(Material.Data, "legacy-rsa.pem"), "legacy-pw"));
+        using (var k = RSA.Create())
+        using (var pub = RSA.Create())
+        {
+            k.ImportFromPem(legacy.ToPem());
+            pub.ImportFromPem(File.ReadAllText(Path.Combine(Material.Data, "legacy-rsa.pub.pem")));
+            Assert.Equal(pub.ExportSubjectPublicKeyInfo(), k.ExportSubjectPublicKeyInfo());
+        }
+
         var pfx = pem.ToPfx();
         Assert.Equal(1, pfx.NumPrivateKeys);
         var back = X509CertificateLoader.LoadPkcs12Collection(pfx.ToBinary("p"), "p");
@@ -254,6 +322,12 @@ public class CertTests
         Assert.Contains("O=Example GmbH", req.SubjectName.Name);
         Assert.Equal(Material.Leaf.PublicKey.ExportSubjectPublicKeyInfo(), req.PublicKey.ExportSubjectPublicKeyInfo());
 
+        var bundle = new Pem();
+        Assert.True(bundle.LoadPem(pem, ""));
+        Assert.Equal(1, bundle.NumCsrs);
+        var csrDer = Convert.FromBase64String(string.Concat(pem.Split('\n').Where(l => !l.StartsWith("-----"))));
+        Assert.Equal(Convert.ToBase64String(csrDer), bundle.GetEncodedItem("csr", "", "base64", 0));
+
         var read = new Csr();
         Assert.True(read.LoadCsrPem(pem));
         Assert.Equal("www.example.test", read.CommonName);
@@ -261,7 +335,7 @@ public class CertTests
         Assert.Equal("admin@example.test", read.EmailAddress);
 
         // A changed byte breaks the signature or the encoding.
-        var der = Convert.FromBase64String(string.Concat(pem.Split('\n').Where(l => !l.StartsWith("-----"))));
+        var der = csrDer.ToArray();
         der[^10] ^= 0xFF;
         Assert.False(read.LoadCsrPem(PemEncoding.WriteString("CERTIFICATE REQUEST", der)));
         Assert.Null(new Csr().GenCsrPem(key));
@@ -300,6 +374,21 @@ public class CertTests
         var pfx2 = back.ToPfx("key-pass");
         var read = X509CertificateLoader.LoadPkcs12Collection(pfx2.ToBinary("x"), "x");
         Material.AssertLeafKey(read.Single(x => x.HasPrivateKey).GetRSAPrivateKey().ExportPkcs8PrivateKeyPem());
+
+        // JWK Set out (checked as JSON against the leaf), and back into a new keystore.
+        var sb = new Chilkat.StringBuilder();
+        Assert.True(back.ToJwkSet("key-pass", sb));
+        var set = System.Text.Json.JsonDocument.Parse(sb.GetAsString()).RootElement.GetProperty("keys");
+        Assert.Equal("mykey", set[0].GetProperty("kid").GetString());
+        Assert.Equal(Convert.ToBase64String(Material.Leaf.GetRSAPublicKey().ExportParameters(false).Modulus).TrimEnd('=').Replace('+', '-').Replace('/', '_'), set[0].GetProperty("n").GetString());
+        Assert.Equal(2, set[0].GetProperty("x5c").GetArrayLength());
+        var json = new Chilkat.JsonObject();
+        Assert.True(json.Load(sb.GetAsString()));
+        var fromJwk = new JavaKeyStore();
+        Assert.True(fromJwk.LoadJwkSet("p2", json));
+        Assert.Equal(1, fromJwk.NumPrivateKeys);
+        Assert.Equal(1, fromJwk.NumTrustedCerts);
+        Assert.NotNull(fromJwk.GetPrivateKey("p2", 0));
 
         var roots = new TrustedRoots();
         Assert.True(roots.AddJavaKeyStore(back));
