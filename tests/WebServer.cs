@@ -23,6 +23,7 @@ public sealed class WebServer : IDisposable
 {
     public readonly ConcurrentDictionary<string, (string Type, byte[] Body)> Pages = new();
     public readonly string Url, TlsUrl;
+    public readonly byte[] CertDer;
     public readonly int Port;
     readonly WebApplication app;
 
@@ -35,6 +36,7 @@ public sealed class WebServer : IDisposable
         req.CertificateExtensions.Add(san.Build());
         using var made = req.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(1));
         var cert = X509CertificateLoader.LoadPkcs12(made.Export(X509ContentType.Pfx), null);
+        CertDer = made.RawData;
 
         var b = WebApplication.CreateSlimBuilder();
         b.Logging.ClearProviders();

@@ -169,6 +169,15 @@ public class WebTests : IClassFixture<WebServer>
         Assert.Equal("secure", http.QuickGetStr(srv.TlsUrl + "/tls.txt"));
         http.RequireSslCertVerify = true;
         Assert.Null(http.QuickGetStr(srv.TlsUrl + "/tls.txt"));
+
+        // Trusted once its certificate is an active trusted root.
+        var root = new Cert();
+        Assert.True(root.LoadFromBinary(srv.CertDer));
+        var roots = new TrustedRoots();
+        Assert.True(roots.AddCert(root));
+        Assert.True(roots.Activate());
+        try { Assert.Equal("secure", http.QuickGetStr(srv.TlsUrl + "/tls.txt")); }
+        finally { roots.Deactivate(); }
     }
 
     [Fact]

@@ -52,7 +52,7 @@ public partial class Http : NObj
     {
         var h = new SocketsHttpHandler { AllowAutoRedirect = false, UseCookies = false, AutomaticDecompression = DecompressionMethods.All };
         if (ConnectTimeout > 0) h.ConnectTimeout = TimeSpan.FromSeconds(ConnectTimeout);
-        h.SslOptions.RemoteCertificateValidationCallback = (_, _, _, errors) => !RequireSslCertVerify || errors == System.Net.Security.SslPolicyErrors.None;
+        h.SslOptions.RemoteCertificateValidationCallback = (_, cert, chain, errors) => !RequireSslCertVerify || TrustedRoots.ValidateServer(cert, chain, errors);
         if (Login.Length > 0 && !BasicAuth) h.Credentials = new NetworkCredential(Login, Password);
         return new HttpClient(h) { Timeout = ReadTimeout > 0 ? TimeSpan.FromSeconds(ReadTimeout + Math.Max(ConnectTimeout, 0)) : Timeout.InfiniteTimeSpan };
     }

@@ -152,7 +152,7 @@ public partial class Socket : NObj
 
     bool StartTls(int maxWaitMs)
     {
-        var ssl = new SslStream(Stream, false, (_, _, _, errors) => !RequireSslCertVerify || errors == SslPolicyErrors.None);
+        var ssl = new SslStream(Stream, false, (_, cert, chain, errors) => !RequireSslCertVerify || TrustedRoots.ValidateServer(cert, chain, errors));
         try
         {
             using var cts = new CancellationTokenSource(Wait(maxWaitMs));
