@@ -93,35 +93,16 @@ public partial class Ftp2 : NObj
         }
     }
 
-    /// <summary>Copies src to dst, reporting PercentDone; false when the caller aborted.</summary>
-    bool Pump(Stream src, Stream dst, long total)
-    {
-        var buf = new byte[65536];
-        long done = 0;
-        int last = -1, n;
-        while ((n = src.Read(buf, 0, buf.Length)) > 0)
-        {
-            dst.Write(buf, 0, n);
-            done += n;
-            int pct = total > 0 ? (int)(done * 100 / total) : 0;
-            if (pct != last && PercentDone(last = pct)) return false;
-        }
-        return true;
-    }
-
     bool Upload(Stream src, string remotePath, string eventPath)
     {
         if (Fire("BeginUploadFile", eventPath, false)) return Fail("the upload of " + eventPath + " was skipped by the caller");
-        bool ok = Run(() =>
-        {
-            bool done;
-            using (var w = C.OpenWrite(remotePath, FtpDataType.Binary, false)) done = Pump(src, w, src.CanSeek ? src.Length : 0);
-            var reply = C.GetReply();
-            if (!reply.Success) throw new IOException(reply.Code + " " + reply.Message);
-            return done;
-        });
         listing = null;
-        if (!ok) return Fail("aborted by the caller");
+        Run(() =>
+        {
+            using (var w = C.OpenWrite(remotePath, FtpDataType.Binary, false)) Compression.Pump(this, src, w, src.CanSeek ? src.Length : 0);
+            var reply = C.GetReply();
+            return reply.Success ? true : throw new IOException(reply.Code + " " + reply.Message);
+        });
         Fire("EndUploadFile", eventPath, src.Length);
         return true;
     }
@@ -130,17 +111,14 @@ public partial class Ftp2 : NObj
     {
         if (Fire("BeginDownloadFile", remotePath, false)) return Fail<byte[]>("the download of " + remotePath + " was skipped by the caller");
         var ms = new MemoryStream();
-        bool ok = Run(() =>
+        Run(() =>
         {
             long size = C.GetFileSize(remotePath, -1);
             if (size < 0) throw new IOException("remote file not found: " + remotePath);
-            bool done;
-            using (var r = C.OpenRead(remotePath, FtpDataType.Binary, 0, size)) done = Pump(r, ms, size);
+            using (var r = C.OpenRead(remotePath, FtpDataType.Binary, 0, size)) Compression.Pump(this, r, ms, size);
             var reply = C.GetReply();
-            if (!reply.Success) throw new IOException(reply.Code + " " + reply.Message);
-            return done;
+            return reply.Success ? true : throw new IOException(reply.Code + " " + reply.Message);
         });
-        if (!ok) return Fail<byte[]>("aborted by the caller");
         Fire("EndDownloadFile", remotePath, ms.Length);
         return ms.ToArray();
     }

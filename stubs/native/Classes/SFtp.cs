@@ -52,16 +52,7 @@ public partial class SFtp : NObj
 
     bool Transfer(Stream src, Stream dst, long total)
     {
-        var buf = new byte[32768];
-        long done = 0;
-        int last = -1, n;
-        while ((n = src.Read(buf, 0, buf.Length)) > 0)
-        {
-            dst.Write(buf, 0, n);
-            done += n;
-            int pct = total > 0 ? (int)(done * 100 / total) : 100;
-            if (pct != last && PercentDone(last = pct)) return Fail("aborted by the caller");
-        }
+        Compression.Pump(this, src, dst, total);
         return true;
     }
 
