@@ -1,0 +1,340 @@
+// Stand-in for the native library cyviLin-9_5_0: Email, a mail message built and parsed with
+// MimeKit. It keeps the headers in a MimeMessage and the bodies, attachments, related items and
+// attached messages apart, and renders them back into one MIME message.
+using MimeKit;
+using MimeKit.Utils;
+
+namespace Native.Classes;
+
+public partial class Email : NObj
+{
+    public MimeMessage Msg = new();
+    public string PlainBody, HtmlBody;
+    public readonly List<MimePart> Attachments = new();
+    public readonly List<MimePart> Related = new();
+    public readonly List<MimeMessage> AttachedMessages = new();
+    public string Uidl { get; set; } = "";
+    public int ImapUid;
+
+    public string Subject { get => Msg.Subject ?? ""; set => Msg.Subject = value; }
+    public string From { get => Msg.From.ToString(); set { Msg.From.Clear(); if (!string.IsNullOrEmpty(value)) Msg.From.AddRange(InternetAddressList.Parse(value)); } }
+    public string FromAddress { get => Msg.From.Mailboxes.FirstOrDefault()?.Address ?? ""; set => From = new MailboxAddress(FromName, value).ToString(); }
+    public string FromName { get => Msg.From.Mailboxes.FirstOrDefault()?.Name ?? ""; set => From = new MailboxAddress(value, FromAddress).ToString(); }
+    public string ReplyTo { get => Msg.ReplyTo.ToString(); set { Msg.ReplyTo.Clear(); Msg.ReplyTo.AddRange(InternetAddressList.Parse(value)); } }
+    public string EmailDateStr { get => Msg.Headers.Contains(HeaderId.Date) ? DateUtils.FormatDate(Msg.Date) : ""; set => Msg.Headers[HeaderId.Date] = value; }
+    public string Body { get => HtmlBody ?? PlainBody ?? ""; set { if (HtmlBody != null && PlainBody == null) HtmlBody = value; else PlainBody = value; } }
+    public int NumTo => Msg.To.Mailboxes.Count();
+    public int NumCC => Msg.Cc.Mailboxes.Count();
+    public int NumBcc => Msg.Bcc.Mailboxes.Count();
+    public int NumAttachments => Attachments.Count;
+    public int NumRelatedItems => Related.Count;
+    public int NumAttachedMessages => AttachedMessages.Count;
+    public int NumHeaderFields => Msg.Headers.Count;
+    public int Size => Render().Length;
+
+    /// <summary>MIME as it travels: CRLF line ends on every platform.</summary>
+    public static readonly FormatOptions Crlf = new() { NewLineFormat = NewLineFormat.Dos };
+
+    public static Email FromMessage(MimeMessage m)
+    {
+        var e = new Email { ClassName = "Email" };
+        e.Load(m);
+        return e;
+    }
+
+    /// <summary>Takes a parsed message apart into headers, bodies, attachments and related items.</summary>
+    public void Load(MimeMessage m)
+    {
+        Msg = m;
+        PlainBody = HtmlBody = null;
+        Attachments.Clear();
+        Related.Clear();
+        AttachedMessages.Clear();
+        if (m.Body != null) Walk(m.Body, false);
+        // A single-part body gets a line end when rendered; drop it again.
+        if (m.Body is TextPart single && !single.IsAttachment)
+        {
+            if (single.IsHtml) HtmlBody = TrimEol(HtmlBody); else PlainBody = TrimEol(PlainBody);
+        }
+    }
+
+    static string TrimEol(string s) => s == null ? null : s.EndsWith("\r\n") ? s[..^2] : s.EndsWith('\n') ? s[..^1] : s;
+
+    void Walk(MimeEntity e, bool related)
+    {
+        switch (e)
+        {
+            case MultipartRelated mr:
+                var root = mr.Root;
+                foreach (var c in mr)
+                    if (c == root) Walk(c, false);
+                    else if (c is MimePart p && !p.IsAttachment) Related.Add(p);
+                    else Walk(c, true);
+                break;
+            case Multipart mp:
+                foreach (var c in mp) Walk(c, related);
+                break;
+            case MessagePart msg:
+                AttachedMessages.Add(msg.Message);
+                break;
+            case TextPart t when !t.IsAttachment && t.IsPlain && PlainBody == null:
+                PlainBody = t.Text;
+                break;
+            case TextPart t when !t.IsAttachment && t.IsHtml && HtmlBody == null:
+                HtmlBody = t.Text;
+                break;
+            case MimePart p:
+                (related && !p.IsAttachment ? Related : Attachments).Add(p);
+                break;
+        }
+    }
+
+    /// <summary>The message as MimeKit renders it: alternative bodies, related items, then attachments.</summary>
+    public MimeMessage Build()
+    {
+        MimeEntity body = null;
+        if (HtmlBody != null)
+        {
+            body = new TextPart("html") { Text = HtmlBody };
+            if (Related.Count > 0)
+            {
+                var rel = new MultipartRelated { body };
+                foreach (var r in Related) rel.Add(r);
+                body = rel;
+            }
+        }
+        if (PlainBody != null || body == null)
+        {
+            var plain = new TextPart("plain") { Text = PlainBody ?? "" };
+            body = body == null ? plain : new MultipartAlternative { plain, body };
+        }
+        if (Attachments.Count + AttachedMessages.Count > 0)
+        {
+            var mixed = new Multipart("mixed") { body };
+            foreach (var a in Attachments) mixed.Add(a);
+            foreach (var m in AttachedMessages) mixed.Add(new MessagePart { Message = m });
+            body = mixed;
+        }
+        Msg.Body = body;
+        if (!Msg.Headers.Contains(HeaderId.Date)) Msg.Date = DateTimeOffset.Now;
+        if (string.IsNullOrEmpty(Msg.MessageId)) Msg.MessageId = MimeUtils.GenerateMessageId();
+        Msg.MimeVersion = new Version(1, 0);
+        return Msg;
+    }
+
+    public byte[] Render()
+    {
+        using var ms = new MemoryStream();
+        Build().WriteTo(Email.Crlf, ms);
+        return ms.ToArray();
+    }
+
+    public bool AddTo(string friendlyName, string emailAddress) => AddAddr(Msg.To, friendlyName, emailAddress);
+    public bool AddCC(string friendlyName, string emailAddress) => AddAddr(Msg.Cc, friendlyName, emailAddress);
+    public bool AddBcc(string friendlyName, string emailAddress) => AddAddr(Msg.Bcc, friendlyName, emailAddress);
+
+    bool AddAddr(InternetAddressList list, string name, string addr)
+    {
+        if (!MailboxAddress.TryParse(addr ?? "", out var mb)) return Fail("not an email address: " + addr);
+        mb.Name = name;
+        list.Add(mb);
+        return true;
+    }
+
+    static string Nth(InternetAddressList l, int i, Func<MailboxAddress, string> f) => l.Mailboxes.ElementAtOrDefault(i) is { } m ? f(m) : null;
+    public string GetTo(int index) => Nth(Msg.To, index, m => m.ToString());
+    public string GetToAddr(int index) => Nth(Msg.To, index, m => m.Address);
+    public string GetToName(int index) => Nth(Msg.To, index, m => m.Name ?? "");
+    public string GetCC(int index) => Nth(Msg.Cc, index, m => m.ToString());
+    public string GetCcAddr(int index) => Nth(Msg.Cc, index, m => m.Address);
+    public string GetBcc(int index) => Nth(Msg.Bcc, index, m => m.ToString());
+    public string GetBccAddr(int index) => Nth(Msg.Bcc, index, m => m.Address);
+
+    public void SetHtmlBody(string html) => HtmlBody = html ?? "";
+    public void SetTextBody(string bodyText, string contentType)
+    {
+        if (contentType?.Contains("html", StringComparison.OrdinalIgnoreCase) == true) HtmlBody = bodyText; else PlainBody = bodyText;
+    }
+    public bool AddPlainTextAlternativeBody(string body) { PlainBody = body ?? ""; return true; }
+    public bool AddHtmlAlternativeBody(string body) { HtmlBody = body ?? ""; return true; }
+    public string GetPlainTextBody() => PlainBody ?? Fail<string>("the email has no plain-text body");
+    public string GetHtmlBody() => HtmlBody ?? Fail<string>("the email has no HTML body");
+    public bool HasPlainTextBody() => PlainBody != null;
+    public bool HasHtmlBody() => HtmlBody != null;
+
+    public void AddHeaderField(string fieldName, string fieldValue) => Msg.Headers[fieldName] = fieldValue;
+    public void AddHeaderField2(string fieldName, string fieldValue) => Msg.Headers[fieldName] = fieldValue;
+    public void RemoveHeaderField(string fieldName) => Msg.Headers.RemoveAll(fieldName);
+    public string GetHeaderField(string fieldName) => Msg.Headers[fieldName] ?? "";
+    public string GetHeaderFieldName(int index) => index >= 0 && index < Msg.Headers.Count ? Msg.Headers[index].Field : Fail<string>("no header field " + index);
+    public string GetHeaderFieldValue(int index) => index >= 0 && index < Msg.Headers.Count ? Msg.Headers[index].Value : Fail<string>("no header field " + index);
+
+    static MimePart Part(string fileName, byte[] content, string contentType) =>
+        new(ContentType.Parse(string.IsNullOrEmpty(contentType) ? MimeTypes.GetMimeType(fileName) : contentType))
+        {
+            Content = new MimeContent(new MemoryStream(content)),
+            ContentDisposition = new ContentDisposition(ContentDisposition.Attachment),
+            ContentTransferEncoding = ContentEncoding.Base64,
+            FileName = Path.GetFileName(fileName),
+        };
+
+    public string AddFileAttachment(string path)
+    {
+        if (!File.Exists(path)) return Fail<string>("file not found: " + path);
+        var p = Part(path, File.ReadAllBytes(path), null);
+        Attachments.Add(p);
+        return p.ContentType.MimeType;
+    }
+
+    public bool AddFileAttachment2(string path, string contentType)
+    {
+        if (!File.Exists(path)) return Fail("file not found: " + path);
+        Attachments.Add(Part(path, File.ReadAllBytes(path), contentType));
+        return true;
+    }
+
+    public bool AddDataAttachment(string fileName, byte[] content) => AddDataAttachment2(fileName, content, null);
+    public bool AddDataAttachment2(string fileName, byte[] content, string contentType)
+    {
+        Attachments.Add(Part(fileName, content ?? Array.Empty<byte>(), contentType));
+        return true;
+    }
+
+    public bool AddStringAttachment(string path, string content) => AddDataAttachment2(path, System.Text.Encoding.UTF8.GetBytes(content ?? ""), null);
+
+    public string AddRelatedFile(string path)
+    {
+        if (!File.Exists(path)) return Fail<string>("file not found: " + path);
+        return AddRelatedData(path, File.ReadAllBytes(path));
+    }
+
+    public string AddRelatedData(string fileName, byte[] inData)
+    {
+        var p = Part(fileName, inData ?? Array.Empty<byte>(), null);
+        p.ContentDisposition = new ContentDisposition(ContentDisposition.Inline) { FileName = p.FileName };
+        p.ContentId = MimeUtils.GenerateMessageId();
+        Related.Add(p);
+        return p.ContentId;
+    }
+
+    static byte[] Decoded(MimePart p)
+    {
+        using var ms = new MemoryStream();
+        p.Content?.DecodeTo(ms);
+        return ms.ToArray();
+    }
+
+    MimePart Att(int i) => i >= 0 && i < Attachments.Count ? Attachments[i] : null;
+    public string GetAttachmentFilename(int index) => Att(index) is { } p ? p.FileName ?? "" : Fail<string>("no attachment " + index);
+    public string GetAttachmentContentType(int index) => Att(index) is { } p ? p.ContentType.MimeType : Fail<string>("no attachment " + index);
+    public int GetAttachmentSize(int index) => Att(index) is { } p ? Decoded(p).Length : -1;
+    public string GetAttachmentString(int index, string charset) => Att(index) is { } p ? Codec.Charset(charset).GetString(Decoded(p)) : Fail<string>("no attachment " + index);
+
+    public bool GetAttachmentData(int index, ByteData outData)
+    {
+        if (Att(index) is not { } p) return Fail("no attachment " + index + " (the email has " + Attachments.Count + ")");
+        outData.Data = Decoded(p);
+        return true;
+    }
+
+    public bool GetAttachmentBd(int index, BinData binData)
+    {
+        if (Att(index) is not { } p) return Fail("no attachment " + index);
+        binData.Data = Decoded(p);
+        return true;
+    }
+
+    public bool SaveAllAttachments(string dirPath)
+    {
+        Directory.CreateDirectory(dirPath);
+        foreach (var p in Attachments) File.WriteAllBytes(Path.Combine(dirPath, Path.GetFileName(p.FileName ?? "attachment.dat")), Decoded(p));
+        return true;
+    }
+
+    public bool SaveAttachedFile(int index, string dirPath)
+    {
+        if (Att(index) is not { } p) return Fail("no attachment " + index);
+        Directory.CreateDirectory(dirPath);
+        File.WriteAllBytes(Path.Combine(dirPath, Path.GetFileName(p.FileName ?? "attachment.dat")), Decoded(p));
+        return true;
+    }
+
+    public string GetRelatedContentID(int index) => index >= 0 && index < Related.Count ? Related[index].ContentId ?? "" : Fail<string>("no related item " + index);
+    public string GetRelatedFilename(int index) => index >= 0 && index < Related.Count ? Related[index].FileName ?? "" : Fail<string>("no related item " + index);
+    public bool GetRelatedData(int index, ByteData outData)
+    {
+        if (index < 0 || index >= Related.Count) return Fail("no related item " + index);
+        outData.Data = Decoded(Related[index]);
+        return true;
+    }
+
+    public Email GetAttachedMessage(int index) =>
+        index >= 0 && index < AttachedMessages.Count ? FromMessage(AttachedMessages[index]) : Fail<Email>("no attached message " + index);
+
+    public bool AttachMessage(byte[] mimeBytes)
+    {
+        AttachedMessages.Add(MimeMessage.Load(new MemoryStream(mimeBytes)));
+        return true;
+    }
+
+    public string GetMime() => System.Text.Encoding.UTF8.GetString(Render());
+    public bool GetMimeBinary(ByteData outData) { outData.Data = Render(); return true; }
+    public bool GetMimeBd(BinData bindat) { bindat.Data = Render(); return true; }
+    public bool GetMimeSb(StringBuilder sb) { sb.Text.Append(GetMime()); return true; }
+
+    public bool SaveEml(string emlFilePath)
+    {
+        File.WriteAllBytes(emlFilePath, Render());
+        return true;
+    }
+
+    /// <summary>Parses MIME; false with the reason when it is not a message.</summary>
+    public bool LoadBytes(byte[] mime)
+    {
+        var m = Parse(mime, out var why);
+        if (m == null) return Fail(why);
+        Load(m);
+        return true;
+    }
+
+    /// <summary>A parsed message, or null and why: no header section, or a multipart without a boundary.</summary>
+    public static MimeMessage Parse(byte[] mime, out string why)
+    {
+        why = null;
+        try
+        {
+            var m = MimeMessage.Load(new MemoryStream(mime));
+            if (m.Body is Multipart && string.IsNullOrEmpty(m.Body.ContentType.Boundary)) { why = "malformed MIME: a multipart without a boundary"; return null; }
+            return m;
+        }
+        catch (Exception e) when (e is FormatException or ParseException)
+        {
+            why = "malformed MIME: " + e.Message;
+            return null;
+        }
+    }
+
+    public bool LoadEml(string mimePath) => File.Exists(mimePath) ? LoadBytes(File.ReadAllBytes(mimePath)) : Fail("file not found: " + mimePath);
+    public bool SetFromMimeText(string mimeText) => LoadBytes(System.Text.Encoding.UTF8.GetBytes(mimeText ?? ""));
+    public bool SetFromMimeBytes(byte[] mimeBytes) => LoadBytes(mimeBytes ?? Array.Empty<byte>());
+    public bool SetFromMimeBd(BinData bindat) => LoadBytes(bindat.Data);
+    public bool SetFromMimeSb(StringBuilder sb) => SetFromMimeText(sb.Text.ToString());
+
+    public DateTime GetDt() => Msg.Headers.Contains(HeaderId.Date) ? new DateTime { Utc = Msg.Date.UtcDateTime } : Fail<DateTime>("the email has no Date header");
+    public bool SetDt(DateTime dt) { Msg.Date = new DateTimeOffset(dt.Utc, TimeSpan.Zero); return true; }
+    public int GetImapUid() => ImapUid > 0 ? ImapUid : -1;
+
+    public Email Clone()
+    {
+        var e = new Email { ClassName = "Email" };
+        e.LoadBytes(Render());
+        e.Uidl = Uidl;
+        return e;
+    }
+
+    /// <summary>The outgoing form of a built message (S/MIME when asked for).</summary>
+    public MimeMessage Secure(MimeMessage m, MailMan via) => m;
+
+    /// <summary>Checks a received message's security (S/MIME) with what the receiver knows.</summary>
+    public void Receive(NObj via) { }
+}

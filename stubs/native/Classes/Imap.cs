@@ -1,0 +1,277 @@
+// Stand-in for the native library cyviLin-9_5_0: Imap, an IMAP client on MailKit: log in, list,
+// create and select mailboxes, append, search, fetch mail and headers, flags, copy/move, expunge.
+using MailKit;
+using MailKit.Net.Imap;
+using MailKit.Security;
+using MimeKit;
+
+namespace Native.Classes;
+
+public partial class Imap : NObj
+{
+    ImapClient client;
+    IMailFolder folder;
+
+    public int Port { get; set; } = 143;
+    public bool Ssl { get; set; }
+    public bool StartTls { get; set; }
+    public int ConnectTimeout { get; set; } = 30;
+    public bool AppendSeen { get; set; }
+    public int AppendUid { get; private set; }
+    public string ConnectedToHost { get; private set; } = "";
+    public string LoggedInUser { get; private set; } = "";
+    public string SelectedMailbox => folder?.FullName ?? "";
+    public int NumMessages => folder?.Count ?? 0;
+    public int UidNext => (int)(folder?.UidNext?.Id ?? 0);
+    public int UidValidity => (int)(folder?.UidValidity ?? 0);
+    public string SeparatorChar => client?.PersonalNamespaces.FirstOrDefault()?.DirectorySeparator.ToString() ?? "/";
+
+    public bool IsConnected() => client?.IsConnected == true;
+    public bool IsLoggedIn() => client?.IsAuthenticated == true;
+
+    public bool Connect(string domainName)
+    {
+        Disconnect();
+        client = new ImapClient { Timeout = ConnectTimeout * 1000 };
+        client.Connect(domainName, Port, Ssl ? SecureSocketOptions.SslOnConnect : StartTls ? SecureSocketOptions.StartTls : SecureSocketOptions.None);
+        ConnectedToHost = domainName;
+        return true;
+    }
+
+    public bool Login(string login, string password)
+    {
+        if (!IsConnected()) return Fail("not connected to an IMAP server");
+        try { client.Authenticate(login, password); }
+        catch (AuthenticationException e) { return Fail("the IMAP server refused the login: " + e.Message); }
+        LoggedInUser = login;
+        return true;
+    }
+
+    public bool Logout()
+    {
+        if (IsConnected()) client.Disconnect(true);
+        folder = null;
+        LoggedInUser = "";
+        return true;
+    }
+
+    public bool Disconnect()
+    {
+        if (IsConnected()) client.Disconnect(false);
+        client = null;
+        folder = null;
+        return true;
+    }
+
+    bool Ready()
+    {
+        if (!IsLoggedIn()) return Fail("not logged in to an IMAP server");
+        return true;
+    }
+
+    bool Selected() => Ready() && (folder != null || Fail("no mailbox is selected"));
+
+    IMailFolder Folder(string name) => name.Equals("INBOX", StringComparison.OrdinalIgnoreCase) ? client.Inbox : client.GetFolder(name);
+
+    public Mailboxes ListMailboxes(string reference, string wildcardedMailbox)
+    {
+        if (!Ready()) return null;
+        var pattern = (reference ?? "") + (string.IsNullOrEmpty(wildcardedMailbox) ? "*" : wildcardedMailbox);
+        var sep = client.PersonalNamespaces[0].DirectorySeparator;
+        var re = new System.Text.RegularExpressions.Regex("^" + System.Text.RegularExpressions.Regex.Escape(pattern)
+            .Replace("\\*", ".*").Replace("%", "[^" + System.Text.RegularExpressions.Regex.Escape(sep.ToString()) + "]*") + "$");
+        var result = new Mailboxes { ClassName = "Mailboxes" };
+        var all = client.GetFolders(client.PersonalNamespaces[0]).ToList();
+        if (!all.Any(f => f.FullName.Equals("INBOX", StringComparison.OrdinalIgnoreCase))) all.Insert(0, client.Inbox);
+        foreach (var f in all.Where(f => re.IsMatch(f.FullName)))
+            result.Boxes.Add((f.FullName, Enum.GetValues<FolderAttributes>().Where(a => a != FolderAttributes.None && f.Attributes.HasFlag(a))
+                .Select(a => "\\" + a).ToList()));
+        return result;
+    }
+
+    public bool CreateMailbox(string mailbox)
+    {
+        if (!Ready()) return false;
+        var parent = client.GetFolder(client.PersonalNamespaces[0]);
+        foreach (var name in mailbox.Split(client.PersonalNamespaces[0].DirectorySeparator))
+        {
+            var existing = parent.GetSubfolders().FirstOrDefault(f => f.Name == name);
+            parent = existing ?? parent.Create(name, true);
+        }
+        return true;
+    }
+
+    public bool DeleteMailbox(string mailbox)
+    {
+        if (!Ready()) return false;
+        Folder(mailbox).Delete();
+        return true;
+    }
+
+    bool Open(string mailbox, FolderAccess access)
+    {
+        if (!Ready()) return false;
+        var f = Folder(mailbox);
+        try { f.Open(access); }
+        catch (FolderNotFoundException) { return Fail("no mailbox named " + mailbox); }
+        folder = f;
+        return true;
+    }
+
+    public bool SelectMailbox(string mailbox) => Open(mailbox, FolderAccess.ReadWrite);
+    public bool ExamineMailbox(string mailbox) => Open(mailbox, FolderAccess.ReadOnly);
+
+    bool Append(string mailbox, MimeMessage msg)
+    {
+        if (!Ready()) return false;
+        var uid = Folder(mailbox).Append(msg, AppendSeen ? MessageFlags.Seen : MessageFlags.None);
+        AppendUid = (int)(uid?.Id ?? 0);
+        return true;
+    }
+
+    public bool AppendMail(string mailbox, Email email) => Append(mailbox, email.Build());
+
+    public bool AppendMime(string mailbox, string mimeText)
+    {
+        var m = Email.Parse(System.Text.Encoding.UTF8.GetBytes(mimeText ?? ""), out var why);
+        return m == null ? Fail(why) : Append(mailbox, m);
+    }
+
+    /// <summary>The UIDs of a set of sequence numbers or UIDs in the selected mailbox.</summary>
+    IList<UniqueId> Uids(IEnumerable<uint> ids, bool areUids)
+    {
+        if (areUids) return ids.Select(i => new UniqueId(i)).ToList();
+        var idx = ids.Select(i => (int)i - 1).ToList();
+        return idx.Count == 0 ? new List<UniqueId>() : folder.Fetch(idx, MessageSummaryItems.UniqueId).OrderBy(s => s.Index).Select(s => s.UniqueId).ToList();
+    }
+
+    public MessageSet Search(string criteria, bool bUid)
+    {
+        if (!Selected()) return null;
+        var uids = ((ImapFolder)folder).Search(string.IsNullOrWhiteSpace(criteria) ? "ALL" : criteria).UniqueIds;
+        var set = new MessageSet { ClassName = "MessageSet", HasUids = bUid };
+        if (bUid) foreach (var u in uids) set.Ids.Add(u.Id);
+        else if (uids.Count > 0) foreach (var s in folder.Fetch(uids, MessageSummaryItems.UniqueId)) set.Ids.Add((uint)s.Index + 1);
+        return set;
+    }
+
+    public MessageSet GetAllUids() => Search("ALL", true);
+
+    Email Get(UniqueId uid, bool headersOnly)
+    {
+        var e = new Email { ClassName = "Email", ImapUid = (int)uid.Id };
+        if (headersOnly)
+        {
+            using var ms = new MemoryStream();
+            folder.GetHeaders(uid).WriteTo(ms);
+            ms.Write("\r\n"u8);
+            e.LoadBytes(ms.ToArray());
+        }
+        else
+        {
+            e.Load(folder.GetMessage(uid));
+            e.Receive(this);
+        }
+        return e;
+    }
+
+    public Email FetchSingle(int msgId, bool bUid)
+    {
+        if (!Selected()) return null;
+        var uid = Uids(new[] { (uint)msgId }, bUid).FirstOrDefault();
+        if (!uid.IsValid) return Fail<Email>("no message " + msgId + " in " + folder.FullName);
+        try { return Get(uid, false); }
+        catch (MessageNotFoundException) { return Fail<Email>("no message with UID " + msgId + " in " + folder.FullName); }
+    }
+
+    public string FetchSingleAsMime(int msgId, bool bUid) => FetchSingle(msgId, bUid)?.GetMime();
+
+    EmailBundle Bundle(MessageSet set, bool headersOnly)
+    {
+        if (!Selected()) return null;
+        var b = new EmailBundle { ClassName = "EmailBundle" };
+        var uids = Uids(set.Ids, set.HasUids);
+        for (int i = 0; i < uids.Count; i++)
+        {
+            if (PercentDone(100 * i / uids.Count)) return Fail<EmailBundle>("aborted by the caller");
+            b.Emails.Add(Get(uids[i], headersOnly));
+        }
+        return b;
+    }
+
+    public EmailBundle FetchBundle(MessageSet messageSet) => Bundle(messageSet, false);
+    public EmailBundle FetchHeaders(MessageSet messageSet) => Bundle(messageSet, true);
+
+    static readonly Dictionary<string, MessageFlags> SystemFlags = new(StringComparer.OrdinalIgnoreCase)
+    {
+        ["\\Seen"] = MessageFlags.Seen, ["\\Answered"] = MessageFlags.Answered, ["\\Flagged"] = MessageFlags.Flagged,
+        ["\\Deleted"] = MessageFlags.Deleted, ["\\Draft"] = MessageFlags.Draft,
+    };
+
+    bool Store(IList<UniqueId> uids, string flagName, int value)
+    {
+        if (uids.Count == 0) return true;
+        var req = SystemFlags.TryGetValue(flagName, out var f)
+            ? new StoreFlagsRequest(value != 0 ? StoreAction.Add : StoreAction.Remove, f)
+            : new StoreFlagsRequest(value != 0 ? StoreAction.Add : StoreAction.Remove, new[] { flagName });
+        req.Silent = true;
+        folder.Store(uids, req);
+        return true;
+    }
+
+    public bool SetFlag(int msgId, bool bUid, string flagName, int value) => Selected() && Store(Uids(new[] { (uint)msgId }, bUid), flagName, value);
+    public bool SetFlags(MessageSet messageSet, string flagName, int value) => Selected() && Store(Uids(messageSet.Ids, messageSet.HasUids), flagName, value);
+
+    public string FetchFlags(int msgId, bool bUid)
+    {
+        if (!Selected()) return null;
+        var s = folder.Fetch(Uids(new[] { (uint)msgId }, bUid), MessageSummaryItems.Flags).FirstOrDefault();
+        if (s == null) return Fail<string>("no message " + msgId);
+        var flags = SystemFlags.Where(kv => s.Flags?.HasFlag(kv.Value) == true).Select(kv => kv.Key).Concat(s.Keywords);
+        return string.Join(" ", flags);
+    }
+
+    public bool CopyMultiple(MessageSet messageSet, string copyToMailbox)
+    {
+        if (!Selected()) return false;
+        folder.CopyTo(Uids(messageSet.Ids, messageSet.HasUids), Folder(copyToMailbox));
+        return true;
+    }
+
+    public bool Copy(int msgId, bool bUid, string copyToMailbox)
+    {
+        if (!Selected()) return false;
+        folder.CopyTo(Uids(new[] { (uint)msgId }, bUid), Folder(copyToMailbox));
+        return true;
+    }
+
+    public bool MoveMessages(MessageSet messageSet, string destFolder)
+    {
+        if (!Selected()) return false;
+        folder.MoveTo(Uids(messageSet.Ids, messageSet.HasUids), Folder(destFolder));
+        return true;
+    }
+
+    public bool Expunge()
+    {
+        if (!Selected()) return false;
+        folder.Expunge();
+        return true;
+    }
+
+    public bool ExpungeAndClose()
+    {
+        if (!Expunge()) return false;
+        folder.Close(true);
+        folder = null;
+        return true;
+    }
+
+    public bool CloseMailbox(string mailbox)
+    {
+        if (!Selected()) return false;
+        folder.Close();
+        folder = null;
+        return true;
+    }
+}

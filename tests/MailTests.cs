@@ -1,0 +1,349 @@
+using System.Net;
+using System.Text;
+using Chilkat;
+using Xunit;
+
+namespace Security.Tests;
+
+public class MailTests
+{
+    static string Tmp()
+    {
+        var d = Path.Combine(Path.GetTempPath(), "mail-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(d);
+        return d;
+    }
+
+    [Fact]
+    public void Email_composes_saves_and_parses_back_its_parts()
+    {
+        var dir = Tmp();
+        var pdf = new byte[] { 37, 80, 68, 70, 0, 1, 2, 255 };
+        File.WriteAllBytes(Path.Combine(dir, "report.pdf"), pdf);
+        File.WriteAllBytes(Path.Combine(dir, "logo.png"), new byte[] { 137, 80, 78, 71, 9 });
+
+        var e = new Email { Subject = "Quarterly report", From = "Ann <ann@example.test>" };
+        Assert.True(e.AddTo("Bob", "bob@example.test"));
+        Assert.True(e.AddCC("", "carol@example.test"));
+        Assert.False(e.AddTo("Nobody", "not an address"));
+        var cid = e.AddRelatedFile(Path.Combine(dir, "logo.png"));
+        e.SetHtmlBody("<p>See <img src=\"cid:" + cid + "\"></p>");
+        Assert.True(e.AddPlainTextAlternativeBody("See the report."));
+        Assert.Equal("application/pdf", e.AddFileAttachment(Path.Combine(dir, "report.pdf")));
+        Assert.True(e.AddDataAttachment("notes.txt", Encoding.UTF8.GetBytes("ünïcode notes")));
+        e.AddHeaderField("X-Ref", "42");
+        Assert.True(e.SaveEml(Path.Combine(dir, "m.eml")));
+
+        var back = new Email();
+        Assert.True(back.LoadEml(Path.Combine(dir, "m.eml")));
+        Assert.Equal("Quarterly report", back.Subject);
+        Assert.Equal("ann@example.test", back.FromAddress);
+        Assert.Equal(1, back.NumTo);
+        Assert.Equal("bob@example.test", back.GetToAddr(0));
+        Assert.Equal("carol@example.test", back.GetCcAddr(0));
+        Assert.Equal("See the report.", back.GetPlainTextBody());
+        Assert.Contains("cid:" + cid, back.GetHtmlBody());
+        Assert.Equal("42", back.GetHeaderField("X-Ref"));
+        Assert.Equal(2, back.NumAttachments);
+        Assert.Equal("report.pdf", back.GetAttachmentFilename(0));
+        Assert.Equal(pdf, back.GetAttachmentData(0));
+        Assert.Equal("ünïcode notes", Encoding.UTF8.GetString(back.GetAttachmentData(1)));
+        Assert.Equal(1, back.NumRelatedItems);
+        Assert.Equal(new byte[] { 137, 80, 78, 71, 9 }, back.GetRelatedData(0));
+        Assert.True(back.SaveAllAttachments(Path.Combine(dir, "out")));
+        Assert.Equal(pdf, File.ReadAllBytes(Path.Combine(dir, "out", "report.pdf")));
+
+        Assert.Empty(back.GetAttachmentData(5));
+        Assert.False(back.LastMethodSuccess);
+        Assert.False(new Email().SetFromMimeText("this is not a MIME message"));
+        Assert.False(new Email().LoadEml(Path.Combine(dir, "missing.eml")));
+    }
+
+    [Fact]
+    public void Mime_builds_multipart_and_walks_the_parsed_parts()
+    {
+        var bin = new byte[300];
+        new Random(7).NextBytes(bin);
+        var text = new Mime();
+        Assert.True(text.SetBodyFromPlainText("Grüße aus Köln"));
+        var data = new Mime();
+        Assert.True(data.SetBodyFromBinary(bin));
+        data.ContentType = "application/octet-stream";
+        Assert.True(data.SetHeaderField("Content-Disposition", "attachment; filename=\"blob.bin\""));
+
+        var top = new Mime();
+        Assert.False(top.AppendPart(text));
+        Assert.True(top.NewMultipartMixed());
+        Assert.True(top.SetHeaderField("Subject", "parts"));
+        Assert.True(top.AppendPart(text));
+        Assert.True(top.AppendPart(data));
+        var mime = top.GetMime();
+
+        var parsed = new Mime();
+        Assert.True(parsed.LoadMime(mime));
+        Assert.True(parsed.IsMultipartMixed());
+        Assert.Equal("parts", parsed.GetHeaderField("Subject"));
+        Assert.Equal(2, parsed.NumParts);
+        Assert.Equal("Grüße aus Köln", parsed.GetPart(0).GetBodyDecoded());
+        Assert.True(parsed.GetPart(0).IsPlainText());
+        var p1 = parsed.GetPart(1);
+        Assert.Equal(bin, p1.GetBodyBinary());
+        Assert.Equal("base64", p1.Encoding);
+        Assert.Equal("blob.bin", p1.Filename);
+        Assert.Null(parsed.GetPart(2));
+        var files = parsed.ExtractPartsToFiles(Tmp());
+        Assert.Equal(1, files.Count);
+        Assert.Equal(bin, File.ReadAllBytes(files.GetString(0)));
+
+        // A part taken from the parent stays tied to it.
+        Assert.True(parsed.GetPart(0).SetBodyFromHtml("<b>x</b>"));
+        Assert.True(parsed.GetPart(0).IsHtml());
+
+        Assert.False(new Mime().LoadMime("no headers here"));
+        Assert.False(new Mime().LoadMime("Content-Type: multipart/mixed\r\n\r\n--x\r\n"));
+    }
+
+    [Fact]
+    public void EmailBundle_sorts_finds_removes_and_round_trips_xml()
+    {
+        var b = new EmailBundle();
+        foreach (var s in new[] { "pear", "apple", "fig" })
+        {
+            var e = new Email { Subject = s, From = s + "@example.test", Body = "body of " + s };
+            e.AddHeaderField("X-Fruit", s);
+            Assert.True(b.AddEmail(e));
+        }
+        b.SortBySubject(true);
+        Assert.Equal("apple", b.GetEmail(0).Subject);
+        b.SortBySender(false);
+        Assert.Equal("pear", b.GetEmail(0).Subject);
+        Assert.Equal("body of fig", b.FindByHeader("X-Fruit", "fig").GetPlainTextBody());
+        Assert.Null(b.FindByHeader("X-Fruit", "kiwi"));
+
+        var copy = new EmailBundle();
+        Assert.True(copy.LoadXmlString(b.GetXml()));
+        Assert.Equal(3, copy.MessageCount);
+        Assert.Equal("pear", copy.GetEmail(0).Subject);
+        Assert.True(copy.RemoveEmailByIndex(0));
+        Assert.True(copy.RemoveEmail(copy.GetEmail(0)));
+        Assert.Equal(1, copy.MessageCount);
+        Assert.False(copy.RemoveEmailByIndex(3));
+        Assert.False(copy.LoadXmlString("<other/>"));
+        Assert.Equal(1, copy.MessageCount);
+    }
+
+    [Fact]
+    public void Bounce_classifies_reports_and_daemon_mail()
+    {
+        const string dsn = "From: MAILER-DAEMON@mx.example.test\r\nSubject: Undelivered Mail\r\nMIME-Version: 1.0\r\n" +
+            "Content-Type: multipart/report; report-type=delivery-status; boundary=\"b\"\r\n\r\n" +
+            "--b\r\nContent-Type: text/plain\r\n\r\nYour message could not be delivered.\r\n" +
+            "--b\r\nContent-Type: message/delivery-status\r\n\r\nReporting-MTA: dns; mx.example.test\r\n\r\n" +
+            "Final-Recipient: rfc822; gone@example.test\r\nAction: failed\r\nStatus: 5.1.1\r\n" +
+            "Diagnostic-Code: smtp; 550 5.1.1 user unknown\r\n\r\n--b--\r\n";
+        var b = new Bounce();
+        Assert.True(b.ExamineMime(dsn));
+        Assert.Equal(1, b.BounceType);
+        Assert.Equal("gone@example.test", b.BounceAddress);
+        Assert.Contains("user unknown", b.BounceData);
+
+        var soft = new Email { From = "Mail Delivery System <postmaster@mx.example.test>", Subject = "Delivery delayed" };
+        soft.Body = "Delivery to <full@example.test> is delayed: mailbox full, will try again.";
+        Assert.True(b.ExamineEmail(soft));
+        Assert.Equal(2, b.BounceType);
+        Assert.Equal("full@example.test", b.BounceAddress);
+
+        Assert.True(b.ExamineMime("From: friend@example.test\r\nSubject: lunch?\r\n\r\nnoon?\r\n"));
+        Assert.Equal(0, b.BounceType);
+        Assert.Equal("", b.BounceAddress);
+        Assert.False(b.ExamineMime("not mime"));
+    }
+
+    [Fact]
+    public void Mht_packs_a_local_file_and_a_served_page_and_unpacks()
+    {
+        var dir = Tmp();
+        var png = new byte[] { 137, 80, 78, 71, 13, 10, 26, 10, 1, 2, 3 };
+        File.WriteAllBytes(Path.Combine(dir, "pic.png"), png);
+        File.WriteAllText(Path.Combine(dir, "page.html"), "<html><head><title>Local page</title><script src=\"x.js\"></script></head><body><img src=\"pic.png\"></body></html>");
+
+        var mht = new Mht { NoScripts = true };
+        var text = mht.GetMHT(Path.Combine(dir, "page.html"));
+        Assert.True(mht.LastMethodSuccess, mht.LastErrorText);
+        var m = new Mime();
+        Assert.True(m.LoadMime(text));
+        Assert.True(m.IsMultipartRelated());
+        Assert.Equal(2, m.NumParts);
+        Assert.DoesNotContain("<script", m.GetPart(0).GetBodyDecoded());
+        var loc = m.GetPart(1).GetHeaderField("Content-Location");
+        Assert.Equal(new Uri(Path.Combine(dir, "pic.png")).AbsoluteUri, loc);
+        Assert.Contains("src=\"" + loc + "\"", m.GetPart(0).GetBodyDecoded());
+        Assert.Equal(png, m.GetPart(1).GetBodyBinary());
+
+        Assert.True(mht.UnpackMHTString(text, Path.Combine(dir, "out"), "index.html", "parts"));
+        Assert.Equal(png, File.ReadAllBytes(Path.Combine(dir, "out", "parts", "pic.png")));
+        Assert.Contains("src=\"parts/pic.png\"", File.ReadAllText(Path.Combine(dir, "out", "index.html")));
+
+        using var listener = new HttpListener();
+        int port = FreePort();
+        listener.Prefixes.Add($"http://127.0.0.1:{port}/");
+        listener.Start();
+        var serve = System.Threading.Tasks.Task.Run(() =>
+        {
+            for (int i = 0; i < 2; i++)
+            {
+                var ctx = listener.GetContext();
+                var body = ctx.Request.Url.AbsolutePath == "/img/dot.png" ? png : Encoding.UTF8.GetBytes("<html><body><img src=\"img/dot.png\"></body></html>");
+                ctx.Response.ContentType = ctx.Request.Url.AbsolutePath.EndsWith(".png") ? "image/png" : "text/html";
+                ctx.Response.OutputStream.Write(body);
+                ctx.Response.Close();
+            }
+        });
+        var eml = mht.GetEML($"http://127.0.0.1:{port}/index.html");
+        Assert.True(mht.LastMethodSuccess, mht.LastErrorText);
+        serve.Wait();
+        var e = new Email();
+        Assert.True(e.SetFromMimeText(eml));
+        Assert.Equal(1, e.NumRelatedItems);
+        Assert.Equal(png, e.GetRelatedData(0));
+        Assert.Contains("cid:" + e.GetRelatedContentID(0), e.GetHtmlBody());
+
+        listener.Stop();
+        Assert.Null(new Mht().GetMHT($"http://127.0.0.1:{port}/gone.html"));
+    }
+
+    static int FreePort()
+    {
+        var l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+        l.Start();
+        int p = ((IPEndPoint)l.LocalEndpoint).Port;
+        l.Stop();
+        return p;
+    }
+}
+
+// The servers of tests/servers/mail.sh; one class, so its tests run one after the other.
+public class MailServerTests
+{
+    const string User = "mailtest", Pw = "mailtest-pw", Rcpt = "mailtest@localhost";
+
+    static MailMan Man() => new MailMan { SmtpHost = "127.0.0.1", SmtpPort = 2525, MailHost = "127.0.0.1", MailPort = 2110, PopUsername = User, PopPassword = Pw };
+
+    static byte[] Data(int seed)
+    {
+        var b = new byte[2000];
+        new Random(seed).NextBytes(b);
+        return b;
+    }
+
+    static Email Mail(string subject, byte[] att)
+    {
+        var e = new Email { Subject = subject, From = "Sender <sender@example.test>", Body = "Body of " + subject };
+        e.AddTo("Test", Rcpt);
+        e.AddDataAttachment("data.bin", att);
+        return e;
+    }
+
+    [Fact]
+    public void Smtp_sends_and_pop3_counts_fetches_and_deletes()
+    {
+        var mm = Man();
+        Assert.NotNull(mm.TransferMail());
+        var subj = "pop " + Guid.NewGuid();
+        var att = Data(1);
+        Assert.True(mm.SendEmail(Mail(subj, att)), mm.LastErrorText);
+        var raw = "From: a@example.test\r\nTo: mailtest@localhost\r\nSubject: raw text\r\n\r\nraw body\r\n";
+        Assert.True(mm.SendMime("a@example.test", Rcpt, raw));
+        Assert.True(mm.SendMimeBytes("a@example.test", Rcpt, Encoding.ASCII.GetBytes(raw.Replace("raw text", "raw bytes"))));
+        Assert.True(mm.CloseSmtpConnection());
+        Assert.True(mm.QuickSend("q@example.test", Rcpt, "quick", "quick body", "127.0.0.1"));
+        Assert.False(mm.SendMime("a@example.test", Rcpt, "not mime"));
+        Assert.Contains("Subject: " + subj, mm.RenderToMime(Mail(subj, att)));
+
+        Assert.True(mm.Pop3BeginSession(), mm.LastErrorText);
+        Assert.Equal(4, mm.GetMailboxCount());
+        Assert.Equal(4, mm.GetUidls().Count);
+        var heads = mm.GetAllHeaders(0);
+        Assert.Equal(4, heads.MessageCount);
+        var uidl = heads.FindByHeader("Subject", subj).Uidl;
+        var e = mm.FetchEmail(uidl);
+        Assert.Equal(subj, e.Subject);
+        Assert.Equal("Body of " + subj, e.GetPlainTextBody());
+        Assert.Equal(att, e.GetAttachmentData(0));
+        Assert.Contains("Subject: " + subj, Encoding.UTF8.GetString(mm.FetchMime(uidl)));
+        Assert.Null(mm.FetchEmail("no-such-uidl"));
+        Assert.False(mm.DeleteByUidl("no-such-uidl"));
+        Assert.Contains("no-such-uidl", mm.LastErrorText);
+        Assert.True(mm.DeleteByUidl(uidl));
+        Assert.True(mm.Pop3EndSession());
+
+        Assert.Equal(3, mm.GetMailboxCount());
+        var rest = mm.TransferMail();
+        Assert.Equal(new[] { "quick", "raw bytes", "raw text" }, Enumerable.Range(0, 3).Select(i => rest.GetEmail(i).Subject).Order());
+        Assert.Equal(0, mm.GetMailboxCount());
+        Assert.True(mm.Pop3EndSession());
+
+        var bad = Man();
+        bad.PopPassword = "wrong";
+        Assert.False(bad.Pop3BeginSession());
+        Assert.Contains("refused", bad.LastErrorText);
+    }
+
+    [Fact]
+    public void Imap_lists_appends_searches_fetches_flags_copies_moves_and_expunges()
+    {
+        var subj = "imap " + Guid.NewGuid();
+        var att = Data(2);
+        Assert.True(Man().SendEmail(Mail(subj, att)));
+
+        var imap = new Imap { Port = 2143 };
+        Assert.True(imap.Connect("127.0.0.1"), imap.LastErrorText);
+        Assert.False(imap.Login(User, "wrong"));
+        Assert.True(imap.Login(User, Pw), imap.LastErrorText);
+        var box = "Archive" + Environment.TickCount64;
+        Assert.True(imap.CreateMailbox(box), imap.LastErrorText);
+        var boxes = imap.ListMailboxes("", "*");
+        Assert.True(boxes.GetMailboxIndex("INBOX") >= 0);
+        Assert.True(boxes.IsSelectable(boxes.GetMailboxIndex(box)));
+        Assert.False(imap.SelectMailbox("NoSuchBox"));
+
+        Assert.True(imap.SelectMailbox("Inbox"));
+        var first = imap.Search("SUBJECT \"" + subj + "\"", true);
+        Assert.Equal(1, first.Count);
+        var e = imap.FetchSingle(first.GetId(0), true);
+        Assert.Equal(subj, e.Subject);
+        Assert.Equal("Body of " + subj, e.GetPlainTextBody());
+        Assert.Equal(att, e.GetAttachmentData(0));
+        Assert.Null(imap.FetchSingle(999999, true));
+
+        Assert.True(imap.AppendMail("INBOX", Mail(subj + " appended", att)));
+        Assert.True(imap.AppendUid > first.GetId(0));
+        var both = imap.Search("SUBJECT \"" + subj + "\"", false);
+        Assert.False(both.HasUids);
+        Assert.Equal(2, both.Count);
+        var bundle = imap.FetchBundle(both);
+        Assert.Equal(subj + " appended", bundle.GetEmail(1).Subject);
+        Assert.Equal(att, bundle.GetEmail(1).GetAttachmentData(0));
+        var heads = imap.FetchHeaders(both);
+        Assert.Equal(subj, heads.GetEmail(0).Subject);
+        Assert.Equal(0, heads.GetEmail(0).NumAttachments);
+
+        Assert.True(imap.SetFlag(first.GetId(0), true, "\\Seen", 1));
+        Assert.Equal(first.ToCompactString(), imap.Search("SEEN SUBJECT \"" + subj + "\"", true).ToCompactString());
+        Assert.True(imap.CopyMultiple(both, box));
+        Assert.True(imap.MoveMessages(first, box));
+        Assert.Equal(1, imap.Search("SUBJECT \"" + subj + "\"", true).Count);
+
+        Assert.True(imap.SelectMailbox(box));
+        Assert.Equal(3, imap.NumMessages);
+        Assert.True(imap.SetFlags(imap.Search("ALL", true), "\\Deleted", 1));
+        Assert.True(imap.Expunge());
+        Assert.Equal(0, imap.NumMessages);
+        Assert.True(imap.Logout());
+
+        var set = new MessageSet();
+        Assert.True(set.FromCompactString("9,1:3"));
+        Assert.Equal("1:3,9", set.ToCompactString());
+        Assert.False(set.FromCompactString("1:x"));
+    }
+}

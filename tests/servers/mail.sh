@@ -1,0 +1,84 @@
+#!/usr/bin/env bash
+# The mail servers for the MailMan and Imap tests, all on 127.0.0.1: aiosmtpd (SMTP, port 2525)
+# delivers into the Maildir of the local user "mailtest", and dovecot serves that Maildir over
+# POP3 (2110) and IMAP (2143) to the passwd-file user "mailtest" / "mailtest-pw" (plaintext login,
+# no TLS). `start` empties the Maildir first, so every run begins with no mail.
+set -euo pipefail
+cd "$(dirname "$0")"
+run="$PWD/run"
+user=mailtest
+stop() {
+    [ -e "$run/smtpd.pid" ] && kill "$(cat "$run/smtpd.pid")" 2>/dev/null || true
+    rm -f "$run/smtpd.pid"
+    [ -e "$run/dovecot.conf" ] && /usr/sbin/dovecot -c "$run/dovecot.conf" stop 2>/dev/null || true
+}
+case "${1:-}" in
+start)
+    stop
+    if [ ! -x /usr/sbin/dovecot ] || [ ! -d /usr/lib/dovecot/modules ] || ! /usr/bin/python3 -c 'import aiosmtpd' 2>/dev/null \
+        || [ ! -x /usr/lib/dovecot/pop3 ] || [ ! -x /usr/lib/dovecot/imap ]; then
+        [ -e /tmp/.apt-updated ] || { apt-get update -qq && touch /tmp/.apt-updated; }
+        DEBIAN_FRONTEND=noninteractive apt-get install -y -qq -o DPkg::Lock::Timeout=600 \
+            python3-aiosmtpd dovecot-pop3d dovecot-imapd >/dev/null
+    fi
+    id "$user" >/dev/null 2>&1 || useradd -m -s /usr/sbin/nologin "$user"
+    home=$(getent passwd "$user" | cut -d: -f6)
+    uid=$(id -u "$user") gid=$(id -g "$user")
+    rm -rf "$home/Maildir"
+    mkdir -p "$home/Maildir"/{cur,new,tmp} "$run"
+    chown -R "$user:$user" "$home/Maildir"
+    echo "$user:{PLAIN}mailtest-pw:$uid:$gid::$home::" > "$run/passwd"
+    cat > "$run/dovecot.conf" <<CONF
+base_dir = $run/dv
+state_dir = $run/dv-state
+log_path = $run/dovecot.log
+protocols = imap pop3
+listen = 127.0.0.1
+ssl = no
+disable_plaintext_auth = no
+auth_mechanisms = plain login
+mail_location = maildir:~/Maildir
+first_valid_uid = 1
+pop3_uidl_format = %08Xu%08Xv
+passdb {
+  driver = passwd-file
+  args = scheme=PLAIN username_format=%u $run/passwd
+}
+userdb {
+  driver = passwd-file
+  args = username_format=%u $run/passwd
+}
+namespace inbox {
+  inbox = yes
+  separator = /
+}
+service imap-login {
+  inet_listener imap {
+    port = 2143
+  }
+  inet_listener imaps {
+    port = 0
+  }
+}
+service pop3-login {
+  inet_listener pop3 {
+    port = 2110
+  }
+  inet_listener pop3s {
+    port = 0
+  }
+}
+CONF
+    /usr/sbin/dovecot -c "$run/dovecot.conf"
+    setpriv --reuid="$uid" --regid="$gid" --init-groups /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 \
+        -c aiosmtpd.handlers.Mailbox "$home/Maildir" >"$run/smtpd.log" 2>&1 &
+    echo $! > "$run/smtpd.pid"
+    for port in 2525 2110 2143; do
+        for _ in $(seq 100); do (exec 3<>/dev/tcp/127.0.0.1/$port) 2>/dev/null && continue 2; sleep 0.2; done
+        echo "mail server on port $port did not start" >&2; exit 1
+    done
+    ;;
+stop)
+    stop
+    ;;
+esac
