@@ -1,6 +1,7 @@
 // Stand-in for the native library cyviLin-9_5_0: Email, a mail message built and parsed with
 // MimeKit. It keeps the headers in a MimeMessage and the bodies, attachments, related items and
 // attached messages apart, and renders them back into one MIME message.
+using System.Security.Cryptography.X509Certificates;
 using MimeKit;
 using MimeKit.Utils;
 
@@ -46,6 +47,7 @@ public partial class Email : NObj
     public void Load(MimeMessage m)
     {
         Msg = m;
+        Unwrap(m);
         PlainBody = HtmlBody = null;
         Attachments.Clear();
         Related.Clear();
@@ -332,9 +334,74 @@ public partial class Email : NObj
         return e;
     }
 
-    /// <summary>The outgoing form of a built message (S/MIME when asked for).</summary>
-    public MimeMessage Secure(MimeMessage m, MailMan via) => m;
+    // ---- S/MIME ----
+    public readonly List<X509Certificate2> DecryptCerts = new();
+    readonly List<X509Certificate2> encryptCerts = new();
+    X509Certificate2 signCert, signedBy, encryptedBy;
 
-    /// <summary>Checks a received message's security (S/MIME) with what the receiver knows.</summary>
-    public void Receive(NObj via) { }
+    public bool SendSigned { get; set; }
+    public bool SendEncrypted { get; set; }
+    public string Pkcs7CryptAlg { get; set; } = "aes";
+    public int Pkcs7KeyLength { get; set; } = 128;
+    public string SigningHashAlg { get; set; } = "sha256";
+    public bool ReceivedSigned { get; private set; }
+    public bool ReceivedEncrypted { get; private set; }
+    public bool SignaturesValid { get; private set; }
+    public bool Decrypted { get; private set; }
+    public string SignedBy => signedBy?.GetNameInfo(X509NameType.SimpleName, false) ?? "";
+    public string EncryptedBy => encryptedBy?.GetNameInfo(X509NameType.SimpleName, false) ?? "";
+
+    public bool SetSigningCert(Cert cert) { signCert = cert.X509; return signCert.HasPrivateKey || Fail("the signing certificate has no private key"); }
+    public bool SetSigningCert2(Cert cert, PrivateKey key) { signCert = Mime.WithKey(cert, key); return true; }
+    public bool AddEncryptCert(Cert cert) { encryptCerts.Add(cert.X509); return true; }
+    public bool SetEncryptCert(Cert cert) { encryptCerts.Clear(); return AddEncryptCert(cert); }
+    public void ClearEncryptCerts() => encryptCerts.Clear();
+    public bool SetDecryptCert(Cert cert) { DecryptCerts.Add(cert.X509); return true; }
+    public bool SetDecryptCert2(Cert cert, PrivateKey key) { DecryptCerts.Add(Mime.WithKey(cert, key)); return true; }
+    public bool AddPfxSourceData(byte[] pfxBytes, string pfxPassword) { DecryptCerts.AddRange(Mime.LoadPfx(pfxBytes, pfxPassword)); return true; }
+    public bool AddPfxSourceFile(string pfxFilePath, string pfxPassword) =>
+        File.Exists(pfxFilePath) ? AddPfxSourceData(File.ReadAllBytes(pfxFilePath), pfxPassword) : Fail("file not found: " + pfxFilePath);
+
+    static Cert ToCert(X509Certificate2 c) => c == null ? null : new Cert { ClassName = "Cert", X509 = c };
+    public Cert GetSignedByCert() => ToCert(signedBy) ?? Fail<Cert>("the email was not signed");
+    public Cert GetEncryptedByCert() => ToCert(encryptedBy) ?? Fail<Cert>("the email was not decrypted");
+    public Cert GetSigningCert() => ToCert(signCert) ?? Fail<Cert>("no signing certificate is set");
+
+    /// <summary>Decrypts (with the certificates known) and checks the signatures of a received body, layer by layer.</summary>
+    void Unwrap(MimeMessage m)
+    {
+        ReceivedSigned = ReceivedEncrypted = SignaturesValid = Decrypted = false;
+        signedBy = encryptedBy = null;
+        bool valid = true;
+        while (m.Body != null && (Mime.IsSignedEntity(m.Body) || Mime.IsEncryptedEntity(m.Body)))
+        {
+            if (Mime.IsEncryptedEntity(m.Body))
+            {
+                ReceivedEncrypted = true;
+                var inner = Mime.Decrypt(m.Body, DecryptCerts, out encryptedBy);
+                if (inner == null) return;
+                Decrypted = true;
+                m.Body = inner;
+                continue;
+            }
+            ReceivedSigned = true;
+            var signers = new List<X509Certificate2>();
+            m.Body = Mime.CheckSigned(m.Body, signers, out var ok);
+            valid &= ok;
+            signedBy ??= signers.FirstOrDefault();
+        }
+        SignaturesValid = ReceivedSigned && valid;
+    }
+
+    /// <summary>The outgoing form of a built message: signed and/or encrypted when asked for.</summary>
+    public MimeMessage Secure(MimeMessage m, MailMan via)
+    {
+        if (!SendSigned && !SendEncrypted) return m;
+        using var ms = new MemoryStream();
+        m.WriteTo(Crlf, ms);
+        var outMsg = MimeMessage.Load(new MemoryStream(ms.ToArray()));
+        if (SendSigned) outMsg.Body = Mime.Sign(outMsg.Body, signCert ?? throw new InvalidOperationException("SendSigned is set but no signing certificate is"), SigningHashAlg, via?.OpaqueSigning == true);
+        if (SendEncrypted) outMsg.Body = Mime.Encrypt(outMsg.Body, encryptCerts, Pkcs7CryptAlg, Pkcs7KeyLength);
+        return outMsg;
+    }
 }

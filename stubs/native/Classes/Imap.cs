@@ -41,6 +41,8 @@ public partial class Imap : NObj
     public bool Login(string login, string password)
     {
         if (!IsConnected()) return Fail("not connected to an IMAP server");
+        // The LOGIN command: a refused login is then tried once only.
+        client.AuthenticationMechanisms.Clear();
         try { client.Authenticate(login, password); }
         catch (AuthenticationException e) { return Fail("the IMAP server refused the login: " + e.Message); }
         LoggedInUser = login;
@@ -170,7 +172,6 @@ public partial class Imap : NObj
         else
         {
             e.Load(folder.GetMessage(uid));
-            e.Receive(this);
         }
         return e;
     }

@@ -14,6 +14,7 @@ public partial class MailMan : NObj
     Pop3Client pop;
     List<string> uidls = new();
     readonly List<string> badAddrs = new();
+    readonly List<System.Security.Cryptography.X509Certificates.X509Certificate2> decryptCerts = new();
 
     public string SmtpHost { get; set; } = "";
     public int SmtpPort { get; set; } = 25;
@@ -29,6 +30,7 @@ public partial class MailMan : NObj
     public bool Pop3Stls { get; set; }
     public bool ImmediateDelete { get; set; } = true;
     public int ConnectTimeout { get; set; } = 30;
+    public bool OpaqueSigning { get; set; }
     public int LastSmtpStatus { get; private set; }
     public string SmtpFailReason { get; private set; } = "";
     public bool IsSmtpConnected => smtp?.IsConnected == true;
@@ -166,6 +168,8 @@ public partial class MailMan : NObj
         if (!Pop3Connect()) return false;
         if (!pop.IsAuthenticated)
         {
+            // USER/PASS, as the library does by default: a refused login is then tried once only.
+            pop.AuthenticationMechanisms.Clear();
             try { pop.Authenticate(PopUsername, PopPassword); }
             catch (AuthenticationException e)
             {
@@ -218,8 +222,8 @@ public partial class MailMan : NObj
     Email ToEmail(int i, bool headersOnly)
     {
         var e = new Email { ClassName = "Email", Uidl = uidls[i] };
+        e.DecryptCerts.AddRange(decryptCerts);
         e.LoadBytes(Fetch(i, headersOnly));
-        e.Receive(this);
         return e;
     }
 
@@ -274,4 +278,11 @@ public partial class MailMan : NObj
         if (ImmediateDelete) Pop3EndSession();
         return true;
     }
+
+    // ---- S/MIME: certificates that open received mail ----
+    public bool AddPfxSourceData(byte[] pfxBytes, string pfxPassword) { decryptCerts.AddRange(Mime.LoadPfx(pfxBytes, pfxPassword)); return true; }
+    public bool AddPfxSourceFile(string pfxFilePath, string pfxPassword) =>
+        File.Exists(pfxFilePath) ? AddPfxSourceData(File.ReadAllBytes(pfxFilePath), pfxPassword) : Fail("file not found: " + pfxFilePath);
+    public bool SetDecryptCert(Cert cert) { decryptCerts.Add(cert.X509); return true; }
+    public bool SetDecryptCert2(Cert cert, PrivateKey privateKey) { decryptCerts.Add(Mime.WithKey(cert, privateKey)); return true; }
 }
