@@ -212,6 +212,82 @@ public class MailTests
         Assert.Null(new Mht().GetMHT($"http://127.0.0.1:{port}/gone.html"));
     }
 
+    static string Openssl(string args, string dir)
+    {
+        var psi = new System.Diagnostics.ProcessStartInfo("openssl", args) { WorkingDirectory = dir, RedirectStandardOutput = true, RedirectStandardError = true };
+        using var p = System.Diagnostics.Process.Start(psi);
+        var output = p.StandardOutput.ReadToEnd() + p.StandardError.ReadToEnd();
+        p.WaitForExit();
+        Assert.True(p.ExitCode == 0, output);
+        return output;
+    }
+
+    [Fact]
+    public void Smime_signs_encrypts_verifies_and_decrypts_as_openssl_does()
+    {
+        var dir = Tmp();
+        using var rsa = System.Security.Cryptography.RSA.Create(2048);
+        var req = new System.Security.Cryptography.X509Certificates.CertificateRequest("CN=Mail Tester", rsa,
+            System.Security.Cryptography.HashAlgorithmName.SHA256, System.Security.Cryptography.RSASignaturePadding.Pkcs1);
+        using var x = req.CreateSelfSigned(DateTimeOffset.UtcNow.AddDays(-1), DateTimeOffset.UtcNow.AddDays(30));
+        var pfx = Path.Combine(dir, "me.pfx");
+        File.WriteAllBytes(pfx, x.Export(System.Security.Cryptography.X509Certificates.X509ContentType.Pfx, "pw"));
+        File.WriteAllText(Path.Combine(dir, "me.crt"), x.ExportCertificatePem());
+        File.WriteAllText(Path.Combine(dir, "me.key"), rsa.ExportPkcs8PrivateKeyPem());
+        var cert = new Cert();
+        Assert.True(cert.LoadPfxFile(pfx, "pw"), cert.LastErrorText);
+
+        var m = new Mime();
+        Assert.True(m.SetBodyFromPlainText("signed text"));
+        Assert.True(m.SetHeaderField("Subject", "signed"));
+        Assert.True(m.AddDetachedSignature(cert));
+        Assert.True(m.IsSigned());
+        File.WriteAllText(Path.Combine(dir, "signed.eml"), m.GetMime());
+        Assert.Contains("signed text", Openssl("smime -verify -noverify -in signed.eml", dir));
+        var back = new Mime();
+        Assert.True(back.LoadMime(m.GetMime()));
+        Assert.True(back.Verify(), back.LastErrorText);
+        Assert.Equal("signed", back.GetHeaderField("Subject"));
+        Assert.Equal("signed text", back.GetBodyDecoded().TrimEnd());
+        Assert.Equal(x.Thumbprint, back.GetSignerCert(0).Sha1Thumbprint, true);
+        var forged = new Mime();
+        Assert.True(forged.LoadMime(m.GetMime().Replace("signed text", "forged text")));
+        Assert.False(forged.Verify());
+
+        var enc = new Mime();
+        Assert.True(enc.SetBodyFromPlainText("secret text"));
+        Assert.True(enc.Encrypt(cert));
+        Assert.True(enc.IsEncrypted());
+        File.WriteAllText(Path.Combine(dir, "enc.eml"), enc.GetMime());
+        Assert.Contains("secret text", Openssl("smime -decrypt -in enc.eml -recip me.crt -inkey me.key", dir));
+        File.WriteAllText(Path.Combine(dir, "plain.txt"), "Content-Type: text/plain\r\n\r\nfrom openssl\r\n");
+        Openssl("smime -encrypt -aes256 -in plain.txt -out fromssl.eml me.crt", dir);
+        var got = new Mime();
+        Assert.True(got.LoadMimeFile(Path.Combine(dir, "fromssl.eml")));
+        Assert.False(got.Decrypt());
+        Assert.True(got.DecryptUsingPfxFile(pfx, "pw"), got.LastErrorText);
+        Assert.Equal("from openssl", got.GetBodyDecoded().TrimEnd());
+
+        var e = new Email { Subject = "secure", From = "tester@example.test", Body = "signed and sealed" };
+        e.AddTo("", "x@example.test");
+        Assert.True(e.SetSigningCert(cert));
+        Assert.True(e.AddEncryptCert(cert));
+        e.SendSigned = e.SendEncrypted = true;
+        var mime = new MailMan().RenderToMime(e);
+        Assert.DoesNotContain("signed and sealed", mime);
+        var r = new Email();
+        Assert.True(r.AddPfxSourceFile(pfx, "pw"));
+        Assert.True(r.SetFromMimeText(mime));
+        Assert.True(r.Decrypted && r.ReceivedSigned && r.SignaturesValid);
+        Assert.Equal("secure", r.Subject);
+        Assert.Equal("signed and sealed", r.GetPlainTextBody());
+        Assert.Equal(x.Thumbprint, r.GetSignedByCert().Sha1Thumbprint, true);
+        var noKey = new Email();
+        Assert.True(noKey.SetFromMimeText(mime));
+        Assert.True(noKey.ReceivedEncrypted);
+        Assert.False(noKey.Decrypted);
+    }
+
     static int FreePort()
     {
         var l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
