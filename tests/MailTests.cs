@@ -165,7 +165,7 @@ public class MailTests
         var dir = Tmp();
         var png = new byte[] { 137, 80, 78, 71, 13, 10, 26, 10, 1, 2, 3 };
         File.WriteAllBytes(Path.Combine(dir, "pic.png"), png);
-        File.WriteAllText(Path.Combine(dir, "page.html"), "<html><head><title>Local page</title><script src=\"x.js\"></script></head><body><img src=\"pic.png\"></body></html>");
+        File.WriteAllText(Path.Combine(dir, "page.html"), "<html><head><title>Local page</title><script src=\"x.js\"></script></head><body><img src=\"pic.png\"><img src=\"gone.png\"></body></html>");
 
         var mht = new Mht { NoScripts = true };
         var text = mht.GetMHT(Path.Combine(dir, "page.html"));
@@ -179,6 +179,7 @@ public class MailTests
         Assert.Equal(new Uri(Path.Combine(dir, "pic.png")).AbsoluteUri, loc);
         Assert.Contains("src=\"" + loc + "\"", m.GetPart(0).GetBodyDecoded());
         Assert.Equal(png, m.GetPart(1).GetBodyBinary());
+        Assert.Contains(new Uri(Path.Combine(dir, "gone.png")).AbsoluteUri, m.GetPart(0).GetBodyDecoded());
 
         Assert.True(mht.UnpackMHTString(text, Path.Combine(dir, "out"), "index.html", "parts"));
         Assert.Equal(png, File.ReadAllBytes(Path.Combine(dir, "out", "parts", "pic.png")));

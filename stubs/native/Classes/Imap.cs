@@ -86,7 +86,7 @@ public partial class Imap : NObj
         var all = client.GetFolders(client.PersonalNamespaces[0]).ToList();
         if (!all.Any(f => f.FullName.Equals("INBOX", StringComparison.OrdinalIgnoreCase))) all.Insert(0, client.Inbox);
         foreach (var f in all.Where(f => re.IsMatch(f.FullName)))
-            result.Boxes.Add((f.FullName, Enum.GetValues<FolderAttributes>().Where(a => a != FolderAttributes.None && f.Attributes.HasFlag(a))
+            result.Boxes.Add((f.FullName, Enum.GetValues<FolderAttributes>().Where(a => a is not (FolderAttributes.None or FolderAttributes.Inbox) && f.Attributes.HasFlag(a))
                 .Select(a => "\\" + a).ToList()));
         return result;
     }

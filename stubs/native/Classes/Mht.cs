@@ -78,7 +78,16 @@ public partial class Mht : NObj
             }
             if (!done.TryGetValue(abs.AbsoluteUri, out var reference))
             {
-                var (data, type) = Load(abs);
+                byte[] data;
+                string type;
+                try { (data, type) = Load(abs); }
+                catch (Exception e) when (e is IOException or HttpRequestException or UnauthorizedAccessException or TaskCanceledException)
+                {
+                    // A resource that can't be had keeps its absolute address; the page is still packed.
+                    ProgressInfo("missing", abs.AbsoluteUri + ": " + e.Message);
+                    node.SetAttributeValue(attr, abs.AbsoluteUri);
+                    continue;
+                }
                 var part = new MimePart(type) { Content = new MimeContent(new MemoryStream(data)), ContentTransferEncoding = ContentEncoding.Base64 };
                 if (eml || UseCids)
                 {

@@ -187,7 +187,12 @@ public partial class Mime : NObj
     {
         if (Ent is not MimePart p || p.Content == null) return "";
         using var ms = new MemoryStream();
-        p.Content.WriteTo(ms);
+        using (var filtered = new MimeKit.IO.FilteredStream(ms))
+        {
+            filtered.Add(MimeKit.IO.Filters.EncoderFilter.Create(p.ContentTransferEncoding));
+            p.Content.DecodeTo(filtered);
+            filtered.Flush();
+        }
         return System.Text.Encoding.ASCII.GetString(ms.ToArray());
     }
 
