@@ -130,6 +130,12 @@ public class MailTests
         Assert.False(copy.RemoveEmailByIndex(3));
         Assert.False(copy.LoadXmlString("<other/>"));
         Assert.Equal(1, copy.MessageCount);
+
+        var mbx = Path.Combine(Tmp(), "in.mbx");
+        File.WriteAllText(mbx, "From a@example.test Mon Jan  1 00:00:00 2024\nSubject: one\n\nfirst\n\nFrom b@example.test Mon Jan  1 00:00:01 2024\nSubject: two\n\nsecond\n");
+        var box = new MailMan().LoadMbx(mbx);
+        Assert.Equal(2, box.MessageCount);
+        Assert.Equal("two", box.GetEmail(1).Subject);
     }
 
     [Fact]
@@ -391,6 +397,7 @@ public class MailServerTests
         Assert.Equal(subj, e.Subject);
         Assert.Equal("Body of " + subj, e.GetPlainTextBody());
         Assert.Equal(att, e.GetAttachmentData(0));
+        Assert.Equal(att, imap.FetchAttachmentBytes(e, 0));
         Assert.Null(imap.FetchSingle(999999, true));
 
         Assert.True(imap.AppendMail("INBOX", Mail(subj + " appended", att)));

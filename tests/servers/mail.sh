@@ -2,7 +2,8 @@
 # The mail servers for the MailMan and Imap tests, all on 127.0.0.1: aiosmtpd (SMTP, port 2525)
 # delivers into the Maildir of the local user "mailtest", and dovecot serves that Maildir over
 # POP3 (2110) and IMAP (2143) to the passwd-file user "mailtest" / "mailtest-pw" (plaintext login,
-# no TLS). `start` empties the Maildir first, so every run begins with no mail.
+# no TLS). `start` empties the Maildir first, so every run begins with no mail. It also makes sure
+# of the openssl tool, which the S/MIME test checks its results with.
 set -euo pipefail
 cd "$(dirname "$0")"
 run="$PWD/run"
@@ -16,10 +17,10 @@ case "${1:-}" in
 start)
     stop
     if [ ! -x /usr/sbin/dovecot ] || [ ! -d /usr/lib/dovecot/modules ] || ! /usr/bin/python3 -c 'import aiosmtpd' 2>/dev/null \
-        || [ ! -x /usr/lib/dovecot/pop3 ] || [ ! -x /usr/lib/dovecot/imap ]; then
+        || [ ! -x /usr/lib/dovecot/pop3 ] || [ ! -x /usr/lib/dovecot/imap ] || ! command -v openssl >/dev/null; then
         [ -e /tmp/.apt-updated ] || { apt-get update -qq && touch /tmp/.apt-updated; }
         DEBIAN_FRONTEND=noninteractive apt-get install -y -qq -o DPkg::Lock::Timeout=600 \
-            python3-aiosmtpd dovecot-pop3d dovecot-imapd >/dev/null
+            python3-aiosmtpd dovecot-pop3d dovecot-imapd openssl >/dev/null
     fi
     id "$user" >/dev/null 2>&1 || useradd -m -s /usr/sbin/nologin "$user"
     home=$(getent passwd "$user" | cut -d: -f6)

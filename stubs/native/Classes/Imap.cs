@@ -275,4 +275,26 @@ public partial class Imap : NObj
         folder = null;
         return true;
     }
+
+    // Attachments come down with the email, so these read them from it.
+    public bool FetchAttachmentBytes(Email email, int attachIndex, ByteData outData) => email.GetAttachmentData(attachIndex, outData) || Fail(email.LastErrorText);
+    public bool FetchAttachmentBd(Email email, int attachIndex, BinData binData) => email.GetAttachmentBd(attachIndex, binData) || Fail(email.LastErrorText);
+    public string FetchAttachmentString(Email email, int attachIndex, string charset) => email.GetAttachmentString(attachIndex, charset) ?? Fail<string>(email.LastErrorText);
+
+    public bool FetchAttachment(Email email, int attachIndex, string saveToPath)
+    {
+        var data = new ByteData();
+        if (!FetchAttachmentBytes(email, attachIndex, data)) return false;
+        File.WriteAllBytes(Directory.Exists(saveToPath) ? Path.Combine(saveToPath, email.GetAttachmentFilename(attachIndex)) : saveToPath, data.Data);
+        return true;
+    }
+
+    public StringArray FetchBundleAsMime(MessageSet messageSet)
+    {
+        var b = Bundle(messageSet, false);
+        if (b == null) return null;
+        var a = new StringArray { ClassName = "StringArray" };
+        a.Items.AddRange(b.Emails.Select(e => e.GetMime()));
+        return a;
+    }
 }

@@ -152,6 +152,29 @@ public partial class MailMan : NObj
         return e.SetFromMimeText(mimeText) ? e : Fail<Email>(e.LastErrorText);
     }
 
+    public EmailBundle LoadMbx(string mbxFileName)
+    {
+        if (!File.Exists(mbxFileName)) return Fail<EmailBundle>("file not found: " + mbxFileName);
+        using var f = File.OpenRead(mbxFileName);
+        var parser = new MimeParser(f, MimeFormat.Mbox);
+        var b = new EmailBundle { ClassName = "EmailBundle" };
+        while (!parser.IsEndOfStream)
+        {
+            var e = new Email { ClassName = "Email" };
+            e.Load(parser.ParseMessage());
+            b.Emails.Add(e);
+        }
+        return b;
+    }
+
+    public EmailBundle LoadXmlString(string xmlString)
+    {
+        var b = new EmailBundle { ClassName = "EmailBundle" };
+        return b.LoadXmlString(xmlString) ? b : Fail<EmailBundle>(b.LastErrorText);
+    }
+
+    public EmailBundle LoadXmlFile(string filename) => File.Exists(filename) ? LoadXmlString(File.ReadAllText(filename)) : Fail<EmailBundle>("file not found: " + filename);
+
     // ---- POP3 ----
 
     public bool Pop3Connect()
