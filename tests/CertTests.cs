@@ -254,6 +254,12 @@ public class CertTests
         Assert.Contains("O=Example GmbH", req.SubjectName.Name);
         Assert.Equal(Material.Leaf.PublicKey.ExportSubjectPublicKeyInfo(), req.PublicKey.ExportSubjectPublicKeyInfo());
 
+        var bundle = new Pem();
+        Assert.True(bundle.LoadPem(pem, ""));
+        Assert.Equal(1, bundle.NumCsrs);
+        var csrDer = Convert.FromBase64String(string.Concat(pem.Split('\n').Where(l => !l.StartsWith("-----"))));
+        Assert.Equal(Convert.ToBase64String(csrDer), bundle.GetEncodedItem("csr", "", "base64", 0));
+
         var read = new Csr();
         Assert.True(read.LoadCsrPem(pem));
         Assert.Equal("www.example.test", read.CommonName);
@@ -261,7 +267,7 @@ public class CertTests
         Assert.Equal("admin@example.test", read.EmailAddress);
 
         // A changed byte breaks the signature or the encoding.
-        var der = Convert.FromBase64String(string.Concat(pem.Split('\n').Where(l => !l.StartsWith("-----"))));
+        var der = csrDer.ToArray();
         der[^10] ^= 0xFF;
         Assert.False(read.LoadCsrPem(PemEncoding.WriteString("CERTIFICATE REQUEST", der)));
         Assert.Null(new Csr().GenCsrPem(key));
@@ -300,6 +306,21 @@ public class CertTests
         var pfx2 = back.ToPfx("key-pass");
         var read = X509CertificateLoader.LoadPkcs12Collection(pfx2.ToBinary("x"), "x");
         Material.AssertLeafKey(read.Single(x => x.HasPrivateKey).GetRSAPrivateKey().ExportPkcs8PrivateKeyPem());
+
+        // JWK Set out (checked as JSON against the leaf), and back into a new keystore.
+        var sb = new Chilkat.StringBuilder();
+        Assert.True(back.ToJwkSet("key-pass", sb));
+        var set = System.Text.Json.JsonDocument.Parse(sb.GetAsString()).RootElement.GetProperty("keys");
+        Assert.Equal("mykey", set[0].GetProperty("kid").GetString());
+        Assert.Equal(Convert.ToBase64String(Material.Leaf.GetRSAPublicKey().ExportParameters(false).Modulus).TrimEnd('=').Replace('+', '-').Replace('/', '_'), set[0].GetProperty("n").GetString());
+        Assert.Equal(2, set[0].GetProperty("x5c").GetArrayLength());
+        var json = new Chilkat.JsonObject();
+        Assert.True(json.Load(sb.GetAsString()));
+        var fromJwk = new JavaKeyStore();
+        Assert.True(fromJwk.LoadJwkSet("p2", json));
+        Assert.Equal(1, fromJwk.NumPrivateKeys);
+        Assert.Equal(1, fromJwk.NumTrustedCerts);
+        Assert.NotNull(fromJwk.GetPrivateKey("p2", 0));
 
         var roots = new TrustedRoots();
         Assert.True(roots.AddJavaKeyStore(back));
