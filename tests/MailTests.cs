@@ -187,6 +187,10 @@ public class MailTests
         Assert.Equal(png, m.GetPart(1).GetBodyBinary());
         Assert.Contains(new Uri(Path.Combine(dir, "gone.png")).AbsoluteUri, m.GetPart(0).GetBodyDecoded());
 
+        Assert.True(mht.GetAndZipMHT(Path.Combine(dir, "page.html"), "page.mht", Path.Combine(dir, "page.zip")), mht.LastErrorText);
+        using (var zip = System.IO.Compression.ZipFile.OpenRead(Path.Combine(dir, "page.zip")))
+        using (var r = new StreamReader(zip.GetEntry("page.mht").Open()))
+            Assert.Contains(Convert.ToBase64String(png), r.ReadToEnd());
         Assert.True(mht.UnpackMHTString(text, Path.Combine(dir, "out"), "index.html", "parts"));
         Assert.Equal(png, File.ReadAllBytes(Path.Combine(dir, "out", "parts", "pic.png")));
         Assert.Contains("src=\"parts/pic.png\"", File.ReadAllText(Path.Combine(dir, "out", "index.html")));

@@ -21,6 +21,8 @@ start)
         [ -e /tmp/.apt-updated ] || { apt-get update -qq && touch /tmp/.apt-updated; }
         DEBIAN_FRONTEND=noninteractive apt-get install -y -qq -o DPkg::Lock::Timeout=600 \
             python3-aiosmtpd dovecot-pop3d dovecot-imapd openssl >/dev/null
+        # Where the package's own install started the system dovecot (no policy-rc.d), end it again.
+        /usr/sbin/dovecot stop 2>/dev/null || true
     fi
     id "$user" >/dev/null 2>&1 || useradd -m -s /usr/sbin/nologin "$user"
     home=$(getent passwd "$user" | cut -d: -f6)

@@ -140,6 +140,19 @@ public partial class Mht : NObj
     public bool HtmlToMHTFile(string html, string mhtFilename) { File.WriteAllText(mhtFilename, HtmlToMHT(html)); return true; }
     public bool HtmlToEMLFile(string html, string emlFilename) { File.WriteAllText(emlFilename, HtmlToEML(html)); return true; }
 
+    public bool GetAndZipMHT(string url_or_htmlFilepath, string zipEntryFilename, string zipFilename) => Zip(GetMHT(url_or_htmlFilepath), zipEntryFilename, zipFilename);
+    public bool GetAndZipEML(string url_or_htmlFilepath, string zipEntryFilename, string zipFilename) => Zip(GetEML(url_or_htmlFilepath), zipEntryFilename, zipFilename);
+
+    static bool Zip(string text, string entryName, string zipFilename)
+    {
+        bool update = File.Exists(zipFilename);
+        using var zip = System.IO.Compression.ZipFile.Open(zipFilename, update ? System.IO.Compression.ZipArchiveMode.Update : System.IO.Compression.ZipArchiveMode.Create);
+        if (update) zip.GetEntry(entryName)?.Delete();
+        using var w = new StreamWriter(zip.CreateEntry(entryName).Open());
+        w.Write(text);
+        return true;
+    }
+
     public bool UnpackMHT(string mhtFilename, string unpackDir, string htmlFilename, string partsSubDir) =>
         File.Exists(mhtFilename) ? UnpackMHTString(File.ReadAllText(mhtFilename), unpackDir, htmlFilename, partsSubDir) : Fail("file not found: " + mhtFilename);
 
