@@ -53,6 +53,16 @@ public class MailTests
         Assert.True(back.SaveAllAttachments(Path.Combine(dir, "out")));
         Assert.Equal(pdf, File.ReadAllBytes(Path.Combine(dir, "out", "report.pdf")));
 
+        var reply = back.CreateReply();
+        Assert.Equal("Re: Quarterly report", reply.Subject);
+        Assert.Equal("ann@example.test", reply.GetToAddr(0));
+        Assert.Equal(back.GetHeaderField("Message-ID"), reply.GetHeaderField("In-Reply-To"));
+        Assert.Equal("> See the report.", reply.GetPlainTextBody());
+        var fwd = back.CreateForward();
+        Assert.Equal("Fwd: Quarterly report", fwd.Subject);
+        Assert.Equal(0, fwd.NumTo);
+        Assert.Equal(pdf, fwd.GetAttachmentData(0));
+
         Assert.Empty(back.GetAttachmentData(5));
         Assert.False(back.LastMethodSuccess);
         Assert.False(new Email().SetFromMimeText("this is not a MIME message"));
@@ -152,6 +162,11 @@ public class MailTests
         Assert.Equal(1, b.BounceType);
         Assert.Equal("gone@example.test", b.BounceAddress);
         Assert.Contains("user unknown", b.BounceData);
+        var report = new Email();
+        Assert.True(report.SetFromMimeText(dsn));
+        Assert.Equal(1, report.NumReports);
+        Assert.Equal("5.1.1", report.GetDeliveryStatusInfo("Status"));
+        Assert.Equal("dns; mx.example.test", report.GetDeliveryStatusInfo("Reporting-MTA"));
 
         var soft = new Email { From = "Mail Delivery System <postmaster@mx.example.test>", Subject = "Delivery delayed" };
         soft.Body = "Delivery to <full@example.test> is delayed: mailbox full, will try again.";

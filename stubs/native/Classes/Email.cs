@@ -14,6 +14,7 @@ public partial class Email : NObj
     public readonly List<MimePart> Attachments = new();
     public readonly List<MimePart> Related = new();
     public readonly List<MimeMessage> AttachedMessages = new();
+    public readonly List<MessageDeliveryStatus> Reports = new();
     public string Uidl { get; set; } = "";
     public int ImapUid;
 
@@ -52,6 +53,7 @@ public partial class Email : NObj
         Attachments.Clear();
         Related.Clear();
         AttachedMessages.Clear();
+        Reports.Clear();
         if (m.Body != null) Walk(m.Body, false);
         // A single-part body gets a line end when rendered; drop it again.
         if (m.Body is TextPart single && !single.IsAttachment)
@@ -78,6 +80,9 @@ public partial class Email : NObj
                 break;
             case MessagePart msg:
                 AttachedMessages.Add(msg.Message);
+                break;
+            case MessageDeliveryStatus ds:
+                Reports.Add(ds);
                 break;
             case TextPart t when !t.IsAttachment && t.IsPlain && PlainBody == null:
                 PlainBody = t.Text;
@@ -110,9 +115,10 @@ public partial class Email : NObj
             var plain = new TextPart("plain") { Text = PlainBody ?? "" };
             body = body == null ? plain : new MultipartAlternative { plain, body };
         }
-        if (Attachments.Count + AttachedMessages.Count > 0)
+        if (Attachments.Count + AttachedMessages.Count + Reports.Count > 0)
         {
-            var mixed = new Multipart("mixed") { body };
+            var mixed = new Multipart(Reports.Count > 0 ? "report" : "mixed") { body };
+            foreach (var r in Reports) mixed.Add(r);
             foreach (var a in Attachments) mixed.Add(a);
             foreach (var m in AttachedMessages) mixed.Add(new MessagePart { Message = m });
             body = mixed;
@@ -325,6 +331,45 @@ public partial class Email : NObj
     public DateTime GetDt() => Msg.Headers.Contains(HeaderId.Date) ? new DateTime { Utc = Msg.Date.UtcDateTime } : Fail<DateTime>("the email has no Date header");
     public bool SetDt(DateTime dt) { Msg.Date = new DateTimeOffset(dt.Utc, TimeSpan.Zero); return true; }
     public int GetImapUid() => ImapUid > 0 ? ImapUid : -1;
+
+    public int NumReports => Reports.Count;
+    public string GetReport(int index) =>
+        index >= 0 && index < Reports.Count ? System.Text.Encoding.UTF8.GetString(Decoded(Reports[index])) : Fail<string>("no report " + index);
+
+    /// <summary>A field of the delivery-status report: the per-recipient fields first, then the per-message ones.</summary>
+    public string GetDeliveryStatusInfo(string fieldName)
+    {
+        foreach (var g in Reports.SelectMany(r => r.StatusGroups.Skip(1).Concat(r.StatusGroups.Take(1))))
+            if (g[fieldName] is { } v) return v.Trim();
+        return Fail<string>("no delivery-status field " + fieldName);
+    }
+
+    public Email CreateReply()
+    {
+        var r = new Email { ClassName = "Email" };
+        r.Msg.To.AddRange((Msg.ReplyTo.Count > 0 ? Msg.ReplyTo : Msg.From).Mailboxes);
+        r.Subject = Subject.StartsWith("Re:", StringComparison.OrdinalIgnoreCase) ? Subject : "Re: " + Subject;
+        if (!string.IsNullOrEmpty(Msg.MessageId))
+        {
+            r.Msg.InReplyTo = Msg.MessageId;
+            r.Msg.References.AddRange(Msg.References);
+            r.Msg.References.Add(Msg.MessageId);
+        }
+        r.PlainBody = PlainBody == null ? null : string.Join("\r\n", PlainBody.Split('\n').Select(l => "> " + l.TrimEnd('\r')));
+        r.HtmlBody = HtmlBody == null ? null : "<blockquote>" + HtmlBody + "</blockquote>";
+        return r;
+    }
+
+    public Email CreateForward()
+    {
+        var f = Clone();
+        f.Msg.To.Clear();
+        f.Msg.Cc.Clear();
+        f.Msg.Bcc.Clear();
+        f.Msg.MessageId = MimeUtils.GenerateMessageId();
+        f.Subject = "Fwd: " + Subject;
+        return f;
+    }
 
     public Email Clone()
     {
