@@ -53,6 +53,10 @@ public class MailTests
         Assert.True(back.SaveAllAttachments(Path.Combine(dir, "out")));
         Assert.Equal(pdf, File.ReadAllBytes(Path.Combine(dir, "out", "report.pdf")));
 
+        var fromXml = new Email();
+        Assert.True(fromXml.SetFromXmlText(back.GetXml()));
+        Assert.Equal(pdf, fromXml.GetAttachmentData(0));
+        Assert.False(fromXml.SetFromXmlText("<email"));
         var reply = back.CreateReply();
         Assert.Equal("Re: Quarterly report", reply.Subject);
         Assert.Equal("ann@example.test", reply.GetToAddr(0));
@@ -437,6 +441,10 @@ public class MailServerTests
         Assert.True(imap.MoveMessages(first, box));
         Assert.Equal(1, imap.Search("SUBJECT \"" + subj + "\"", true).Count);
 
+        Assert.Contains("messages=\"3\"", imap.GetMailboxStatus(box));
+        Assert.True(imap.RenameMailbox(box, box + "Old"));
+        box += "Old";
+        Assert.True(imap.ListMailboxes("", "Archive*").GetMailboxIndex(box) >= 0);
         Assert.True(imap.SelectMailbox(box));
         Assert.Equal(3, imap.NumMessages);
         Assert.True(imap.SetFlags(imap.Search("ALL", true), "\\Deleted", 1));

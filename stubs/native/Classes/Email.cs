@@ -328,6 +328,23 @@ public partial class Email : NObj
     public bool SetFromMimeBd(BinData bindat) => LoadBytes(bindat.Data);
     public bool SetFromMimeSb(StringBuilder sb) => SetFromMimeText(sb.Text.ToString());
 
+    /// <summary>The email as XML: its MIME text in an <email> element (the element EmailBundle's XML holds).</summary>
+    public string GetXml() => new System.Xml.Linq.XElement("email", new System.Xml.Linq.XAttribute("uidl", Uidl), GetMime()).ToString();
+    public bool SaveXml(string path) { File.WriteAllText(path, GetXml()); return true; }
+    public bool LoadXml(string xmlPath) => File.Exists(xmlPath) ? SetFromXmlText(File.ReadAllText(xmlPath)) : Fail("file not found: " + xmlPath);
+    public bool LoadXmlString(string xmlStr) => SetFromXmlText(xmlStr);
+
+    public bool SetFromXmlText(string xmlStr)
+    {
+        System.Xml.Linq.XElement x;
+        try { x = System.Xml.Linq.XElement.Parse(xmlStr ?? ""); }
+        catch (System.Xml.XmlException e) { return Fail("not XML: " + e.Message); }
+        if (x.Name != "email") return Fail("not an email: the root is <" + x.Name + ">");
+        if (!SetFromMimeText(x.Value)) return false;
+        Uidl = (string)x.Attribute("uidl") ?? "";
+        return true;
+    }
+
     public DateTime GetDt() => Msg.Headers.Contains(HeaderId.Date) ? new DateTime { Utc = Msg.Date.UtcDateTime } : Fail<DateTime>("the email has no Date header");
     public bool SetDt(DateTime dt) { Msg.Date = new DateTimeOffset(dt.Utc, TimeSpan.Zero); return true; }
     public int GetImapUid() => ImapUid > 0 ? ImapUid : -1;

@@ -49,8 +49,7 @@ public partial class EmailBundle : NObj
         return a;
     }
 
-    public string GetXml() =>
-        new XElement("email_bundle", Emails.Select(e => new XElement("email", new XAttribute("uidl", e.Uidl), e.GetMime()))).ToString();
+    public string GetXml() => new XElement("email_bundle", Emails.Select(e => XElement.Parse(e.GetXml()))).ToString();
 
     public bool SaveXml(string path)
     {
@@ -67,8 +66,8 @@ public partial class EmailBundle : NObj
         var list = new List<Email>();
         foreach (var x in root.Elements("email"))
         {
-            var e = new Email { ClassName = "Email", Uidl = (string)x.Attribute("uidl") ?? "" };
-            if (!e.SetFromMimeText(x.Value)) return Fail(e.LastErrorText);
+            var e = new Email { ClassName = "Email" };
+            if (!e.SetFromXmlText(x.ToString())) return Fail(e.LastErrorText);
             list.Add(e);
         }
         Emails.Clear();

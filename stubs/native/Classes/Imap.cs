@@ -75,7 +75,10 @@ public partial class Imap : NObj
 
     IMailFolder Folder(string name) => name.Equals("INBOX", StringComparison.OrdinalIgnoreCase) ? client.Inbox : client.GetFolder(name);
 
-    public Mailboxes ListMailboxes(string reference, string wildcardedMailbox)
+    public Mailboxes ListMailboxes(string reference, string wildcardedMailbox) => List(reference, wildcardedMailbox, false);
+    public Mailboxes ListSubscribed(string reference, string wildcardedMailbox) => List(reference, wildcardedMailbox, true);
+
+    Mailboxes List(string reference, string wildcardedMailbox, bool subscribedOnly)
     {
         if (!Ready()) return null;
         var pattern = (reference ?? "") + (string.IsNullOrEmpty(wildcardedMailbox) ? "*" : wildcardedMailbox);
@@ -83,8 +86,8 @@ public partial class Imap : NObj
         var re = new System.Text.RegularExpressions.Regex("^" + System.Text.RegularExpressions.Regex.Escape(pattern)
             .Replace("\\*", ".*").Replace("%", "[^" + System.Text.RegularExpressions.Regex.Escape(sep.ToString()) + "]*") + "$");
         var result = new Mailboxes { ClassName = "Mailboxes" };
-        var all = client.GetFolders(client.PersonalNamespaces[0]).ToList();
-        if (!all.Any(f => f.FullName.Equals("INBOX", StringComparison.OrdinalIgnoreCase))) all.Insert(0, client.Inbox);
+        var all = client.GetFolders(client.PersonalNamespaces[0], subscribedOnly).ToList();
+        if (!subscribedOnly && !all.Any(f => f.FullName.Equals("INBOX", StringComparison.OrdinalIgnoreCase))) all.Insert(0, client.Inbox);
         foreach (var f in all.Where(f => re.IsMatch(f.FullName)))
             result.Boxes.Add((f.FullName, Enum.GetValues<FolderAttributes>().Where(a => a is not (FolderAttributes.None or FolderAttributes.Inbox) && f.Attributes.HasFlag(a))
                 .Select(a => "\\" + a).ToList()));
@@ -108,6 +111,30 @@ public partial class Imap : NObj
         if (!Ready()) return false;
         Folder(mailbox).Delete();
         return true;
+    }
+
+    public bool RenameMailbox(string fromMailbox, string toMailbox)
+    {
+        if (!Ready()) return false;
+        var sep = client.PersonalNamespaces[0].DirectorySeparator;
+        int cut = toMailbox.LastIndexOf(sep);
+        var parent = cut < 0 ? client.GetFolder(client.PersonalNamespaces[0]) : Folder(toMailbox[..cut]);
+        Folder(fromMailbox).Rename(parent, toMailbox[(cut + 1)..]);
+        return true;
+    }
+
+    public bool Subscribe(string mailbox) { if (!Ready()) return false; Folder(mailbox).Subscribe(); return true; }
+    public bool Unsubscribe(string mailbox) { if (!Ready()) return false; Folder(mailbox).Unsubscribe(); return true; }
+
+    /// <summary>The mailbox's STATUS counts as an XML element.</summary>
+    public string GetMailboxStatus(string mailbox)
+    {
+        if (!Ready()) return null;
+        var f = Folder(mailbox);
+        f.Status(StatusItems.Count | StatusItems.Recent | StatusItems.UidNext | StatusItems.UidValidity | StatusItems.Unread);
+        return new System.Xml.Linq.XElement("status", new System.Xml.Linq.XAttribute("messages", f.Count), new System.Xml.Linq.XAttribute("recent", f.Recent),
+            new System.Xml.Linq.XAttribute("uidnext", f.UidNext?.Id ?? 0), new System.Xml.Linq.XAttribute("uidvalidity", f.UidValidity),
+            new System.Xml.Linq.XAttribute("unseen", f.Unread)).ToString();
     }
 
     bool Open(string mailbox, FolderAccess access)

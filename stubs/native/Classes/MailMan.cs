@@ -167,6 +167,14 @@ public partial class MailMan : NObj
         return b;
     }
 
+    public Email LoadXmlEmailString(string xmlString)
+    {
+        var e = new Email { ClassName = "Email" };
+        return e.SetFromXmlText(xmlString) ? e : Fail<Email>(e.LastErrorText);
+    }
+
+    public Email LoadXmlEmail(string filename) => File.Exists(filename) ? LoadXmlEmailString(File.ReadAllText(filename)) : Fail<Email>("file not found: " + filename);
+
     public EmailBundle LoadXmlString(string xmlString)
     {
         var b = new EmailBundle { ClassName = "EmailBundle" };
