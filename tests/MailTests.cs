@@ -280,6 +280,8 @@ public class MailTests
         Assert.Equal("signed", back.GetHeaderField("Subject"));
         Assert.Equal("signed text", back.GetBodyDecoded().TrimEnd());
         Assert.Equal(x.Thumbprint, back.GetSignerCert(0).Sha1Thumbprint, true);
+        Assert.Equal(1, back.GetSignerCertChain(0).NumCerts);
+        Assert.InRange(DateTimeOffset.Parse(back.GetSignatureSigningTimeStr(0)), DateTimeOffset.UtcNow.AddMinutes(-5), DateTimeOffset.UtcNow.AddMinutes(1));
         var forged = new Mime();
         Assert.True(forged.LoadMime(m.GetMime().Replace("signed text", "forged text")));
         Assert.False(forged.Verify());

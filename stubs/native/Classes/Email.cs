@@ -426,6 +426,7 @@ public partial class Email : NObj
 
     static Cert ToCert(X509Certificate2 c) => c == null ? null : new Cert { ClassName = "Cert", X509 = c };
     public Cert GetSignedByCert() => ToCert(signedBy) ?? Fail<Cert>("the email was not signed");
+    public CertChain GetSignedByCertChain() => GetSignedByCert()?.GetCertChain();
     public Cert GetEncryptedByCert() => ToCert(encryptedBy) ?? Fail<Cert>("the email was not decrypted");
     public Cert GetSigningCert() => ToCert(signCert) ?? Fail<Cert>("no signing certificate is set");
 

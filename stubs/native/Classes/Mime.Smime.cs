@@ -15,6 +15,7 @@ namespace Native.Classes;
 public partial class Mime
 {
     readonly List<X509Certificate2> encryptCerts = new(), decryptCerts = new(), signerCerts = new();
+    readonly List<System.DateTime?> signingTimes = new();
 
     public string Pkcs7CryptAlg { get; set; } = "aes";
     public int Pkcs7KeyLength { get; set; } = 128;
@@ -66,7 +67,7 @@ public partial class Mime
     public static bool IsEncryptedEntity(MimeEntity e) => e is ApplicationPkcs7Mime { SecureMimeType: SecureMimeType.EnvelopedData };
 
     /// <summary>Checks a signed entity: the content inside, its signers, and whether every signature holds.</summary>
-    public static MimeEntity CheckSigned(MimeEntity e, List<X509Certificate2> signers, out bool valid)
+    public static MimeEntity CheckSigned(MimeEntity e, List<X509Certificate2> signers, out bool valid, List<System.DateTime?> times = null)
     {
         SignedCms cms;
         MimeEntity content;
@@ -84,7 +85,12 @@ public partial class Mime
             cms.Decode(Decoded((MimePart)e));
             content = MimeEntity.Load(new MemoryStream(cms.ContentInfo.Content));
         }
-        signers.AddRange(cms.SignerInfos.Cast<SignerInfo>().Select(s => s.Certificate).Where(c => c != null));
+        foreach (var si in cms.SignerInfos.Cast<SignerInfo>().Where(si => si.Certificate != null))
+        {
+            signers.Add(si.Certificate);
+            times?.Add(si.SignedAttributes.Cast<CryptographicAttributeObject>().SelectMany(a => a.Values.Cast<AsnEncodedData>())
+                .OfType<Pkcs9SigningTime>().Select(t => (System.DateTime?)t.SigningTime.ToUniversalTime()).FirstOrDefault());
+        }
         try { cms.CheckSignature(true); valid = true; }
         catch (CryptographicException) { valid = false; }
         return content;
@@ -165,13 +171,19 @@ public partial class Mime
     {
         if (!IsSigned()) return Fail("the MIME is not signed");
         signerCerts.Clear();
-        var content = CheckSigned(Ent, signerCerts, out var valid);
+        signingTimes.Clear();
+        var content = CheckSigned(Ent, signerCerts, out var valid, signingTimes);
         Unwrapped(content);
         return valid || Fail("the signature does not match the content");
     }
 
     public Cert GetSignerCert(int index) =>
         index >= 0 && index < signerCerts.Count ? new Cert { ClassName = "Cert", X509 = signerCerts[index] } : Fail<Cert>("no signer certificate " + index);
+
+    public CertChain GetSignerCertChain(int index) => GetSignerCert(index)?.GetCertChain();
+    public bool HasSignatureSigningTime(int index) => index >= 0 && index < signingTimes.Count && signingTimes[index] != null;
+    public string GetSignatureSigningTimeStr(int index) =>
+        HasSignatureSigningTime(index) ? MimeKit.Utils.DateUtils.FormatDate(new DateTimeOffset(signingTimes[index].Value)) : Fail<string>("signature " + index + " has no signing time");
 
     public bool Encrypt(Cert cert) => Wrap(c => Encrypt(c, new[] { cert.X509 }, Pkcs7CryptAlg, Pkcs7KeyLength));
     public bool AddEncryptCert(Cert cert) { encryptCerts.Add(cert.X509); return true; }
@@ -201,11 +213,12 @@ public partial class Mime
     public bool UnwrapSecurity()
     {
         signerCerts.Clear();
+        signingTimes.Clear();
         bool ok = true;
         while (IsSigned() || IsEncrypted())
         {
             if (IsEncrypted()) { if (!DecryptWith(decryptCerts)) return false; continue; }
-            Unwrapped(CheckSigned(Ent, signerCerts, out var valid));
+            Unwrapped(CheckSigned(Ent, signerCerts, out var valid, signingTimes));
             ok &= valid;
         }
         return ok || Fail("a signature does not match its content");
