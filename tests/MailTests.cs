@@ -425,6 +425,15 @@ public class MailServerTests
         Assert.Equal(att, imap.FetchAttachmentBytes(e, 0));
         Assert.Null(imap.FetchSingle(999999, true));
 
+        Assert.Equal(0, imap.CheckForNewEmail().Count);
+        Assert.True(imap.IdleStart(), imap.LastErrorText);
+        Assert.True(Man().SendEmail(Mail(subj + " idle", att)));
+        Assert.Matches("<exists>\\d+</exists>", imap.IdleCheck(5000));
+        Assert.True(imap.IdleDone());
+        var fresh = imap.CheckForNewEmail();
+        Assert.Equal(1, fresh.Count);
+        Assert.True(imap.SetFlag(fresh.GetId(0), true, "\\Deleted", 1));
+        Assert.True(imap.Expunge());
         Assert.True(imap.AppendMail("INBOX", Mail(subj + " appended", att)));
         Assert.True(imap.AppendUid > first.GetId(0));
         var both = imap.Search("SUBJECT \"" + subj + "\"", false);

@@ -11,6 +11,10 @@ public partial class Imap : NObj
 {
     ImapClient client;
     IMailFolder folder;
+    uint seenUidNext;
+    CancellationTokenSource idleStop;
+    Thread idleThread;
+    readonly System.Collections.Concurrent.ConcurrentQueue<string> idleEvents = new();
 
     public int Port { get; set; } = 143;
     public bool Ssl { get; set; }
@@ -144,6 +148,7 @@ public partial class Imap : NObj
         try { f.Open(access); }
         catch (FolderNotFoundException) { return Fail("no mailbox named " + mailbox); }
         folder = f;
+        seenUidNext = f.UidNext?.Id ?? 1;
         return true;
     }
 
@@ -323,5 +328,65 @@ public partial class Imap : NObj
         var a = new StringArray { ClassName = "StringArray" };
         a.Items.AddRange(b.Emails.Select(e => e.GetMime()));
         return a;
+    }
+
+    public bool Noop()
+    {
+        if (!Ready()) return false;
+        client.NoOp();
+        return true;
+    }
+
+    /// <summary>The UIDs that arrived in the selected mailbox since it was selected or last checked.</summary>
+    public MessageSet CheckForNewEmail()
+    {
+        if (!Selected()) return null;
+        client.NoOp();
+        var set = new MessageSet { ClassName = "MessageSet", HasUids = true };
+        foreach (var u in folder.Search(MailKit.Search.SearchQuery.Uids(new UniqueIdRange(new UniqueId(seenUidNext), UniqueId.MaxValue))))
+            if (u.Id >= seenUidNext) set.Ids.Add(u.Id);
+        if (set.Ids.Count > 0) seenUidNext = set.Ids.Max + 1;
+        return set;
+    }
+
+    void OnCount(object sender, EventArgs e) => idleEvents.Enqueue("<exists>" + folder.Count + "</exists>");
+    void OnExpunge(object sender, MessageEventArgs e) => idleEvents.Enqueue("<expunge>" + (e.Index + 1) + "</expunge>");
+
+    /// <summary>Starts IDLE on the selected mailbox; the server's news is collected until IdleDone.</summary>
+    public bool IdleStart()
+    {
+        if (!Selected()) return false;
+        if (!client.Capabilities.HasFlag(ImapCapabilities.Idle)) return Fail("the IMAP server does not support IDLE");
+        if (idleThread != null) return Fail("IDLE is already started");
+        idleEvents.Clear();
+        folder.CountChanged += OnCount;
+        folder.MessageExpunged += OnExpunge;
+        idleStop = new CancellationTokenSource();
+        var token = idleStop.Token;
+        idleThread = new Thread(() => { try { client.Idle(token); } catch (OperationCanceledException) { } }) { IsBackground = true };
+        idleThread.Start();
+        return true;
+    }
+
+    /// <summary>Waits up to timeoutMs for news during IDLE and returns it as XML (an empty <idle/> when none came).</summary>
+    public string IdleCheck(int timeoutMs)
+    {
+        if (idleThread == null) return Fail<string>("IDLE is not started");
+        var until = System.DateTime.UtcNow.AddMilliseconds(Math.Max(0, timeoutMs));
+        while (idleEvents.IsEmpty && System.DateTime.UtcNow < until && !AbortCheck()) Thread.Sleep(20);
+        var news = new List<string>();
+        while (idleEvents.TryDequeue(out var ev)) news.Add(ev);
+        return "<idle>" + string.Concat(news) + "</idle>";
+    }
+
+    public bool IdleDone()
+    {
+        if (idleThread == null) return Fail("IDLE is not started");
+        idleStop.Cancel();
+        idleThread.Join();
+        idleThread = null;
+        folder.CountChanged -= OnCount;
+        folder.MessageExpunged -= OnExpunge;
+        return true;
     }
 }
