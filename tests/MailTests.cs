@@ -385,6 +385,14 @@ public class MailServerTests
         Assert.True(mm.DeleteByUidl(uidl));
         Assert.True(mm.Pop3EndSession());
 
+        var aborted = Man();
+        MailMan.PercentDone stop = (int pct, out bool abort) => abort = true;
+        aborted.setPercentDoneCb(stop);
+        Assert.Null(aborted.CopyMail());
+        Assert.Contains("aborted", aborted.LastErrorText);
+        Assert.True(aborted.Pop3EndSession());
+        GC.KeepAlive(stop);
+
         Assert.Equal(3, mm.GetMailboxCount());
         var rest = mm.TransferMail();
         Assert.Equal(new[] { "quick", "raw bytes", "raw text" }, Enumerable.Range(0, 3).Select(i => rest.GetEmail(i).Subject).Order());
