@@ -32,6 +32,7 @@ public class MailTests
         Assert.Equal("application/pdf", e.AddFileAttachment(Path.Combine(dir, "report.pdf")));
         Assert.True(e.AddDataAttachment("notes.txt", Encoding.UTF8.GetBytes("ünïcode notes")));
         e.AddHeaderField("X-Ref", "42");
+        e.AddHeaderField("Date", "Tue, 02 Jan 2024 05:04:05 +0200");
         Assert.True(e.SaveEml(Path.Combine(dir, "m.eml")));
 
         var back = new Email();
@@ -44,6 +45,7 @@ public class MailTests
         Assert.Equal("See the report.", back.GetPlainTextBody());
         Assert.Contains("cid:" + cid, back.GetHtmlBody());
         Assert.Equal("42", back.GetHeaderField("X-Ref"));
+        Assert.Equal(new DateTimeOffset(2024, 1, 2, 3, 4, 5, TimeSpan.Zero).ToUnixTimeSeconds(), back.GetDt().GetAsUnixTime64(false));
         Assert.Equal(2, back.NumAttachments);
         Assert.Equal("report.pdf", back.GetAttachmentFilename(0));
         Assert.Equal(pdf, back.GetAttachmentData(0));
