@@ -438,7 +438,7 @@ public class MailServerTests
         Assert.Equal(0, imap.CheckForNewEmail().Count);
         Assert.True(imap.IdleStart(), imap.LastErrorText);
         Assert.True(Man().SendEmail(Mail(subj + " idle", att)));
-        Assert.Matches("<exists>\\d+</exists>", imap.IdleCheck(5000));
+        Assert.Matches("<exists>\\d+</exists>", imap.IdleCheck(30000));
         Assert.True(imap.IdleDone());
         var fresh = imap.CheckForNewEmail();
         Assert.Equal(1, fresh.Count);

@@ -44,6 +44,7 @@ auth_failure_delay = 0
 mail_location = maildir:~/Maildir
 first_valid_uid = 1
 pop3_uidl_format = %08Xu%08Xv
+mailbox_idle_check_interval = 1 secs
 passdb {
   driver = passwd-file
   args = scheme=PLAIN username_format=%u $run/passwd
