@@ -9,9 +9,18 @@ cd "$(dirname "$0")"
 run="$PWD/run"
 user=mailtest
 stop() {
-    [ -e "$run/smtpd.pid" ] && kill "$(cat "$run/smtpd.pid")" 2>/dev/null || true
-    rm -f "$run/smtpd.pid"
-    [ -e "$run/dovecot.conf" ] && /usr/sbin/dovecot -c "$run/dovecot.conf" stop 2>/dev/null || true
+    local pid
+    if [ -e "$run/smtpd.pid" ]; then
+        pid=$(cat "$run/smtpd.pid")
+        kill "$pid" 2>/dev/null || true
+        for _ in $(seq 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.1; done
+        rm -f "$run/smtpd.pid"
+    fi
+    if [ -e "$run/dv/master.pid" ]; then
+        pid=$(cat "$run/dv/master.pid")
+        /usr/sbin/dovecot -c "$run/dovecot.conf" stop 2>/dev/null || true
+        for _ in $(seq 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.1; done
+    fi
 }
 case "${1:-}" in
 start)
