@@ -187,7 +187,7 @@ public class MailTests
     }
 
     [Fact]
-    public void Mht_packs_a_local_file_and_a_served_page_and_unpacks()
+    public async System.Threading.Tasks.Task Mht_packs_a_local_file_and_a_served_page_and_unpacks()
     {
         var dir = Tmp();
         var png = new byte[] { 137, 80, 78, 71, 13, 10, 26, 10, 1, 2, 3 };
@@ -233,7 +233,7 @@ public class MailTests
         });
         var eml = mht.GetEML($"http://127.0.0.1:{port}/index.html");
         Assert.True(mht.LastMethodSuccess, mht.LastErrorText);
-        serve.Wait();
+        await serve;
         var e = new Email();
         Assert.True(e.SetFromMimeText(eml));
         Assert.Equal(1, e.NumRelatedItems);
