@@ -112,8 +112,8 @@ public partial class Dsa : NObj
         var w = new AsnWriter(AsnEncodingRules.DER);
         using (w.PushSequence())
         {
-            w.WriteIntegerUnsigned(Codec.Decode(encodedR, encoding));
-            w.WriteIntegerUnsigned(Codec.Decode(encodedS, encoding));
+            w.WriteIntegerUnsigned(Keys.Unsigned(Codec.Decode(encodedR, encoding)));
+            w.WriteIntegerUnsigned(Keys.Unsigned(Codec.Decode(encodedS, encoding)));
         }
         Signature = w.Encode();
         return true;

@@ -191,7 +191,8 @@ public static class Keys
                 using (w.PushSequence())
                 {
                     w.WriteInteger(0);
-                    foreach (var v in new[] { p.P, p.Q, p.G, p.Y, p.X }) w.WriteIntegerUnsigned(v);
+                    // .NET pads G, Y and X to their group's length; DER wants them without leading zeros.
+                    foreach (var v in new[] { p.P, p.Q, p.G, p.Y, p.X }) w.WriteIntegerUnsigned(Unsigned(v));
                 }
                 return w.Encode();
         }
@@ -234,7 +235,7 @@ public static class Keys
     // ---- XML ----
 
     static string B64(byte[] b) => Convert.ToBase64String(b);
-    static byte[] Unsigned(byte[] b) { int i = 0; while (i < b.Length - 1 && b[i] == 0) i++; return b[i..]; }
+    internal static byte[] Unsigned(byte[] b) { int i = 0; while (i < b.Length - 1 && b[i] == 0) i++; return b[i..]; }
 
     public static string ToXml(AsymmetricAlgorithm k, bool priv)
     {
