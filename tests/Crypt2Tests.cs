@@ -64,6 +64,9 @@ public class Crypt2Tests
         Assert.Equal(aes.EncryptCbc(File.ReadAllBytes(src), iv), File.ReadAllBytes(src + ".enc"));
         Assert.True(c.CkDecryptFile(src + ".enc", src + ".dec"));
         Assert.Equal(File.ReadAllBytes(src), File.ReadAllBytes(src + ".dec"));
+        var strm = new Chilkat.Stream { SourceFile = src, SinkFile = src + ".strm" };
+        Assert.True(c.EncryptStream(strm));
+        Assert.Equal(File.ReadAllBytes(src + ".enc"), File.ReadAllBytes(src + ".strm"));
         var other = new Crypt2 { CryptAlgorithm = "aes", KeyLength = 256, PaddingScheme = 0 };
         other.SetEncodedKey(Convert.ToHexString(key.Reverse().ToArray()), "hex");
         other.IV = iv;

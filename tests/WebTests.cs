@@ -204,6 +204,14 @@ public class WebTests : IClassFixture<WebServer>
         Assert.Equal(("PUT", "CQgH"), (echo.GetProperty("method").GetString(), echo.GetProperty("b64").GetString()));
         Assert.Equal("Basic dTpw", Hdr(echo, "authorization"));
 
+        // A Stream's source as the request body, the response body to a Stream's sink.
+        var src = Path.GetTempFileName();
+        File.WriteAllBytes(src, new byte[] { 1, 2, 3, 4 });
+        var sink = Path.GetTempFileName();
+        Assert.True(rest.SendReqStreamBody("POST", "/echo/stream", new Chilkat.Stream { SourceFile = src }));
+        Assert.True(rest.ReadRespBodyStream(new Chilkat.Stream { SinkFile = sink }, false));
+        Assert.Equal("AQIDBA==", Json(File.ReadAllText(sink)).GetProperty("b64").GetString());
+
         var sb = new Chilkat.StringBuilder();
         Assert.True(rest.FullRequestNoBodySb("GET", "/missing", sb));
         Assert.Equal(404, rest.ResponseStatusCode);

@@ -281,6 +281,17 @@ public partial class Crypt2 : NObj
     public bool EncryptBd(BinData bd) { bd.Data = Encrypt(bd.Data); return true; }
     public bool EncryptSb(StringBuilder sbIn, BinData bdOut) { bdOut.Data = Encrypt(Str(sbIn.Text.ToString())); return true; }
     public bool DecryptBytes(byte[] data, ByteData outData) => Out(outData, Decrypt(data));
+
+    /// <summary>The stream's whole source, encrypted (or decrypted), to its sink.</summary>
+    public bool EncryptStream(CkStream strm) => ToSink(strm, Encrypt(strm.ReadAllSource()));
+    public bool DecryptStream(CkStream strm) => ToSink(strm, Decrypt(strm.ReadAllSource()));
+
+    static bool ToSink(CkStream strm, byte[] data)
+    {
+        strm.WriteToSink(data);
+        strm.CloseSink();
+        return true;
+    }
     public bool DecryptBytesENC(string str, ByteData outData) => Out(outData, Decrypt(Dec(str)));
     public string DecryptString(byte[] data) => Text(Decrypt(data));
     public string DecryptStringENC(string str) => Text(Decrypt(Dec(str)));

@@ -143,6 +143,15 @@ public partial class Ftp2 : NObj
         return true;
     }
 
+    public bool GetFileToStream(string remoteFilePath, CkStream toStream)
+    {
+        var data = Download(remoteFilePath);
+        if (data == null) return false;
+        toStream.WriteToSink(data);
+        toStream.CloseSink();
+        return true;
+    }
+
     public bool GetRemoteFileBinaryData(string remotePath, ByteData outData)
     {
         var data = Download(remotePath);

@@ -194,6 +194,17 @@ public partial class Rest : NObj
     public string FullRequestString(string httpVerb, string uriPath, string bodyText) => Full(SendReqStringBody(httpVerb, uriPath, bodyText));
     public string FullRequestBinary(string httpVerb, string uriPath, byte[] bodyBytes) => Full(SendReqBinaryBody(httpVerb, uriPath, bodyBytes));
     public string FullRequestFormUrlEncoded(string httpVerb, string uriPath) => Full(SendReqFormUrlEncoded(httpVerb, uriPath));
+    public bool SendReqStreamBody(string httpVerb, string uriPath, CkStream stream) => Send(httpVerb, uriPath, stream.ReadAllSource());
+    public string FullRequestStream(string httpVerb, string uriPath, CkStream stream) => Full(SendReqStreamBody(httpVerb, uriPath, stream));
+
+    /// <summary>The response body, to the stream's sink.</summary>
+    public bool ReadRespBodyStream(CkStream stream, bool autoSetStreamCharset)
+    {
+        if (Body() is not { } b) return false;
+        stream.WriteToSink(b);
+        stream.CloseSink();
+        return true;
+    }
     public bool FullRequestSb(string httpVerb, string uriPath, StringBuilder requestBody, StringBuilder responseBody) =>
         SendReqSb(httpVerb, uriPath, requestBody) && ReadRespSb(responseBody);
     public bool FullRequestBd(string httpVerb, string uriPath, BinData binData, StringBuilder responseBody) =>

@@ -72,6 +72,12 @@ public partial class ZipEntry : NObj
 
     public bool Inflate(ByteData outData) { outData.Data = Content(); return true; }
     public byte[] Inflate() => Content();
+    public bool UnzipToStream(CkStream toStream)
+    {
+        toStream.WriteToSink(Content());
+        toStream.CloseSink();
+        return true;
+    }
     public bool UnzipToBd(BinData binData) { binData.Data = binData.Data.Concat(Content()).ToArray(); return true; }
 
     /// <summary>lineEndingBehavior: 0 leaves line endings, 1 makes them bare LF, 2 makes them CRLF.</summary>
