@@ -64,8 +64,9 @@ public partial class Ecc : NObj
         byte[] hash, sig;
         try { hash = Codec.Decode(encodedHash, encoding); sig = Codec.Decode(encodedSig, encoding); }
         catch (FormatException e) { Fail(e.Message); return -1; }
-        bool der = sig.Length > 0 && sig[0] == 0x30;
-        bool ok = k.VerifyHash(hash, sig, der ? DSASignatureFormat.Rfc3279DerSequence : DSASignatureFormat.IeeeP1363FixedFieldConcatenation);
+        // DER, or r||s, whose first byte may also be 0x30.
+        bool Try(DSASignatureFormat f) { try { return k.VerifyHash(hash, sig, f); } catch (CryptographicException) { return false; } }
+        bool ok = (sig.Length > 0 && sig[0] == 0x30 && Try(DSASignatureFormat.Rfc3279DerSequence)) || Try(DSASignatureFormat.IeeeP1363FixedFieldConcatenation);
         if (!ok) Fail("the signature does not verify");
         return ok ? 1 : 0;
     }
