@@ -57,6 +57,8 @@ public static class Material
     }
 }
 
+// Activates a process-wide TrustedRoots list: kept from running alongside the other class that does.
+[Collection("Active TrustedRoots")]
 public class CertTests
 {
     [Fact]

@@ -6,6 +6,8 @@ using Xunit;
 
 namespace Security.Tests;
 
+// Activates a process-wide TrustedRoots list: kept from running alongside the other class that does.
+[Collection("Active TrustedRoots")]
 public class WebTests : IClassFixture<WebServer>
 {
     readonly WebServer srv;
