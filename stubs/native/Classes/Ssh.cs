@@ -88,9 +88,10 @@ public partial class Ssh : NObj
         fwd.Start();
         var tcp = new TcpClient();
         tcp.Connect("127.0.0.1", (int)fwd.BoundPort);
-        // A refused channel shows as the forwarded connection closing at once.
+        // A refused channel shows as the forwarded connection closing; a busy server may take a while
+        // to refuse (300 ms was once too short), so it is given 2 s.
         var s = tcp.Client;
-        if (s.Poll(300_000, SelectMode.SelectRead) && s.Available == 0)
+        if (s.Poll(2_000_000, SelectMode.SelectRead) && s.Available == 0)
         {
             tcp.Dispose();
             fwd.Stop();
