@@ -128,3 +128,24 @@ internal static class Compression
         return outp.ToArray();
     }
 }
+
+/// <summary>
+/// The file and memory forms that Bz2 and UnixCompress share, over each one's CompressMemory and
+/// UncompressMemory.
+/// </summary>
+public abstract class MemoryCodec : NObj
+{
+    public abstract byte[] CompressMemory(byte[] inData);
+    public abstract byte[] UncompressMemory(byte[] inData);
+
+    public bool CompressMemory(byte[] inData, ByteData outData) { outData.Data = CompressMemory(inData); return true; }
+    public bool UncompressMemory(byte[] inData, ByteData outData) { outData.Data = UncompressMemory(inData); return true; }
+    public byte[] CompressFileToMem(string inFilename) => CompressMemory(Compression.ReadFile(inFilename));
+    public bool CompressFileToMem(string inFilename, ByteData outData) { outData.Data = CompressFileToMem(inFilename); return true; }
+    public byte[] UncompressFileToMem(string inFilename) => UncompressMemory(Compression.ReadFile(inFilename));
+    public bool UncompressFileToMem(string inFilename, ByteData outData) { outData.Data = UncompressFileToMem(inFilename); return true; }
+    public bool CompressFile(string inFilename, string toPath) { File.WriteAllBytes(toPath, CompressFileToMem(inFilename)); return true; }
+    public bool UncompressFile(string inFilename, string toPath) { File.WriteAllBytes(toPath, UncompressFileToMem(inFilename)); return true; }
+    public bool CompressMemToFile(byte[] inData, string toPath) { File.WriteAllBytes(toPath, CompressMemory(inData)); return true; }
+    public bool UncompressMemToFile(byte[] inData, string toPath) { File.WriteAllBytes(toPath, UncompressMemory(inData)); return true; }
+}

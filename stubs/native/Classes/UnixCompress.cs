@@ -5,26 +5,16 @@ using ICSharpCode.SharpZipLib.Lzw;
 
 namespace Native.Classes;
 
-public partial class UnixCompress : NObj
+public partial class UnixCompress : MemoryCodec
 {
-    public byte[] CompressMemory(byte[] inData) => Compression.LzwCompress(this, inData ?? Array.Empty<byte>());
+    public override byte[] CompressMemory(byte[] inData) => Compression.LzwCompress(this, inData ?? Array.Empty<byte>());
 
-    public byte[] UncompressMemory(byte[] inData)
+    public override byte[] UncompressMemory(byte[] inData)
     {
         if (inData.Length < 3 || inData[0] != 0x1F || inData[1] != 0x9D) throw new InvalidDataException("the data is not in Unix compress (.Z) format");
         return Compression.Through(this, inData, s => new LzwInputStream(s));
     }
 
-    public bool CompressMemory(byte[] inData, ByteData outData) { outData.Data = CompressMemory(inData); return true; }
-    public bool UncompressMemory(byte[] inData, ByteData outData) { outData.Data = UncompressMemory(inData); return true; }
-    public byte[] CompressFileToMem(string inFilename) => CompressMemory(Compression.ReadFile(inFilename));
-    public bool CompressFileToMem(string inFilename, ByteData outData) { outData.Data = CompressFileToMem(inFilename); return true; }
-    public byte[] UncompressFileToMem(string inFilename) => UncompressMemory(Compression.ReadFile(inFilename));
-    public bool UncompressFileToMem(string inFilename, ByteData outData) { outData.Data = UncompressFileToMem(inFilename); return true; }
-    public bool CompressFile(string inFilename, string destPath) { File.WriteAllBytes(destPath, CompressFileToMem(inFilename)); return true; }
-    public bool UncompressFile(string inFilename, string destPath) { File.WriteAllBytes(destPath, UncompressFileToMem(inFilename)); return true; }
-    public bool CompressMemToFile(byte[] inData, string destPath) { File.WriteAllBytes(destPath, CompressMemory(inData)); return true; }
-    public bool UncompressMemToFile(byte[] inData, string destPath) { File.WriteAllBytes(destPath, UncompressMemory(inData)); return true; }
     public bool CompressString(string inStr, string charset, ByteData outData) { outData.Data = CompressMemory(Codec.Charset(charset).GetBytes(inStr ?? "")); return true; }
     public bool CompressStringToFile(string inStr, string charset, string destPath) { File.WriteAllBytes(destPath, CompressMemory(Codec.Charset(charset).GetBytes(inStr ?? ""))); return true; }
     public string UncompressString(byte[] inCompressedData, string charset) => Codec.Charset(charset).GetString(UncompressMemory(inCompressedData));
