@@ -129,28 +129,21 @@ public partial class StringBuilder : NObj
     /// <summary>Replaces value by replacement only inside each beginMark...endMark span; returns the count.</summary>
     public int ReplaceBetween(string beginMark, string endMark, string value, string replacement)
     {
-        var s = Text.ToString();
-        var o = new System.Text.StringBuilder();
-        int pos = 0, n = 0;
-        while (true)
+        int n = 0;
+        MapSpans(beginMark, endMark, inner =>
         {
-            int b = s.IndexOf(beginMark, pos, StringComparison.Ordinal);
-            if (b < 0) break;
-            b += beginMark.Length;
-            int e = s.IndexOf(endMark, b, StringComparison.Ordinal);
-            if (e < 0) break;
-            var inner = s[b..e];
             n += CountOf(inner, value);
-            o.Append(s, pos, b - pos).Append(inner.Replace(value, replacement ?? "", StringComparison.Ordinal)).Append(endMark);
-            pos = e + endMark.Length;
-        }
-        o.Append(s, pos, s.Length - pos);
-        Text = o;
+            return beginMark + inner.Replace(value, replacement ?? "", StringComparison.Ordinal) + endMark;
+        });
         return n;
     }
 
     /// <summary>Replaces each beginMark...endMark span (with or without its marks) by replacement.</summary>
-    public bool ReplaceAllBetween(string beginMark, string endMark, string replacement, bool replaceMarks)
+    public bool ReplaceAllBetween(string beginMark, string endMark, string replacement, bool replaceMarks) =>
+        MapSpans(beginMark, endMark, _ => replaceMarks ? replacement : beginMark + replacement + endMark) > 0;
+
+    /// <summary>Replaces each whole beginMark...endMark span by map(what lies between the marks); returns the span count.</summary>
+    int MapSpans(string beginMark, string endMark, Func<string, string> map)
     {
         var s = Text.ToString();
         var o = new System.Text.StringBuilder();
@@ -162,13 +155,12 @@ public partial class StringBuilder : NObj
             int e = s.IndexOf(endMark, b + beginMark.Length, StringComparison.Ordinal);
             if (e < 0) break;
             n++;
-            o.Append(s, pos, b - pos);
-            o.Append(replaceMarks ? replacement : beginMark + replacement + endMark);
+            o.Append(s, pos, b - pos).Append(map(s[(b + beginMark.Length)..e]));
             pos = e + endMark.Length;
         }
         o.Append(s, pos, s.Length - pos);
         Text = o;
-        return n > 0;
+        return n;
     }
 
     static int CountOf(string s, string v)
