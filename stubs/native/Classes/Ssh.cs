@@ -83,19 +83,9 @@ public partial class Ssh : NObj
     /// <summary>Opens a direct-tcpip channel to host:port; -1 when the server refuses it.</summary>
     public int OpenDirectTcpIpChannel(string targetHostname, int targetPort)
     {
-        var fwd = new ForwardedPortLocal("127.0.0.1", 0, targetHostname, (uint)targetPort);
-        C.AddForwardedPort(fwd);
-        fwd.Start();
-        var tcp = new TcpClient();
-        tcp.Connect("127.0.0.1", (int)fwd.BoundPort);
-        // A refused channel shows as the forwarded connection closing; a busy server may take a while
-        // to refuse (300 ms was once too short), so it is given 2 s.
-        var s = tcp.Client;
-        if (s.Poll(2_000_000, SelectMode.SelectRead) && s.Available == 0)
+        var tcp = SshLogin.Forward(C, targetHostname, targetPort, out var fwd);
+        if (tcp == null)
         {
-            tcp.Dispose();
-            fwd.Stop();
-            C.RemoveForwardedPort(fwd);
             Fail("the server refused the direct-tcpip channel to " + targetHostname + ":" + targetPort);
             return -1;
         }
@@ -233,11 +223,7 @@ public partial class Ssh : NObj
         ch.Shell?.Dispose();
         ch.Tunnel?.Dispose();
         ch.Command?.Dispose();
-        if (ch.Forward != null)
-        {
-            ch.Forward.Stop();
-            Client?.RemoveForwardedPort(ch.Forward);
-        }
+        SshLogin.Unforward(Client, ch.Forward);
     }
 
     /// <summary>Runs a command and returns its output.</summary>

@@ -57,6 +57,37 @@ internal sealed class SshLogin
         return client;
     }
 
+    /// <summary>
+    /// A local socket that reaches host:port through a direct-tcpip channel of client: a forwarded
+    /// port of SSH.NET on 127.0.0.1 (stopped again with Unforward). Null when the server refuses the
+    /// channel, which shows as the forwarded connection closing; a busy server may take a while to
+    /// refuse (300 ms was once too short), so it is given 2 s.
+    /// </summary>
+    public static System.Net.Sockets.TcpClient Forward(SshClient client, string host, int port, out ForwardedPortLocal fwd)
+    {
+        fwd = new ForwardedPortLocal("127.0.0.1", 0, host, (uint)port);
+        client.AddForwardedPort(fwd);
+        fwd.Start();
+        var tcp = new System.Net.Sockets.TcpClient();
+        tcp.Connect("127.0.0.1", (int)fwd.BoundPort);
+        var s = tcp.Client;
+        if (s.Poll(2_000_000, System.Net.Sockets.SelectMode.SelectRead) && s.Available == 0)
+        {
+            tcp.Dispose();
+            Unforward(client, fwd);
+            fwd = null;
+            return null;
+        }
+        return tcp;
+    }
+
+    public static void Unforward(SshClient client, ForwardedPortLocal fwd)
+    {
+        if (fwd == null) return;
+        fwd.Stop();
+        if (client?.IsConnected == true) client.RemoveForwardedPort(fwd);
+    }
+
     static PrivateKeyFile KeyFile(SshKey key)
     {
         string pem = key.Key switch

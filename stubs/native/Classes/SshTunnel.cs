@@ -8,7 +8,7 @@ namespace Native.Classes;
 public partial class SshTunnel : NObj
 {
     readonly SshLogin login = new();
-    SshClient client;
+    internal SshClient client;
     ForwardedPort forward;
 
     public int ConnectTimeoutMs { get; set; } = 30000;
