@@ -13,8 +13,16 @@ public partial class Email : NObj
     public string PlainBody, HtmlBody;
     public readonly List<MimePart> Attachments = new();
     public readonly List<MimePart> Related = new();
-    public readonly List<MimeMessage> AttachedMessages = new();
-    public readonly List<MessageDeliveryStatus> Reports = new();
+    public readonly List<MessagePart> AttachedMessages = new();
+    /// <summary>The machine-readable parts of a multipart/report: message/delivery-status or message/disposition-notification.</summary>
+    public readonly List<MimePart> Reports = new();
+    /// <summary>Alternative bodies besides the first plain and HTML ones (text/calendar...).</summary>
+    public readonly List<TextPart> OtherAlternatives = new();
+    public readonly List<MessagePart> Digests = new();
+    /// <summary>A body that is neither plain nor HTML (SetBinaryBody, SetEdifactBody), used when no text body is set.</summary>
+    public MimePart SingleBody;
+    /// <summary>The charset of unlabelled text while a message is taken apart (SetFromMimeBytes2).</summary>
+    System.Text.Encoding defaultCharset;
     public string Uidl { get; set; } = "";
     public int ImapUid;
 
@@ -54,6 +62,10 @@ public partial class Email : NObj
         Related.Clear();
         AttachedMessages.Clear();
         Reports.Clear();
+        OtherAlternatives.Clear();
+        Digests.Clear();
+        SingleBody = null;
+        returnReceipt = m.Headers.Contains(HeaderId.DispositionNotificationTo);
         if (m.Body != null) Walk(m.Body, false);
         // A single-part body gets a line end when rendered; drop it again.
         if (m.Body is TextPart single && !single.IsAttachment)
@@ -75,20 +87,29 @@ public partial class Email : NObj
                     else if (c is MimePart p && !p.IsAttachment) Related.Add(p);
                     else Walk(c, true);
                 break;
+            case Multipart d when d.ContentType.IsMimeType("multipart", "digest"):
+                foreach (var c in d)
+                    if (c is MessagePart m) Digests.Add(m); else Walk(c, related);
+                break;
+            case Multipart alt when alt.ContentType.IsMimeType("multipart", "alternative"):
+                foreach (var c in alt)
+                    if (c is TextPart t && !t.IsAttachment && !(t.IsPlain && PlainBody == null) && !(t.IsHtml && HtmlBody == null)) OtherAlternatives.Add(t);
+                    else Walk(c, related);
+                break;
             case Multipart mp:
                 foreach (var c in mp) Walk(c, related);
                 break;
             case MessagePart msg:
-                AttachedMessages.Add(msg.Message);
+                AttachedMessages.Add(msg);
                 break;
-            case MessageDeliveryStatus ds:
-                Reports.Add(ds);
+            case MessageDeliveryStatus or MessageDispositionNotification:
+                Reports.Add((MimePart)e);
                 break;
             case TextPart t when !t.IsAttachment && t.IsPlain && PlainBody == null:
-                PlainBody = t.Text;
+                PlainBody = BodyText(t);
                 break;
             case TextPart t when !t.IsAttachment && t.IsHtml && HtmlBody == null:
-                HtmlBody = t.Text;
+                HtmlBody = BodyText(t);
                 break;
             case MimePart p:
                 (related && !p.IsAttachment ? Related : Attachments).Add(p);
@@ -96,34 +117,51 @@ public partial class Email : NObj
         }
     }
 
+    /// <summary>The first text body sets the email's Charset; unlabelled text is read in the default charset given.</summary>
+    string BodyText(TextPart t)
+    {
+        if (PlainBody == null && HtmlBody == null && t.ContentType.Charset != null) Charset = t.ContentType.Charset;
+        return t.ContentType.Charset == null && defaultCharset != null ? t.GetText(defaultCharset) : t.Text;
+    }
+
+    /// <summary>A text body in the email's Charset, with the replace patterns applied.</summary>
+    TextPart Text(string subtype, string text)
+    {
+        var t = new TextPart(subtype);
+        t.SetText(Codec.Charset(Charset), Replaced(text));
+        t.ContentTransferEncoding = t.GetBestEncoding(EncodingConstraint.SevenBit);
+        return t;
+    }
+
     /// <summary>The message as MimeKit renders it: alternative bodies, related items, then attachments.</summary>
     public MimeMessage Build()
     {
-        MimeEntity body = null;
+        var alts = new List<MimeEntity>();
+        if (PlainBody != null) alts.Add(Text("plain", PlainBody));
         if (HtmlBody != null)
         {
-            body = new TextPart("html") { Text = HtmlBody };
+            MimeEntity html = Text("html", HtmlBody);
             if (Related.Count > 0)
             {
-                var rel = new MultipartRelated { body };
+                var rel = new MultipartRelated { html };
                 foreach (var r in Related) rel.Add(r);
-                body = rel;
+                html = rel;
             }
+            alts.Add(html);
         }
-        if (PlainBody != null || body == null)
+        alts.AddRange(OtherAlternatives);
+        MimeEntity body = alts.Count switch { 0 => SingleBody ?? Text("plain", ""), 1 => alts[0], _ => new MultipartAlternative(alts.ToArray()) };
+        if (Attachments.Count + AttachedMessages.Count + Reports.Count + Digests.Count > 0)
         {
-            var plain = new TextPart("plain") { Text = PlainBody ?? "" };
-            body = body == null ? plain : new MultipartAlternative { plain, body };
-        }
-        if (Attachments.Count + AttachedMessages.Count + Reports.Count > 0)
-        {
-            var mixed = new Multipart(Reports.Count > 0 ? "report" : "mixed") { body };
+            var mixed = Reports.Count > 0 ? new MultipartReport(Reports[0] is MessageDeliveryStatus ? "delivery-status" : "disposition-notification") { body } : new Multipart("mixed") { body };
             foreach (var r in Reports) mixed.Add(r);
             foreach (var a in Attachments) mixed.Add(a);
-            foreach (var m in AttachedMessages) mixed.Add(new MessagePart { Message = m });
+            foreach (var m in AttachedMessages) mixed.Add(m);
+            if (Digests.Count > 0) mixed.Add(new Multipart("digest", Digests.ToArray()));
             body = mixed;
         }
         Msg.Body = body;
+        if (returnReceipt && Msg.From.Mailboxes.FirstOrDefault() is { } from) Msg.Headers[HeaderId.DispositionNotificationTo] = from.ToString();
         if (!Msg.Headers.Contains(HeaderId.Date)) Msg.Date = DateTimeOffset.Now;
         if (string.IsNullOrEmpty(Msg.MessageId)) Msg.MessageId = MimeUtils.GenerateMessageId();
         Msg.MimeVersion = new Version(1, 0);
@@ -170,8 +208,8 @@ public partial class Email : NObj
     public bool HasPlainTextBody() => PlainBody != null;
     public bool HasHtmlBody() => HtmlBody != null;
 
-    public void AddHeaderField(string fieldName, string fieldValue) => Msg.Headers[fieldName] = fieldValue;
-    public void AddHeaderField2(string fieldName, string fieldValue) => Msg.Headers[fieldName] = fieldValue;
+    public void AddHeaderField(string fieldName, string fieldValue) => SetHeader(fieldName, fieldValue);
+    public void AddHeaderField2(string fieldName, string fieldValue) => SetHeader(fieldName, fieldValue);
     public void RemoveHeaderField(string fieldName) => Msg.Headers.RemoveAll(fieldName);
     public string GetHeaderField(string fieldName) => Msg.Headers[fieldName] ?? "";
     public string GetHeaderFieldName(int index) => index >= 0 && index < Msg.Headers.Count ? Msg.Headers[index].Field : Fail<string>("no header field " + index);
@@ -254,16 +292,14 @@ public partial class Email : NObj
 
     public bool SaveAllAttachments(string dirPath)
     {
-        Directory.CreateDirectory(dirPath);
-        foreach (var p in Attachments) File.WriteAllBytes(Path.Combine(dirPath, Path.GetFileName(p.FileName ?? "attachment.dat")), Decoded(p));
+        foreach (var p in Attachments) File.WriteAllBytes(SavePath(dirPath, p.FileName), Decoded(p));
         return true;
     }
 
     public bool SaveAttachedFile(int index, string dirPath)
     {
         if (Att(index) is not { } p) return Fail("no attachment " + index);
-        Directory.CreateDirectory(dirPath);
-        File.WriteAllBytes(Path.Combine(dirPath, Path.GetFileName(p.FileName ?? "attachment.dat")), Decoded(p));
+        File.WriteAllBytes(SavePath(dirPath, p.FileName), Decoded(p));
         return true;
     }
 
@@ -277,11 +313,11 @@ public partial class Email : NObj
     }
 
     public Email GetAttachedMessage(int index) =>
-        index >= 0 && index < AttachedMessages.Count ? FromMessage(AttachedMessages[index]) : Fail<Email>("no attached message " + index);
+        index >= 0 && index < AttachedMessages.Count ? FromMessage(AttachedMessages[index].Message) : Fail<Email>("no attached message " + index);
 
     public bool AttachMessage(byte[] mimeBytes)
     {
-        AttachedMessages.Add(MimeMessage.Load(new MemoryStream(mimeBytes)));
+        AttachedMessages.Add(new MessagePart { Message = MimeMessage.Load(new MemoryStream(mimeBytes)) });
         return true;
     }
 
@@ -296,22 +332,26 @@ public partial class Email : NObj
         return true;
     }
 
-    /// <summary>Parses MIME; false with the reason when it is not a message.</summary>
-    public bool LoadBytes(byte[] mime)
+    /// <summary>Parses MIME, unlabelled 8-bit text read in charset (or UTF-8); false with the reason when it is not a message.</summary>
+    public bool LoadBytes(byte[] mime, string charset = null)
     {
-        var m = Parse(mime, out var why);
+        defaultCharset = string.IsNullOrEmpty(charset) ? null : Codec.Charset(charset);
+        var m = Parse(mime, out var why, defaultCharset);
         if (m == null) return Fail(why);
         Load(m);
+        defaultCharset = null;
         return true;
     }
 
     /// <summary>A parsed message, or null and why: no header section, or a multipart without a boundary.</summary>
-    public static MimeMessage Parse(byte[] mime, out string why)
+    public static MimeMessage Parse(byte[] mime, out string why, System.Text.Encoding charset = null)
     {
         why = null;
         try
         {
-            var m = MimeMessage.Load(new MemoryStream(mime));
+            var options = ParserOptions.Default.Clone();
+            if (charset != null) options.CharsetEncoding = charset;
+            var m = MimeMessage.Load(options, new MemoryStream(mime));
             if (m.Body is Multipart && string.IsNullOrEmpty(m.Body.ContentType.Boundary)) { why = "malformed MIME: a multipart without a boundary"; return null; }
             return m;
         }
@@ -353,10 +393,10 @@ public partial class Email : NObj
     public string GetReport(int index) =>
         index >= 0 && index < Reports.Count ? System.Text.Encoding.UTF8.GetString(Decoded(Reports[index])) : Fail<string>("no report " + index);
 
-    /// <summary>A field of the delivery-status report: the per-recipient fields first, then the per-message ones.</summary>
+    /// <summary>A field of the delivery-status report (the per-recipient fields first, then the per-message ones) or of the disposition notification.</summary>
     public string GetDeliveryStatusInfo(string fieldName)
     {
-        foreach (var g in Reports.SelectMany(r => r.StatusGroups.Skip(1).Concat(r.StatusGroups.Take(1))))
+        foreach (var g in Reports.SelectMany(r => r is MessageDeliveryStatus s ? s.StatusGroups.Skip(1).Concat(s.StatusGroups.Take(1)) : new[] { ((MessageDispositionNotification)r).Fields }))
             if (g[fieldName] is { } v) return v.Trim();
         return Fail<string>("no delivery-status field " + fieldName);
     }
@@ -398,7 +438,7 @@ public partial class Email : NObj
 
     // ---- S/MIME ----
     public readonly List<X509Certificate2> DecryptCerts = new();
-    readonly List<X509Certificate2> encryptCerts = new();
+    readonly List<X509Certificate2> encryptCerts = new(), seenCerts = new();
     X509Certificate2 signCert, signedBy, encryptedBy;
 
     public bool SendSigned { get; set; }
@@ -441,7 +481,7 @@ public partial class Email : NObj
             if (Mime.IsEncryptedEntity(m.Body))
             {
                 ReceivedEncrypted = true;
-                var inner = Mime.Decrypt(m.Body, DecryptCerts, out encryptedBy);
+                var inner = Mime.Decrypt(m.Body, DecryptCerts.Concat(vault?.Certs ?? new()), out encryptedBy);
                 if (inner == null) return;
                 Decrypted = true;
                 m.Body = inner;
@@ -449,7 +489,7 @@ public partial class Email : NObj
             }
             ReceivedSigned = true;
             var signers = new List<X509Certificate2>();
-            m.Body = Mime.CheckSigned(m.Body, signers, out var ok);
+            m.Body = Mime.CheckSigned(m.Body, signers, out var ok, seen: seenCerts);
             valid &= ok;
             signedBy ??= signers.FirstOrDefault();
         }
@@ -463,8 +503,9 @@ public partial class Email : NObj
         using var ms = new MemoryStream();
         m.WriteTo(Crlf, ms);
         var outMsg = MimeMessage.Load(new MemoryStream(ms.ToArray()));
-        if (SendSigned) outMsg.Body = Mime.Sign(outMsg.Body, signCert ?? throw new InvalidOperationException("SendSigned is set but no signing certificate is"), SigningHashAlg, via?.OpaqueSigning == true);
-        if (SendEncrypted) outMsg.Body = Mime.Encrypt(outMsg.Body, encryptCerts, Pkcs7CryptAlg, Pkcs7KeyLength);
+        var o = new Mime.SmimeOptions(SigningAlg, OaepPadding, OaepHash);
+        if (SendSigned) outMsg.Body = Mime.Sign(outMsg.Body, signCert ?? throw new InvalidOperationException("SendSigned is set but no signing certificate is"), SigningHashAlg, via?.OpaqueSigning == true, o);
+        if (SendEncrypted) outMsg.Body = Mime.Encrypt(outMsg.Body, encryptCerts, Pkcs7CryptAlg, Pkcs7KeyLength, o);
         return outMsg;
     }
 }

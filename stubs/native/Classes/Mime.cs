@@ -161,14 +161,9 @@ public partial class Mime : NObj
 
     public string GetHeaderFieldAttribute(string name, string attrName)
     {
-        var v = Ent.Headers[name];
-        if (v == null) return Fail<string>("no header field " + name);
-        foreach (var p in v.Split(';').Skip(1))
-        {
-            var kv = p.Split('=', 2);
-            if (kv.Length == 2 && kv[0].Trim().Equals(attrName, StringComparison.OrdinalIgnoreCase)) return kv[1].Trim().Trim('"');
-        }
-        return Fail<string>("no attribute " + attrName + " in " + name);
+        if (Ent.Headers[name] == null) return Fail<string>("no header field " + name);
+        var a = Email.Attr(Ent.Headers, name, attrName);
+        return a.Length > 0 ? a : Fail<string>("no attribute " + attrName + " in " + name);
     }
 
     byte[] Body()
