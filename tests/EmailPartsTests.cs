@@ -127,6 +127,9 @@ public class EmailPartsTests
         var html = File.ReadAllText(Path.Combine(dir, "web", "index.html"));
         Assert.Contains("src=\"parts/logo.png\"", html);
         Assert.Equal("DOT", File.ReadAllText(Path.Combine(dir, "web", "parts", "dot.gif")));
+        back.UnpackUseRelPaths = false;
+        Assert.True(back.UnpackHtml(Path.Combine(dir, "abs"), "index.html", "parts"));
+        Assert.Contains("src=\"" + Path.Combine(dir, "abs", "parts", "logo.png") + "\"", File.ReadAllText(Path.Combine(dir, "abs", "index.html")));
         var mht = back.CreateTempMht(Guid.NewGuid().ToString("N") + ".html");
         Assert.True(new Mime().LoadMimeFile(mht));
         File.Delete(mht);

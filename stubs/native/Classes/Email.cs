@@ -124,11 +124,12 @@ public partial class Email : NObj
         return t.ContentType.Charset == null && defaultCharset != null ? t.GetText(defaultCharset) : t.Text;
     }
 
-    /// <summary>A text body in the email's Charset, with the replace patterns applied.</summary>
+    /// <summary>A text body in the email's Charset (UTF-8 when that charset can't hold the text), with the replace patterns applied.</summary>
     TextPart Text(string subtype, string text)
     {
         var t = new TextPart(subtype);
-        t.SetText(Codec.Charset(Charset), Replaced(text));
+        var (cs, s) = (Codec.Charset(Charset), Replaced(text));
+        t.SetText(cs.GetString(cs.GetBytes(s)) == s ? cs : System.Text.Encoding.UTF8, s);
         t.ContentTransferEncoding = t.GetBestEncoding(EncodingConstraint.SevenBit);
         return t;
     }

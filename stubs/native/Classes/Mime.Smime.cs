@@ -242,7 +242,7 @@ public partial class Mime
 
     public bool SetVerifyCert(Cert cert) { verifyCerts.Add(cert.X509); return true; }
     public bool UseCertVault(XmlCertVault v) { vault = v; return true; }
-    public Cert GetEncryptCert(int index) => index >= 0 && index < encryptCerts.Count ? Cert.Of(encryptCerts[index]) : Fail<Cert>("no encryption certificate " + index);
+    public Cert GetEncryptCert(int index) => index >= 0 && index < encryptCerts.Count ? new Cert { ClassName = "Cert", X509 = encryptCerts[index] } : Fail<Cert>("no encryption certificate " + index);
 
     /// <summary>The issuer of cert among the certificates this object has seen, its vault and the trusted roots.</summary>
     public Cert FindIssuer(Cert cert) => Issuer(cert, signerCerts.Concat(seenCerts).Concat(encryptCerts).Concat(decryptCerts).Concat(verifyCerts), vault, this);
@@ -305,9 +305,8 @@ public partial class Mime
         {
             if (m.IsEncrypted())
             {
-                var inner = Decrypt(m.Ent, decryptCerts.Concat(vault?.Certs ?? new()), out _);
-                if (inner == null) return Fail("none of the certificates given is a recipient of the encrypted MIME");
-                m.Unwrapped(inner);
+                m.vault = vault;
+                if (!m.DecryptWith(decryptCerts)) { LastErrorText = m.LastErrorText; return false; }
                 continue;
             }
             m.Unwrapped(Checked(m.Ent, out var valid));
