@@ -155,6 +155,9 @@ public class EmailPartsTests
         Assert.Equal(0, back.NumRelatedItems);
         back.DropAttachments();
         Assert.Equal(0, back.NumAttachments);
+        Assert.True(back.SetBinaryBody(png, "image/png", "inline", "only.png"));
+        var single = Assert.IsType<MK.MimePart>(Parse(back.GetMime()).Body);
+        Assert.Equal(("image/png", "only.png", true), (single.ContentType.MimeType, single.FileName, single.ContentDisposition.Disposition == "inline"));
     }
 
     static string[] Items(StringArray a) => Enumerable.Range(0, a.Count).Select(a.GetString).ToArray();

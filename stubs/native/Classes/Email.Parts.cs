@@ -107,8 +107,12 @@ public partial class Email
     {
         PlainBody = HtmlBody = null;
         OtherAlternatives.Clear();
-        SingleBody = Part(filename ?? "", byteData ?? Array.Empty<byte>(), string.IsNullOrEmpty(contentType) ? "application/octet-stream" : contentType);
-        SingleBody.ContentDisposition = string.IsNullOrEmpty(disposition) ? null : new ContentDisposition(disposition);
+        SingleBody = new MimePart(ContentType.Parse(string.IsNullOrEmpty(contentType) ? "application/octet-stream" : contentType))
+        {
+            Content = new MimeContent(new MemoryStream(byteData ?? Array.Empty<byte>())),
+            ContentTransferEncoding = ContentEncoding.Base64,
+        };
+        if (!string.IsNullOrEmpty(disposition)) SingleBody.ContentDisposition = new ContentDisposition(disposition);
         if (!string.IsNullOrEmpty(filename)) SingleBody.FileName = filename;
         return true;
     }
@@ -173,13 +177,14 @@ public partial class Email
         return true;
     }
 
-    /// <summary>Runs f on attachment i, or fails naming it.</summary>
-    bool OnAtt(int index, Action<MimePart> f)
+    /// <summary>Runs f on item i of the attachments or related items, or fails naming it.</summary>
+    bool On(List<MimePart> list, int index, Action<MimePart> f)
     {
-        if (Att(index) is not { } p) return Fail("no attachment " + index + " (the email has " + Attachments.Count + ")");
-        f(p);
+        if (index < 0 || index >= list.Count) return Fail("no " + (list == Related ? "related item " : "attachment ") + index + " (the email has " + list.Count + ")");
+        f(list[index]);
         return true;
     }
+    bool OnAtt(int index, Action<MimePart> f) => On(Attachments, index, f);
 
     public void AddAttachmentHeader(int index, string fieldName, string fieldValue) => OnAtt(index, p => p.Headers[fieldName] = fieldValue);
     public bool SetAttachmentCharset(int index, string charset) => OnAtt(index, p => p.ContentType.Charset = charset);
@@ -206,9 +211,10 @@ public partial class Email
     string SavePath(string dirPath, string fileName)
     {
         Directory.CreateDirectory(dirPath);
-        var path = Path.Combine(dirPath, Path.GetFileName(string.IsNullOrEmpty(fileName) ? "attachment.dat" : fileName));
+        var name = Path.GetFileName(string.IsNullOrEmpty(fileName) ? "attachment.dat" : fileName);
+        var path = Path.Combine(dirPath, name);
         for (int n = 1; !OverwriteExisting && File.Exists(path); n++)
-            path = Path.Combine(dirPath, Path.GetFileNameWithoutExtension(fileName) + "_" + n + Path.GetExtension(fileName));
+            path = Path.Combine(dirPath, Path.GetFileNameWithoutExtension(name) + "_" + n + Path.GetExtension(name));
         return path;
     }
 
@@ -239,14 +245,14 @@ public partial class Email
         return cid;
     }
 
-    public void AddRelatedHeader(int index, string fieldName, string fieldValue) { if (Rel(index) is { } p) p.Headers[fieldName] = fieldValue; else Fail("no related item " + index); }
-    public bool SetRelatedFilename(int index, string path) { if (Rel(index) is not { } p) return Fail("no related item " + index); p.FileName = path; return true; }
+    public void AddRelatedHeader(int index, string fieldName, string fieldValue) => On(Related, index, p => p.Headers[fieldName] = fieldValue);
+    public bool SetRelatedFilename(int index, string path) => On(Related, index, p => p.FileName = path);
     public string GetRelatedAttr(int index, string fieldName, string attrName) => Rel(index) is { } p ? Attr(p.Headers, fieldName, attrName) : Fail<string>("no related item " + index);
     public string GetRelatedContentLocation(int index) => Rel(index) is { } p ? p.ContentLocation?.OriginalString ?? "" : Fail<string>("no related item " + index);
     public string GetRelatedContentType(int index) => Rel(index) is { } p ? p.ContentType.MimeType : Fail<string>("no related item " + index);
     public string GetRelatedString(int index, string charset) => Rel(index) is { } p ? Codec.Charset(charset).GetString(Decoded(p)) : Fail<string>("no related item " + index);
     public string GetRelatedStringCrLf(int index, string charset) => GetRelatedString(index, charset) is { } s ? CrLf(s) : null;
-    public void DropRelatedItem(int index) { if (Rel(index) is { } p) Related.Remove(p); else Fail("no related item " + index); }
+    public void DropRelatedItem(int index) => On(Related, index, p => Related.Remove(p));
     public void DropRelatedItems() => Related.Clear();
     public bool SaveRelatedItem(int index, string dirPath)
     {
