@@ -1,6 +1,7 @@
 // Stand-in for the native library cyviLin-9_5_0: SFtp, an SFTP client handed on to SSH.NET's
 // SftpClient. Open files and directories are named by handle strings kept here; whole-file transfers
-// report PercentDone and stop when the caller aborts.
+// report PercentDone and stop when the caller aborts. Attributes, ranged and text I/O and tree sync are
+// in the SFtp.*.cs parts.
 using Renci.SshNet;
 using Renci.SshNet.Sftp;
 
@@ -18,6 +19,23 @@ public partial class SFtp : NObj
     public string HostKeyFingerprint => login.Fingerprint;
     public int AuthFailReason { get; private set; }
     public bool IncludeDotDirs { get; set; }
+    public bool PasswordChangeRequested { get; private set; }
+    public int DisconnectCode { get; private set; }
+    public string DisconnectReason { get; private set; } = "";
+    public int InitializeFailCode { get; private set; }
+    public string InitializeFailReason { get; private set; } = "";
+    public int ProtocolVersion => IsConnected ? client.ProtocolVersion : 0;
+    /// <summary>How remote names are encoded; taken when the session opens (SSH.NET fixes it per session).</summary>
+    public string FilenameCharset { get; set; } = "UTF-8";
+
+    int idleTimeoutMs = 30000;
+    /// <summary>How long one SFTP request may wait for the server's answer (0: no limit).</summary>
+    public int IdleTimeoutMs
+    {
+        get => idleTimeoutMs;
+        set { idleTimeoutMs = value; if (client != null) client.OperationTimeout = IdleTimeout; }
+    }
+    TimeSpan IdleTimeout => idleTimeoutMs > 0 ? TimeSpan.FromMilliseconds(idleTimeoutMs) : Timeout.InfiniteTimeSpan;
 
     public bool Connect(string domainName, int port)
     {
@@ -28,9 +46,27 @@ public partial class SFtp : NObj
 
     bool Auth(string user, string password, SshKey key)
     {
-        client = login.Login(user, password, key, i => new SftpClient(i), out var why);
+        PasswordChangeRequested = false;
+        client = login.Login(user, password, key, Make, out var why);
         AuthFailReason = client == null ? 1 : 0;
+        Log(login.Host + ":" + login.Port + " " + login.ServerVersion + ": " + (client != null ? "authenticated as " + user : why));
         return client != null || Fail(why);
+    }
+
+    /// <summary>The SSH.NET client with this object's settings; it records a server's password-change request and a lost connection.</summary>
+    internal SftpClient Make(ConnectionInfo info)
+    {
+        info.Encoding = Codec.Charset(FilenameCharset);
+        foreach (var m in info.AuthenticationMethods.OfType<PasswordAuthenticationMethod>()) m.PasswordExpired += (_, _) => PasswordChangeRequested = true;
+        var c = new SftpClient(info) { OperationTimeout = IdleTimeout };
+        c.ErrorOccurred += (_, e) => { if (e.Exception is Renci.SshNet.Common.SshConnectionException x) Disconnected((int)x.DisconnectReason, x.Message); };
+        return c;
+    }
+
+    void Disconnected(int code, string reason)
+    {
+        (DisconnectCode, DisconnectReason) = (code, reason);
+        Log("disconnect " + code + ": " + reason);
     }
 
     public bool AuthenticatePw(string login, string password) => Auth(login, password, null);
@@ -38,12 +74,21 @@ public partial class SFtp : NObj
     public bool AuthenticatePwPk(string username, string password, SshKey privateKey) => Auth(username, password, privateKey);
 
     /// <summary>The SFTP subsystem starts with SSH.NET's session; this checks that it is up.</summary>
-    public bool InitializeSftp() => IsConnected || Fail("not connected and authenticated");
+    public bool InitializeSftp()
+    {
+        (InitializeFailCode, InitializeFailReason) = IsConnected ? (0, "") : (1, "not connected and authenticated: no SSH session to start the sftp subsystem on");
+        if (InitializeFailCode != 0) return Fail(InitializeFailReason);
+        Log("sftp subsystem: protocol version " + client.ProtocolVersion + ", home " + client.WorkingDirectory);
+        return true;
+    }
 
     public void Disconnect()
     {
         foreach (var h in handles.Values) (h as IDisposable)?.Dispose();
         handles.Clear();
+        lastRead.Clear();
+        // SSH.NET closes with SSH_DISCONNECT_BY_APPLICATION (11).
+        if (IsConnected) Disconnected(11, "the client closed the connection");
         client?.Dispose();
         client = null;
     }
@@ -60,22 +105,18 @@ public partial class SFtp : NObj
     {
         if (!File.Exists(localFilePath)) return Fail("local file not found: " + localFilePath);
         using var src = File.OpenRead(localFilePath);
-        using var dst = C.Create(remoteFilePath);
-        return Transfer(src, dst, src.Length);
+        return Upload(src, remoteFilePath, FileMode.Create, localFilePath);
     }
 
     public bool DownloadFileByName(string remoteFilePath, string localFilePath)
     {
+        Log("download " + remoteFilePath + " -> " + localFilePath);
         using var src = C.OpenRead(remoteFilePath);
         using var dst = File.Create(localFilePath);
         return Transfer(src, dst, src.Length);
     }
 
-    public bool UploadBd(BinData binData, string remoteFilePath)
-    {
-        using var dst = C.Create(remoteFilePath);
-        return Transfer(new MemoryStream(binData.Data), dst, binData.Data.Length);
-    }
+    public bool UploadBd(BinData binData, string remoteFilePath) => Upload(new MemoryStream(binData.Data), remoteFilePath, FileMode.Create, null);
 
     public bool DownloadBd(string remoteFilePath, BinData binData)
     {
@@ -83,10 +124,11 @@ public partial class SFtp : NObj
         return true;
     }
 
-    string Keep(object o)
+    string Keep(object o, string what)
     {
         var h = (++nextHandle).ToString("X8");
         handles[h] = o;
+        Log(what + " -> handle " + h);
         return h;
     }
 
@@ -106,15 +148,14 @@ public partial class SFtp : NObj
             "truncateexisting" => FileMode.Truncate,
             _ => FileMode.Open,
         };
-        return Keep(C.Open(remotePath, fm, fa));
+        return Keep(C.Open(remotePath, fm, fa), "open " + remotePath + " (" + access + ", " + createDisposition + ")");
     }
 
-    public string OpenDir(string path)
-    {
-        var entries = C.ListDirectory(path).Where(f => IncludeDotDirs || (f.Name != "." && f.Name != "..")).ToList();
-        return Keep(new Listing { Path = path, Entries = entries });
-    }
+    public string OpenDir(string path) => Keep(new Listing { Path = path, Entries = List(path) }, "opendir " + path);
 
+    List<ISftpFile> List(string path) => C.ListDirectory(path).Where(f => IncludeDotDirs || (f.Name != "." && f.Name != "..")).ToList();
+
+    /// <summary>An open directory handle; Entries is null once ClearCache dropped them.</summary>
     sealed class Listing
     {
         public string Path;
@@ -122,37 +163,36 @@ public partial class SFtp : NObj
         public bool Read;
     }
 
-    /// <summary>The whole listing of a directory handle, once; null at its end.</summary>
+    /// <summary>
+    /// Keeps listings, so that ReadDir may read a directory handle again (else it reads once, then
+    /// ends); ClearCache makes the next ReadDir ask the server afresh.
+    /// </summary>
+    public bool EnableCache { get; set; }
+    public string ReadDirMustMatch { get; set; } = "";
+    public string ReadDirMustNotMatch { get; set; } = "";
+
+    /// <summary>The whole listing of a directory handle, sorted and filtered by ReadDirMustMatch/ReadDirMustNotMatch; null at its end.</summary>
     public SFtpDir ReadDir(string handle)
     {
         var l = Get<Listing>(handle);
-        if (l.Read) return Fail<SFtpDir>("end of directory listing: no more entries");
+        if (l.Read && !EnableCache) return Fail<SFtpDir>("end of directory listing: no more entries");
         l.Read = true;
-        return new SFtpDir { OriginalPath = l.Path, Files = l.Entries.Select(SFtpFile.From).ToList() };
+        l.Entries ??= List(l.Path);
+        var shown = l.Entries.Where(f => TreeSync.Pass(f.Name, ReadDirMustMatch, ReadDirMustNotMatch)).OrderBy(f => f.Name, StringComparer.Ordinal);
+        return new SFtpDir { OriginalPath = l.Path, Files = shown.Select(f => SFtpFile.From(f, UtcMode)).ToList() };
+    }
+
+    public void ClearCache()
+    {
+        foreach (var l in handles.Values.OfType<Listing>()) l.Entries = null;
     }
 
     public bool CloseHandle(string handle)
     {
         if (!handles.Remove(handle ?? "", out var o)) return Fail("no open handle " + handle);
+        lastRead.Remove(handle);
         (o as IDisposable)?.Dispose();
-        return true;
-    }
-
-    public bool ReadFileBytes(string handle, int numBytes, ByteData outBytes)
-    {
-        var s = Get<SftpFileStream>(handle);
-        var buf = new byte[Math.Max(0, numBytes)];
-        int got = 0, n;
-        while (got < buf.Length && (n = s.Read(buf, got, buf.Length - got)) > 0) got += n;
-        outBytes.Data = buf[..got];
-        return true;
-    }
-
-    public bool WriteFileBytes(string handle, byte[] byteData)
-    {
-        var s = Get<SftpFileStream>(handle);
-        s.Write(byteData ?? Array.Empty<byte>());
-        s.Flush();
+        Log("close " + handle);
         return true;
     }
 
@@ -162,20 +202,34 @@ public partial class SFtp : NObj
         return s.Position >= s.Length;
     }
 
-    public bool CreateDir(string path) { C.CreateDirectory(path); return true; }
-    public bool RemoveDir(string path) { C.DeleteDirectory(path); return true; }
-    public bool RemoveFile(string filename) { C.DeleteFile(filename); return true; }
-    public bool RenameFileOrDir(string oldPath, string newPath) { C.RenameFile(oldPath, newPath); return true; }
+    public bool CreateDir(string path) { Log("mkdir " + path); C.CreateDirectory(path); return true; }
+    public bool RemoveDir(string path) { Log("rmdir " + path); C.DeleteDirectory(path); return true; }
+    public bool RemoveFile(string filename) { Log("remove " + filename); C.DeleteFile(filename); return true; }
+    public bool RenameFileOrDir(string oldPath, string newPath) { Log("rename " + oldPath + " -> " + newPath); C.RenameFile(oldPath, newPath); return true; }
 
     /// <summary>1 when the path exists, 0 when it doesn't.</summary>
     public int FileExists(string remotePath, bool followLinks) => C.Exists(remotePath) ? 1 : 0;
 
-    SftpFileAttributes Attrs(string pathOrHandle, bool isHandle) =>
-        isHandle ? C.GetAttributes(Get<SftpFileStream>(pathOrHandle).Name) : C.GetAttributes(pathOrHandle);
+    /// <summary>The remote path a handle was opened on, or the path itself.</summary>
+    string PathOf(string pathOrHandle, bool isHandle) => isHandle ? Get<SftpFileStream>(pathOrHandle).Name : pathOrHandle;
+
+    SftpFileAttributes Attrs(string pathOrHandle, bool isHandle)
+    {
+        var p = PathOf(pathOrHandle, isHandle);
+        Log("stat " + p);
+        return C.GetAttributes(p);
+    }
 
     public long GetFileSize64(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => Attrs(pathOrHandle, bIsHandle).Size;
     public int GetFileSize32(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => (int)GetFileSize64(pathOrHandle, bFollowLinks, bIsHandle);
 
     public DateTime GetFileLastModifiedDt(string pathOrHandle, bool bFollowLinks, bool bIsHandle) =>
         new() { Utc = Attrs(pathOrHandle, bIsHandle).LastWriteTimeUtc };
+
+    // ---- session log: what this object asked of the server and what came of it ----
+    readonly System.Text.StringBuilder sessionLog = new();
+    public bool KeepSessionLog { get; set; }
+    public string SessionLog => sessionLog.ToString();
+    public void ClearSessionLog() => sessionLog.Clear();
+    void Log(string line) { if (KeepSessionLog) sessionLog.Append(line).Append('\n'); }
 }
