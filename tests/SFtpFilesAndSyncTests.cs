@@ -10,15 +10,6 @@ namespace Security.Tests;
 /// </summary>
 public class SFtpFilesAndSyncTests
 {
-    static SFtp Connected()
-    {
-        var sftp = new SFtp();
-        Assert.True(sftp.Connect("127.0.0.1", 2222), sftp.LastErrorText);
-        Assert.True(sftp.AuthenticatePw(SshTests.User, SshTests.Pw), sftp.LastErrorText);
-        Assert.True(sftp.InitializeSftp());
-        return sftp;
-    }
-
     /// <summary>A new remote folder (unique: the home is shared) and its path on this machine.</summary>
     static (string dir, string onServer) NewDir(SFtp sftp, string prefix)
     {
@@ -54,7 +45,7 @@ public class SFtpFilesAndSyncTests
     [Fact]
     public void SFtp_sets_and_reads_permissions_owner_and_times_by_path_and_handle()
     {
-        var sftp = Connected();
+        var sftp = SFtpTests.Connected();
         var (dir, onServer) = NewDir(sftp, "attr");
         string f = dir + "/f.txt";
         Assert.True(sftp.UploadSb(Sb("abc"), f, "utf-8", false));
@@ -120,7 +111,7 @@ public class SFtpFilesAndSyncTests
     [Fact]
     public void SFtp_reads_and_writes_at_offsets_as_text_accumulates_and_resumes()
     {
-        var sftp = Connected();
+        var sftp = SFtpTests.Connected();
         var (dir, onServer) = NewDir(sftp, "io");
         string f = dir + "/t.bin";
         string h = sftp.OpenFile(f, "readWrite", "createTruncate");
@@ -245,7 +236,7 @@ public class SFtpFilesAndSyncTests
     [Fact]
     public void SFtp_syncs_trees_both_ways_by_mode_pattern_and_directive()
     {
-        var sftp = Connected();
+        var sftp = SFtpTests.Connected();
         var (dir, onServer) = NewDir(sftp, "sync");
         var local = LocalTree(("a.txt", "1"), ("b.log", "2"), ("sub/c.txt", "3"), ("sub/deep/d.txt", "4"));
         sftp.SyncMustNotMatch = "*.log;deep";

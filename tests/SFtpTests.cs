@@ -5,7 +5,7 @@ namespace Security.Tests;
 
 public class SFtpTests
 {
-    static SFtp Connected()
+    internal static SFtp Connected()
     {
         var sftp = new SFtp();
         Assert.True(sftp.Connect("127.0.0.1", 2222), sftp.LastErrorText);
