@@ -22,7 +22,7 @@ public partial class SFtp : NObj
     public bool Connect(string domainName, int port)
     {
         Disconnect();
-        login.Probe(domainName, port, ConnectTimeoutMs);
+        login.Probe(domainName, port, ConnectTimeoutMs, this);
         return true;
     }
 
