@@ -95,7 +95,7 @@ public class SshTests
 
 public class ScpAndTunnelTests
 {
-    static string RunDir()
+    internal static string RunDir()
     {
         var d = new DirectoryInfo(AppContext.BaseDirectory);
         while (d != null && !Directory.Exists(Path.Combine(d.FullName, "tests", "servers"))) d = d.Parent;
