@@ -85,7 +85,9 @@ public partial class Ssh : NObj
     public void Disconnect()
     {
         kbd?.Answered.Set();
-        foreach (var n in channels.Keys.ToList()) ChannelRelease(n);
+        List<int> open;
+        lock (gate) open = channels.Keys.ToList();
+        foreach (var n in open) ChannelRelease(n);
         if (Client?.IsConnected == true) (Login.DisconnectCode, Login.DisconnectReason) = ((int)Renci.SshNet.Messages.Transport.DisconnectReason.ByApplication, "Connection terminated by the client.");
         Client?.Dispose();
         Client = null;
@@ -149,13 +151,14 @@ public partial class Ssh : NObj
         return true;
     }
 
-    // Holding gate: takes up to max arrived bytes (and all of stderr) into the receive buffers.
+    // Holding gate: takes up to max arrived bytes (and all of stderr) into the receive buffers; the news is then read.
     static int Move(Channel c, int max)
     {
         var data = Take(c.Incoming, max);
         c.Received.Write(data);
         var err = Take(c.IncomingErr);
         c.Stderr.Write(err);
+        c.Pending = false;
         return data.Length + err.Length;
     }
 

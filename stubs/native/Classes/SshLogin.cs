@@ -8,7 +8,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Security.Cryptography;
-using System.Text;
 using Microsoft.Extensions.Logging;
 using Renci.SshNet;
 using Renci.SshNet.Common;
@@ -247,15 +246,15 @@ internal sealed class SshLogin
     /// channel, which shows as the forwarded connection closing; a busy server may take a while to
     /// refuse (300 ms was once too short), so it is given 2 s.
     /// </summary>
-    public static TcpClient Forward(SshClient client, string host, int port, out ForwardedPortLocal fwd)
+    public static System.Net.Sockets.TcpClient Forward(SshClient client, string host, int port, out ForwardedPortLocal fwd)
     {
         fwd = new ForwardedPortLocal("127.0.0.1", 0, host, (uint)port);
         client.AddForwardedPort(fwd);
         fwd.Start();
-        var tcp = new TcpClient();
+        var tcp = new System.Net.Sockets.TcpClient();
         tcp.Connect("127.0.0.1", (int)fwd.BoundPort);
         var s = tcp.Client;
-        if (s.Poll(2_000_000, SelectMode.SelectRead) && s.Available == 0)
+        if (s.Poll(2_000_000, System.Net.Sockets.SelectMode.SelectRead) && s.Available == 0)
         {
             tcp.Dispose();
             Unforward(client, fwd);
@@ -280,7 +279,7 @@ internal sealed class SshLogin
             ECDsa e => e.ExportECPrivateKeyPem(),
             _ => throw new NotSupportedException("the key is not a private RSA or EC key"),
         };
-        return new PrivateKeyFile(new MemoryStream(Encoding.ASCII.GetBytes(pem)));
+        return new PrivateKeyFile(new MemoryStream(System.Text.Encoding.ASCII.GetBytes(pem)));
     }
 
     // SSH.NET's own log lines (protocol steps and every message sent and received) go to the session log.

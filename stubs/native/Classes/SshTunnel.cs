@@ -123,9 +123,10 @@ public partial class SshTunnel : NObj
             c.Dispose();
             return;
         }
+        s.ReadTimeout = Timeout.Infinite;
         long up = 0, down = 0;
         var closed = new ManualResetEventSlim();
-        var ch = SshChannel.Open(client, "direct-tcpip", o => { o.Put(host); o.Put((uint)port); o.Put(from.Address.ToString()); o.Put((uint)from.Port); }, raw =>
+        void Wire(SshChannel raw)
         {
             raw.Data = d =>
             {
@@ -135,7 +136,11 @@ public partial class SshTunnel : NObj
             };
             raw.Eof = () => { try { c.Client.Shutdown(SocketShutdown.Send); } catch (Exception) { } };
             raw.Closed = () => { closed.Set(); c.Close(); };
-        }, out _, out var reason);
+        }
+        SshChannel ch;
+        string reason;
+        try { ch = SshChannel.Open(client, "direct-tcpip", o => { o.Put(host); o.Put((uint)port); o.Put(from.Address.ToString()); o.Put((uint)from.Port); }, Wire, out _, out reason); }
+        catch (Exception e) { (ch, reason) = (null, e.Message); }
         if (socks != 0) s.Write(socks == 4 ? [0, (byte)(ch != null ? 0x5A : 0x5B), 0, 0, 0, 0, 0, 0] : [5, (byte)(ch != null ? 0 : 5), 0, 1, 0, 0, 0, 0, 0, 0]);
         if (ch == null)
         {
