@@ -1,7 +1,9 @@
 // Stand-in for the native library cyviLin-9_5_0: Socket, a TCP connection (TLS or plain) or a
-// listening socket. Connects directly or through a SOCKS4/4a/5 proxy (the client side of SOCKS is
-// written by hand), listens and accepts (TLS with the Cert given to InitSslServer), sends and
-// receives bytes and text, and looks up host names.
+// listening socket. Connects directly, through a SOCKS4/4a/5 proxy (the client side of SOCKS is
+// written by hand), through an HTTP proxy (CONNECT) or through an SSH tunnel, listens and accepts
+// (TLS with the Cert given to InitSslServer), sends and receives bytes and text, and looks up host
+// names. A socket set (TakeSocket) holds further connections; the Selector... indexes pick the one
+// that the calls act on.
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -12,17 +14,35 @@ namespace Native.Classes;
 
 public partial class Socket : NObj
 {
+    /// <summary>One connection or listening socket and what has been read from it but not yet
+    /// handed out (left over after a receive-until). Clones share it; the last Close ends it.</summary>
+    sealed class Conn
+    {
+        public System.Net.Sockets.Socket Sock;
+        public System.IO.Stream Stream;
+        public readonly List<byte> Pending = new();
+        public bool Listening;
+        public string RemoteHost = "";
+        public int Users = 1;
+        public List<X509Certificate2> ClientCerts = new();
+        public (Renci.SshNet.SshClient client, Renci.SshNet.ForwardedPortLocal fwd) Forward;
+    }
+
+    Conn own = new();
+
+    /// <summary>The connection the calls act on: this object's own, or one of its socket set.</summary>
+    Conn C => Sel.own;
+
     /// <summary>The connected or listening .NET socket.</summary>
-    public System.Net.Sockets.Socket Sock;
+    public System.Net.Sockets.Socket Sock { get => C.Sock; set => C.Sock = value; }
 
     /// <summary>The data stream of a connection: a NetworkStream, or an SslStream over it.</summary>
-    public System.IO.Stream Stream;
+    public System.IO.Stream Stream { get => C.Stream; set => C.Stream = value; }
 
-    // Bytes already read from the stream but not yet handed out (left over after a receive-until).
-    readonly List<byte> pending = new();
+    List<byte> pending => C.Pending;
+    bool listening { get => C.Listening; set => C.Listening = value; }
+    string remoteHost { get => C.RemoteHost; set => C.RemoteHost = value; }
     X509Certificate2 serverCert;
-    string remoteHost = "";
-    bool listening;
 
     public int MaxReadIdleMs { get; set; }
     public int MaxSendIdleMs { get; set; }
@@ -34,17 +54,47 @@ public partial class Socket : NObj
     public string SocksUsername { get; set; } = "";
     public string SocksPassword { get; set; } = "";
     public bool RequireSslCertVerify { get; set; }
+    public string HttpProxyHostname { get; set; } = "";
+    public int HttpProxyPort { get; set; }
+    public string HttpProxyUsername { get; set; } = "";
+    public string HttpProxyPassword { get; set; } = "";
+    public string HttpProxyDomain { get; set; } = "";
+    /// <summary>"Basic" (the default) or "NTLM".</summary>
+    public string HttpProxyAuthMethod { get; set; } = "";
+    /// <summary>Connect goes to the HTTP proxy itself (no CONNECT): the caller sends requests in the proxy's absolute form.</summary>
+    public bool HttpProxyForHttp { get; set; }
+    /// <summary>SendCount and ReceiveCount use big-endian counts (else little-endian).</summary>
+    public bool BigEndian { get; set; } = true;
+    public bool KeepAlive { get; set; } = true;
+    public bool TcpNoDelay { get; set; }
+    public bool SoReuseAddr { get; set; }
+    /// <summary>BindAndListen binds ::1 instead of 127.0.0.1.</summary>
+    public bool ListenIpv6 { get; set; }
+    /// <summary>The most bytes taken from the connection by one read (0: 64 KB).</summary>
+    public int ReceivePacketSize { get; set; }
+    /// <summary>Sends go out in writes of at most this many bytes (0: one write).</summary>
+    public int SendPacketSize { get; set; }
 
-    /// <summary>0 success, 1 empty host name, 2 DNS lookup failed, 3 DNS timed out, 6 connect timed
-    /// out, 7 connection refused or rejected (also by the SOCKS proxy), 103 TLS handshake failed.</summary>
+    /// <summary>0 success, 1 empty host name, 2 DNS lookup failed, 3 DNS timed out, 4 aborted, 6 connect timed
+    /// out, 7 connection refused or rejected (also by the SOCKS, HTTP or SSH tunnel), 103 TLS handshake failed.</summary>
     public int ConnectFailReason { get; private set; }
 
-    /// <summary>The value read by ReceiveInt32.</summary>
+    /// <summary>0 success, 1 aborted, 2 timed out, 3 not connected, 4 socket or TLS error, 5 closed by the peer.</summary>
+    public int ReceiveFailReason { get; private set; }
+    /// <summary>As ReceiveFailReason, for sends.</summary>
+    public int SendFailReason { get; private set; }
+    /// <summary>0 success, 1 aborted, 2 timed out, 3 not listening, 4 socket error, 103 TLS handshake failed.</summary>
+    public int AcceptFailReason { get; private set; }
+
+    /// <summary>The value read by ReceiveInt32, ReceiveInt16 and ReceiveByte.</summary>
     public int ReceivedInt { get; set; }
+    /// <summary>The count read by ReceiveCount.</summary>
+    public int ReceivedCount { get; set; }
 
     public bool IsConnected => Sock != null && !listening && Sock.Connected;
     public bool Ssl => Stream is SslStream;
     public string TlsVersion => Stream is SslStream s ? s.SslProtocol.ToString() : "";
+    public string TlsCipherSuite => Stream is SslStream s ? s.NegotiatedCipherSuite.ToString() : "";
     public int ListenPort => listening ? ((IPEndPoint)Sock.LocalEndPoint).Port : 0;
     public int LocalPort => (Sock?.LocalEndPoint as IPEndPoint)?.Port ?? 0;
     public string LocalIpAddress => (Sock?.LocalEndPoint as IPEndPoint)?.Address.ToString() ?? "";
@@ -55,50 +105,96 @@ public partial class Socket : NObj
 
     static int Wait(int ms) => ms > 0 ? ms : Timeout.Infinite;
 
+    // The old-style Async... calls run their work with this token; their ...Abort cancels it.
+    [ThreadStatic] static CancellationToken abortToken;
+    static bool Aborted => abortToken.IsCancellationRequested;
+
+    // While Connect talks to a proxy, its reads end with the connect's time limit.
+    CancellationToken handshake;
+
+    /// <summary>Cancels after ms (0: never), when the running Async... call is aborted or when the connect's time is up.</summary>
+    CancellationTokenSource Limit(int ms)
+    {
+        var cts = CancellationTokenSource.CreateLinkedTokenSource(abortToken, handshake);
+        if (ms > 0) cts.CancelAfter(ms);
+        return cts;
+    }
+
+    /// <summary>Takes s as the current connection, with the socket options set here.</summary>
+    void Attach(System.Net.Sockets.Socket s)
+    {
+        s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, KeepAlive);
+        s.NoDelay = TcpNoDelay;
+        Sock = s;
+        Stream = new NetworkStream(s, false);
+    }
+
+    bool ConnFail(int reason, string why)
+    {
+        Drop();
+        ConnectFailReason = reason;
+        return Fail(why);
+    }
+
     public bool Connect(string hostname, int port, bool ssl, int maxWaitMs)
     {
-        Close(0);
+        Drop();
         ConnectFailReason = 0;
         if (string.IsNullOrEmpty(hostname)) { ConnectFailReason = 1; return Fail("the host name is empty"); }
-        bool socks = SocksHostname != "" && SocksVersion is 4 or 5;
-        string host = socks ? SocksHostname : hostname;
-        int p = socks ? SocksPort : port;
-        using var cts = new CancellationTokenSource(Wait(maxWaitMs));
-        IPAddress[] addrs;
-        try { addrs = Resolve(host, cts.Token); }
-        catch (OperationCanceledException) { ConnectFailReason = 3; return Fail("DNS lookup of " + host + " timed out"); }
-        catch (SocketException e) { ConnectFailReason = 2; return Fail("DNS lookup of " + host + " failed: " + e.Message); }
-        var s = new System.Net.Sockets.Socket(addrs[0].AddressFamily, SocketType.Stream, ProtocolType.Tcp);
-        try { s.ConnectAsync(addrs[0], p, cts.Token).AsTask().GetAwaiter().GetResult(); }
-        catch (Exception e)
+        using var cts = Limit(maxWaitMs);
+        if (tunnel != null)
         {
-            s.Dispose();
-            ConnectFailReason = e is OperationCanceledException ? 6 : 7;
-            return Fail("connect to " + host + ":" + p + (e is OperationCanceledException ? " timed out" : " failed: " + e.Message));
+            var tcp = SshLogin.Forward(tunnel, hostname, port, out var fwd);
+            if (tcp == null) return ConnFail(7, "the SSH server refused the channel to " + hostname + ":" + port);
+            Attach(tcp.Client);
+            C.Forward = (tunnel, fwd);
         }
-        Sock = s;
-        Stream = new NetworkStream(s, true);
-        remoteHost = hostname;
-        try
+        else
         {
-            if (socks)
+            bool socks = SocksHostname != "" && SocksVersion is 4 or 5, http = !socks && HttpProxyHostname != "";
+            string host = socks ? SocksHostname : http ? HttpProxyHostname : hostname;
+            int p = socks ? SocksPort : http ? HttpProxyPort : port;
+            IPAddress[] addrs;
+            try { addrs = Resolve(host, cts.Token); }
+            catch (OperationCanceledException) { return ConnFail(Aborted ? 4 : 3, "DNS lookup of " + host + (Aborted ? " was aborted" : " timed out")); }
+            catch (SocketException e) { return ConnFail(2, "DNS lookup of " + host + " failed: " + e.Message); }
+            var s = new System.Net.Sockets.Socket(addrs[0].AddressFamily, SocketType.Stream, ProtocolType.Tcp);
+            try { s.ConnectAsync(addrs[0], p, cts.Token).AsTask().GetAwaiter().GetResult(); }
+            catch (Exception e)
             {
-                Stream.ReadTimeout = Wait(maxWaitMs);
-                string why = SocksVersion == 4 ? Socks4(hostname, port) : Socks5(hostname, port);
-                if (why != null) { Close(0); ConnectFailReason = 7; return Fail("SOCKS" + SocksVersion + " proxy: " + why); }
+                s.Dispose();
+                return e is OperationCanceledException ? ConnFail(Aborted ? 4 : 6, "connect to " + host + ":" + p + (Aborted ? " was aborted" : " timed out"))
+                    : ConnFail(7, "connect to " + host + ":" + p + " failed: " + e.Message);
             }
-            if (ssl && !StartTls(maxWaitMs)) { Close(0); ConnectFailReason = 103; return false; }
+            Attach(s);
+            string via = socks ? "SOCKS" + SocksVersion + " proxy: " : "HTTP proxy: ";
+            try
+            {
+                handshake = cts.Token;
+                string why = socks ? (SocksVersion == 4 ? Socks4(hostname, port) : Socks5(hostname, port))
+                    : http && !HttpProxyForHttp ? HttpConnect(hostname, port) : null;
+                if (why != null) return ConnFail(7, via + why);
+            }
+            catch (Exception e) { return ConnFail(7, via + e.Message); }
+            finally { handshake = default; }
         }
-        catch (Exception e) { Close(0); ConnectFailReason = 7; return Fail("SOCKS" + SocksVersion + " proxy: " + e.Message); }
+        remoteHost = hostname;
+        if (ssl && !StartTls(maxWaitMs)) { ConnectFailReason = 103; return false; }
         return true;
     }
+
+    static readonly System.Collections.Concurrent.ConcurrentDictionary<string, IPAddress[]> dnsCache = new(StringComparer.OrdinalIgnoreCase);
+
+    /// <summary>Forgets the addresses of the host names looked up so far.</summary>
+    public void DnsCacheClear() => dnsCache.Clear();
 
     static IPAddress[] Resolve(string host, CancellationToken ct)
     {
         if (IPAddress.TryParse(host, out var ip)) return new[] { ip };
+        if (dnsCache.TryGetValue(host, out var known)) return known;
         var all = Dns.GetHostAddressesAsync(host, ct).GetAwaiter().GetResult();
         if (all.Length == 0) throw new SocketException((int)SocketError.HostNotFound);
-        return all.OrderBy(a => a.AddressFamily == AddressFamily.InterNetwork ? 0 : 1).ToArray();
+        return dnsCache[host] = all.OrderBy(a => a.AddressFamily == AddressFamily.InterNetwork ? 0 : 1).ToArray();
     }
 
     // SOCKS4, or SOCKS4a when the host is a name: returns null when the proxy grants the request.
@@ -152,13 +248,14 @@ public partial class Socket : NObj
 
     bool StartTls(int maxWaitMs)
     {
-        var ssl = new SslStream(Stream, false, (_, cert, chain, errors) => !RequireSslCertVerify || TrustedRoots.ValidateServer(cert, chain, errors));
+        var ssl = new SslStream(Stream, false, (_, cert, chain, errors) => !RequireSslCertVerify || TrustedRoots.ValidateServer(cert, chain, errors),
+            (_, _, _, _, _) => clientCert);
         try
         {
-            using var cts = new CancellationTokenSource(Wait(maxWaitMs));
+            using var cts = Limit(maxWaitMs);
             ssl.AuthenticateAsClientAsync(new SslClientAuthenticationOptions { TargetHost = remoteHost }, cts.Token).GetAwaiter().GetResult();
         }
-        catch (Exception e) { ssl.Dispose(); Stream = null; return Fail("TLS handshake failed: " + e.Message); }
+        catch (Exception e) { ssl.Dispose(); Drop(); return Fail("TLS handshake failed: " + e.Message); }
         Stream = ssl;
         return true;
     }
@@ -169,9 +266,7 @@ public partial class Socket : NObj
         if (Stream == null) return Fail("not connected");
         if (Stream is SslStream) return Fail("the connection already uses TLS");
         pending.Clear();
-        if (StartTls(MaxReadIdleMs)) return true;
-        Close(0);
-        return false;
+        return StartTls(MaxReadIdleMs);
     }
 
     /// <summary>Accepted connections will do TLS as the server with this certificate and its key.</summary>
@@ -183,75 +278,159 @@ public partial class Socket : NObj
         return true;
     }
 
-    /// <summary>Listens on ClientIpAddress when set, else on 127.0.0.1; port 0 takes a free port (see ListenPort).</summary>
-    public bool BindAndListen(int port, int backLog)
+    /// <summary>Listens on ::1 when ListenIpv6 is set, else on ClientIpAddress when set, else on
+    /// 127.0.0.1; port 0 takes a free port (see ListenPort).</summary>
+    public bool BindAndListen(int port, int backLog) => Listen(port, backLog) is not { } why || Fail(why);
+
+    /// <summary>Listens on the first free port of the range; the port, or -1 when none was free.</summary>
+    public int BindAndListenPortRange(int beginPort, int endPort, int backLog)
     {
-        Close(0);
-        var ip = ClientIpAddress != "" ? IPAddress.Parse(ClientIpAddress) : IPAddress.Loopback;
+        for (int p = beginPort; p <= endPort; p++)
+            if (Listen(p, backLog) == null) return p;
+        Fail("no port from " + beginPort + " to " + endPort + " was free to listen on");
+        return -1;
+    }
+
+    // Null when listening, else why not.
+    string Listen(int port, int backLog)
+    {
+        Drop();
+        var ip = ListenIpv6 ? IPAddress.IPv6Loopback : ClientIpAddress != "" ? IPAddress.Parse(ClientIpAddress) : IPAddress.Loopback;
         var s = new System.Net.Sockets.Socket(ip.AddressFamily, SocketType.Stream, ProtocolType.Tcp);
         try
         {
+            if (SoReuseAddr) s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             s.Bind(new IPEndPoint(ip, port));
             s.Listen(backLog > 0 ? backLog : 5);
         }
-        catch (SocketException e) { s.Dispose(); return Fail("cannot listen on " + ip + ":" + port + ": " + e.Message); }
+        catch (SocketException e) { s.Dispose(); return "cannot listen on " + ip + ":" + port + ": " + e.Message; }
         Sock = s;
         listening = true;
-        return true;
+        return null;
+    }
+
+    Socket AcceptFail(int reason, string why)
+    {
+        AcceptFailReason = reason;
+        return Fail<Socket>(why);
     }
 
     public Socket AcceptNextConnection(int maxWaitMs)
     {
-        if (!listening) return Fail<Socket>("BindAndListen was not called");
-        using var cts = new CancellationTokenSource(Wait(maxWaitMs));
+        AcceptFailReason = 0;
+        if (!listening) return AcceptFail(3, "BindAndListen was not called");
+        using var cts = Limit(maxWaitMs);
         System.Net.Sockets.Socket c;
         try { c = Sock.AcceptAsync(cts.Token).AsTask().GetAwaiter().GetResult(); }
-        catch (OperationCanceledException) { return Fail<Socket>("no connection arrived within " + maxWaitMs + " ms"); }
-        var r = new Socket { ClassName = ClassName, Sock = c, Stream = new NetworkStream(c, true), MaxReadIdleMs = MaxReadIdleMs, MaxSendIdleMs = MaxSendIdleMs, StringCharset = StringCharset };
+        catch (OperationCanceledException) { return Aborted ? AcceptFail(1, "the accept was aborted") : AcceptFail(2, "no connection arrived within " + maxWaitMs + " ms"); }
+        catch (SocketException e) { return AcceptFail(4, "accept failed: " + e.Message); }
+        var r = Like();
+        r.Attach(c);
         if (serverCert == null) return r;
-        var ssl = new SslStream(r.Stream, false);
-        try { ssl.AuthenticateAsServerAsync(new SslServerAuthenticationOptions { ServerCertificate = serverCert }, cts.Token).GetAwaiter().GetResult(); }
-        catch (Exception e) { ssl.Dispose(); c.Dispose(); return Fail<Socket>("TLS handshake with the client failed: " + e.Message); }
+        r.serverCert = serverCert;
+        var ssl = new SslStream(r.Stream, false, (_, cert, chain, _) => r.ClientCertOk(cert, chain));
+        try
+        {
+            var opts = new SslServerAuthenticationOptions { ServerCertificate = serverCert, ClientCertificateRequired = true };
+            ssl.AuthenticateAsServerAsync(opts, cts.Token).GetAwaiter().GetResult();
+        }
+        catch (Exception e) { ssl.Dispose(); r.Close(0); return AcceptFail(103, "TLS handshake with the client failed: " + e.Message); }
         r.Stream = ssl;
         return r;
     }
 
+    /// <summary>A new Socket with the settings of this one and no connection.</summary>
+    Socket Like() => new()
+    {
+        ClassName = ClassName, MaxReadIdleMs = MaxReadIdleMs, MaxSendIdleMs = MaxSendIdleMs, StringCharset = StringCharset, BigEndian = BigEndian,
+        KeepAlive = KeepAlive, TcpNoDelay = TcpNoDelay, ReceivePacketSize = ReceivePacketSize, SendPacketSize = SendPacketSize,
+        acceptableCaDns = acceptableCaDns, clientCert = clientCert,
+    };
+
     public string DnsLookup(string hostname, int maxWaitMs)
     {
-        using var cts = new CancellationTokenSource(Wait(maxWaitMs));
+        using var cts = Limit(maxWaitMs);
         try { return Resolve(hostname, cts.Token)[0].ToString(); }
-        catch (OperationCanceledException) { return Fail<string>("DNS lookup of " + hostname + " timed out"); }
+        catch (OperationCanceledException) { return Fail<string>("DNS lookup of " + hostname + (Aborted ? " was aborted" : " timed out")); }
         catch (SocketException e) { return Fail<string>("DNS lookup of " + hostname + " failed: " + e.Message); }
     }
 
+    /// <summary>Closes the connection the calls act on; on the set's owner, also every socket of the set.</summary>
     public bool Close(int maxWaitMs)
     {
-        Stream?.Dispose();
-        Sock?.Dispose();
-        Stream = null;
-        Sock = null;
-        listening = false;
-        pending.Clear();
+        if (Sel == this)
+        {
+            foreach (var s in set) s.Close(0);
+            set.Clear();
+            readReady.Clear();
+            writeReady.Clear();
+        }
+        Drop();
         return true;
     }
 
-    public override void Released() => Close(0);
+    /// <summary>Lets go of the current connection; the last of its clones to let go closes it.</summary>
+    void Drop()
+    {
+        var sel = Sel;
+        var c = sel.own;
+        sel.own = new Conn();
+        if (Interlocked.Decrement(ref c.Users) > 0) return;
+        c.Stream?.Dispose();
+        c.Sock?.Dispose();
+        try { SshLogin.Unforward(c.Forward.client, c.Forward.fwd); } catch (Exception) { }
+    }
 
-    // Sending.
+    public override void Released()
+    {
+        foreach (var op in new[] { connectOp, acceptOp, dnsOp, receiveOp, sendOp }) op.Abort?.Cancel();
+        SelectorIndex = SelectorReadIndex = SelectorWriteIndex = -1;
+        Close(0);
+        SshCloseTunnel();
+    }
+
+    bool SendFail(int reason, string why)
+    {
+        SendFailReason = reason;
+        return Fail(why);
+    }
+
+    // Sending: each write of at most SendPacketSize bytes waits at most MaxSendIdleMs (0 = no limit).
     bool Send(byte[] data)
     {
-        if (Stream == null) return Fail("not connected");
-        Stream.WriteTimeout = Wait(MaxSendIdleMs);
-        Stream.Write(data);
-        Stream.Flush();
+        if (Stream == null) return SendFail(3, "not connected");
+        int chunk = SendPacketSize > 0 ? SendPacketSize : Math.Max(1, data.Length);
+        using var cts = Limit(0);
+        try
+        {
+            for (int i = 0; i < data.Length; i += chunk)
+            {
+                if (AbortCheck()) return SendFail(1, "the send was aborted");
+                cts.CancelAfter(Wait(MaxSendIdleMs));
+                Stream.WriteAsync(data.AsMemory(i, Math.Min(chunk, data.Length - i)), cts.Token).AsTask().GetAwaiter().GetResult();
+            }
+            Stream.Flush();
+        }
+        catch (OperationCanceledException) { return Aborted ? SendFail(1, "the send was aborted") : SendFail(2, "the send timed out after " + MaxSendIdleMs + " ms"); }
+        catch (IOException e) { return SendFail(Refused(e) ? 5 : 4, "send failed: " + e.Message); }
+        SendFailReason = 0;
+        Log("Sent", data);
         return true;
+    }
+
+    // The peer reset or closed the connection.
+    static bool Refused(Exception e)
+    {
+        for (var x = e; x != null; x = x.InnerException)
+            if (x is SocketException { SocketErrorCode: SocketError.ConnectionReset or SocketError.Shutdown or SocketError.ConnectionAborted }) return true;
+        return false;
     }
 
     public bool SendString(string stringToSend) => Send(Enc.GetBytes(stringToSend ?? ""));
     public bool SendBytes(byte[] data) => Send(data ?? Array.Empty<byte>());
 
-    /// <summary>A 4-byte big-endian count.</summary>
-    public bool SendCount(int byteCount) => Send(new[] { (byte)(byteCount >> 24), (byte)(byteCount >> 16), (byte)(byteCount >> 8), (byte)byteCount });
+    /// <summary>A 4-byte count, big-endian unless BigEndian is false.</summary>
+    public bool SendCount(int byteCount) => SendInt32(byteCount, BigEndian);
 
     public bool SendInt32(int value, bool bigEndian)
     {
@@ -260,24 +439,29 @@ public partial class Socket : NObj
         return Send(b);
     }
 
-    // Receiving: every read waits at most MaxReadIdleMs (0 = no limit) for data.
+    bool RecvFail(int reason, string why)
+    {
+        ReceiveFailReason = reason;
+        return Fail(why);
+    }
+
+    // Receiving: every read takes at most ReceivePacketSize bytes and waits at most MaxReadIdleMs (0 = no limit) for data.
     bool Fill()
     {
-        if (Stream == null) return Fail("not connected");
-        if (AbortCheck()) return Fail("the receive was aborted");
-        var buf = new byte[65536];
+        if (Stream == null) return RecvFail(3, "not connected");
+        if (AbortCheck()) return RecvFail(1, "the receive was aborted");
+        var buf = new byte[ReceivePacketSize > 0 ? ReceivePacketSize : 65536];
         int n;
-        Stream.ReadTimeout = Wait(MaxReadIdleMs);
-        try { n = Stream.Read(buf, 0, buf.Length); }
-        catch (IOException e)
+        using var cts = Limit(MaxReadIdleMs);
+        try { n = Stream.ReadAsync(buf, cts.Token).AsTask().GetAwaiter().GetResult(); }
+        catch (OperationCanceledException)
         {
-            for (Exception x = e; x != null; x = x.InnerException)
-                if (x is SocketException { SocketErrorCode: SocketError.TimedOut })
-                    return Fail("no data arrived within " + MaxReadIdleMs + " ms (read timed out)");
-            return Fail("receive failed: " + e.Message);
+            return Aborted ? RecvFail(1, "the receive was aborted") : RecvFail(2, "no data arrived within " + MaxReadIdleMs + " ms (read timed out)");
         }
-        if (n == 0) return Fail("the peer closed the connection");
+        catch (IOException e) { return RecvFail(Refused(e) ? 5 : 4, "receive failed: " + e.Message); }
+        if (n == 0) return RecvFail(5, "the peer closed the connection");
         pending.AddRange(buf.AsSpan(0, n).ToArray());
+        Log("Received", buf.AsSpan(0, n).ToArray());
         return true;
     }
 
@@ -285,17 +469,34 @@ public partial class Socket : NObj
     {
         var r = pending.GetRange(0, n).ToArray();
         pending.RemoveRange(0, n);
+        ReceiveFailReason = 0;
         return r;
     }
 
-    byte[] ReadExact(int n)
+    /// <summary>Exactly n bytes; null when the connection failed first.</summary>
+    byte[] ReadN(int n)
     {
         while (pending.Count < n)
-            if (!Fill()) throw new IOException(LastErrorText);
+            if (!Fill()) return null;
         return Take(n);
     }
 
+    byte[] ReadExact(int n) => ReadN(n) ?? throw new IOException(LastErrorText);
+
     byte[] ReceiveSome() => pending.Count > 0 || Fill() ? Take(pending.Count) : null;
+
+    /// <summary>The bytes up to and including the first occurrence of m.</summary>
+    byte[] Until(byte[] m)
+    {
+        int from = 0;
+        while (true)
+        {
+            int i = pending.ToArray().AsSpan(from).IndexOf(m);
+            if (i >= 0) return Take(from + i + m.Length);
+            from = Math.Max(0, pending.Count - m.Length + 1);
+            if (!Fill()) return null;
+        }
+    }
 
     public bool ReceiveBytes(ByteData outBytes)
     {
@@ -307,9 +508,9 @@ public partial class Socket : NObj
 
     public bool ReceiveBytesN(uint numBytes, ByteData outBytes)
     {
-        while (pending.Count < numBytes)
-            if (!Fill()) return false;
-        outBytes.Data = Take((int)numBytes);
+        var b = ReadN((int)numBytes);
+        if (b == null) return false;
+        outBytes.Data = b;
         return true;
     }
 
@@ -323,33 +524,22 @@ public partial class Socket : NObj
     public string ReceiveUntilMatch(string matchStr)
     {
         if (string.IsNullOrEmpty(matchStr)) return Fail<string>("the match string is empty");
-        var m = Enc.GetBytes(matchStr);
-        int from = 0;
-        while (true)
-        {
-            int i = pending.ToArray().AsSpan(from).IndexOf(m);
-            if (i >= 0) return Enc.GetString(Take(from + i + m.Length));
-            from = Math.Max(0, pending.Count - m.Length + 1);
-            if (!Fill()) return null;
-        }
+        return Until(Enc.GetBytes(matchStr)) is { } b ? Enc.GetString(b) : null;
     }
 
     public string ReceiveToCRLF() => ReceiveUntilMatch("\r\n");
 
-    /// <summary>A 4-byte big-endian count, as SendCount sends it; -1 on failure.</summary>
+    /// <summary>A 4-byte count as SendCount sends it (see BigEndian); -1 on failure.</summary>
     public int ReceiveCount()
     {
-        while (pending.Count < 4)
-            if (!Fill()) return -1;
-        var b = Take(4);
-        return b[0] << 24 | b[1] << 16 | b[2] << 8 | b[3];
+        if (!ReceiveInt32(BigEndian)) return -1;
+        return ReceivedCount = ReceivedInt;
     }
 
     public bool ReceiveInt32(bool bigEndian)
     {
-        while (pending.Count < 4)
-            if (!Fill()) return false;
-        var b = Take(4);
+        var b = ReadN(4);
+        if (b == null) return false;
         if (BitConverter.IsLittleEndian == bigEndian) Array.Reverse(b);
         ReceivedInt = BitConverter.ToInt32(b);
         return true;
