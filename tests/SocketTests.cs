@@ -12,7 +12,7 @@ namespace Security.Tests;
 public class SocketTests
 {
     // A wrapper listener on a free port of 127.0.0.1, a client connected to it, and the accepted side.
-    static (Chilkat.Socket listener, Chilkat.Socket client, Chilkat.Socket accepted) Pair()
+    internal static (Chilkat.Socket listener, Chilkat.Socket client, Chilkat.Socket accepted) Pair()
     {
         var listener = new Chilkat.Socket();
         Assert.True(listener.BindAndListen(0, 5), listener.LastErrorText);
@@ -88,7 +88,7 @@ public class SocketTests
         accepted.Close(0);
     }
 
-    static X509Certificate2 SelfSigned()
+    internal static X509Certificate2 SelfSigned()
     {
         using var key = RSA.Create(2048);
         var req = new CertificateRequest("CN=localhost", key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
@@ -165,7 +165,7 @@ public class SocketTests
         server.Stop();
     }
 
-    static string ReadLine(System.IO.Stream s)
+    internal static string ReadLine(System.IO.Stream s)
     {
         var sb = new System.Text.StringBuilder();
         int b;

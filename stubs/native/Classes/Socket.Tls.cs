@@ -1,6 +1,6 @@
 // Stand-in for the native library cyviLin-9_5_0: Socket's TLS details through SslStream: the
-// server's certificate, client certificates both ways (presented when connecting; asked for, kept
-// and checked against the acceptable CA names when accepting), the return to plain text and the
+// server's certificate, client certificates both ways (presented when connecting; asked for when
+// accepting with acceptable CA names, checked against them and kept), the return to plain text and the
 // server's renegotiation for a client certificate.
 using System.Net.Security;
 using System.Net.Sockets;

@@ -331,7 +331,9 @@ public partial class Socket : NObj
         var ssl = new SslStream(r.Stream, false, (_, cert, chain, _) => r.ClientCertOk(cert, chain));
         try
         {
-            var opts = new SslServerAuthenticationOptions { ServerCertificate = serverCert, ClientCertificateRequired = true };
+            // A client certificate is asked for when CA names demand one; else TlsRenegotiate may ask later
+            // (a client that was asked in the handshake is not asked again by SslStream).
+            var opts = new SslServerAuthenticationOptions { ServerCertificate = serverCert, ClientCertificateRequired = acceptableCaDns.Count > 0 };
             ssl.AuthenticateAsServerAsync(opts, cts.Token).GetAwaiter().GetResult();
         }
         catch (Exception e) { ssl.Dispose(); r.Close(0); return AcceptFail(103, "TLS handshake with the client failed: " + e.Message); }
