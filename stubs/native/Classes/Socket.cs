@@ -462,8 +462,9 @@ public partial class Socket : NObj
         }
         catch (IOException e) { return RecvFail(Refused(e) ? 5 : 4, "receive failed: " + e.Message); }
         if (n == 0) return RecvFail(5, "the peer closed the connection");
-        pending.AddRange(buf.AsSpan(0, n).ToArray());
-        Log("Received", buf.AsSpan(0, n).ToArray());
+        var got = buf[..n];
+        pending.AddRange(got);
+        Log("Received", got);
         return true;
     }
 
