@@ -30,7 +30,6 @@ public partial class CkStream : NObj
     public int WriteTimeoutMs { get; set; } = 30000;
     public string StringCharset { get; set; } = "utf-8";
     public bool StringBom { get; set; }
-    public bool AbortCurrent { get; set; }
     public long Length { get; set; } = -1;
     public int Length32 { get => (int)Math.Min(Length, int.MaxValue); set => Length = value; }
     public long NumReceived { get; private set; }

@@ -1,7 +1,7 @@
 // Stand-in for the native library cyviLin-9_5_0: Task, made by every ...Async call. Run starts the
 // captured call on a background thread; the result, status and error text are read back here, and
-// TaskIdCompleted fires on the object that made the task when it ends. With KeepProgressLog set, the
-// ProgressInfo events of the work are also kept here as name/value pairs.
+// TaskIdCompleted fires on the object that made the task when it ends. The ProgressInfo events of the
+// work are kept here as name/value pairs; each run starts a new log unless KeepProgressLog is set.
 using System.Reflection;
 
 namespace Native.Classes;
@@ -21,7 +21,6 @@ public partial class Task : NObj
 
     public int TaskId { get; } = Interlocked.Increment(ref lastId);
     public string UserData { get; set; } = "";
-    public int HeartbeatMs { get; set; }
     public int PercentDoneValue;
     public string Status => status;
     public int StatusInt => StatusNumber(status);
@@ -48,7 +47,7 @@ public partial class Task : NObj
     /// <summary>Called by NObj.ProgressInfo on the task's own thread.</summary>
     internal void LogProgress(string name, string value)
     {
-        if (KeepProgressLog) lock (progress) progress.Add((name ?? "", value ?? ""));
+        lock (progress) progress.Add((name ?? "", value ?? ""));
     }
     (string name, string value)? Entry(int index)
     {
@@ -71,6 +70,7 @@ public partial class Task : NObj
 
     void Execute()
     {
+        if (!KeepProgressLog) ClearProgressLog();
         status = "running";
         Current = this;
         try

@@ -12,7 +12,6 @@ public partial class TaskChain : NObj
 
     public int NumTasks => tasks.Count;
     public bool StopOnFailedTask { get; set; }
-    public int HeartbeatMs { get; set; }
     public string Status => status;
     public int StatusInt => Task.StatusNumber(status);
     public bool Finished => status is "canceled" or "aborted" or "completed";

@@ -28,6 +28,18 @@ public partial class Zip : NObj
     public string DecryptPassword { get; set; } = "";
     /// <summary>Traditional PKWARE (ZipCrypto) password protection with EncryptPassword.</summary>
     public bool PasswordProtect { get; set; }
+    /// <summary>Entries added from now on are marked as text in the archive (the internal attributes' text bit).</summary>
+    public bool TextFlag { get; set; }
+    /// <summary>WriteZip writes the archive here first, then moves it to FileName.</summary>
+    public string TempDir { get; set; } = Path.GetTempPath();
+    /// <summary>The code page of entry names that an archive does not mark as UTF-8.</summary>
+    public int OemCodePage { get; set; } = 437;
+    /// <summary>A file that can't be read is left out of the archive instead of failing the write.</summary>
+    public bool IgnoreAccessDenied { get; set; }
+    public bool ClearReadOnlyAttr { get; set; }
+    public bool ClearArchiveAttribute { get; set; }
+    /// <summary>Whether the opened archive failed SharpZipLib's test (headers, and the data's CRCs when nothing is encrypted).</summary>
+    public bool HasZipFormatErrors { get; private set; }
     public int NumEntries => Entries.Count;
     public int FileCount => Entries.Count(e => !e.IsDirectory);
 
@@ -79,23 +91,25 @@ public partial class Zip : NObj
 
     bool Open(byte[] bytes)
     {
-        var list = Read(bytes, out var comment);
+        var list = Read(bytes, out var comment, true);
         CloseZip();
         Entries.AddRange(list);
         Comment = comment;
         return true;
     }
 
-    List<ZipEntry> Read(byte[] bytes, out string comment)
+    List<ZipEntry> Read(byte[] bytes, out string comment, bool test = false)
     {
         bytes = (bytes ?? Array.Empty<byte>()).ToArray();
         SZ.ZipFile zf;
-        try { zf = new SZ.ZipFile(new MemoryStream(bytes)); }
+        try { zf = new SZ.ZipFile(new MemoryStream(bytes), false, SZ.StringCodec.FromEncoding(Codec.Charset(OemCodePage.ToString()))); }
         catch (Exception e) { throw new InvalidDataException("not a valid zip archive: " + e.Message); }
         using (zf)
         {
             comment = zf.ZipFileComment ?? "";
-            return zf.Cast<SZ.ZipEntry>().Select(e => ZipEntry.Mapped(this, bytes, e)).ToList();
+            var list = zf.Cast<SZ.ZipEntry>().Select(e => ZipEntry.Mapped(this, bytes, e)).ToList();
+            if (test) HasZipFormatErrors = !zf.TestArchive(!list.Any(e => e.mapped.IsCrypted));
+            return list;
         }
     }
 
@@ -114,7 +128,7 @@ public partial class Zip : NObj
 
     ZipEntry Add(string name, byte[] data, int at = -1)
     {
-        var e = new ZipEntry { Owner = this, FileName = (name ?? "").Replace('\\', '/'), data = data, CompressionLevel = level };
+        var e = new ZipEntry { Owner = this, FileName = (name ?? "").Replace('\\', '/'), data = data, CompressionLevel = level, TextFlag = TextFlag };
         if (at < 0 || at > Entries.Count) Entries.Add(e); else Entries.Insert(at, e);
         return e;
     }
@@ -151,7 +165,10 @@ public partial class Zip : NObj
         long size = new FileInfo(path).Length;
         if (Fire("ToBeAdded", path, size, false)) return;
         string name = DiscardPaths ? Path.GetFileName(rel) : PathPrefix + rel;
-        Entries.Add(new ZipEntry { Owner = this, FileName = name, srcPath = Path.GetFullPath(path), CompressionLevel = level });
+        var attrs = File.GetAttributes(path);
+        var clear = (ClearReadOnlyAttr ? FileAttributes.ReadOnly : 0) | (ClearArchiveAttribute ? FileAttributes.Archive : 0);
+        if ((attrs & clear) != 0) File.SetAttributes(path, attrs & ~clear);
+        Entries.Add(new ZipEntry { Owner = this, FileName = name, srcPath = Path.GetFullPath(path), CompressionLevel = level, TextFlag = TextFlag });
         Entries[^1].SetDt(new DateTime { Utc = File.GetLastWriteTimeUtc(path) });
         Abort(Fire("FileAdded", path, size, false));
     }
@@ -220,6 +237,7 @@ public partial class Zip : NObj
         if (Encryption == 4 && EncryptKeyLength is not (128 or 256)) throw new NotSupportedException("EncryptKeyLength must be 128 or 256");
         Fire("WriteZipBegin");
         var ms = new MemoryStream();
+        var text = new List<bool>();
         using (var zos = new SZ.ZipOutputStream(ms) { IsStreamOwner = false })
         {
             if (encrypt) zos.Password = EncryptPassword;
@@ -227,14 +245,19 @@ public partial class Zip : NObj
             int i = 0;
             foreach (var e in Entries)
             {
-                var content = e.IsDirectory ? Array.Empty<byte>() : e.Content();
+                byte[] content;
+                try { content = e.IsDirectory ? Array.Empty<byte>() : e.Content(); }
+                catch (UnauthorizedAccessException) when (IgnoreAccessDenied && e.srcPath != null) { continue; }
                 if (Fire("ToBeZipped", e.FileName, (long)content.Length, false)) continue;
+                int method = e.IsDirectory || IsNoCompressExtension(Path.GetExtension(e.FileName)) ? 0 : e.CompressionMethod;
+                if (method is not (0 or 8)) throw new NotSupportedException("compression method " + method + " is not available; use 0 (stored) or 8 (deflate)");
                 var ze = new SZ.ZipEntry(e.FileName)
                 {
                     DateTime = e.Dt.ToLocalTime(), Size = content.Length, IsUnicodeText = true,
                     Comment = e.Comment.Length > 0 ? e.Comment : null,
-                    CompressionMethod = e.CompressionLevel == 0 || e.IsDirectory ? SZ.CompressionMethod.Stored : SZ.CompressionMethod.Deflated,
+                    CompressionMethod = method == 0 ? SZ.CompressionMethod.Stored : SZ.CompressionMethod.Deflated,
                 };
+                text.Add(e.TextFlag);
                 if (encrypt && !e.IsDirectory) ze.AESKeySize = Encryption == 4 ? EncryptKeyLength : 0;
                 zos.SetLevel(Math.Clamp(e.CompressionLevel, 0, 9));
                 zos.PutNextEntry(ze);
@@ -246,7 +269,7 @@ public partial class Zip : NObj
             }
         }
         Fire("WriteZipEnd");
-        return ms.ToArray();
+        return MarkText(ms.ToArray(), text);
     }
 
     public bool WriteZip()
@@ -255,7 +278,9 @@ public partial class Zip : NObj
         var bytes = Build();
         var dir = Path.GetDirectoryName(Path.GetFullPath(FileName));
         Directory.CreateDirectory(dir!);
-        File.WriteAllBytes(FileName, bytes);
+        string tmp = Path.Combine(TempDir, "zip-" + Path.GetRandomFileName());
+        File.WriteAllBytes(tmp, bytes);
+        File.Move(tmp, FileName, true);
         return true;
     }
 
@@ -293,9 +318,7 @@ public partial class Zip : NObj
     /// <summary>Writes one entry under dir (with its path, or into dir itself), refusing paths that climb out.</summary>
     internal bool ExtractEntry(ZipEntry e, string dir, bool withPath)
     {
-        string name = e.FileName.TrimStart('/');
-        if (name.Split('/').Contains("..")) throw new InvalidDataException("entry path climbs out of the directory: " + e.FileName);
-        string path = Path.Combine(dir, withPath ? name : Path.GetFileName(name.TrimEnd('/')));
+        string path = OutPath(e, dir, withPath);
         if (e.IsDirectory) { if (withPath) Directory.CreateDirectory(path); return true; }
         if (File.Exists(path) && !OverwriteExisting) return true;
         long size = e.UncompressedLength64, comp = e.CompressedLength64;
@@ -308,13 +331,27 @@ public partial class Zip : NObj
         return true;
     }
 
-    int UnzipWhere(string dir, string pattern, bool withPath)
+    static string OutPath(ZipEntry e, string dir, bool withPath)
+    {
+        string name = e.FileName.TrimStart('/');
+        if (name.Split('/').Contains("..")) throw new InvalidDataException("entry path climbs out of the directory: " + e.FileName);
+        return Path.Combine(dir, withPath ? name : Path.GetFileName(name.TrimEnd('/')));
+    }
+
+    /// <summary>Whether the entry is newer than its file under dir (or that file is missing).</summary>
+    static bool Newer(ZipEntry e, string dir)
+    {
+        string p = OutPath(e, dir, true);
+        return e.IsDirectory ? !Directory.Exists(p) : !File.Exists(p) || e.Dt > File.GetLastWriteTimeUtc(p);
+    }
+
+    int UnzipWhere(string dir, string pattern, bool withPath, bool newerOnly = false)
     {
         Fire("UnzipBegin");
         try
         {
             Directory.CreateDirectory(dir);
-            var list = Entries.Where(e => pattern == null || Matches(e.FileName, pattern)).ToList();
+            var list = Entries.Where(e => (pattern == null || Matches(e.FileName, pattern)) && (!newerOnly || Newer(e, dir))).ToList();
             int n = 0;
             foreach (var e in list)
             {
@@ -330,6 +367,9 @@ public partial class Zip : NObj
     /// <summary>Extracts every entry under dirPath; returns how many entries were unzipped (a failure throws: 0, LastMethodSuccess false).</summary>
     public int Unzip(string dirPath) => UnzipWhere(dirPath, null, true);
     public int UnzipInto(string dirPath) => UnzipWhere(dirPath, null, false);
+    /// <summary>Extracts only the entries newer than their files under dirPath (or missing there); returns how many.</summary>
+    public int UnzipNewer(string dirPath) => UnzipWhere(dirPath, null, true, true);
+    public bool ExtractNewer(string dirPath) => UnzipNewer(dirPath) >= 0;
     public int UnzipMatching(string dirPath, string pattern, bool verbose) => UnzipWhere(dirPath, pattern, true);
     public int UnzipMatchingInto(string dirPath, string pattern, bool verbose) => UnzipWhere(dirPath, pattern, false);
     public bool Extract(string dirPath) => Unzip(dirPath) >= 0;

@@ -24,6 +24,11 @@ public partial class ZipEntry : NObj
     public string Comment { get; set; } = "";
     public int CompressionLevel { get; set; } = 6;
     public bool TextFlag { get; set; }
+    int? method;
+    /// <summary>0 stored, 8 deflate: as set, else as the opened archive holds it, else stored for level 0 and deflate otherwise.</summary>
+    public int CompressionMethod { get => method ?? (mapped != null ? (int)mapped.CompressionMethod : CompressionLevel == 0 ? 0 : 8); set => method = value; }
+    /// <summary>The name's bytes in hex: UTF-8, or the Zip's OemCodePage for a name an opened archive does not mark as UTF-8.</summary>
+    public string FileNameHex => Convert.ToHexString((mapped != null && !mapped.IsUnicodeText ? Codec.Charset(Owner.OemCodePage.ToString()) : Encoding.UTF8).GetBytes(FileName));
     public bool IsDirectory => FileName.EndsWith('/');
     /// <summary>0 mapped from an opened archive, 1 a file on disk, 2 data in memory, 4 a new directory.</summary>
     public int EntryType => IsDirectory && mapped == null ? 4 : data != null ? 2 : srcPath != null ? 1 : 0;
@@ -71,6 +76,19 @@ public partial class ZipEntry : NObj
     }
 
     public bool Inflate(ByteData outData) { outData.Data = Content(); return true; }
+
+    /// <summary>The entry's data as the archive holds it: deflated at CompressionLevel (as Zip.AppendCompressed takes it), or as is when stored.</summary>
+    byte[] Compressed()
+    {
+        if (CompressionMethod == 0) return Content();
+        var ms = new MemoryStream();
+        using (var d = new ICSharpCode.SharpZipLib.Zip.Compression.Streams.DeflaterOutputStream(ms, new ICSharpCode.SharpZipLib.Zip.Compression.Deflater(Math.Clamp(CompressionLevel, 0, 9), true)))
+            d.Write(Content());
+        return ms.ToArray();
+    }
+    public bool Copy(ByteData outData) { outData.Data = Compressed(); return true; }
+    public string CopyToBase64() => Convert.ToBase64String(Compressed());
+    public string CopyToHex() => Convert.ToHexString(Compressed());
     public byte[] Inflate() => Content();
     public bool UnzipToStream(CkStream toStream)
     {

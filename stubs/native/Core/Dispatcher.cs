@@ -134,7 +134,7 @@ public static unsafe class Dispatcher
             throw new NotSupportedException("the stand-in does not implement " + o.ClassName + "." + m + " with " + rest.Length + " argument(s)");
         o.LastErrorText = "";
         object r;
-        try { r = found.Invoke(o, conv); }
+        try { using (o.Running()) r = found.Invoke(o, conv); }
         catch (TargetInvocationException e) when (e.InnerException != null) { throw e.InnerException; }
         // A method fails when it returned false or null, or recorded why it failed (an int result such as -1).
         o.LastMethodSuccess = o.LastErrorText.Length == 0 && r switch { bool b => b, null => found.ReturnType == typeof(void), _ => true };

@@ -63,26 +63,70 @@ public unsafe class NObj
         return true;
     }
 
-    // Callbacks kept by setFn...: each fires only when the caller set it.
-    public bool AbortCheck()
+    // Callbacks kept by setFn...: each fires only when the caller set it. AbortCurrent and the AbortCheck heartbeat:
+    volatile bool abortCurrent;
+    volatile Timer heart;
+    int running;
+    long lastBeat;
+
+    /// <summary>Set (from another thread, or inside a callback) to stop the running call; each call starts and ends with it false.</summary>
+    public bool AbortCurrent { get => abortCurrent; set => abortCurrent = value; }
+
+    /// <summary>How often (ms) the caller's AbortCheck callback fires while a call runs; 0 fires it at every check the work makes.</summary>
+    public int HeartbeatMs { get; set; }
+
+    /// <summary>Fires the caller's AbortCheck callback, at most every HeartbeatMs unless the heartbeat timer forces it; an abort asked there sets AbortCurrent.</summary>
+    void Beat(bool force)
     {
-        if (Classes.Task.Current?.CancelRequested == true) return true;
-        if (!Callbacks.TryGetValue("AbortCheck", out var f)) return false;
+        if (!Callbacks.TryGetValue("AbortCheck", out var f)) return;
+        long now = Environment.TickCount64;
+        if (!force && HeartbeatMs > 0 && now - Interlocked.Read(ref lastBeat) < HeartbeatMs) return;
+        Interlocked.Exchange(ref lastBeat, now);
         int abort = 0;
         ((delegate* unmanaged<int*, void>)f)(&abort);
-        return abort != 0;
+        if (abort != 0) abortCurrent = true;
     }
 
-    /// <summary>Reports percent done; true when the caller asked to abort.</summary>
+    /// <summary>True when the work must stop: AbortCurrent, an abort from the AbortCheck callback, or a canceled task.</summary>
+    public bool AbortCheck()
+    {
+        if (heart == null) Beat(false);
+        return abortCurrent || Classes.Task.Current?.CancelRequested == true;
+    }
+
+    /// <summary>Reports percent done; true when the caller asked to abort (PercentDone's out-bool or AbortCheck).</summary>
     public bool PercentDone(int pct)
     {
         if (Classes.Task.Current != null) Classes.Task.Current.PercentDoneValue = pct;
-        if (Classes.Task.Current?.CancelRequested == true) return true;
-        if (!Callbacks.TryGetValue("PercentDone", out var f)) return AbortCheck();
         int abort = 0;
-        ((delegate* unmanaged<int, int*, void>)f)(pct, &abort);
-        return abort != 0;
+        if (Callbacks.TryGetValue("PercentDone", out var f)) ((delegate* unmanaged<int, int*, void>)f)(pct, &abort);
+        return abort != 0 || AbortCheck();
     }
+
+    /// <summary>
+    /// Brackets a dispatched call. The outermost call starts and ends with AbortCurrent false, and
+    /// while it runs a timer beats the caller's AbortCheck callback every HeartbeatMs, so it fires
+    /// even while the work waits or reports PercentDone; the work stops at its next check.
+    /// </summary>
+    internal IDisposable Running()
+    {
+        if (Interlocked.Increment(ref running) > 1) return new Ends(() => Interlocked.Decrement(ref running));
+        abortCurrent = false;
+        if (HeartbeatMs > 0 && Callbacks.ContainsKey("AbortCheck")) heart = new Timer(_ => Beat(true), null, HeartbeatMs, HeartbeatMs);
+        return new Ends(() =>
+        {
+            if (heart is { } t)
+            {
+                using var stopped = new ManualResetEvent(false);
+                if (t.Dispose(stopped)) stopped.WaitOne();
+                heart = null;
+            }
+            abortCurrent = false;
+            Interlocked.Decrement(ref running);
+        });
+    }
+
+    sealed class Ends(Action end) : IDisposable { public void Dispose() => end(); }
 
     public void ProgressInfo(string name, string value)
     {
