@@ -158,6 +158,8 @@ public partial class Asn : NObj
 
     public bool AppendSequence() => Add(new Asn());
     public bool AppendSet() => Add(new Asn { num = 17 });
+    public bool AppendSequence2() => AppendSequence();
+    public bool AppendSet2() => AppendSet();
     public Asn AppendSequenceR() { var a = new Asn(); return Add(a) ? a : null; }
     public Asn AppendSetR() { var a = new Asn { num = 17 }; return Add(a) ? a : null; }
     public bool AppendContextConstructed(int tag) => Add(new Asn { cls = TagClass.ContextSpecific, num = tag });

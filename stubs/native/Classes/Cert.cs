@@ -280,6 +280,9 @@ public partial class Cert : NObj
 
     public bool UseCertVault(XmlCertVault vault) { Vault = vault; return true; }
 
+    /// <summary>What the last CheckRevoked learnt from the OCSP responder: true only when it answered "revoked".</summary>
+    public bool Revoked { get; internal set; }
+
     /// <summary>OCSP check: -1 when the certificate names no responder or the responder gives no answer.</summary>
     public int CheckRevoked()
     {

@@ -1,6 +1,8 @@
 // Stand-in for the native library cyviLin-9_5_0: Crypt2's PKCS#7 part — detached and opaque CMS
-// signatures (SignedCms), their verification with the signer certificates, and certificate
-// encryption and decryption into CMS EnvelopedData (.p7m), including CryptAlgorithm "pki".
+// signatures (SignedCms, with the CAdES-BES signing-certificate-v2 and signature-policy attributes
+// when asked), their verification with the signer certificates, and certificate encryption and
+// decryption into CMS EnvelopedData (.p7m), including CryptAlgorithm "pki".
+using System.Formats.Asn1;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
@@ -15,12 +17,20 @@ public partial class Crypt2 : NObj
     List<X509Certificate2> signerCerts = new();
     SignedCms lastSigned;
     XmlCertVault certVault;
+    X509Certificate2 verifyCert, lastCert;
+    System.Text.Json.Nodes.JsonObject lastJson = new();
 
     public string Pkcs7CryptAlg { get; set; } = "aes";
     public string SigningAlg { get; set; } = "pkcs1-v1_5";
     public bool OaepPadding { get; set; }
     public string OaepHash { get; set; } = "sha256";
     public int NumSignerCerts => signerCerts.Count;
+    public bool IncludeCertChain { get; set; } = true;
+    public bool CadesEnabled { get; set; }
+    public string CadesSigPolicyId { get; set; } = "";
+    public string CadesSigPolicyUri { get; set; } = "";
+    /// <summary>The base64 hash of the policy document; its length names the hash (SHA-1, -256, -384 or -512).</summary>
+    public string CadesSigPolicyHash { get; set; } = "";
 
     // ---- signing ----
 
@@ -60,11 +70,99 @@ public partial class Crypt2 : NObj
             : new CmsSigner(SubjectIdentifierType.IssuerAndSerialNumber, signCert, key);
         signer.DigestAlgorithm = DigestOid(HashAlgorithm);
         signer.IncludeOption = X509IncludeOption.EndCertOnly;
-        foreach (var c in signChain.Skip(1)) signer.Certificates.Add(c);
+        if (IncludeCertChain) foreach (var c in signChain.Skip(1)) signer.Certificates.Add(c);
         signer.SignedAttributes.Add(new Pkcs9SigningTime(System.DateTime.UtcNow));
+        if (CadesEnabled) foreach (var a in CadesAttributes()) signer.SignedAttributes.Add(a);
         var cms = new SignedCms(new ContentInfo(data ?? Array.Empty<byte>()), detached);
         cms.ComputeSignature(signer, true);
+        Signed(cms);
         return cms.Encode();
+    }
+
+    /// <summary>
+    /// CAdES-BES: signing-certificate-v2 (RFC 5035: the SHA-256 of the signing certificate with its
+    /// issuer and serial), and with CadesSigPolicyId the signature-policy-identifier (policy OID, the
+    /// policy's hash, and CadesSigPolicyUri as an SPuri qualifier).
+    /// </summary>
+    IEnumerable<AsnEncodedData> CadesAttributes()
+    {
+        var w = new AsnWriter(AsnEncodingRules.DER);
+        using (w.PushSequence())
+        using (w.PushSequence())
+        using (w.PushSequence())
+        {
+            w.WriteOctetString(SHA256.HashData(signCert.RawData));
+            using (w.PushSequence())
+            {
+                using (w.PushSequence())
+                using (w.PushSequence(new Asn1Tag(TagClass.ContextSpecific, 4)))
+                    w.WriteEncodedValue(signCert.IssuerName.RawData);
+                w.WriteInteger(signCert.SerialNumberBytes.Span);
+            }
+        }
+        yield return new AsnEncodedData("1.2.840.113549.1.9.16.2.47", w.Encode());
+        if (string.IsNullOrEmpty(CadesSigPolicyId)) yield break;
+        var hash = Convert.FromBase64String(CadesSigPolicyHash ?? "");
+        string hashOid = hash.Length switch { 20 => "1.3.14.3.2.26", 32 => "2.16.840.1.101.3.4.2.1", 48 => "2.16.840.1.101.3.4.2.2", 64 => "2.16.840.1.101.3.4.2.3", _ => throw new CryptographicException("CadesSigPolicyHash is not a base64 SHA-1 or SHA-2 hash") };
+        w = new AsnWriter(AsnEncodingRules.DER);
+        using (w.PushSequence())
+        {
+            w.WriteObjectIdentifier(CadesSigPolicyId);
+            using (w.PushSequence())
+            {
+                using (w.PushSequence()) w.WriteObjectIdentifier(hashOid);
+                w.WriteOctetString(hash);
+            }
+            if (!string.IsNullOrEmpty(CadesSigPolicyUri))
+                using (w.PushSequence())
+                using (w.PushSequence())
+                {
+                    w.WriteObjectIdentifier("1.2.840.113549.1.9.16.5.1");
+                    w.WriteCharacterString(UniversalTagNumber.IA5String, CadesSigPolicyUri);
+                }
+        }
+        yield return new AsnEncodedData("1.2.840.113549.1.9.16.2.15", w.Encode());
+    }
+
+    /// <summary>Keeps the last signature made or verified: its signer for GetLastCert, its signers' details for LastJsonData.</summary>
+    void Signed(SignedCms cms)
+    {
+        var signers = new System.Text.Json.Nodes.JsonArray();
+        foreach (SignerInfo si in cms.SignerInfos)
+        {
+            var c = si.Certificate ?? verifyCert;
+            signers.Add(new System.Text.Json.Nodes.JsonObject
+            {
+                ["subject"] = c?.Subject, ["issuer"] = c?.Issuer, ["serial"] = c?.SerialNumber,
+                ["digestAlgorithm"] = si.DigestAlgorithm.FriendlyName ?? si.DigestAlgorithm.Value,
+                ["signingTime"] = si.SignedAttributes.Cast<CryptographicAttributeObject>().Where(a => a.Oid.Value == "1.2.840.113549.1.9.5")
+                    .Select(a => new Pkcs9SigningTime(a.Values[0].RawData).SigningTime.ToUniversalTime().ToString("r")).FirstOrDefault(),
+            });
+        }
+        lastCert = cms.SignerInfos.Count > 0 ? cms.SignerInfos[0].Certificate ?? verifyCert : null;
+        lastJson = new System.Text.Json.Nodes.JsonObject { ["signers"] = signers };
+    }
+
+    public Cert GetLastCert() => lastCert != null ? Cert.Of(lastCert) : Fail<Cert>("no signature was made or verified yet");
+    public JsonObject LastJsonData() => new() { Obj = (System.Text.Json.Nodes.JsonObject)lastJson.DeepClone() };
+
+    /// <summary>A certificate for verifying signatures that do not carry their signer's certificate.</summary>
+    public bool SetVerifyCert(Cert cert)
+    {
+        if (cert?.X509 == null) return Fail("the certificate is empty");
+        verifyCert = cert.X509;
+        return true;
+    }
+
+    /// <summary>The messageDigest signed attribute of signer signerIndex of a PKCS#7 signature given in EncodingMode.</summary>
+    public string Pkcs7ExtractDigest(int signerIndex, string pkcs7)
+    {
+        var cms = new SignedCms();
+        cms.Decode(Dec(pkcs7));
+        if (signerIndex < 0 || signerIndex >= cms.SignerInfos.Count) return Fail<string>("no signer " + signerIndex);
+        foreach (var a in cms.SignerInfos[signerIndex].SignedAttributes)
+            if (a.Oid.Value == "1.2.840.113549.1.9.4") return Enc(new AsnReader(a.Values[0].RawData, AsnEncodingRules.DER).ReadOctetString());
+        return Fail<string>("signer " + signerIndex + " has no messageDigest attribute");
     }
 
     public bool SignBytes(byte[] data, ByteData outData) => Out(outData, Pkcs7Sign(data, true));
@@ -108,11 +206,12 @@ public partial class Crypt2 : NObj
         try
         {
             cms.Decode(sig);
-            cms.CheckSignature(true);
+            cms.CheckSignature(verifyCert == null ? new X509Certificate2Collection() : new X509Certificate2Collection(verifyCert), true);
         }
         catch (CryptographicException e) { return Fail<byte[]>("the PKCS#7 signature does not verify: " + e.Message); }
         lastSigned = cms;
-        signerCerts = cms.SignerInfos.Cast<SignerInfo>().Select(s => s.Certificate).Where(c => c != null).ToList();
+        Signed(cms);
+        signerCerts = cms.SignerInfos.Cast<SignerInfo>().Select(s => s.Certificate ?? verifyCert).Where(c => c != null).ToList();
         return cms.ContentInfo.Content;
     }
 

@@ -24,12 +24,12 @@ public partial class Crypt2 : NObj
     public byte[] IV { get; set; } = Array.Empty<byte>();
     public byte[] SecretKey { get; set; } = Array.Empty<byte>();
     public byte[] Salt { get; set; } = Array.Empty<byte>();
-    public int BlockSize => Alg() switch { "aes" => 16, "3des" or "des" => 8, _ => 1 };
+    public int BlockSize => Alg() switch { "aes" => 16, "3des" or "des" or "rc2" => 8, _ => 1 };
 
     byte[] hmacKey = Array.Empty<byte>(), macKey = Array.Empty<byte>(), aad = Array.Empty<byte>(), authTag = Array.Empty<byte>();
 
-    string Enc(byte[] b) => Codec.Encode(b, EncodingMode);
-    byte[] Dec(string s) => Codec.Decode(s, EncodingMode);
+    string Enc(byte[] b) => EncodeAs(b, EncodingMode);
+    byte[] Dec(string s) => DecodeAs(s, EncodingMode);
     byte[] Str(string s) => Codec.Charset(Charset).GetBytes(s ?? "");
     string Text(byte[] b) => Codec.Charset(Charset).GetString(b);
     static bool Out(ByteData o, byte[] b) { if (b == null) return false; o.Data = b; return true; }
@@ -200,7 +200,10 @@ public partial class Crypt2 : NObj
         data ??= Array.Empty<byte>();
         if (Alg() == "none") return data.ToArray();
         if (Alg() == "pki") return Pki7(data, encrypt);
+        if (Alg() is "pbes1" or "pbes2") return Pbes(data, encrypt);
+        if (!FirstChunk || !LastChunk) return Chunk(data, encrypt);
         if (Alg() == "chacha20") return ChaCha(data);
+        if (Alg() == "rc2") return Bc(encrypt).DoFinal(data);
         string mode = Mode();
         if (mode == "gcm") return Gcm(data, encrypt);
         using var c = Cipher();
@@ -258,13 +261,19 @@ public partial class Crypt2 : NObj
         return o;
     }
 
-    byte[] ChaCha(byte[] data)
+    Org.BouncyCastle.Crypto.Engines.ChaCha7539Engine ChaChaEngine()
     {
         var e = new Org.BouncyCastle.Crypto.Engines.ChaCha7539Engine();
         e.Init(true, new Org.BouncyCastle.Crypto.Parameters.ParametersWithIV(new Org.BouncyCastle.Crypto.Parameters.KeyParameter(Fit(SecretKey, 32)), Fit(IV, 12)));
         // The keystream starts at block InitialCount.
         var skip = new byte[Math.Max(0, InitialCount) * 64];
         e.ProcessBytes(skip, 0, skip.Length, skip, 0);
+        return e;
+    }
+
+    byte[] ChaCha(byte[] data)
+    {
+        var e = ChaChaEngine();
         var o = new byte[data.Length];
         e.ProcessBytes(data, 0, data.Length, o, 0);
         return o;
@@ -315,11 +324,11 @@ public partial class Crypt2 : NObj
 
     // ---- utilities ----
 
-    public string Encode(byte[] byteData, string encoding) => Codec.Encode(byteData, encoding);
-    public bool Decode(string str, string encoding, ByteData outData) => Out(outData, Codec.Decode(str, encoding));
-    public string EncodeString(string strToEncode, string charsetName, string toEncodingName) => Codec.Encode(Codec.Charset(charsetName).GetBytes(strToEncode ?? ""), toEncodingName);
-    public string DecodeString(string inStr, string charset, string encoding) => Codec.Charset(charset).GetString(Codec.Decode(inStr, encoding));
-    public string ReEncode(string encodedData, string fromEncoding, string toEncoding) => Codec.Encode(Codec.Decode(encodedData, fromEncoding), toEncoding);
+    public string Encode(byte[] byteData, string encoding) => EncodeAs(byteData, encoding);
+    public bool Decode(string str, string encoding, ByteData outData) => Out(outData, DecodeAs(str, encoding));
+    public string EncodeString(string strToEncode, string charsetName, string toEncodingName) => EncodeAs(Codec.Charset(charsetName).GetBytes(strToEncode ?? ""), toEncodingName);
+    public string DecodeString(string inStr, string charset, string encoding) => Codec.Charset(charset).GetString(DecodeAs(inStr, encoding));
+    public string ReEncode(string encodedData, string fromEncoding, string toEncoding) => EncodeAs(DecodeAs(encodedData, fromEncoding), toEncoding);
     public bool StringToBytes(string inStr, string charset, ByteData outData) => Out(outData, Codec.Charset(charset).GetBytes(inStr ?? ""));
     public string BytesToString(byte[] inData, string charset) => Codec.Charset(charset).GetString(inData);
     public string TrimEndingWith(string inStr, string ending) => inStr != null && ending != "" && inStr.EndsWith(ending) ? inStr[..^ending.Length] : inStr;

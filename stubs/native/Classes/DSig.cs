@@ -1,6 +1,6 @@
 // Stand-in for the native library cyviLin-9_5_0: the XML signature plumbing shared by XmlDSigGen and
 // XmlDSig — canonicalization (.NET's C14N transforms, with the namespaces in scope carried over),
-// reference digests and the SignatureValue algorithms.
+// reference digests and the SignatureValue algorithms (RSA PKCS #1 v1.5 or PSS, ECDSA, HMAC).
 using System.Security.Cryptography;
 using System.Security.Cryptography.Xml;
 using System.Xml;
@@ -34,11 +34,14 @@ internal static class DSig
         ("sha512", "http://www.w3.org/2001/04/xmlenc#sha512", "http://www.w3.org/2001/04/xmldsig-more#rsa-sha512", "http://www.w3.org/2001/04/xmldsig-more#ecdsa-sha512", "http://www.w3.org/2001/04/xmldsig-more#hmac-sha512"),
     };
 
+    // RSASSA-PSS with MGF1 and a salt as long as the hash (RFC 6931 2.3.10).
+    const string Pss = "http://www.w3.org/2007/05/xmldsig-more#{0}-rsa-MGF1";
+
     static string HashOf(string nameOrUri)
     {
         string u = (nameOrUri ?? "sha256").Trim(), n = u.ToLowerInvariant().Replace("-", "");
         foreach (var h in Hashes)
-            if (n == h.name || u == h.digest || u == h.rsa || u == h.ecdsa || u == h.hmac) return h.name;
+            if (n == h.name || u == h.digest || u == h.rsa || u == h.ecdsa || u == h.hmac || u == string.Format(Pss, h.name)) return h.name;
         throw new CryptographicException("unsupported algorithm " + nameOrUri);
     }
 
@@ -46,11 +49,13 @@ internal static class DSig
 
     public static string DigestUri(string name) => Hashes.First(h => h.name == HashOf(name)).digest;
 
-    public static string SignatureUri(string hash, AsymmetricAlgorithm key, bool hmac)
+    public static string SignatureUri(string hash, AsymmetricAlgorithm key, bool hmac, bool pss = false)
     {
         var h = Hashes.First(x => x.name == HashOf(hash));
-        return hmac ? h.hmac : key is ECDsa ? h.ecdsa : h.rsa;
+        return hmac ? h.hmac : key is ECDsa ? h.ecdsa : pss ? string.Format(Pss, h.name) : h.rsa;
     }
+
+    static RSASignaturePadding Padding(string sigUri) => sigUri.EndsWith("-rsa-MGF1") ? RSASignaturePadding.Pss : RSASignaturePadding.Pkcs1;
 
     public static byte[] Digest(string digestUri, byte[] data) => CryptographicOperations.HashData(Hash(HashOf(digestUri)), data);
 
@@ -60,7 +65,7 @@ internal static class DSig
         if (sigUri.Contains("hmac")) return CryptographicOperations.HmacData(h, hmacKey, data);
         return key switch
         {
-            RSA r => r.SignData(data, h, RSASignaturePadding.Pkcs1),
+            RSA r => r.SignData(data, h, Padding(sigUri)),
             ECDsa e => e.SignData(data, h),
             _ => throw new CryptographicException("no RSA or ECDSA key to sign with"),
         };
@@ -73,7 +78,7 @@ internal static class DSig
             return hmacKey != null && CryptographicOperations.FixedTimeEquals(CryptographicOperations.HmacData(h, hmacKey, data), sig);
         return key switch
         {
-            RSA r => r.VerifyData(data, sig, h, RSASignaturePadding.Pkcs1),
+            RSA r => r.VerifyData(data, sig, h, Padding(sigUri)),
             ECDsa e => e.VerifyData(data, sig, h),
             _ => throw new CryptographicException("no public key to verify with"),
         };

@@ -16,6 +16,9 @@ public partial class Gzip : NObj
     public string Comment { get; set; } = "";
     public int CompressionLevel { get; set; } = 6;
     public bool UseCurrentDate { get; set; }
+    /// <summary>The header's extra field (FEXTRA, RFC 1952): written when set, read back by the Examine and Uncompress calls.</summary>
+    public byte[] ExtraData { get; set; } = Array.Empty<byte>();
+    public void GetExtraData(ByteData outData) => outData.Data = ExtraData;
 
     /// <summary>The header's modification time as an RFC 1123 string; setting it parses a date.</summary>
     public string LastModStr
@@ -34,10 +37,11 @@ public partial class Gzip : NObj
     {
         var when = UseCurrentDate ? System.DateTime.UtcNow : modTime ?? fileTime ?? System.DateTime.UtcNow;
         var ms = new MemoryStream();
-        byte flags = (byte)((name.Length > 0 ? 8 : 0) | (Comment.Length > 0 ? 16 : 0));
+        byte flags = (byte)((ExtraData.Length > 0 ? 4 : 0) | (name.Length > 0 ? 8 : 0) | (Comment.Length > 0 ? 16 : 0));
         uint mtime = (uint)Math.Max(0, new DateTimeOffset(when.ToUniversalTime()).ToUnixTimeSeconds());
         ms.Write(new byte[] { 0x1F, 0x8B, 8, flags, (byte)mtime, (byte)(mtime >> 8), (byte)(mtime >> 16), (byte)(mtime >> 24),
             (byte)(CompressionLevel >= 9 ? 2 : CompressionLevel <= 1 ? 4 : 0), 3 });
+        if (ExtraData.Length > 0) { ms.Write(BitConverter.GetBytes((ushort)ExtraData.Length)); ms.Write(ExtraData); }
         if (name.Length > 0) { ms.Write(Latin1.GetBytes(name)); ms.WriteByte(0); }
         if (Comment.Length > 0) { ms.Write(Latin1.GetBytes(Comment)); ms.WriteByte(0); }
         var opts = new ZLibCompressionOptions { CompressionLevel = Math.Clamp(CompressionLevel, 0, 9) };
@@ -72,7 +76,8 @@ public partial class Gzip : NObj
         int flags = gz[3], pos = 10;
         uint mtime = BitConverter.ToUInt32(gz, 4);
         modTime = mtime == 0 ? null : DateTimeOffset.FromUnixTimeSeconds(mtime).UtcDateTime;
-        if ((flags & 4) != 0) pos += 2 + BitConverter.ToUInt16(gz, pos);
+        ExtraData = Array.Empty<byte>();
+        if ((flags & 4) != 0) { int n = BitConverter.ToUInt16(gz, pos); ExtraData = gz[(pos + 2)..(pos + 2 + n)]; pos += 2 + n; }
         string Zstr()
         {
             int end = Array.IndexOf(gz, (byte)0, pos);

@@ -13,6 +13,8 @@ public partial class JavaKeyStore : NObj
     readonly List<string> keyAliases = new(), certAliases = new();
     public XmlCertVault Vault;
     public bool RequireCompleteChain { get; set; } = true;
+    /// <summary>Whether loading checks the keystore's keyed SHA-1 digest (which a wrong password fails); keys are checked when read either way.</summary>
+    public bool VerifyKeyedDigest { get; set; } = true;
 
     public int NumPrivateKeys => keyAliases.Count;
     public int NumTrustedCerts => certAliases.Count;
@@ -25,7 +27,7 @@ public partial class JavaKeyStore : NObj
     public bool LoadBinary(string password, byte[] jksData)
     {
         var s = new JksStore();
-        try { s.Load(new MemoryStream(jksData), (password ?? "").ToCharArray()); }
+        try { s.Load(new MemoryStream(jksData), VerifyKeyedDigest ? (password ?? "").ToCharArray() : null); }
         catch (IOException e) { return Fail("the keystore could not be opened (wrong password or not a JKS): " + e.Message); }
         store = s;
         keyAliases.Clear(); certAliases.Clear();

@@ -150,6 +150,11 @@ public partial class JsonObject : NObj
     }
     public bool LoadFile(string path) => File.Exists(path) ? Load(File.ReadAllText(path)) : Fail("cannot open " + path);
     public bool LoadSb(StringBuilder sb) => Load(sb.Text.ToString());
+
+    // Predefined JSON, kept by name for the whole process.
+    static readonly System.Collections.Concurrent.ConcurrentDictionary<string, string> predefined = new();
+    public bool Predefine(string name) { predefined[name ?? ""] = Obj.ToJsonString(); return true; }
+    public bool LoadPredefined(string name) => predefined.TryGetValue(name ?? "", out var json) ? Load(json) : Fail("nothing is predefined as " + name);
     public string Emit() => EmitNode(Obj, EmitCompact, EmitCrLf);
     public bool EmitSb(StringBuilder sb) { sb.Text.Append(Emit()); return true; }
     public JsonObject Clone() => new() { Obj = (System.Text.Json.Nodes.JsonObject)Obj.DeepClone() };

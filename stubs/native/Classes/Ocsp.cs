@@ -11,7 +11,7 @@ internal static class Ocsp
     {
         string url = cert.OcspUrl;
         var chain = cert.Chain();
-        if (url == "" || chain.Count < 2) { cert.Bag["Revoked"] = false; return -1; }
+        if (url == "" || chain.Count < 2) { cert.Revoked = false; return -1; }
         var id = new CertificateID(CertificateID.DigestSha1, Pki.Bc(chain[1]), Pki.Bc(cert.X509).SerialNumber);
         var gen = new OcspReqGenerator();
         gen.AddRequest(id);
@@ -24,7 +24,7 @@ internal static class Ocsp
         if (single == null) return -1;
         var status = single.GetCertStatus();
         bool revoked = status is RevokedStatus;
-        cert.Bag["Revoked"] = revoked;
+        cert.Revoked = revoked;
         return revoked ? 1 : status == null ? 0 : -1;
     }
 }

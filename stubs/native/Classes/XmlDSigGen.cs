@@ -1,6 +1,6 @@
 // Stand-in for the native library cyviLin-9_5_0: XmlDSigGen, creates XML digital signatures
 // (enveloped same-document references, enveloping Objects, detached external references) with an
-// RSA or ECDSA key or certificate, or an HMAC key.
+// RSA (PKCS #1 v1.5 or PSS) or ECDSA key or certificate, or an HMAC key.
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Xml;
@@ -32,6 +32,16 @@ public partial class XmlDSigGen : NObj
     public string X509Type { get; set; } = "Certificate";
     public string SigId { get; set; } = "";
     public string KeyInfoKeyName { get; set; } = "";
+    /// <summary>"PKCS1-v1_5", or "RSASSA-PSS" for PSS signatures with an RSA key.</summary>
+    public string SigningAlg { get; set; } = "PKCS1-v1_5";
+    /// <summary>XML added inside KeyInfo, after what KeyInfoType gives.</summary>
+    public string CustomKeyInfoXml { get; set; } = "";
+    /// <summary>The prefix and namespace of the InclusiveNamespaces element that carries a prefix list.</summary>
+    public string IncNamespacePrefix { get; set; } = "ec";
+    public string IncNamespaceUri { get; set; } = DSig.ExcC14N;
+    /// <summary>Comma-separated: "IndentedSignature" lays the Signature out on indented lines; "CompactSignedXml" drops the whitespace between the document's elements before signing.</summary>
+    public string Behaviors { get; set; } = "";
+    bool Behavior(string name) => (Behaviors ?? "").Split(',').Any(b => b.Trim().Equals(name, StringComparison.OrdinalIgnoreCase));
 
     public bool AddSameDocRef(string id, string digestMethod, string canonMethod, string prefixList, string refType)
     {
@@ -87,6 +97,8 @@ public partial class XmlDSigGen : NObj
         if (key == null && hmacKey == null) return Fail<string>("no signing key (SetX509Cert, SetPrivateKey or SetHmacKey)");
         var doc = new XmlDocument { PreserveWhitespace = true };
         doc.LoadXml(inXml);
+        if (Behavior("CompactSignedXml"))
+            foreach (var ws in doc.SelectNodes("//*/text()[normalize-space(.) = '']").Cast<XmlNode>().ToList()) ws.ParentNode.RemoveChild(ws);
 
         string p = SigNamespacePrefix ?? "", ns = string.IsNullOrEmpty(SigNamespaceUri) ? DSig.Ns : SigNamespaceUri;
         XmlElement E(string name, XmlElement parent = null)
@@ -103,7 +115,7 @@ public partial class XmlDSigGen : NObj
         var cm = E("CanonicalizationMethod", si);
         cm.SetAttribute("Algorithm", canon);
         if (canon.StartsWith(DSig.ExcC14N) && !string.IsNullOrWhiteSpace(SignedInfoPrefixList)) AddPrefixList(cm, SignedInfoPrefixList);
-        string sigAlg = DSig.SignatureUri(SignedInfoDigestMethod, key, hmacKey != null);
+        string sigAlg = DSig.SignatureUri(SignedInfoDigestMethod, key, hmacKey != null, (SigningAlg ?? "").Contains("pss", StringComparison.OrdinalIgnoreCase));
         E("SignatureMethod", si).SetAttribute("Algorithm", sigAlg);
         var digestEls = new List<XmlElement>();
         foreach (var r in refs)
@@ -133,6 +145,7 @@ public partial class XmlDSigGen : NObj
             o.AppendChild(frag);
         }
 
+        if (Behavior("IndentedSignature")) Indent(sig, 0);
         // Place the Signature, then digest each reference with the Signature left out where it lies inside.
         var at = Location(doc);
         if (at == null) return Fail<string>("SigLocation " + SigLocation + " was not found in the XML");
@@ -161,10 +174,24 @@ public partial class XmlDSigGen : NObj
         return doc.OuterXml;
     }
 
+    /// <summary>Puts each child element of e (but not an Object's content) on its own line, indented by depth.</summary>
+    static void Indent(XmlElement e, int depth)
+    {
+        var kids = e.ChildNodes.OfType<XmlElement>().ToList();
+        if (kids.Count == 0 || e.LocalName == "Object") return;
+        foreach (var k in kids)
+        {
+            e.InsertBefore(e.OwnerDocument.CreateWhitespace("\n" + new string(' ', 2 * depth + 2)), k);
+            Indent(k, depth + 1);
+        }
+        e.AppendChild(e.OwnerDocument.CreateWhitespace("\n" + new string(' ', 2 * depth)));
+    }
+
     void AddPrefixList(XmlElement parent, string list)
     {
-        var inc = parent.OwnerDocument.CreateElement("ec", "InclusiveNamespaces", DSig.ExcC14N);
-        inc.SetAttribute("xmlns:ec", DSig.ExcC14N);
+        string p = IncNamespacePrefix ?? "", ns = string.IsNullOrEmpty(IncNamespaceUri) ? DSig.ExcC14N : IncNamespaceUri;
+        var inc = parent.OwnerDocument.CreateElement(p, "InclusiveNamespaces", ns);
+        inc.SetAttribute(p == "" ? "xmlns" : "xmlns:" + p, ns);
         inc.SetAttribute("PrefixList", list);
         parent.AppendChild(inc);
     }
@@ -172,7 +199,8 @@ public partial class XmlDSigGen : NObj
     void AddKeyInfo(XmlElement sig, Func<string, XmlElement, XmlElement> E)
     {
         string type = KeyInfoType ?? "";
-        if (type.Equals("None", StringComparison.OrdinalIgnoreCase) || hmacKey != null && cert == null) return;
+        bool custom = !string.IsNullOrEmpty(CustomKeyInfoXml);
+        if (!custom && (type.Equals("None", StringComparison.OrdinalIgnoreCase) || hmacKey != null && cert == null)) return;
         var ki = E("KeyInfo", sig);
         if (!string.IsNullOrEmpty(KeyInfoKeyName)) E("KeyName", ki).InnerText = KeyInfoKeyName;
         if (type.Contains("KeyValue", StringComparison.OrdinalIgnoreCase) && (key ?? (cert == null ? null : Pki.PublicOf(cert))) is RSA rsa)
@@ -197,6 +225,12 @@ public partial class XmlDSigGen : NObj
                 foreach (var c in chain) E("X509Certificate", xd).InnerText = Convert.ToBase64String(c.RawData);
             else if (x.Contains("Certificate", StringComparison.OrdinalIgnoreCase) || x == "")
                 E("X509Certificate", xd).InnerText = Convert.ToBase64String(cert.RawData);
+        }
+        if (custom)
+        {
+            var frag = sig.OwnerDocument.CreateDocumentFragment();
+            frag.InnerXml = CustomKeyInfoXml;
+            ki.AppendChild(frag);
         }
         if (!ki.HasChildNodes) sig.RemoveChild(ki);
     }

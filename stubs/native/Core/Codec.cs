@@ -14,8 +14,9 @@ public static class Codec
         name = (name ?? "").Trim().ToLowerInvariant();
         return name switch
         {
+            "" when !Classes.Global.Utf8 => Encoding.GetEncoding(Classes.Global.Ansi),
             "" or "utf-8" or "utf8" => new UTF8Encoding(false),
-            "ansi" or "us-ascii" or "ascii" => name == "ansi" ? Encoding.GetEncoding(1252) : Encoding.ASCII,
+            "ansi" or "us-ascii" or "ascii" => name == "ansi" ? Encoding.GetEncoding(Classes.Global.Ansi) : Encoding.ASCII,
             "utf-16" or "unicode" or "utf-16le" => new UnicodeEncoding(false, false),
             "utf-16be" or "unicodefffe" => new UnicodeEncoding(true, false),
             "utf-32" or "utf-32le" => new UTF32Encoding(false, false),
