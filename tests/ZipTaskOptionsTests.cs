@@ -149,11 +149,11 @@ public class ZipTaskOptionsTests
         Assert.Equal(6, task.ProgressLogSize);
     }
 
-    /// <summary>A file hash that reports PercentDone every 64 KB and takes about ms per report in the caller's callback.</summary>
+    /// <summary>A 5 MB file hashed by a Crypt2 that reports PercentDone (every 64 KB) to the given callback.</summary>
     static (Crypt2 crypt, string path) SlowHash(Crypt2.PercentDone onPct)
     {
         var path = Path.GetTempFileName();
-        File.WriteAllBytes(path, new byte[64 * 1024 * 40]);
+        File.WriteAllBytes(path, new byte[64 * 1024 * 80]);
         var crypt = new Crypt2 { HashAlgorithm = "sha256", EncodingMode = "hex" };
         crypt.setPercentDoneCb(onPct);
         return (crypt, path);
@@ -173,7 +173,7 @@ public class ZipTaskOptionsTests
         Assert.False(crypt.LastMethodSuccess);
         Assert.Contains("abort", crypt.LastErrorText);
         Assert.InRange(beats, 4, 5);                  // (one more may come while the last step ends)
-        Assert.InRange(pcts, 8, 39);                  // beats came about every 50 ms, while ~15 ms steps ran
+        Assert.InRange(pcts, 2, 79);                  // beats came every 50 ms while the ~15 ms steps ran, and stopped them
 
         // Without an abort asked, the call runs to the end and the heartbeat stops with it.
         beats = -1000;

@@ -170,7 +170,7 @@ public partial class Zip : NObj
         if ((attrs & clear) != 0) File.SetAttributes(path, attrs & ~clear);
         Entries.Add(new ZipEntry { Owner = this, FileName = name, srcPath = Path.GetFullPath(path), CompressionLevel = level, TextFlag = TextFlag });
         Entries[^1].SetDt(new DateTime { Utc = File.GetLastWriteTimeUtc(path) });
-        Abort(Fire("FileAdded", path, size, false));
+        Abort(Fire("FileAdded", path, size, false) || AbortCheck());
     }
 
     /// <summary>Adds the files of dir matching mask, named relPrefix + their path below dir.</summary>
@@ -249,8 +249,8 @@ public partial class Zip : NObj
                 try { content = e.IsDirectory ? Array.Empty<byte>() : e.Content(); }
                 catch (UnauthorizedAccessException) when (IgnoreAccessDenied && e.srcPath != null) { continue; }
                 if (Fire("ToBeZipped", e.FileName, (long)content.Length, false)) continue;
-                int method = e.IsDirectory || IsNoCompressExtension(Path.GetExtension(e.FileName)) ? 0 : e.CompressionMethod;
-                if (method is not (0 or 8)) throw new NotSupportedException("compression method " + method + " is not available; use 0 (stored) or 8 (deflate)");
+                if (e.method is not (null or 0 or 8)) throw new NotSupportedException("compression method " + e.method + " is not available; use 0 (stored) or 8 (deflate)");
+                int method = e.IsDirectory || IsNoCompressExtension(Path.GetExtension(e.FileName)) || e.CompressionMethod == 0 ? 0 : 8;
                 var ze = new SZ.ZipEntry(e.FileName)
                 {
                     DateTime = e.Dt.ToLocalTime(), Size = content.Length, IsUnicodeText = true,

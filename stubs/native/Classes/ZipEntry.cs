@@ -24,7 +24,7 @@ public partial class ZipEntry : NObj
     public string Comment { get; set; } = "";
     public int CompressionLevel { get; set; } = 6;
     public bool TextFlag { get; set; }
-    int? method;
+    internal int? method;
     /// <summary>0 stored, 8 deflate: as set, else as the opened archive holds it, else stored for level 0 and deflate otherwise.</summary>
     public int CompressionMethod { get => method ?? (mapped != null ? (int)mapped.CompressionMethod : CompressionLevel == 0 ? 0 : 8); set => method = value; }
     /// <summary>The name's bytes in hex: UTF-8, or the Zip's OemCodePage for a name an opened archive does not mark as UTF-8.</summary>
