@@ -410,40 +410,103 @@ public class FtpFeatureTests
         Assert.Equal(1, none.ConnectFailReason);
     }
 
+    /// <summary>A bare HTTP CONNECT proxy on a free port: it keeps each request's head, connects and relays.</summary>
+    static (int port, List<string> heads) ConnectProxy(CancellationToken stop)
+    {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        stop.Register(listener.Stop);
+        var heads = new List<string>();
+        System.Threading.Tasks.Task.Run(async () =>
+        {
+            while (true)
+            {
+                var c = await listener.AcceptTcpClientAsync();
+                _ = System.Threading.Tasks.Task.Run(async () =>
+                {
+                    using var client = c;
+                    var s = c.GetStream();
+                    var head = "";
+                    while (!head.EndsWith("\n\n") && !head.EndsWith("\r\n\r\n"))
+                    {
+                        int b = s.ReadByte();
+                        if (b < 0) return;
+                        head += (char)b;
+                    }
+                    lock (heads) heads.Add(head);
+                    var to = head.Split(' ')[1].Split(':');
+                    using var server = new System.Net.Sockets.TcpClient();
+                    await server.ConnectAsync(to[0], int.Parse(to[1]));
+                    await s.WriteAsync("HTTP/1.1 200 Connection established\r\n\r\n"u8.ToArray());
+                    await System.Threading.Tasks.Task.WhenAny(s.CopyToAsync(server.GetStream()), server.GetStream().CopyToAsync(s));
+                });
+            }
+        });
+        return (((System.Net.IPEndPoint)listener.LocalEndpoint).Port, heads);
+    }
+
     [Fact]
-    public async System.Threading.Tasks.Task Ftp2_works_through_the_socks5_proxy()
+    public void Ftp2_works_through_an_http_connect_proxy()
+    {
+        using var stop = new CancellationTokenSource();
+        var (port, heads) = ConnectProxy(stop.Token);
+        var ftp = New();
+        ftp.HttpProxyHostname = Host;
+        ftp.HttpProxyPort = port;
+        ftp.HttpProxyUsername = "web-user";
+        ftp.HttpProxyPassword = "web-pw";
+        var (_, server) = Session(ftp);
+        Assert.True(ftp.PutFileFromTextData("via.txt", "through http", "utf-8"), ftp.LastErrorText);
+        Assert.Equal("through http", ftp.GetRemoteFileTextData("via.txt"));
+        End(ftp, server);
+        stop.Cancel();
+        lock (heads)
+        {
+            Assert.True(heads.Count >= 3);
+            Assert.StartsWith("CONNECT 127.0.0.1:2121 ", heads[0]);
+            Assert.All(heads, h => Assert.Contains("Proxy-Authorization: Basic " + Convert.ToBase64String("web-user:web-pw"u8.ToArray()), h));
+        }
+    }
+
+    [Fact]
+    public async System.Threading.Tasks.Task Ftp2_works_through_socks5_and_socks4_proxies()
     {
         var proxy = new SocksProxy();
         int port = SocketTests.FreePort();
         Assert.True(proxy.Initialize(port), proxy.LastErrorText);
         using var stop = new CancellationTokenSource();
-        var logins = new List<(string, string)>();
+        var logins = new List<(int, string, string)>();
         var relay = System.Threading.Tasks.Task.Run(() =>
         {
             while (!stop.IsCancellationRequested)
                 if (proxy.WaitForConnection(200) && proxy.ConnectionPending)
                 {
-                    logins.Add((proxy.Login, proxy.Password));
+                    logins.Add((proxy.SocksVersion, proxy.Login, proxy.Password));
                     Assert.True(proxy.AllowConnection(), proxy.LastErrorText);
                 }
         });
-        var ftp = New();
-        ftp.SocksHostname = Host;
-        ftp.SocksPort = port;
-        ftp.SocksVersion = 5;
-        ftp.SocksUsername = "ftp-user";
-        ftp.SocksPassword = "proxy-pw";
-        var (_, server) = Session(ftp);
         var data = new byte[50_000];
         new Random(3).NextBytes(data);
-        Assert.True(ftp.PutFileFromBinaryData("via.bin", data), ftp.LastErrorText);
-        Assert.Equal(data, ftp.GetRemoteFileBinaryData("via.bin"));
-        Assert.Equal(data, File.ReadAllBytes(Path.Combine(server, "via.bin")));
-        End(ftp, server);
+        foreach (int version in new[] { 5, 4 })
+        {
+            var ftp = New();
+            ftp.SocksHostname = Host;
+            ftp.SocksPort = port;
+            ftp.SocksVersion = version;
+            ftp.SocksUsername = "ftp-user";
+            ftp.SocksPassword = "proxy-pw";
+            var (_, server) = Session(ftp);
+            Assert.True(ftp.PutFileFromBinaryData("via.bin", data), ftp.LastErrorText);
+            Assert.Equal(data, ftp.GetRemoteFileBinaryData("via.bin"));
+            Assert.Equal(data, File.ReadAllBytes(Path.Combine(server, "via.bin")));
+            Assert.Equal(1, ftp.GetDirCount());
+            End(ftp, server);
+        }
         stop.Cancel();
         await relay;
-        // The control connection and one per transfer went through the proxy, each with the SOCKS login.
-        Assert.True(logins.Count >= 3);
-        Assert.All(logins, l => Assert.Equal(("ftp-user", "proxy-pw"), l));
+        // The control connection and one per transfer or listing went through the proxy, SOCKS5 with its login.
+        Assert.Equal(8, logins.Count);
+        Assert.All(logins.Take(4), l => Assert.Equal((5, "ftp-user", "proxy-pw"), l));
+        Assert.All(logins.Skip(4), l => Assert.Equal(4, l.Item1));
     }
 }

@@ -375,8 +375,12 @@ public partial class Ftp2 : NObj
             long size = C.GetFileSize(remotePath, -1);
             if (size < 0) throw new IOException("remote file not found: " + remotePath);
             using (var r = C.OpenRead(remotePath, dataType, from, -1))
-            using (var z = modeZ ? new ZLibStream(r, CompressionMode.Decompress, true) : null)
+            {
+                // FluentFTP's SOCKS4 client leaves the last 6 bytes of the proxy's reply on each data connection.
+                if (C is FtpClientSocks4Proxy) r.ReadExactly(new byte[6]);
+                using var z = modeZ ? new ZLibStream(r, CompressionMode.Decompress, true) : null;
                 Pump((Stream)z ?? r, ms, size - from, false);
+            }
             return FinalReply();
         });
         var data = ms.ToArray();
