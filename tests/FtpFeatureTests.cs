@@ -468,6 +468,62 @@ public class FtpFeatureTests
         }
     }
 
+    /// <summary>A bare FTP proxy of the "USER user@host:port" kind: it logs in upstream with the user's
+    /// name, then relays the control connection (data connections go to the server directly).</summary>
+    static int UserAtHostProxy(CancellationToken stop)
+    {
+        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        stop.Register(listener.Stop);
+        System.Threading.Tasks.Task.Run(async () =>
+        {
+            while (true)
+            {
+                var c = await listener.AcceptTcpClientAsync();
+                _ = System.Threading.Tasks.Task.Run(async () =>
+                {
+                    using var client = c;
+                    var s = c.GetStream();
+                    var w = new StreamWriter(s) { AutoFlush = true, NewLine = "\r\n" };
+                    await w.WriteLineAsync("220 proxy ready");
+                    var m = Regex.Match(await new StreamReader(s).ReadLineAsync() ?? "", @"^USER (.+)@(.+):(\d+)$");
+                    if (!m.Success) { await w.WriteLineAsync("530 USER user@host:port first"); return; }
+                    using var server = new System.Net.Sockets.TcpClient();
+                    await server.ConnectAsync(m.Groups[2].Value, int.Parse(m.Groups[3].Value));
+                    var up = server.GetStream();
+                    var upReader = new StreamReader(up);
+                    await upReader.ReadLineAsync();
+                    await up.WriteAsync(System.Text.Encoding.ASCII.GetBytes("USER " + m.Groups[1].Value + "\r\n"));
+                    await w.WriteLineAsync(await upReader.ReadLineAsync());
+                    await System.Threading.Tasks.Task.WhenAny(s.CopyToAsync(up), up.CopyToAsync(s));
+                });
+            }
+        });
+        return ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+    }
+
+    [Fact]
+    public void Ftp2_logs_in_through_an_ftp_proxy_with_the_proxy_method_that_fits()
+    {
+        using var stop = new CancellationTokenSource();
+        var ftp = New();
+        ftp.ProxyHostname = Host;
+        ftp.ProxyPort = UserAtHostProxy(stop.Token);
+        Assert.Equal(2, ftp.DetermineProxyMethod());
+        Assert.True(ftp.LastMethodSuccess);
+        ftp.ProxyMethod = 2;
+        ftp.KeepSessionLog = true;
+        var (_, server) = Session(ftp);
+        Assert.Equal("220 proxy ready", ftp.Greeting);
+        Assert.Contains("> USER sectest@127.0.0.1:2121", ftp.SessionLog);
+        Assert.True(ftp.PutFileFromTextData("p.txt", "via proxy", "utf-8"), ftp.LastErrorText);
+        Assert.Equal("via proxy", File.ReadAllText(Path.Combine(server, "p.txt")));
+        End(ftp, server);
+        ftp.ProxyMethod = 1;
+        Assert.False(ftp.Connect());
+        Assert.Equal(301, ftp.ConnectFailReason);
+    }
+
     [Fact]
     public async System.Threading.Tasks.Task Ftp2_works_through_socks5_and_socks4_proxies()
     {

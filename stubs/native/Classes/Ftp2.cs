@@ -167,6 +167,8 @@ public partial class Ftp2 : NObj
         catch (FtpCommandException e) when (onlyConnect && ConnectVerified && e.CompletionCode == "530") { }
         catch (Exception e)
         {
+            // No QUIT: a server or proxy that refused the login may have closed the connection already.
+            c.Config.DisconnectWithQuit = false;
             c.Dispose();
             ConnectFailReason = FailReason(e);
             return Fail((ConnectFailReason == 301 ? "login failed: " : "connect to " + Hostname + ":" + Port + " failed: ") + Why(e));
