@@ -162,6 +162,9 @@ public class FtpFeatureTests
         Assert.True(ftp.Quote("NOOP") && ftp.Noop() && ftp.CheckConnection());
         Assert.False(ftp.Quote("XYZZ"));
         Assert.Contains("500", ftp.LastErrorText);
+        Assert.False(ftp.HasModeZ);
+        Assert.False(ftp.SetModeZ());
+        Assert.Contains("504", ftp.LastErrorText);
 
         var listing = ftp.GetTextDirListing("*.txt");
         Assert.Matches(@"^-rw------- .* t\.txt\r\n$", listing);
@@ -376,7 +379,8 @@ public class FtpFeatureTests
         ftp.Disconnect();
 
         var epsv = New();
-        epsv.UseEpsv = true;
+        Assert.True(epsv.SetOption("UseEpsv=1"));
+        Assert.False(epsv.SetOption("NoSuchSetting"));
         epsv.PreferNlst = true;
         epsv.CommandCharset = "iso-8859-1";
         epsv.KeepSessionLog = true;
@@ -532,20 +536,24 @@ public class FtpFeatureTests
         Assert.True(proxy.Initialize(port), proxy.LastErrorText);
         using var stop = new CancellationTokenSource();
         var logins = new List<(int, string, string)>();
+        var serverNames = new List<string>();
         var relay = System.Threading.Tasks.Task.Run(() =>
         {
             while (!stop.IsCancellationRequested)
                 if (proxy.WaitForConnection(200) && proxy.ConnectionPending)
                 {
                     logins.Add((proxy.SocksVersion, proxy.Login, proxy.Password));
+                    serverNames.Add(proxy.ServerIp);
                     Assert.True(proxy.AllowConnection(), proxy.LastErrorText);
                 }
         });
         var data = new byte[50_000];
         new Random(3).NextBytes(data);
-        foreach (int version in new[] { 5, 4 })
+        // SOCKS5, SOCKS4 with the server's address, SOCKS4a with its name.
+        foreach (var (version, host) in new[] { (5, Host), (4, Host), (4, "localhost") })
         {
             var ftp = New();
+            ftp.Hostname = host;
             ftp.SocksHostname = Host;
             ftp.SocksPort = port;
             ftp.SocksVersion = version;
@@ -561,8 +569,9 @@ public class FtpFeatureTests
         stop.Cancel();
         await relay;
         // The control connection and one per transfer or listing went through the proxy, SOCKS5 with its login.
-        Assert.Equal(8, logins.Count);
+        Assert.Equal(12, logins.Count);
         Assert.All(logins.Take(4), l => Assert.Equal((5, "ftp-user", "proxy-pw"), l));
         Assert.All(logins.Skip(4), l => Assert.Equal(4, l.Item1));
+        Assert.Equal("localhost", serverNames.Last());
     }
 }

@@ -10,7 +10,7 @@ mkdir -p run
 run="$(cd run && pwd -P)"
 case "${1:-}" in
 start)
-    if ! command -v vsftpd >/dev/null && [ ! -x /usr/sbin/vsftpd ]; then
+    if [ ! -x /usr/sbin/vsftpd ] || ! command -v openssl >/dev/null; then
         [ -e /tmp/.apt-updated ] || { apt-get update -qq && touch /tmp/.apt-updated; }
         DEBIAN_FRONTEND=noninteractive apt-get install -y -qq vsftpd openssl >/dev/null
     fi

@@ -92,6 +92,10 @@ public partial class Ftp2 : NObj
     {
         protected override void Authenticate(string u, string p, string a) => m_IsAuthenticated = o.Authenticate(this, HandshakeReply);
     }
+    sealed class Socks4a(Ftp2 o, FtpProxyProfile p) : FtpClientSocks4aProxy(p)
+    {
+        protected override void Authenticate(string u, string p, string a) => m_IsAuthenticated = o.Authenticate(this, HandshakeReply);
+    }
     sealed class Socks5(Ftp2 o, FtpProxyProfile p) : FtpClientSocks5Proxy(p)
     {
         protected override void Authenticate(string u, string p, string a) => m_IsAuthenticated = o.Authenticate(this, HandshakeReply);
@@ -109,8 +113,10 @@ public partial class Ftp2 : NObj
             ProxyHost = host, ProxyPort = port, ProxyCredentials = user != "" ? new NetworkCredential(user, pw) : null,
             FtpHost = Hostname, FtpPort = Port, FtpCredentials = creds,
         };
-        FtpClient c = SocksHostname != "" && SocksVersion == 4 ? new Socks4(this, Via(SocksHostname, SocksPort, SocksUsername, SocksPassword))
-            : SocksHostname != "" && SocksVersion == 5 ? new Socks5(this, Via(SocksHostname, SocksPort, SocksUsername, SocksPassword))
+        var socks = Via(SocksHostname, SocksPort, SocksUsername, SocksPassword);
+        // SOCKS4 names an address; SOCKS4a passes a host name on to the proxy.
+        FtpClient c = SocksHostname != "" && SocksVersion == 4 ? (IPAddress.TryParse(Hostname, out _) ? new Socks4(this, socks) : new Socks4a(this, socks))
+            : SocksHostname != "" && SocksVersion == 5 ? new Socks5(this, socks)
             : HttpProxyHostname != "" ? new Http(this, Via(HttpProxyHostname, HttpProxyPort, HttpProxyUsername, HttpProxyPassword))
             : new Direct(this) { Host = ProxyMethod > 0 ? ProxyHostname : Hostname, Port = ProxyMethod > 0 ? ProxyPort : Port, Credentials = creds };
         var cfg = c.Config;
@@ -378,8 +384,8 @@ public partial class Ftp2 : NObj
             if (size < 0) throw new IOException("remote file not found: " + remotePath);
             using (var r = C.OpenRead(remotePath, dataType, from, -1))
             {
-                // FluentFTP's SOCKS4 client leaves the last 6 bytes of the proxy's reply on each data connection.
-                if (C is FtpClientSocks4Proxy) r.ReadExactly(new byte[6]);
+                // FluentFTP's SOCKS4(a) clients leave the last 6 bytes of the proxy's reply on each data connection.
+                if (C is FtpClientSocks4Proxy or FtpClientSocks4aProxy) r.ReadExactly(new byte[6]);
                 using var z = modeZ ? new ZLibStream(r, CompressionMode.Decompress, true) : null;
                 Pump((Stream)z ?? r, ms, size - from, false);
             }
