@@ -414,39 +414,51 @@ public class FtpFeatureTests
         Assert.Equal(1, none.ConnectFailReason);
     }
 
-    /// <summary>A bare HTTP CONNECT proxy on a free port: it keeps each request's head, connects and relays.</summary>
-    static (int port, List<string> heads) ConnectProxy(CancellationToken stop)
+    /// <summary>Serves each connection to a free local port with handle (a test proxy); the port.</summary>
+    static int Serve(CancellationToken stop, Func<System.Net.Sockets.NetworkStream, System.Threading.Tasks.Task> handle)
     {
         var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
         listener.Start();
         stop.Register(listener.Stop);
-        var heads = new List<string>();
         System.Threading.Tasks.Task.Run(async () =>
         {
             while (true)
             {
                 var c = await listener.AcceptTcpClientAsync();
-                _ = System.Threading.Tasks.Task.Run(async () =>
-                {
-                    using var client = c;
-                    var s = c.GetStream();
-                    var head = "";
-                    while (!head.EndsWith("\n\n") && !head.EndsWith("\r\n\r\n"))
-                    {
-                        int b = s.ReadByte();
-                        if (b < 0) return;
-                        head += (char)b;
-                    }
-                    lock (heads) heads.Add(head);
-                    var to = head.Split(' ')[1].Split(':');
-                    using var server = new System.Net.Sockets.TcpClient();
-                    await server.ConnectAsync(to[0], int.Parse(to[1]));
-                    await s.WriteAsync("HTTP/1.1 200 Connection established\r\n\r\n"u8.ToArray());
-                    await System.Threading.Tasks.Task.WhenAny(s.CopyToAsync(server.GetStream()), server.GetStream().CopyToAsync(s));
-                });
+                _ = System.Threading.Tasks.Task.Run(async () => { using (c) await handle(c.GetStream()); });
             }
         });
-        return (((System.Net.IPEndPoint)listener.LocalEndpoint).Port, heads);
+        return ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+    }
+
+    /// <summary>Connects to host:port, lets start talk to it, then relays both ways until one side ends.</summary>
+    static async System.Threading.Tasks.Task Relay(System.Net.Sockets.NetworkStream s, string host, int port, Func<System.Net.Sockets.NetworkStream, System.Threading.Tasks.Task> start)
+    {
+        using var server = new System.Net.Sockets.TcpClient();
+        await server.ConnectAsync(host, port);
+        var up = server.GetStream();
+        await start(up);
+        await System.Threading.Tasks.Task.WhenAny(s.CopyToAsync(up), up.CopyToAsync(s));
+    }
+
+    /// <summary>A bare HTTP CONNECT proxy: it keeps each request's head, connects and relays.</summary>
+    static (int port, List<string> heads) ConnectProxy(CancellationToken stop)
+    {
+        var heads = new List<string>();
+        int port = Serve(stop, async s =>
+        {
+            var head = "";
+            while (!head.EndsWith("\n\n") && !head.EndsWith("\r\n\r\n"))
+            {
+                int b = s.ReadByte();
+                if (b < 0) return;
+                head += (char)b;
+            }
+            lock (heads) heads.Add(head);
+            var to = head.Split(' ')[1].Split(':');
+            await Relay(s, to[0], int.Parse(to[1]), _ => s.WriteAsync("HTTP/1.1 200 Connection established\r\n\r\n"u8.ToArray()).AsTask());
+        });
+        return (port, heads);
     }
 
     [Fact]
@@ -472,39 +484,20 @@ public class FtpFeatureTests
         }
     }
 
-    /// <summary>A bare FTP proxy of the "USER user@host:port" kind: it logs in upstream with the user's
-    /// name, then relays the control connection (data connections go to the server directly).</summary>
-    static int UserAtHostProxy(CancellationToken stop)
+    /// <summary>A bare FTP proxy of the "USER user@host:port" kind: it logs in to host:port with USER
+    /// user and relays the rest of the control connection (data connections go to the server directly).</summary>
+    static int UserAtHostProxy(CancellationToken stop) => Serve(stop, async s =>
     {
-        var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        listener.Start();
-        stop.Register(listener.Stop);
-        System.Threading.Tasks.Task.Run(async () =>
+        var w = new StreamWriter(s) { AutoFlush = true, NewLine = "\r\n" };
+        await w.WriteLineAsync("220 proxy ready");
+        var m = Regex.Match(await new StreamReader(s).ReadLineAsync() ?? "", @"^USER (.+)@(.+):(\d+)$");
+        if (!m.Success) await w.WriteLineAsync("530 USER user@host:port first");
+        else await Relay(s, m.Groups[2].Value, int.Parse(m.Groups[3].Value), async up =>
         {
-            while (true)
-            {
-                var c = await listener.AcceptTcpClientAsync();
-                _ = System.Threading.Tasks.Task.Run(async () =>
-                {
-                    using var client = c;
-                    var s = c.GetStream();
-                    var w = new StreamWriter(s) { AutoFlush = true, NewLine = "\r\n" };
-                    await w.WriteLineAsync("220 proxy ready");
-                    var m = Regex.Match(await new StreamReader(s).ReadLineAsync() ?? "", @"^USER (.+)@(.+):(\d+)$");
-                    if (!m.Success) { await w.WriteLineAsync("530 USER user@host:port first"); return; }
-                    using var server = new System.Net.Sockets.TcpClient();
-                    await server.ConnectAsync(m.Groups[2].Value, int.Parse(m.Groups[3].Value));
-                    var up = server.GetStream();
-                    var upReader = new StreamReader(up);
-                    await upReader.ReadLineAsync();
-                    await up.WriteAsync(System.Text.Encoding.ASCII.GetBytes("USER " + m.Groups[1].Value + "\r\n"));
-                    await w.WriteLineAsync(await upReader.ReadLineAsync());
-                    await System.Threading.Tasks.Task.WhenAny(s.CopyToAsync(up), up.CopyToAsync(s));
-                });
-            }
+            await new StreamReader(up).ReadLineAsync();
+            await up.WriteAsync(System.Text.Encoding.ASCII.GetBytes("USER " + m.Groups[1].Value + "\r\n"));
         });
-        return ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
-    }
+    });
 
     [Fact]
     public void Ftp2_logs_in_through_an_ftp_proxy_with_the_proxy_method_that_fits()
