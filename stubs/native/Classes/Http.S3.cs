@@ -1,7 +1,9 @@
 // Stand-in for the native library cyviLin-9_5_0: Http's S3 calls: buckets and objects on an S3-style
 // endpoint (AwsEndpoint; virtual-host style on amazonaws.com, path style elsewhere), each request
-// signed with AWS Signature Version 4 and sent through Http.Send.
+// signed with AWS Signature Version 4 and sent through Http.Send; and presigned GET URLs (Signature
+// Version 2 query-string authentication, or Version 4).
 using System.Net.Http;
+using System.Security.Cryptography;
 using System.Text;
 
 namespace Native.Classes;
@@ -14,6 +16,8 @@ public partial class Http : NObj
     public string AwsEndpoint { get; set; } = "s3.amazonaws.com";
     public int AwsSignatureVersion { get; set; } = 4;
     public bool S3Ssl { get; set; } = true;
+    /// <summary>A sub-resource (such as "acl" or "torrent") that S3_GenerateUrl puts in the URL and signs.</summary>
+    public string AwsSubResources { get; set; } = "";
 
     /// <summary>The URL of a bucket (and object) at AwsEndpoint.</summary>
     Uri S3Url(string bucketPath, string objectName, string query = "")
@@ -105,6 +109,21 @@ public partial class Http : NObj
         S3Ssl = useHttps;
         try { return SigV4.Presign(S3Url(bucketName, path), AwsAccessKey, AwsSecretKey, AwsRegion, awsService == "" ? "s3" : awsService, numSecondsValid); }
         finally { S3Ssl = ssl; }
+    }
+
+    /// <summary>
+    /// A GET URL that is valid until expire, signed with Signature Version 2: the query carries
+    /// AWSAccessKeyId, Expires (Unix seconds) and Signature = Base64(HMAC-SHA1(secret key,
+    /// "GET\n\n\n" + Expires + "\n" + "/bucket/key" [+ "?" + AwsSubResources])).
+    /// </summary>
+    public string S3_GenerateUrl(string bucket, string path, DateTime expire)
+    {
+        if (AwsAccessKey == "" || AwsSecretKey == "") return Fail<string>("AwsAccessKey and AwsSecretKey are needed.");
+        long expires = new DateTimeOffset(expire.Utc).ToUnixTimeSeconds();
+        var url = S3Url(bucket, path, AwsSubResources);
+        string resource = (url.Authority.Equals(AwsEndpoint, StringComparison.OrdinalIgnoreCase) ? "" : "/" + bucket.Trim('/')) + url.AbsolutePath + url.Query;
+        string sig = Convert.ToBase64String(HMACSHA1.HashData(Encoding.UTF8.GetBytes(AwsSecretKey), Encoding.UTF8.GetBytes("GET\n\n\n" + expires + "\n" + resource)));
+        return url.AbsoluteUri + (url.Query.Length > 0 ? "&" : "?") + "AWSAccessKeyId=" + Uri.EscapeDataString(AwsAccessKey) + "&Expires=" + expires + "&Signature=" + Uri.EscapeDataString(sig);
     }
 
     public string S3_ListBuckets() => S3(HttpMethod.Get, S3Url("", "")) is { } r ? r.BodyStr : null;

@@ -17,6 +17,7 @@ public partial class HttpRequest : NObj
     readonly List<KeyValuePair<string, string>> headers = new(), pars = new();
     readonly List<(string Name, string FileName, byte[] Data, string Type)> parts = new();
     byte[] body;
+    (string Path, long Offset, long Count)? bodyFile;
 
     public int NumHeaderFields => headers.Count;
     public int NumParams => pars.Count;
@@ -66,7 +67,7 @@ public partial class HttpRequest : NObj
     public bool AddStringForUpload2(string name, string filename, string strData, string charset, string contentType) =>
         AddBytesForUpload2(name, filename, Codec.Charset(charset).GetBytes(strData ?? ""), contentType);
 
-    public bool LoadBodyFromBytes(byte[] byteData) { body = (byteData ?? Array.Empty<byte>()).ToArray(); return true; }
+    public bool LoadBodyFromBytes(byte[] byteData) { body = (byteData ?? Array.Empty<byte>()).ToArray(); bodyFile = null; return true; }
     public bool LoadBodyFromBd(BinData requestBody) => LoadBodyFromBytes(requestBody.Data);
     public bool LoadBodyFromString(string bodyStr, string charset) { Charset = charset; return LoadBodyFromBytes(Codec.Charset(charset).GetBytes(bodyStr ?? "")); }
     public bool LoadBodyFromSb(StringBuilder requestBody, string charset) => LoadBodyFromString(requestBody.Text.ToString(), charset);
@@ -92,24 +93,31 @@ public partial class HttpRequest : NObj
     {
         var url = baseUrl.TrimEnd('/') + (Path.StartsWith('/') ? Path : "/" + Path);
         bool multipart = ContentType.StartsWith("multipart/", StringComparison.OrdinalIgnoreCase);
-        bool form = body == null && !multipart && (HttpVerb is "POST" or "PUT" or "PATCH");
+        bool form = body == null && bodyFile == null && !multipart && (HttpVerb is "POST" or "PUT" or "PATCH");
         if (!multipart && !form && pars.Count > 0) url += (url.Contains('?') ? "&" : "?") + GetUrlEncodedParams();
         var msg = new HttpRequestMessage(new HttpMethod(HttpVerb), url);
         if (multipart)
         {
             var mp = new MultipartFormDataContent(Boundary.Length > 0 ? Boundary : "------------" + Guid.NewGuid().ToString("N")[..24]);
-            foreach (var kv in pars) mp.Add(new StringContent(kv.Value ?? "", Encoding.UTF8) { Headers = { ContentType = null } }, kv.Key);
+            int i = 0;
+            foreach (var kv in pars)
+            {
+                var c = new StringContent(kv.Value ?? "", Encoding.UTF8) { Headers = { ContentType = null } };
+                mp.Add(c, kv.Key);
+                SubHeaders(c, i++);
+            }
             foreach (var p in parts)
             {
                 var c = new ByteArrayContent(p.Data);
                 c.Headers.ContentType = MediaTypeHeaderValue.Parse(p.Type);
                 mp.Add(c, p.Name, p.FileName);
+                SubHeaders(c, i++);
             }
             msg.Content = mp;
         }
-        else if (body != null || form)
+        else if (body != null || form || bodyFile != null)
         {
-            msg.Content = new ByteArrayContent(body ?? Encoding.ASCII.GetBytes(GetUrlEncodedParams()));
+            msg.Content = bodyFile is { } f ? FileBody(f.Path, f.Offset, f.Count) : new ByteArrayContent(body ?? Encoding.ASCII.GetBytes(GetUrlEncodedParams()));
             var ct = ContentType.Length > 0 ? ContentType : form ? "application/x-www-form-urlencoded" : "application/octet-stream";
             if (SendCharset && !ct.Contains("charset")) ct += "; charset=" + Charset;
             msg.Content.Headers.TryAddWithoutValidation("Content-Type", ct);

@@ -1,7 +1,8 @@
 // Stand-in for the native library cyviLin-9_5_0: Mht, which loads an HTML page (URL, local file or
-// string), fetches the images, style sheets and scripts it references (HttpClient or the local
-// disk), and packs them with MimeKit into an MHT web archive or an EML (cid: references); it also
-// unpacks an MHT into an HTML file plus a parts directory. The HTML is read with HtmlAgilityPack.
+// string), fetches the images, style sheets and scripts it references (the Http stand-in, so its
+// login, NTLM, proxy and cache settings apply, or the local disk), and packs them with MimeKit into
+// an MHT web archive or an EML (cid: references); it also unpacks an MHT into an HTML file plus a
+// parts directory. The HTML is read with HtmlAgilityPack.
 using System.Text.RegularExpressions;
 using HtmlAgilityPack;
 using MimeKit;
@@ -23,6 +24,18 @@ public partial class Mht : NObj
     public int ConnectTimeout { get; set; } = 30;
     public bool UnpackUseRelPaths { get; set; } = true;
     public bool UnpackDirect { get; set; }
+    /// <summary>Only resources on the local disk are embedded; web ones keep their absolute URL.</summary>
+    public bool EmbedLocalOnly { get; set; }
+    /// <summary>cid-referenced parts carry Content-Disposition: inline.</summary>
+    public bool UseInline { get; set; } = true;
+    /// <summary>Embedded parts name their file (the disposition's filename, else the Content-Type's name).</summary>
+    public bool UseFilename { get; set; } = true;
+    /// <summary>Scripts a page references are embedded (else they keep their absolute URL).</summary>
+    public bool PreferMHTScripts { get; set; } = true;
+    /// <summary>The HTML before and after its references are rewritten is saved to DebugHtmlBefore and DebugHtmlAfter.</summary>
+    public bool DebugTagCleaning { get; set; }
+    public string DebugHtmlBefore { get; set; } = "";
+    public string DebugHtmlAfter { get; set; } = "";
 
     public void ExcludeImagesMatching(string pattern) =>
         excluded.Add(new Regex("^" + Regex.Escape(pattern).Replace("\\*", ".*").Replace("\\?", ".") + "$", RegexOptions.IgnoreCase));
@@ -36,16 +49,10 @@ public partial class Mht : NObj
     (byte[] data, string type) Load(Uri uri)
     {
         if (uri.IsFile) return (File.ReadAllBytes(uri.LocalPath), MimeTypes.GetMimeType(uri.LocalPath));
-        using var http = new HttpClient { Timeout = TimeSpan.FromSeconds(ConnectTimeout) };
-        var req = new HttpRequestMessage(HttpMethod.Get, uri);
-        foreach (var h in customHeaders) req.Headers.TryAddWithoutValidation(h.Key, h.Value);
-        if (WebSiteLogin.Length > 0)
-            req.Headers.Authorization = new("Basic", Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(WebSiteLogin + ":" + WebSitePassword)));
-        using var resp = http.Send(req);
-        if (!resp.IsSuccessStatusCode) throw new IOException("GET " + uri + " answered " + (int)resp.StatusCode + " " + resp.ReasonPhrase);
-        using var ms = new MemoryStream();
-        resp.Content.ReadAsStream().CopyTo(ms);
-        return (ms.ToArray(), resp.Content.Headers.ContentType?.MediaType ?? MimeTypes.GetMimeType(uri.AbsolutePath));
+        var http = Web();
+        var resp = http.Send(new HttpRequestMessage(HttpMethod.Get, uri)) ?? throw new IOException(http.LastErrorText);
+        if (resp.StatusCode is < 200 or >= 300) throw new IOException("GET " + uri + " answered " + resp.StatusCode + " " + resp.StatusText);
+        return (resp.Data, (resp.GetHeaderField("Content-Type") ?? "").Split(';')[0].Trim() is { Length: > 0 } t ? t : MimeTypes.GetMimeType(uri.AbsolutePath));
     }
 
     Uri Source(string urlOrFile) => IsWeb(urlOrFile) || urlOrFile.StartsWith("file:", StringComparison.OrdinalIgnoreCase) ? new Uri(urlOrFile) : new Uri(Path.GetFullPath(urlOrFile));
@@ -57,6 +64,8 @@ public partial class Mht : NObj
         var doc = new HtmlDocument();
         doc.LoadHtml(html);
         if (NoScripts) foreach (var s in doc.DocumentNode.SelectNodes("//script")?.ToList() ?? new()) s.Remove();
+        AddStyleSheets(doc);
+        if (DebugTagCleaning && DebugHtmlBefore.Length > 0) File.WriteAllText(DebugHtmlBefore, doc.DocumentNode.OuterHtml);
         var related = new MultipartRelated();
         var root = new TextPart("html");
         related.Add(root);
@@ -71,7 +80,8 @@ public partial class Mht : NObj
             var value = HtmlEntity.DeEntitize(node.GetAttributeValue(attr, ""));
             if (value.StartsWith("data:") || value.StartsWith("cid:") || !Uri.TryCreate(baseUri, value, out var abs)) continue;
             bool image = node.Name is "img" or "input" || attr == "background";
-            if (image && (!EmbedImages || excluded.Any(r => r.IsMatch(value) || r.IsMatch(abs.AbsoluteUri))))
+            if (image && (!EmbedImages || excluded.Any(r => r.IsMatch(value) || r.IsMatch(abs.AbsoluteUri)))
+                || EmbedLocalOnly && !abs.IsFile || node.Name == "script" && !PreferMHTScripts)
             {
                 node.SetAttributeValue(attr, abs.AbsoluteUri);
                 continue;
@@ -89,10 +99,11 @@ public partial class Mht : NObj
                     continue;
                 }
                 var part = new MimePart(type) { Content = new MimeContent(new MemoryStream(data)), ContentTransferEncoding = ContentEncoding.Base64 };
+                if (UseFilename) part.ContentType.Name = Path.GetFileName(abs.LocalPath);
                 if (eml || UseCids)
                 {
                     part.ContentId = MimeUtils.GenerateMessageId();
-                    part.ContentDisposition = new ContentDisposition(ContentDisposition.Inline) { FileName = Path.GetFileName(abs.LocalPath) };
+                    if (UseInline) part.ContentDisposition = new ContentDisposition(ContentDisposition.Inline) { FileName = UseFilename ? Path.GetFileName(abs.LocalPath) : null };
                     reference = "cid:" + part.ContentId;
                 }
                 else
@@ -107,6 +118,7 @@ public partial class Mht : NObj
             node.SetAttributeValue(attr, reference);
         }
         root.Text = doc.DocumentNode.OuterHtml;
+        if (DebugTagCleaning && DebugHtmlAfter.Length > 0) File.WriteAllText(DebugHtmlAfter, root.Text);
         if (!eml) root.ContentLocation = baseUri;
         related.ContentType.Parameters["type"] = "text/html";
         var msg = new MimeMessage { Body = related, Subject = HtmlEntity.DeEntitize(doc.DocumentNode.SelectSingleNode("//title")?.InnerText ?? "").Trim(), Date = DateTimeOffset.Now };

@@ -44,20 +44,7 @@ public partial class Rest : NObj
                 request.Headers.Authorization = new AuthenticationHeaderValue("SharedAccessSignature", sas.GenerateToken() ?? throw new InvalidOperationException(sas.LastErrorText));
                 break;
             case OAuth1 o1:
-                o1.OauthUrl = request.RequestUri.AbsoluteUri;
-                o1.OauthMethod = request.Method.Method;
-                o1.GenNonce(16);
-                o1.GenTimestamp();
-                var form = request.Content?.Headers.ContentType?.MediaType == "application/x-www-form-urlencoded"
-                    ? TokenHttp.ParseForm(System.Text.Encoding.UTF8.GetString(body)).ToList()
-                    : new List<KeyValuePair<string, string>>();
-                if (!o1.Generate(form)) throw new InvalidOperationException(o1.LastErrorText);
-                if (!oauth1InQuery) request.Headers.TryAddWithoutValidation("Authorization", o1.AuthorizationHeader);
-                else
-                {
-                    var q = string.Join("&", o1.OAuthParams.Select(p => OAuth1.Enc(p.Key) + "=" + OAuth1.Enc(p.Value)));
-                    request.RequestUri = new Uri(request.RequestUri.AbsoluteUri + (request.RequestUri.Query.Length > 1 ? "&" : "?") + q);
-                }
+                Http.SignOAuth1(o1, request, body, oauth1InQuery);
                 break;
             case OAuth2 o2:
                 Bearer(request, o2.AccessToken);

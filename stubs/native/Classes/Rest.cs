@@ -1,7 +1,8 @@
 // Stand-in for the native library cyviLin-9_5_0: Rest, requests to one connected HTTP(S) server
-// over HttpClient. Connect opens the TCP connection that the client's first request then uses;
-// requests are one-shot (FullRequest...) or two-step (SendReq... then ReadResponseHeader and
-// ReadResp...). A 101 reply leaves the raw connection for WebSocket.
+// over HttpClient. Connect opens the TCP connection that the client's first request then uses
+// (UseConnection: a caller's connected Socket, so a SOCKS proxy or TLS it set up carries the
+// requests); requests are one-shot (FullRequest...) or two-step (SendReq... then ReadResponseHeader
+// and ReadResp...). A 101 reply leaves the raw connection for WebSocket.
 using System.Net;
 using System.Net.Http.Headers;
 using System.Text;
@@ -11,6 +12,12 @@ namespace Native.Classes;
 public partial class Rest : NObj
 {
     public string Host { get; set; } = "";
+    /// <summary>The Authorization header of every request (an auth provider or SetAuthBasic replaces it).</summary>
+    public string Authorization { get; set; } = "";
+    /// <summary>How long to wait for the response (its header, then each read of its body), in milliseconds; 0: no limit.</summary>
+    public int IdleTimeoutMs { get; set; } = 30000;
+    /// <summary>A stream body goes with Content-Length instead of chunked.</summary>
+    public bool StreamNonChunked { get; set; }
     public int ConnectFailReason { get; private set; }
     public int ResponseStatusCode { get; private set; }
     public string ResponseStatusText { get; private set; } = "";
@@ -23,7 +30,8 @@ public partial class Rest : NObj
     int port;
     bool autoReconnect;
     HttpClient client;
-    System.Net.Sockets.Socket preconnected;
+    Stream preconnected;
+    Uri lastUrl;
     string basicAuth;
     readonly List<KeyValuePair<string, string>> headers = new(), query = new(), pathParams = new();
     readonly List<KeyValuePair<string, string>> respFields = new();
@@ -48,26 +56,40 @@ public partial class Rest : NObj
             return Fail("connect to " + hostname + ":" + port + " failed: " + e.Message);
         }
         ConnectFailReason = 0;
-        preconnected = s;
+        preconnected = new System.Net.Sockets.NetworkStream(s, true);
+        Open();
+        return true;
+    }
+
+    /// <summary>Sends the requests over the caller's connected Socket (plain, TLS, or through its SOCKS proxy); no reconnect.</summary>
+    public bool UseConnection(Socket connection, bool autoReconnect)
+    {
+        if (connection?.Stream == null || !connection.IsConnected) return Fail("the Socket is not connected");
+        Disconnect(0);
+        (hostname, port, scheme, this.autoReconnect) = (connection.RemoteIpAddress, connection.RemotePort, "http", false);
+        preconnected = connection.Stream;
+        Open();
+        return true;
+    }
+
+    void Open()
+    {
         var h = new SocketsHttpHandler
         {
             AllowAutoRedirect = false, UseCookies = false, MaxConnectionsPerServer = 1,
             // The first request uses the connection made here; later ones reconnect when allowed.
             ConnectCallback = async (ctx, ct) =>
             {
-                var sock = Interlocked.Exchange(ref preconnected, null);
-                if (sock == null)
-                {
-                    if (!this.autoReconnect) throw new IOException("the connection was closed and AutoReconnect is off");
-                    sock = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
-                    await sock.ConnectAsync(ctx.DnsEndPoint, ct);
-                }
+                var stream = Interlocked.Exchange(ref preconnected, null);
+                if (stream != null) return stream;
+                if (!autoReconnect) throw new IOException("the connection was closed and AutoReconnect is off");
+                var sock = new System.Net.Sockets.Socket(System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.Tcp);
+                await sock.ConnectAsync(ctx.DnsEndPoint, ct);
                 return new System.Net.Sockets.NetworkStream(sock, true);
             },
         };
         h.SslOptions.RemoteCertificateValidationCallback = (_, _, _, _) => true;
         client = new HttpClient(h) { Timeout = Timeout.InfiniteTimeSpan };
-        return true;
     }
 
     public bool Disconnect(int maxWaitMs)
@@ -85,9 +107,10 @@ public partial class Rest : NObj
         list.Add(new(name, value));
     }
 
-    public bool AddHeader(string name, string value) { Put(headers, name, value); return true; }
-    public bool RemoveHeader(string name) { headers.RemoveAll(kv => kv.Key.Equals(name, StringComparison.OrdinalIgnoreCase)); return true; }
-    public bool ClearAllHeaders() { headers.Clear(); return true; }
+    // The header calls act on the part PartSelector names, or on the request itself when it is "".
+    public bool AddHeader(string name, string value) { Put(Selected, name, value); return true; }
+    public bool RemoveHeader(string name) { Selected.RemoveAll(kv => kv.Key.Equals(name, StringComparison.OrdinalIgnoreCase)); return true; }
+    public bool ClearAllHeaders() { Selected.Clear(); return true; }
     public bool AddQueryParam(string name, string value) { query.RemoveAll(kv => kv.Key == name); query.Add(new(name, value)); return true; }
     public bool AddQueryParamSb(string name, StringBuilder value) => AddQueryParam(name, value.Text.ToString());
     public bool RemoveQueryParam(string name) { query.RemoveAll(kv => kv.Key == name); return true; }
@@ -110,28 +133,42 @@ public partial class Rest : NObj
 
     string Query() => string.Join("&", query.Select(kv => Uri.EscapeDataString(kv.Key) + "=" + Uri.EscapeDataString(kv.Value ?? "")));
 
+    /// <summary>A body sent with chunked transfer encoding (no length given).</summary>
+    sealed class Chunked(byte[] data) : HttpContent
+    {
+        protected override void SerializeToStream(Stream stream, TransportContext context, CancellationToken ct) => stream.Write(data);
+        protected override System.Threading.Tasks.Task SerializeToStreamAsync(Stream stream, TransportContext context) => stream.WriteAsync(data).AsTask();
+        protected override bool TryComputeLength(out long length) { length = 0; return false; }
+    }
+
     /// <summary>Builds, signs and sends one request, keeping the response for the ReadResp... calls.</summary>
-    bool Send(string verb, string path, byte[] body)
+    bool Send(string verb, string path, byte[] body, bool chunked = false, string contentType = null)
     {
         if (client == null) return Fail("not connected: call Connect first");
         pending?.Dispose(); pending = null;
         foreach (var kv in pathParams) path = path.Replace("{$" + kv.Key + "}", Uri.EscapeDataString(kv.Value)).Replace("{" + kv.Key + "}", Uri.EscapeDataString(kv.Value));
         if (query.Count > 0) path += (path.Contains('?') ? "&" : "?") + Query();
         var req = new HttpRequestMessage(new HttpMethod(verb), scheme + "://" + (hostname.Contains(':') ? "[" + hostname + "]" : hostname) + ":" + port + path);
-        if (body != null) req.Content = new ByteArrayContent(body);
+        if (body != null) req.Content = chunked ? new Chunked(body) : new ByteArrayContent(body);
+        req.Headers.TransferEncodingChunked = chunked ? true : null;
         foreach (var kv in headers)
             if (!req.Headers.TryAddWithoutValidation(kv.Key, kv.Value))
             {
                 req.Content ??= new ByteArrayContent(Array.Empty<byte>());
                 req.Content.Headers.TryAddWithoutValidation(kv.Key, kv.Value);
             }
+        if (contentType != null) { req.Content.Headers.Remove("Content-Type"); req.Content.Headers.TryAddWithoutValidation("Content-Type", contentType); }
         if (Host.Length > 0) req.Headers.Host = Host;
+        if (Authorization.Length > 0) { req.Headers.Remove("Authorization"); req.Headers.TryAddWithoutValidation("Authorization", Authorization); }
         if (basicAuth != null && req.Headers.Authorization == null) req.Headers.Authorization = new AuthenticationHeaderValue("Basic", basicAuth);
         SignRequest(req, body ?? Array.Empty<byte>());
         LastRequestStartLine = verb + " " + req.RequestUri.PathAndQuery + " HTTP/1.1";
         LastRequestHeader = "Host: " + (req.Headers.Host ?? req.RequestUri.Authority) + "\r\n" + string.Concat(req.Headers.Where(h => h.Key != "Host")
             .Concat(req.Content?.Headers ?? Enumerable.Empty<KeyValuePair<string, IEnumerable<string>>>()).Select(h => h.Key + ": " + string.Join(", ", h.Value) + "\r\n"));
-        try { pending = client.Send(req, HttpCompletionOption.ResponseHeadersRead); }
+        lastUrl = req.RequestUri;
+        using var idle = Idle();
+        try { pending = client.Send(req, HttpCompletionOption.ResponseHeadersRead, idle.Token); }
+        catch (Exception e) when (e is TaskCanceledException && idle.IsCancellationRequested) { return Fail("no response within IdleTimeoutMs (" + IdleTimeoutMs + " ms)"); }
         catch (Exception e) { return Fail("request failed: " + (e.InnerException?.Message ?? e.Message)); }
         respFields.Clear();
         foreach (var h in pending.Headers.Concat(pending.Content.Headers))
@@ -145,21 +182,33 @@ public partial class Rest : NObj
     /// <summary>The status of the response to the last SendReq..., or -1 when there is none.</summary>
     public int ReadResponseHeader() => pending == null && ResponseStatusCode != 101 ? -1 : ResponseStatusCode;
 
+    CancellationTokenSource Idle() => new(IdleTimeoutMs > 0 ? IdleTimeoutMs : Timeout.Infinite);
+
+    /// <summary>Reads the waiting response's body (to the response body stream when its status was expected: the body read is then empty).</summary>
     byte[] Body()
     {
         if (pending == null) return Fail<byte[]>("no response body is waiting to be read");
         var s = pending.Content.ReadAsStream();
+        var sink = respStream != null && respStreamStatus == ResponseStatusCode ? respStream : null;
         var ms = new MemoryStream();
         var buf = new byte[16384];
-        long total = pending.Content.Headers.ContentLength ?? 0;
-        int n;
-        while ((n = s.Read(buf)) > 0)
+        long total = pending.Content.Headers.ContentLength ?? 0, got = 0;
+        string stop = null;
+        try
         {
-            ms.Write(buf, 0, n);
-            if (total > 0 && PercentDone((int)(ms.Length * 100 / total))) { pending.Dispose(); pending = null; return Fail<byte[]>("aborted by the caller"); }
+            for (int n; stop == null; )
+            {
+                using (var idle = Idle()) n = s.ReadAsync(buf, idle.Token).AsTask().GetAwaiter().GetResult();
+                if (n == 0) break;
+                if (sink != null) sink.WriteToSink(buf[..n]); else ms.Write(buf, 0, n);
+                got += n;
+                if (total > 0 && PercentDone((int)(got * 100 / total))) stop = "aborted by the caller";
+            }
         }
+        catch (OperationCanceledException) { stop = "no data within IdleTimeoutMs (" + IdleTimeoutMs + " ms)"; }
+        sink?.CloseSink();
         pending.Dispose(); pending = null;
-        return ms.ToArray();
+        return stop == null ? ms.ToArray() : Fail<byte[]>(stop);
     }
 
     string BodyText() => Body() is { } b ? Encoding.UTF8.GetString(b) : null;
@@ -194,7 +243,7 @@ public partial class Rest : NObj
     public string FullRequestString(string httpVerb, string uriPath, string bodyText) => Full(SendReqStringBody(httpVerb, uriPath, bodyText));
     public string FullRequestBinary(string httpVerb, string uriPath, byte[] bodyBytes) => Full(SendReqBinaryBody(httpVerb, uriPath, bodyBytes));
     public string FullRequestFormUrlEncoded(string httpVerb, string uriPath) => Full(SendReqFormUrlEncoded(httpVerb, uriPath));
-    public bool SendReqStreamBody(string httpVerb, string uriPath, CkStream stream) => Send(httpVerb, uriPath, stream.ReadAllSource());
+    public bool SendReqStreamBody(string httpVerb, string uriPath, CkStream stream) => Send(httpVerb, uriPath, stream.ReadAllSource(), !StreamNonChunked);
     public string FullRequestStream(string httpVerb, string uriPath, CkStream stream) => Full(SendReqStreamBody(httpVerb, uriPath, stream));
 
     /// <summary>The response body, to the stream's sink.</summary>
@@ -211,6 +260,29 @@ public partial class Rest : NObj
         SendReqBd(httpVerb, uriPath, binData) && ReadRespSb(responseBody);
     public bool FullRequestNoBodySb(string httpVerb, string uriPath, StringBuilder sb) => SendReqNoBody(httpVerb, uriPath) && ReadRespSb(sb);
     public bool FullRequestNoBodyBd(string httpVerb, string uriPath, BinData binData) => SendReqNoBody(httpVerb, uriPath) && ReadRespBd(binData);
+
+    CkStream respStream;
+    int respStreamStatus;
+
+    /// <summary>A response with the expected status will have its body written to the stream's sink.</summary>
+    public bool SetResponseBodyStream(int expectedStatus, bool autoSetStreamCharset, CkStream responseStream)
+    {
+        (respStreamStatus, respStream) = (expectedStatus, responseStream);
+        return true;
+    }
+    public void ClearResponseBodyStream() => respStream = null;
+
+    /// <summary>The absolute URL a redirect response (3xx with Location) points to.</summary>
+    public string RedirectUrl() =>
+        ResponseStatusCode is >= 300 and < 400 && lastUrl != null && respFields.FirstOrDefault(f => f.Key.Equals("Location", StringComparison.OrdinalIgnoreCase)).Value is { } loc
+            ? new Uri(lastUrl, loc).AbsoluteUri : Fail<string>("the last response is not a redirect");
+
+    /// <summary>Signs the query parameters with the Amazon MWS Signature Version 2 (see HttpRequest.SignMws).</summary>
+    public bool AddMwsSignature(string httpVerb, string uriPath, string domain, string mwsSecretKey)
+    {
+        HttpRequest.SignMws(query, httpVerb, domain, uriPath, mwsSecretKey);
+        return true;
+    }
 
     public string ResponseHdrByName(string name) =>
         respFields.Where(f => f.Key.Equals(name, StringComparison.OrdinalIgnoreCase)).Select(f => f.Value).FirstOrDefault() ?? Fail<string>("no response header " + name);

@@ -1,6 +1,7 @@
 // Stand-in for the native library cyviLin-9_5_0: Spider, a crawler of one site. Pages are fetched
-// through Http and parsed with HtmlAgilityPack; links on the site are queued, links elsewhere are
-// kept as outbound links, and robots.txt Disallow rules for every agent are obeyed.
+// through Http (with its proxy, size limit and cache in CacheDir) and parsed with HtmlAgilityPack;
+// links on the site are queued, links elsewhere are kept as outbound links, and robots.txt Disallow
+// rules for every agent are obeyed. After WindDownCount pages no new links are queued.
 using System.Text.RegularExpressions;
 using HtmlAgilityPack;
 
@@ -21,7 +22,16 @@ public partial class Spider : NObj
     public string LastHtmlDescription { get; private set; } = "";
     public string LastHtmlKeywords { get; private set; } = "";
     public string LastModDateStr { get; private set; } = "";
-    public bool LastFromCache => false;
+    public bool LastFromCache { get; private set; }
+    public string CacheDir { get; set; } = "";
+    public bool FetchFromCache { get; set; } = true;
+    public bool UpdateCache { get; set; } = true;
+    public uint MaxResponseSize { get; set; }
+    public int WindDownCount { get; set; }
+    public string ProxyDomain { get; set; } = "";
+    public int ProxyPort { get; set; }
+    public string ProxyLogin { get; set; } = "";
+    public string ProxyPassword { get; set; } = "";
     public int NumUnspidered => unspidered.Count;
     public int NumSpidered => spidered.Count;
     public int NumFailed => failed.Count;
@@ -85,7 +95,17 @@ public partial class Spider : NObj
         return string.Join('.', l[^n..]);
     }
 
-    Http Client() => new Http { ClassName = "Http", UserAgent = UserAgent, ConnectTimeout = ConnectTimeout, ReadTimeout = ReadTimeout };
+    Http Client()
+    {
+        var h = new Http
+        {
+            ClassName = "Http", UserAgent = UserAgent, ConnectTimeout = ConnectTimeout, ReadTimeout = ReadTimeout, MaxResponseSize = MaxResponseSize,
+            ProxyDomain = ProxyDomain, ProxyPort = ProxyPort, ProxyLogin = ProxyLogin, ProxyPassword = ProxyPassword,
+            FetchFromCache = FetchFromCache, UpdateCache = UpdateCache,
+        };
+        if (CacheDir.Length > 0) h.AddCacheRoot(CacheDir);
+        return h;
+    }
 
     string Site => "http://" + Domain;
 
@@ -136,6 +156,7 @@ public partial class Spider : NObj
         LastUrl = url;
         var http = Client();
         var r = http.QuickGetObj(url);
+        LastFromCache = http.LastFromCache;
         if (r == null || r.StatusCode >= 400)
         {
             failed.Add(url);
@@ -151,6 +172,7 @@ public partial class Spider : NObj
         LastHtmlDescription = Meta("description");
         LastHtmlKeywords = Meta("keywords");
         var host = Domain.Split(':')[0];
+        bool windDown = WindDownCount > 0 && spidered.Count >= WindDownCount;
         foreach (var a in doc.DocumentNode.SelectNodes("//a[@href]") ?? Enumerable.Empty<HtmlNode>())
         {
             var href = HtmlEntity.DeEntitize(a.GetAttributeValue("href", ""));
@@ -160,7 +182,7 @@ public partial class Spider : NObj
             if (u.Host.Equals(host, StringComparison.OrdinalIgnoreCase))
             {
                 if (AvoidHttps && u.Scheme == "https" || avoid.Any(p => Like(link, p)) || mustMatch.Count > 0 && !mustMatch.Any(p => Like(link, p))) continue;
-                if (seen.Add(link)) unspidered.Add(link);
+                if (!windDown && seen.Add(link)) unspidered.Add(link);
             }
             else if (!avoidOutbound.Any(p => Like(link, p)) && !outbound.Contains(link)) outbound.Add(link);
         }

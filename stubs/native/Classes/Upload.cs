@@ -1,6 +1,6 @@
 // Stand-in for the native library cyviLin-9_5_0: Upload, a multipart/form-data POST of files and
-// fields over HttpClient, blocking or on a background thread, reporting progress while it sends
-// and keeping the reply's status, header and body.
+// fields over HttpClient (directly or through an HTTP proxy), blocking or on a background thread,
+// reporting progress while it sends and keeping the reply's status, header and body.
 using System.Net;
 using System.Net.Http.Headers;
 using System.Text;
@@ -18,6 +18,11 @@ public partial class Upload : NObj
     public int ChunkSize { get; set; } = 65536;
     public int IdleTimeoutMs { get; set; } = 30000;
     public bool AbortCurrent { get; set; }
+    public bool Expect100Continue { get; set; } = true;
+    public string ProxyDomain { get; set; } = "";
+    public int ProxyPort { get; set; }
+    public string ProxyLogin { get; set; } = "";
+    public string ProxyPassword { get; set; } = "";
     public int ResponseStatus { get; private set; }
     public string ResponseHeader { get; private set; } = "";
     public uint NumBytesSent => (uint)Interlocked.Read(ref sent);
@@ -83,8 +88,10 @@ public partial class Upload : NObj
             };
             req.Content.Headers.ContentType = form.Headers.ContentType;
             foreach (var kv in custom) req.Headers.TryAddWithoutValidation(kv.Key, kv.Value);
+            req.Headers.ExpectContinue = Expect100Continue;
             if (Login.Length > 0) req.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(Login + ":" + Password)));
-            var h = new SocketsHttpHandler { AllowAutoRedirect = false, UseCookies = false };
+            var h = new SocketsHttpHandler { AllowAutoRedirect = false, UseCookies = false, Proxy = Http.Proxy("", 0, 0, "", "", ProxyDomain, ProxyPort, ProxyLogin, ProxyPassword) };
+            h.UseProxy = h.Proxy != null;
             h.SslOptions.RemoteCertificateValidationCallback = (_, _, _, _) => true;
             using var client = new HttpClient(h) { Timeout = IdleTimeoutMs > 0 ? TimeSpan.FromMilliseconds(IdleTimeoutMs) : Timeout.InfiniteTimeSpan };
             using var resp = client.Send(req);
