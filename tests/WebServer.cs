@@ -8,6 +8,8 @@ using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Hosting.Server;
 using Microsoft.AspNetCore.Hosting.Server.Features;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Http.Features;
+using Microsoft.AspNetCore.Server.Kestrel.Https;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
 
@@ -16,13 +18,18 @@ namespace Security.Tests;
 /// <summary>
 /// The web server of the Web tests, in the test process on 127.0.0.1: plain HTTP and HTTPS (with a
 /// certificate made here) on ports the system picks. It serves the pages the tests put in Pages,
-/// echoes any /echo request as JSON, and has /redirect, /setcookie, /basic, /upload and a /ws
-/// WebSocket echo.
+/// echoes any /echo request as JSON, and has /redirect, /setcookie, /basic, /digest, /ntlm, /slow,
+/// /upload and a /ws WebSocket echo. A third listener (ClientCertUrl) asks for a TLS client
+/// certificate. A request in absolute form (sent to a proxy) is served too, once it has a
+/// Proxy-Authorization header.
 /// </summary>
 public sealed class WebServer : IDisposable
 {
     public readonly ConcurrentDictionary<string, (string Type, byte[] Body)> Pages = new();
-    public readonly string Url, TlsUrl;
+    public readonly ConcurrentDictionary<string, string[]> PageHeaders = new();
+    public readonly string Url, TlsUrl, ClientCertUrl;
+    public const string AuthPassword = "auth-pw";
+    readonly ConcurrentDictionary<string, Chilkat.Ntlm> ntlm = new();
     public readonly byte[] CertDer;
     public readonly int Port;
     readonly WebApplication app;
@@ -44,6 +51,10 @@ public sealed class WebServer : IDisposable
         {
             k.Listen(IPAddress.Loopback, 0);
             k.Listen(IPAddress.Loopback, 0, o => o.UseHttps(cert));
+            k.Listen(IPAddress.Loopback, 0, o => o.UseHttps(new HttpsConnectionAdapterOptions
+            {
+                ServerCertificate = cert, ClientCertificateMode = ClientCertificateMode.AllowCertificate, ClientCertificateValidation = (_, _, _) => true,
+            }));
         });
         app = b.Build();
         app.UseWebSockets();
@@ -52,6 +63,7 @@ public sealed class WebServer : IDisposable
         var addrs = app.Services.GetRequiredService<IServer>().Features.Get<IServerAddressesFeature>().Addresses;
         Url = addrs.First(a => a.StartsWith("http:"));
         TlsUrl = addrs.First(a => a.StartsWith("https:"));
+        ClientCertUrl = addrs.Last(a => a.StartsWith("https:"));
         Port = new Uri(Url).Port;
     }
 
@@ -62,6 +74,13 @@ public sealed class WebServer : IDisposable
         var rq = ctx.Request;
         var rs = ctx.Response;
         var path = rq.Path.Value;
+        string target = ctx.Features.Get<IHttpRequestFeature>().RawTarget;
+        if (target.StartsWith("http://") && rq.Headers["Proxy-Authorization"].Count == 0)
+        {
+            rs.StatusCode = 407;
+            rs.Headers["Proxy-Authenticate"] = "Basic realm=\"proxy\"";
+            return;
+        }
         if (path == "/ws" && ctx.WebSockets.IsWebSocketRequest)
         {
             using var ws = await ctx.WebSockets.AcceptWebSocketAsync();
@@ -80,6 +99,7 @@ public sealed class WebServer : IDisposable
         if (Pages.TryGetValue(path, out var page))
         {
             rs.ContentType = page.Type;
+            foreach (var h in PageHeaders.GetValueOrDefault(path) ?? []) rs.Headers[h[..h.IndexOf(':')]] = h[(h.IndexOf(':') + 1)..].Trim();
             await rs.Body.WriteAsync(page.Body);
             return;
         }
@@ -94,6 +114,24 @@ public sealed class WebServer : IDisposable
             case "/basic" when !rq.Headers.Authorization.ToString().StartsWith("Basic "):
                 rs.StatusCode = 401;
                 rs.Headers.WWWAuthenticate = "Basic realm=\"test\"";
+                return;
+            case "/slow":
+                await Task.Delay(int.Parse(rq.Query["ms"]));
+                await rs.WriteAsync("slow done");
+                return;
+            case "/digest":
+                if (DigestUser(rq) is { } user) { await rs.WriteAsJsonAsync(new { user }); return; }
+                rs.StatusCode = 401;
+                rs.Headers.WWWAuthenticate = "Digest realm=\"test\", nonce=\"" + Guid.NewGuid().ToString("N") + "\", qop=\"auth\", algorithm=MD5";
+                return;
+            case "/ntlm":
+                // Type 1 gets a Type 2 challenge; a Type 3 is checked against AuthPassword (one handshake per connection).
+                var auth = rq.Headers.Authorization.ToString();
+                var n = ntlm.GetOrAdd(ctx.Connection.Id, _ => new Chilkat.Ntlm { Password = AuthPassword, ServerChallenge = "ASNFZ4mrze8=", TargetName = "TEST" });
+                int kind = auth.StartsWith("NTLM ") ? Convert.FromBase64String(auth[5..])[8] : 0;
+                if (kind == 3 && n.LoadType3(auth[5..])) { rs.ContentType = "text/html"; await rs.WriteAsync("<html><body>" + n.Domain + "\\" + n.UserName + "</body></html>"); return; }
+                rs.StatusCode = 401;
+                rs.Headers.WWWAuthenticate = kind == 1 ? "NTLM " + n.GenType2(auth[5..]) : "NTLM";
                 return;
             case "/upload":
                 var form = await rq.ReadFormAsync();
@@ -119,12 +157,26 @@ public sealed class WebServer : IDisposable
         {
             method = rq.Method,
             url = rq.Path + rq.QueryString,
+            target,
+            clientCert = ctx.Connection.ClientCertificate?.Thumbprint,
             headers = rq.Headers.ToDictionary(h => h.Key.ToLowerInvariant(), h => h.Value.ToString()),
             body = System.Text.Encoding.UTF8.GetString(body),
             b64 = Convert.ToBase64String(body),
         });
         rs.ContentLength = json.Length;
         await rs.Body.WriteAsync(json);
+    }
+
+    /// <summary>The user of a Digest (RFC 7616, MD5, qop=auth) Authorization whose response fits AuthPassword.</summary>
+    static string DigestUser(HttpRequest rq)
+    {
+        var a = rq.Headers.Authorization.ToString();
+        if (!a.StartsWith("Digest ")) return null;
+        var f = System.Text.RegularExpressions.Regex.Matches(a[7..], "(\\w+)=(?:\"([^\"]*)\"|([^,\\s]*))")
+            .ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value);
+        string H(string s) => Convert.ToHexString(MD5.HashData(System.Text.Encoding.UTF8.GetBytes(s))).ToLowerInvariant();
+        string ha1 = H(f["username"] + ":test:" + AuthPassword), ha2 = H(rq.Method + ":" + f["uri"]);
+        return f["response"] == H(ha1 + ":" + f["nonce"] + ":" + f["nc"] + ":" + f["cnonce"] + ":" + f["qop"] + ":" + ha2) ? f["username"] : null;
     }
 
     public void Dispose() => app.DisposeAsync().AsTask().GetAwaiter().GetResult();

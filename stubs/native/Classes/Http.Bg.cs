@@ -49,6 +49,7 @@ public partial class Http : NObj
             if (outData != null) bgData = outData.Data;
             BgLastErrorText = bgError ?? "";
             BgTaskSuccess = bgError == null && r is not (null or false);
+            if (BgTaskSuccess) BgPercentDone = 100;
         }) { IsBackground = true };
         bgThread.Start();
         return typeof(T) == typeof(bool) ? (T)(object)true : typeof(T) == typeof(string) ? (T)(object)"" : default;

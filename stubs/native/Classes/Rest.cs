@@ -273,9 +273,13 @@ public partial class Rest : NObj
     public void ClearResponseBodyStream() => respStream = null;
 
     /// <summary>The absolute URL a redirect response (3xx with Location) points to.</summary>
-    public string RedirectUrl() =>
-        ResponseStatusCode is >= 300 and < 400 && lastUrl != null && respFields.FirstOrDefault(f => f.Key.Equals("Location", StringComparison.OrdinalIgnoreCase)).Value is { } loc
-            ? new Uri(lastUrl, loc).AbsoluteUri : Fail<string>("the last response is not a redirect");
+    public Url RedirectUrl()
+    {
+        var loc = respFields.FirstOrDefault(f => f.Key.Equals("Location", StringComparison.OrdinalIgnoreCase)).Value;
+        if (ResponseStatusCode is < 300 or >= 400 || lastUrl == null || loc == null) return Fail<Url>("the last response is not a redirect");
+        var url = new Url { ClassName = "Url" };
+        return url.ParseUrl(new Uri(lastUrl, loc).AbsoluteUri) ? url : Fail<Url>(url.LastErrorText);
+    }
 
     /// <summary>Signs the query parameters with the Amazon MWS Signature Version 2 (see HttpRequest.SignMws).</summary>
     public bool AddMwsSignature(string httpVerb, string uriPath, string domain, string mwsSecretKey)
