@@ -20,20 +20,11 @@ public class WebMoreTests : IClassFixture<WebServer>
     static string Tmp() => Directory.CreateTempSubdirectory("webmore-").FullName;
     static string Enc(string s) => string.Concat(Encoding.UTF8.GetBytes(s).Select(b => char.IsAsciiLetterOrDigit((char)b) || "-._~".Contains((char)b) ? ((char)b).ToString() : "%" + b.ToString("X2")));
 
-    static int ClosedPort()
-    {
-        var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-        l.Start();
-        int p = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-        l.Stop();
-        return p;
-    }
-
     /// <summary>A SOCKS proxy on 127.0.0.1 that allows every request (noting its login and target) until the token is canceled.</summary>
     static (SocksProxy proxy, int port, List<string> seen, CancellationTokenSource stop) Socks()
     {
         var proxy = new SocksProxy();
-        int port = ClosedPort();
+        int port = WebTests.ClosedPort();
         Assert.True(proxy.Initialize(port), proxy.LastErrorText);
         var (seen, stop) = (new List<string>(), new CancellationTokenSource());
         System.Threading.Tasks.Task.Run(() =>
@@ -55,11 +46,13 @@ public class WebMoreTests : IClassFixture<WebServer>
     {
         srv.Page("/bg.txt", "text/plain", "in the background");
         var http = new Http { UseBgThread = true, KeepEventLog = true };
-        Assert.Equal("", http.QuickGetStr(srv.Url + "/slow?ms=400"));
+        Assert.Equal("", http.QuickGetStr(srv.Url + "/gate"));
         Assert.True(http.BgTaskRunning);
+        Assert.False(http.BgTaskFinished);
+        srv.Gate.Release();
         Assert.True(Until(() => http.BgTaskFinished));
         Assert.True(http.BgTaskSuccess, http.BgLastErrorText);
-        Assert.Equal("slow done", http.BgResultString);
+        Assert.Equal("gate open", http.BgResultString);
 
         Assert.True(http.QuickGet(srv.Url + "/bg.txt") is { Length: 0 });
         Assert.True(Until(() => http.BgTaskFinished));
@@ -74,13 +67,12 @@ public class WebMoreTests : IClassFixture<WebServer>
         http.ClearBgEventLog();
         Assert.Equal(0, http.EventLogCount);
 
-        // An abort stops the request; a missing page fails it with the status.
-        var t0 = DateTime.UtcNow;
-        http.QuickGetStr(srv.Url + "/slow?ms=5000");
+        // An abort stops a request that would never be answered; a missing page fails with the status.
+        http.QuickGetStr(srv.Url + "/gate");
+        Assert.True(http.BgTaskRunning);
         http.BgTaskAbort();
         Assert.True(Until(() => http.BgTaskFinished));
         Assert.False(http.BgTaskSuccess);
-        Assert.True(DateTime.UtcNow - t0 < TimeSpan.FromSeconds(4));
         http.QuickGetStr(srv.Url + "/none");
         Assert.True(Until(() => http.BgTaskFinished));
         Assert.Contains("404", http.BgLastErrorText);
@@ -339,7 +331,7 @@ public class WebMoreTests : IClassFixture<WebServer>
         finally { stop.Cancel(); }
 
         // The web server stands as the HTTP proxy; the targets' port is closed, so only the proxy can answer.
-        string far = "http://127.0.0.1:" + ClosedPort(), basic = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("pete:ppw"));
+        string far = "http://127.0.0.1:" + WebTests.ClosedPort(), basic = "Basic " + Convert.ToBase64String(Encoding.UTF8.GetBytes("pete:ppw"));
         var viaHttp = new Http { ProxyDomain = "127.0.0.1", ProxyPort = srv.Port, ProxyLogin = "pete", ProxyPassword = "ppw" };
         var e = Json(viaHttp.QuickGetStr(far + "/echo/hp"));
         Assert.Equal((far + "/echo/hp", basic), (Str(e, "target"), Hdr(e, "proxy-authorization")));

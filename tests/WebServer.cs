@@ -18,7 +18,7 @@ namespace Security.Tests;
 /// <summary>
 /// The web server of the Web tests, in the test process on 127.0.0.1: plain HTTP and HTTPS (with a
 /// certificate made here) on ports the system picks. It serves the pages the tests put in Pages,
-/// echoes any /echo request as JSON, and has /redirect, /setcookie, /basic, /digest, /ntlm, /slow,
+/// echoes any /echo request as JSON, and has /redirect, /setcookie, /basic, /digest, /ntlm, /slow, /gate,
 /// /upload and a /ws WebSocket echo. A third listener (ClientCertUrl) asks for a TLS client
 /// certificate. A request in absolute form (sent to a proxy) is served too, once it has a
 /// Proxy-Authorization header.
@@ -29,6 +29,8 @@ public sealed class WebServer : IDisposable
     public readonly ConcurrentDictionary<string, string[]> PageHeaders = new();
     public readonly string Url, TlsUrl, ClientCertUrl;
     public const string AuthPassword = "auth-pw";
+    /// <summary>A /gate request is answered once the test releases this (or dropped when the client goes away).</summary>
+    public readonly SemaphoreSlim Gate = new(0);
     readonly ConcurrentDictionary<string, Chilkat.Ntlm> ntlm = new();
     public readonly byte[] CertDer;
     public readonly int Port;
@@ -114,6 +116,10 @@ public sealed class WebServer : IDisposable
             case "/basic" when !rq.Headers.Authorization.ToString().StartsWith("Basic "):
                 rs.StatusCode = 401;
                 rs.Headers.WWWAuthenticate = "Basic realm=\"test\"";
+                return;
+            case "/gate":
+                await Gate.WaitAsync(ctx.RequestAborted);
+                await rs.WriteAsync("gate open");
                 return;
             case "/slow":
                 await Task.Delay(int.Parse(rq.Query["ms"]));

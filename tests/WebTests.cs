@@ -17,7 +17,7 @@ public class WebTests : IClassFixture<WebServer>
     static string Hdr(JsonElement echo, string name) => echo.GetProperty("headers").TryGetProperty(name, out var v) ? v.GetString() : null;
 
     /// <summary>A port on 127.0.0.1 where nothing listens.</summary>
-    static int ClosedPort()
+    internal static int ClosedPort()
     {
         var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
         l.Start();

@@ -83,7 +83,7 @@ public partial class Http : NObj
     bool Progress(int pct)
     {
         if (OnBg) BgPercentDone = pct;
-        return bgAbort?.IsCancellationRequested == true || PercentDone(pct);
+        return OnBg && bgAbort?.IsCancellationRequested == true || PercentDone(pct);
     }
 
     /// <summary>Fires an Http event, keeping it in the event log when KeepEventLog is on.</summary>

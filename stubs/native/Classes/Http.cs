@@ -207,7 +207,8 @@ public partial class Http : NObj
         var contentHeaders = request.Content?.Headers.ToList();
         WasRedirected = false;
         using var client = Client(request.RequestUri);
-        using var abort = bgAbort = new CancellationTokenSource();
+        using var abort = new CancellationTokenSource();
+        if (OnBg) bgAbort = abort;
         for (int hops = 0; ; hops++)
         {
             var url = request.RequestUri;
@@ -242,7 +243,7 @@ public partial class Http : NObj
             SessionLog(resp);
             if (Refused(resp, msg.Content.Headers.ContentLength) is { } why) { msg.Dispose(); return Fail<HttpResponse>(why); }
             Event("HttpBeginReceive");
-            resp.Data = ReadBody(msg, out string stop);
+            resp.Data = ReadBody(msg, abort.Token, out string stop);
             Event("HttpEndReceive", stop == null ? 1 : 0);
             if (stop != null) return Fail<HttpResponse>(stop + " while receiving " + url);
 
@@ -288,7 +289,7 @@ public partial class Http : NObj
     /// StreamResponseBodyPath (the body in memory then stays empty) when that is set. stop says why
     /// reading ended early: the caller aborted or MaxResponseSize was passed.
     /// </summary>
-    byte[] ReadBody(HttpResponseMessage msg, out string stop)
+    byte[] ReadBody(HttpResponseMessage msg, CancellationToken ct, out string stop)
     {
         stop = null;
         long total = msg.Content.Headers.ContentLength ?? 0;
@@ -300,7 +301,7 @@ public partial class Http : NObj
         int n, last = -1;
         try
         {
-            while ((n = s.ReadAsync(buf, bgAbort.Token).AsTask().GetAwaiter().GetResult()) > 0)
+            while ((n = s.ReadAsync(buf, ct).AsTask().GetAwaiter().GetResult()) > 0)
             {
                 (file ?? (Stream)ms).Write(buf, 0, n);
                 got += n;

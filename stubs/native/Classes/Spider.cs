@@ -26,7 +26,7 @@ public partial class Spider : NObj
     public string CacheDir { get; set; } = "";
     public bool FetchFromCache { get; set; } = true;
     public bool UpdateCache { get; set; } = true;
-    public uint MaxResponseSize { get; set; }
+    public int MaxResponseSize { get; set; }
     public int WindDownCount { get; set; }
     public string ProxyDomain { get; set; } = "";
     public int ProxyPort { get; set; }
@@ -99,7 +99,7 @@ public partial class Spider : NObj
     {
         var h = new Http
         {
-            ClassName = "Http", UserAgent = UserAgent, ConnectTimeout = ConnectTimeout, ReadTimeout = ReadTimeout, MaxResponseSize = MaxResponseSize,
+            ClassName = "Http", UserAgent = UserAgent, ConnectTimeout = ConnectTimeout, ReadTimeout = ReadTimeout, MaxResponseSize = (uint)Math.Max(0, MaxResponseSize),
             ProxyDomain = ProxyDomain, ProxyPort = ProxyPort, ProxyLogin = ProxyLogin, ProxyPassword = ProxyPassword,
             FetchFromCache = FetchFromCache, UpdateCache = UpdateCache,
         };
