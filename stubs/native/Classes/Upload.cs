@@ -17,7 +17,7 @@ public partial class Upload : NObj
     public string Password { get; set; } = "";
     public int ChunkSize { get; set; } = 65536;
     public int IdleTimeoutMs { get; set; } = 30000;
-    public bool AbortCurrent { get; set; }
+    public new bool AbortCurrent { get; set; }
     public bool Expect100Continue { get; set; } = true;
     public string ProxyDomain { get; set; } = "";
     public int ProxyPort { get; set; }
