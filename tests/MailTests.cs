@@ -414,7 +414,7 @@ public class MailServerTests
         var att = Data(2);
         Assert.True(Man().SendEmail(Mail(subj, att)));
 
-        var imap = new Imap { Port = 2143 };
+        var imap = new Imap { Port = 2143, PeekMode = true };
         Assert.True(imap.Connect("127.0.0.1"), imap.LastErrorText);
         Assert.False(imap.Login(User, "wrong"));
         Assert.True(imap.Login(User, Pw), imap.LastErrorText);

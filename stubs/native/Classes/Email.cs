@@ -463,7 +463,7 @@ public partial class Email : NObj
         using var ms = new MemoryStream();
         m.WriteTo(Crlf, ms);
         var outMsg = MimeMessage.Load(new MemoryStream(ms.ToArray()));
-        if (SendSigned) outMsg.Body = Mime.Sign(outMsg.Body, signCert ?? throw new InvalidOperationException("SendSigned is set but no signing certificate is"), SigningHashAlg, via?.OpaqueSigning == true);
+        if (SendSigned) outMsg.Body = Mime.Sign(outMsg.Body, signCert ?? throw new InvalidOperationException("SendSigned is set but no signing certificate is"), SigningHashAlg, via?.OpaqueSigning == true, via?.SigningChain(signCert));
         if (SendEncrypted) outMsg.Body = Mime.Encrypt(outMsg.Body, encryptCerts, Pkcs7CryptAlg, Pkcs7KeyLength);
         return outMsg;
     }

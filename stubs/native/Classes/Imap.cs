@@ -1,5 +1,7 @@
 // Stand-in for the native library cyviLin-9_5_0: Imap, an IMAP client on MailKit: log in, list,
 // create and select mailboxes, append, search, fetch mail and headers, flags, copy/move, expunge.
+// The way to the server, TLS and the session log come from MailSession; Imap.More.cs holds the
+// further calls (sequence numbers, flags and attachments of fetched emails, quota, raw commands).
 using MailKit;
 using MailKit.Net.Imap;
 using MailKit.Security;
@@ -7,10 +9,14 @@ using MimeKit;
 
 namespace Native.Classes;
 
-public partial class Imap : NObj
+public partial class Imap : MailSession
 {
     ImapClient client;
     IMailFolder folder;
+    readonly LineLog log = new() { Keep = false, Tagged = true };
+    TlsResult tls = new();
+    Stream raw;
+    Renci.SshNet.ForwardedPortLocal fwd;
     uint seenUidNext;
     CancellationTokenSource idleStop;
     Thread idleThread;
@@ -19,7 +25,6 @@ public partial class Imap : NObj
     public int Port { get; set; } = 143;
     public bool Ssl { get; set; }
     public bool StartTls { get; set; }
-    public int ConnectTimeout { get; set; } = 30;
     public bool AppendSeen { get; set; }
     public int AppendUid { get; private set; }
     public string ConnectedToHost { get; private set; } = "";
@@ -36,8 +41,24 @@ public partial class Imap : NObj
     public bool Connect(string domainName)
     {
         Disconnect();
-        client = new ImapClient { Timeout = ConnectTimeout * 1000 };
-        client.Connect(domainName, Port, Ssl ? SecureSocketOptions.SslOnConnect : StartTls ? SecureSocketOptions.StartTls : SecureSocketOptions.None);
+        tls = new TlsResult();
+        (TlsVersion, TlsCipherSuite) = ("", "");
+        var s = Dial(domainName, Port, ref fwd);
+        try
+        {
+            // TLS here, under MailKit, so that raw commands share the stream.
+            if (Ssl) s = Secure(s, domainName, tls);
+            else if (StartTls) s = UpgradeTls(s, domainName, tls, "S1 ", "STARTTLS", log);
+            client = new ImapClient(log) { Timeout = ReadTimeout > 0 ? ReadTimeout * 1000 : Timeout.Infinite };
+            client.Connect(s, domainName, Port, SecureSocketOptions.None);
+        }
+        catch
+        {
+            s.Dispose();
+            Disconnect();
+            throw;
+        }
+        raw = s;
         ConnectedToHost = domainName;
         return true;
     }
@@ -45,9 +66,18 @@ public partial class Imap : NObj
     public bool Login(string login, string password)
     {
         if (!IsConnected()) return Fail("not connected to an IMAP server");
-        // The LOGIN command: a refused login is then tried once only.
-        client.AuthenticationMechanisms.Clear();
-        try { client.Authenticate(login, password); }
+        try
+        {
+            // AuthMethod LOGIN (or none) is the LOGIN command; others are SASL mechanisms (the password is the token for XOAUTH2).
+            if (AuthMethod.Length > 0 && !AuthMethod.Equals("LOGIN", StringComparison.OrdinalIgnoreCase))
+                client.Authenticate(Sasl(AuthMethod, login, password, Domain, AuthzId));
+            else
+            {
+                // A refused login is then tried once only.
+                client.AuthenticationMechanisms.Clear();
+                client.Authenticate(login, password);
+            }
+        }
         catch (AuthenticationException e) { return Fail("the IMAP server refused the login: " + e.Message); }
         LoggedInUser = login;
         return true;
@@ -64,10 +94,13 @@ public partial class Imap : NObj
     public bool Disconnect()
     {
         if (IsConnected()) client.Disconnect(false);
-        client = null;
-        folder = null;
+        client?.Dispose();
+        (client, folder, raw) = (null, null, null);
+        Unforward(ref fwd);
         return true;
     }
+
+    protected override void CloseConnections() => Disconnect();
 
     bool Ready()
     {
@@ -155,20 +188,26 @@ public partial class Imap : NObj
     public bool SelectMailbox(string mailbox) => Open(mailbox, FolderAccess.ReadWrite);
     public bool ExamineMailbox(string mailbox) => Open(mailbox, FolderAccess.ReadOnly);
 
-    bool Append(string mailbox, MimeMessage msg)
+    bool Append(string mailbox, MimeMessage msg, MessageFlags flags, DateTimeOffset? date = null)
     {
         if (!Ready()) return false;
-        var uid = Folder(mailbox).Append(msg, AppendSeen ? MessageFlags.Seen : MessageFlags.None);
+        var uid = Folder(mailbox).Append(new AppendRequest(msg, flags) { InternalDate = date });
         AppendUid = (int)(uid?.Id ?? 0);
+        using var ms = new MemoryStream();
+        msg.WriteTo(Email.Crlf, ms);
+        LastAppendedMime = System.Text.Encoding.UTF8.GetString(ms.ToArray());
         return true;
     }
 
-    public bool AppendMail(string mailbox, Email email) => Append(mailbox, email.Build());
+    MessageFlags AppendFlags => AppendSeen ? MessageFlags.Seen : MessageFlags.None;
 
-    public bool AppendMime(string mailbox, string mimeText)
+    public bool AppendMail(string mailbox, Email email) => Append(mailbox, email.Build(), AppendFlags);
+    public bool AppendMime(string mailbox, string mimeText) => AppendMimeAs(mailbox, mimeText, AppendFlags, null);
+
+    bool AppendMimeAs(string mailbox, string mimeText, MessageFlags flags, DateTimeOffset? date)
     {
         var m = Email.Parse(System.Text.Encoding.UTF8.GetBytes(mimeText ?? ""), out var why);
-        return m == null ? Fail(why) : Append(mailbox, m);
+        return m == null ? Fail(why) : Append(mailbox, m, flags, date);
     }
 
     /// <summary>The UIDs of a set of sequence numbers or UIDs in the selected mailbox.</summary>
@@ -182,7 +221,9 @@ public partial class Imap : NObj
     public MessageSet Search(string criteria, bool bUid)
     {
         if (!Selected()) return null;
-        var uids = ((ImapFolder)folder).Search(string.IsNullOrWhiteSpace(criteria) ? "ALL" : criteria).UniqueIds;
+        var query = string.IsNullOrWhiteSpace(criteria) ? "ALL" : criteria;
+        if (SearchCharset.Length > 0 && !query.TrimStart().StartsWith("CHARSET ", StringComparison.OrdinalIgnoreCase)) query = "CHARSET " + SearchCharset + " " + query;
+        var uids = ((ImapFolder)folder).Search(query).UniqueIds;
         var set = new MessageSet { ClassName = "MessageSet", HasUids = bUid };
         if (bUid) foreach (var u in uids) set.Ids.Add(u.Id);
         else if (uids.Count > 0) foreach (var s in folder.Fetch(uids, MessageSummaryItems.UniqueId)) set.Ids.Add((uint)s.Index + 1);
@@ -193,29 +234,43 @@ public partial class Imap : NObj
 
     Email Get(UniqueId uid, bool headersOnly)
     {
-        var e = new Email { ClassName = "Email", ImapUid = (int)uid.Id };
-        if (headersOnly)
-        {
-            using var ms = new MemoryStream();
-            folder.GetHeaders(uid).WriteTo(ms);
-            ms.Write("\r\n"u8);
-            e.LoadBytes(ms.ToArray());
-        }
+        var s = folder.Fetch(new[] { uid }, MessageSummaryItems.UniqueId | MessageSummaryItems.Flags | MessageSummaryItems.Size
+            | MessageSummaryItems.BodyStructure | MessageSummaryItems.Headers).FirstOrDefault() ?? throw new MessageNotFoundException("no message with UID " + uid.Id);
+        var e = NewEmail();
+        e.ImapUid = (int)uid.Id;
+        // Without AutoDownloadAttachments the body comes part by part, attachments left on the server
+        // (a signed or encrypted body always comes whole).
+        bool whole = !headersOnly && (AutoDownloadAttachments || s.Body.ContentType.IsMimeType("multipart", "signed") || s.Body.ContentType.MimeType.EndsWith("pkcs7-mime", StringComparison.OrdinalIgnoreCase));
+        if (whole) e.Load(folder.GetMessage(uid));
         else
         {
-            e.Load(folder.GetMessage(uid));
+            using var ms = new MemoryStream();
+            s.Headers.WriteTo(ms);
+            ms.Write("\r\n"u8);
+            var m = Email.Parse(ms.ToArray(), out _) ?? new MimeMessage(s.Headers);
+            if (!headersOnly) m.Body = Part(uid, s.Body) ?? new TextPart("plain");
+            e.Load(m);
         }
+        var flags = s.Flags ?? MessageFlags.None;
+        if (!headersOnly && !PeekMode && folder.Access == FolderAccess.ReadWrite && !flags.HasFlag(MessageFlags.Seen))
+        {
+            folder.AddFlags(uid, MessageFlags.Seen, true);
+            flags |= MessageFlags.Seen;
+        }
+        infos.AddOrUpdate(e, new Info { Uid = uid, Flags = flags, Keywords = new(s.Keywords), Size = (int)(s.Size ?? 0), Attachments = s.Attachments.ToList(), Downloaded = whole });
         return e;
     }
 
-    public Email FetchSingle(int msgId, bool bUid)
+    Email Single(int msgId, bool bUid, bool headersOnly)
     {
         if (!Selected()) return null;
-        var uid = Uids(new[] { (uint)msgId }, bUid).FirstOrDefault();
+        var uid = msgId > 0 && (bUid || msgId <= folder.Count) ? Uids(new[] { (uint)msgId }, bUid).FirstOrDefault() : default;
         if (!uid.IsValid) return Fail<Email>("no message " + msgId + " in " + folder.FullName);
-        try { return Get(uid, false); }
+        try { return Get(uid, headersOnly); }
         catch (MessageNotFoundException) { return Fail<Email>("no message with UID " + msgId + " in " + folder.FullName); }
     }
+
+    public Email FetchSingle(int msgId, bool bUid) => Single(msgId, bUid, false);
 
     public string FetchSingleAsMime(int msgId, bool bUid) => FetchSingle(msgId, bUid)?.GetMime();
 
@@ -241,18 +296,19 @@ public partial class Imap : NObj
         ["\\Deleted"] = MessageFlags.Deleted, ["\\Draft"] = MessageFlags.Draft,
     };
 
-    bool Store(IList<UniqueId> uids, string flagName, int value)
+    /// <summary>Sets or clears flags (system flags and keywords, separated by spaces) on messages.</summary>
+    bool Store(IList<UniqueId> uids, string flagNames, int value)
     {
         if (uids.Count == 0) return true;
-        var req = SystemFlags.TryGetValue(flagName, out var f)
-            ? new StoreFlagsRequest(value != 0 ? StoreAction.Add : StoreAction.Remove, f)
-            : new StoreFlagsRequest(value != 0 ? StoreAction.Add : StoreAction.Remove, new[] { flagName });
-        req.Silent = true;
+        var names = (flagNames ?? "").Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        var system = names.Where(SystemFlags.ContainsKey).Aggregate(MessageFlags.None, (f, n) => f | SystemFlags[n]);
+        var req = new StoreFlagsRequest(value != 0 ? StoreAction.Add : StoreAction.Remove, system) { Silent = true };
+        foreach (var k in names.Where(n => !SystemFlags.ContainsKey(n))) req.Keywords.Add(k);
         folder.Store(uids, req);
         return true;
     }
 
-    public bool SetFlag(int msgId, bool bUid, string flagName, int value) => Selected() && Store(Uids(new[] { (uint)msgId }, bUid), flagName, value);
+    public bool SetFlag(int msgId, bool bUid, string flagName, int value) => StoreFlags(msgId, bUid, flagName, value);
     public bool SetFlags(MessageSet messageSet, string flagName, int value) => Selected() && Store(Uids(messageSet.Ids, messageSet.HasUids), flagName, value);
 
     public string FetchFlags(int msgId, bool bUid)
@@ -308,16 +364,22 @@ public partial class Imap : NObj
         return true;
     }
 
-    // Attachments come down with the email, so these read them from it.
-    public bool FetchAttachmentBytes(Email email, int attachIndex, ByteData outData) => email.GetAttachmentData(attachIndex, outData) || Fail(email.LastErrorText);
-    public bool FetchAttachmentBd(Email email, int attachIndex, BinData binData) => email.GetAttachmentBd(attachIndex, binData) || Fail(email.LastErrorText);
-    public string FetchAttachmentString(Email email, int attachIndex, string charset) => email.GetAttachmentString(attachIndex, charset) ?? Fail<string>(email.LastErrorText);
+    public bool FetchAttachmentBytes(Email email, int attachIndex, ByteData outData) => Attachment(email, attachIndex) is { } d && (outData.Data = d) != null;
+    public bool FetchAttachmentBd(Email email, int attachIndex, BinData binData) => Attachment(email, attachIndex) is { } d && (binData.Data = d) != null;
+    public string FetchAttachmentString(Email email, int attachIndex, string charset) => Attachment(email, attachIndex) is { } d ? Codec.Charset(charset).GetString(d) : null;
+
+    public bool FetchAttachmentSb(Email email, int attachmentIndex, string charset, StringBuilder sb)
+    {
+        var text = FetchAttachmentString(email, attachmentIndex, charset);
+        sb.Text.Append(text);
+        return text != null;
+    }
 
     public bool FetchAttachment(Email email, int attachIndex, string saveToPath)
     {
-        var data = new ByteData();
-        if (!FetchAttachmentBytes(email, attachIndex, data)) return false;
-        File.WriteAllBytes(Directory.Exists(saveToPath) ? Path.Combine(saveToPath, email.GetAttachmentFilename(attachIndex)) : saveToPath, data.Data);
+        var data = Attachment(email, attachIndex);
+        if (data == null) return false;
+        File.WriteAllBytes(Directory.Exists(saveToPath) ? Path.Combine(saveToPath, GetMailAttachFilename(email, attachIndex)) : saveToPath, data);
         return true;
     }
 

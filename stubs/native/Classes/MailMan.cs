@@ -1,5 +1,6 @@
 // Stand-in for the native library cyviLin-9_5_0: MailMan, which sends mail over SMTP and reads a
-// POP3 mailbox with MailKit, and renders an Email to MIME.
+// POP3 mailbox with MailKit, and renders an Email to MIME. The way to the servers, TLS and the
+// session logs come from MailSession; MailMan.Smtp.cs and MailMan.Pop3.cs hold the further calls.
 using MailKit;
 using MailKit.Net.Pop3;
 using MailKit.Net.Smtp;
@@ -8,13 +9,12 @@ using MimeKit;
 
 namespace Native.Classes;
 
-public partial class MailMan : NObj
+public partial class MailMan : MailSession
 {
-    SmtpClient smtp;
+    Smtp smtp;
     Pop3Client pop;
     List<string> uidls = new();
     readonly List<string> badAddrs = new();
-    readonly List<System.Security.Cryptography.X509Certificates.X509Certificate2> decryptCerts = new();
 
     public string SmtpHost { get; set; } = "";
     public int SmtpPort { get; set; } = 25;
@@ -29,14 +29,11 @@ public partial class MailMan : NObj
     public bool PopSsl { get; set; }
     public bool Pop3Stls { get; set; }
     public bool ImmediateDelete { get; set; } = true;
-    public int ConnectTimeout { get; set; } = 30;
     public bool OpaqueSigning { get; set; }
     public int LastSmtpStatus { get; private set; }
     public string SmtpFailReason { get; private set; } = "";
     public bool IsSmtpConnected => smtp?.IsConnected == true;
     public bool IsPop3Connected => pop?.IsConnected == true;
-
-    static SecureSocketOptions Tls(bool ssl, bool starttls) => ssl ? SecureSocketOptions.SslOnConnect : starttls ? SecureSocketOptions.StartTls : SecureSocketOptions.None;
 
     // ---- SMTP ----
 
@@ -44,15 +41,37 @@ public partial class MailMan : NObj
     {
         if (IsSmtpConnected) return true;
         if (string.IsNullOrEmpty(SmtpHost)) return Fail("SmtpHost is not set");
-        smtp = new SmtpClient { Timeout = ConnectTimeout * 1000 };
-        smtp.Connect(SmtpHost, SmtpPort, Tls(SmtpSsl, StartTLS));
+        smtpTls = new TlsResult();
+        var s = Dial(SmtpHost, SmtpPort, ref smtpFwd);
+        smtp = new Smtp(this, smtpLog)
+        {
+            Timeout = ReadTimeout > 0 ? ReadTimeout * 1000 : Timeout.Infinite, LocalDomain = HeloHostname.Length > 0 ? HeloHostname : null,
+            ServerCertificateValidationCallback = Check(smtpTls), CheckCertificateRevocation = false, ClientCertificates = ClientCerts,
+        };
+        var tls = SmtpSsl ? SecureSocketOptions.SslOnConnect : StartTLS ? SecureSocketOptions.StartTls : StartTLSifPossible ? SecureSocketOptions.StartTlsWhenAvailable : SecureSocketOptions.None;
+        try { smtp.Connect(s, SmtpHost, SmtpPort, tls); }
+        catch (Exception e)
+        {
+            s.Dispose();
+            CloseSmtpConnection();
+            if (e is SslHandshakeException) { ConnectFailReason = 103; return Fail("the TLS handshake with " + SmtpHost + " failed: " + e.Message); }
+            throw;
+        }
+        if (smtp.IsSecure) (TlsVersion, TlsCipherSuite) = (TlsName(smtp.SslProtocol), smtp.SslCipherSuite?.ToString() ?? "");
         return true;
     }
 
     public bool SmtpAuthenticate()
     {
         if (!SmtpConnect()) return false;
-        if (SmtpUsername.Length > 0 && !smtp.IsAuthenticated) smtp.Authenticate(SmtpUsername, SmtpPassword);
+        bool oauth = OAuth2AccessToken.Length > 0;
+        if (smtp.IsAuthenticated || (SmtpUsername.Length == 0 && !oauth) || SmtpAuthMethod.Equals("NONE", StringComparison.OrdinalIgnoreCase)) return true;
+        try
+        {
+            if (Sasl(oauth ? "XOAUTH2" : SmtpAuthMethod, SmtpUsername, oauth ? OAuth2AccessToken : SmtpPassword, SmtpLoginDomain, "") is { } m) smtp.Authenticate(m);
+            else smtp.Authenticate(new System.Net.NetworkCredential(SmtpUsername, SmtpPassword, SmtpLoginDomain));
+        }
+        catch (AuthenticationException e) { return Fail("the SMTP server refused the login: " + e.Message); }
         return true;
     }
 
@@ -63,42 +82,67 @@ public partial class MailMan : NObj
     public bool CloseSmtpConnection()
     {
         if (IsSmtpConnected) smtp.Disconnect(true);
+        smtp?.Dispose();
         smtp = null;
+        Unforward(ref smtpFwd);
         return true;
     }
 
+    /// <summary>One SMTP transaction; refused recipients are noted (and fail it only with AllOrNone).</summary>
     bool Send(MimeMessage msg, MailboxAddress from, IEnumerable<MailboxAddress> to)
     {
-        badAddrs.Clear();
         var rcpts = to.ToList();
         if (rcpts.Count == 0) return Fail("the email has no recipients");
         if (!SmtpAuthenticate()) return false;
+        smtp.DeliveryStatusNotificationType = DsnRet.ToUpperInvariant() switch
+        {
+            "FULL" => DeliveryStatusNotificationType.Full, "HDRS" => DeliveryStatusNotificationType.HeadersOnly, _ => DeliveryStatusNotificationType.Unspecified,
+        };
+        smtp.Accepted.Clear();
+        smtp.Refused.Clear();
         try
         {
-            var resp = smtp.Send(msg, from, rcpts);
+            smtp.Send(Email.Crlf, msg, from, rcpts);
             LastSmtpStatus = 250;
+            if (LogMailSentFilename.Length > 0) AppendMime(LogMailSentFilename, msg);
             return true;
         }
         catch (SmtpCommandException e)
         {
             LastSmtpStatus = (int)e.StatusCode;
             SmtpFailReason = e.ErrorCode.ToString();
-            if (e.Mailbox != null) badAddrs.Add(e.Mailbox.Address);
-            if (!smtp.IsConnected) smtp = null;
+            if (e.Mailbox != null && !smtp.Refused.Contains(e.Mailbox.Address)) smtp.Refused.Add(e.Mailbox.Address);
+            if (!smtp.IsConnected) CloseSmtpConnection();
+            else if (AutoSmtpRset) smtp.Raw("RSET");
             return Fail("the SMTP server refused the mail (" + (int)e.StatusCode + "): " + e.Message);
+        }
+        finally
+        {
+            sentTo.AddRange(smtp?.Accepted ?? new());
+            badAddrs.AddRange(smtp?.Refused ?? new());
         }
     }
 
     public bool SendEmail(Email email)
     {
-        var msg = email.Build();
-        var from = msg.Sender ?? msg.From.Mailboxes.FirstOrDefault();
+        NewSend();
+        return SendOne(email);
+    }
+
+    bool SendOne(Email email, IEnumerable<MailboxAddress> to = null)
+    {
+        var msg = RenderMessage(email);
+        var from = email.BounceAddress.Length > 0 ? MailboxAddress.Parse(email.BounceAddress) : msg.Sender ?? msg.From.Mailboxes.FirstOrDefault();
         if (from == null) return Fail("the email has no From address");
-        return Send(RenderMessage(email), from, msg.To.Mailboxes.Concat(msg.Cc.Mailboxes).Concat(msg.Bcc.Mailboxes));
+        var id = msg.MessageId;
+        if (AutoGenMessageId) msg.MessageId = MimeKit.Utils.MimeUtils.GenerateMessageId();
+        try { return Send(msg, from, to ?? msg.To.Mailboxes.Concat(msg.Cc.Mailboxes).Concat(msg.Bcc.Mailboxes)); }
+        finally { msg.MessageId = id; }
     }
 
     public bool SendMimeBytes(string fromAddr, string recipients, byte[] mimeSource)
     {
+        NewSend();
         var msg = Email.Parse(mimeSource ?? Array.Empty<byte>(), out var why);
         if (msg == null) return Fail(why);
         var to = (recipients ?? "").Split(',', ';').Select(r => r.Trim()).Where(r => r.Length > 0).Select(MailboxAddress.Parse);
@@ -118,10 +162,12 @@ public partial class MailMan : NObj
         finally { SmtpHost = host; }
     }
 
-    public StringArray GetBadEmailAddrs()
+    public StringArray GetBadEmailAddrs() => Strings(badAddrs);
+
+    static StringArray Strings(IEnumerable<string> items)
     {
         var a = new StringArray { ClassName = "StringArray" };
-        a.Items.AddRange(badAddrs);
+        a.Items.AddRange(items);
         return a;
     }
 
@@ -189,8 +235,23 @@ public partial class MailMan : NObj
     {
         if (IsPop3Connected) return true;
         if (string.IsNullOrEmpty(MailHost)) return Fail("MailHost is not set");
-        pop = new Pop3Client { Timeout = ConnectTimeout * 1000 };
-        pop.Connect(MailHost, MailPort, Tls(PopSsl, Pop3Stls));
+        popTls = new TlsResult();
+        var s = Dial(MailHost, MailPort, ref popFwd);
+        try
+        {
+            // TLS here, under MailKit, so that raw commands (TOP with body lines) share the stream.
+            if (PopSsl) s = Secure(s, MailHost, popTls);
+            else if (Pop3Stls) s = UpgradeTls(s, MailHost, popTls, "", "STLS", popLog);
+            pop = new Pop3Client(popLog) { Timeout = ReadTimeout > 0 ? ReadTimeout * 1000 : Timeout.Infinite };
+            pop.Connect(s, MailHost, MailPort, SecureSocketOptions.None);
+        }
+        catch
+        {
+            s.Dispose();
+            Pop3EndSessionNoQuit();
+            throw;
+        }
+        popRaw = s;
         return true;
     }
 
@@ -199,16 +260,22 @@ public partial class MailMan : NObj
         if (!Pop3Connect()) return false;
         if (!pop.IsAuthenticated)
         {
-            // USER/PASS, as the library does by default: a refused login is then tried once only.
+            // USER/PASS (or APOP, or NTLM for SPA): a refused login is then tried once only.
             pop.AuthenticationMechanisms.Clear();
-            try { pop.Authenticate(PopUsername, PopPassword); }
+            if (!UseApop) pop.Capabilities &= ~Pop3Capabilities.Apop;
+            else if (!pop.Capabilities.HasFlag(Pop3Capabilities.Apop)) { Pop3EndSession(); return Fail("the POP3 server does not offer APOP"); }
+            try
+            {
+                if (Pop3SPA) pop.Authenticate(new SaslMechanismNtlm(new System.Net.NetworkCredential(PopUsername, PopPassword)));
+                else pop.Authenticate(PopUsername, PopPassword);
+            }
             catch (AuthenticationException e)
             {
-                pop.Disconnect(false);
-                pop = null;
+                Pop3EndSessionNoQuit();
                 return Fail("the POP3 server refused the login: " + e.Message);
             }
             uidls = pop.GetMessageUids().ToList();
+            Pop3SessionId++;
         }
         return true;
     }
@@ -220,8 +287,7 @@ public partial class MailMan : NObj
     public bool Pop3EndSession()
     {
         if (IsPop3Connected) pop.Disconnect(true);
-        pop = null;
-        return true;
+        return Pop3EndSessionNoQuit();
     }
 
     public int GetMailboxCount() => Pop3Authenticate() ? pop.Count : -1;
@@ -242,78 +308,71 @@ public partial class MailMan : NObj
         return i;
     }
 
-    byte[] Fetch(int i, bool headersOnly)
+    /// <summary>Message i whole (RETR), or its header and that many body lines (TOP) when bodyLines is 0 or more.</summary>
+    byte[] Fetch(int i, int bodyLines = -1)
     {
-        using var s = pop.GetStream(i, headersOnly);
+        if (bodyLines >= 0) return Top(i, bodyLines);
+        using var s = pop.GetStream(i, false);
         using var ms = new MemoryStream();
         s.CopyTo(ms);
+        if (LogMailReceivedFilename.Length > 0) AppendLog(LogMailReceivedFilename, ms.ToArray());
         return ms.ToArray();
     }
 
-    Email ToEmail(int i, bool headersOnly)
+    Email ToEmail(int i, int bodyLines = -1)
     {
-        var e = new Email { ClassName = "Email", Uidl = uidls[i] };
-        e.DecryptCerts.AddRange(decryptCerts);
-        e.LoadBytes(Fetch(i, headersOnly));
+        var e = NewEmail();
+        e.Uidl = uidls[i];
+        var m = Email.Parse(Fetch(i, bodyLines), out _);
+        if (m == null) return e;
+        // Without AutoUnwrapSecurity a signed or encrypted body stays as it came, its parts as attachments.
+        if (!AutoUnwrapSecurity && m.Body is MimeKit.Cryptography.MultipartSigned or MimeKit.Cryptography.ApplicationPkcs7Mime) m.Body = new Multipart("mixed") { m.Body };
+        e.Load(m);
         return e;
     }
 
-    public Email FetchEmail(string uidl) => IndexOf(uidl) is var i and >= 0 ? ToEmail(i, false) : null;
+    public Email FetchEmail(string uidl) => IndexOf(uidl) is var i and >= 0 ? ToEmail(i) : null;
 
     public bool FetchMime(string uidl, ByteData outData)
     {
         int i = IndexOf(uidl);
         if (i < 0) return false;
-        outData.Data = Fetch(i, false);
+        outData.Data = Fetch(i);
         return true;
     }
 
-    EmailBundle All(bool headersOnly)
+    /// <summary>The mailbox's messages (whole, or headers with body lines) that SizeLimit, MaxCount and Filter let through; taken gets their indexes.</summary>
+    EmailBundle All(int bodyLines, List<int> taken = null)
     {
         if (!Pop3Authenticate()) return null;
+        var filter = Filter.Length > 0 ? new MailFilter(Filter) : null;
+        var sizes = SizeLimit > 0 ? pop.GetMessageSizes() : null;
         var b = new EmailBundle { ClassName = "EmailBundle" };
-        for (int i = 0; i < pop.Count; i++)
+        for (int i = 0; i < pop.Count && (MaxCount <= 0 || b.Emails.Count < MaxCount); i++)
         {
             if (PercentDone(100 * i / pop.Count)) return Fail<EmailBundle>("aborted by the caller");
-            b.Emails.Add(ToEmail(i, headersOnly));
+            if (sizes != null && sizes[i] > SizeLimit) continue;
+            var e = ToEmail(i, bodyLines);
+            if (filter?.Matches(e) == false) continue;
+            b.Emails.Add(e);
+            taken?.Add(i);
         }
         return b;
     }
 
-    public EmailBundle GetAllHeaders(int numBodyLines) => All(true);
-    public EmailBundle CopyMail() => All(false);
+    public EmailBundle GetAllHeaders(int numBodyLines) => All(Math.Max(0, numBodyLines));
+    public EmailBundle CopyMail() => All(-1);
 
     public EmailBundle TransferMail()
     {
-        var b = All(false);
+        var taken = new List<int>();
+        var b = All(-1, taken);
         if (b == null) return null;
-        for (int i = 0; i < b.Emails.Count; i++) pop.DeleteMessage(i);
+        foreach (var i in taken) pop.DeleteMessage(i);
         Pop3EndSession();
         return b;
     }
 
-    public bool DeleteByUidl(string uidl)
-    {
-        int i = IndexOf(uidl);
-        if (i < 0) return false;
-        pop.DeleteMessage(i);
-        if (ImmediateDelete) Pop3EndSession();
-        return true;
-    }
-
-    public bool DeleteMultiple(StringArray uidlArray)
-    {
-        if (!Pop3Authenticate()) return false;
-        foreach (var u in uidlArray.Items)
-            if (uidls.IndexOf(u) is var i and >= 0) pop.DeleteMessage(i);
-        if (ImmediateDelete) Pop3EndSession();
-        return true;
-    }
-
-    // ---- S/MIME: certificates that open received mail ----
-    public bool AddPfxSourceData(byte[] pfxBytes, string pfxPassword) { decryptCerts.AddRange(Mime.LoadPfx(pfxBytes, pfxPassword)); return true; }
-    public bool AddPfxSourceFile(string pfxFilePath, string pfxPassword) =>
-        File.Exists(pfxFilePath) ? AddPfxSourceData(File.ReadAllBytes(pfxFilePath), pfxPassword) : Fail("file not found: " + pfxFilePath);
-    public bool SetDecryptCert(Cert cert) { decryptCerts.Add(cert.X509); return true; }
-    public bool SetDecryptCert2(Cert cert, PrivateKey privateKey) { decryptCerts.Add(Mime.WithKey(cert, privateKey)); return true; }
+    public bool DeleteByUidl(string uidl) => IndexOf(uidl) >= 0 && Delete(new[] { uidl });
+    public bool DeleteMultiple(StringArray uidlArray) => Delete(uidlArray.Items);
 }

@@ -46,13 +46,14 @@ public partial class Mime
         _ => new Oid("2.16.840.1.101.3.4.2.1"),
     };
 
-    public static MimeEntity Sign(MimeEntity content, X509Certificate2 cert, string hashAlg, bool opaque)
+    public static MimeEntity Sign(MimeEntity content, X509Certificate2 cert, string hashAlg, bool opaque, IEnumerable<X509Certificate2> chain = null)
     {
         if (cert?.HasPrivateKey != true) throw new CryptographicException("the signing certificate has no private key");
         var inner = Canonical(content, out var bytes);
         var cms = new SignedCms(new ContentInfo(bytes), !opaque);
         var signer = new CmsSigner(SubjectIdentifierType.IssuerAndSerialNumber, cert) { DigestAlgorithm = HashOid(hashAlg), IncludeOption = X509IncludeOption.EndCertOnly };
         signer.SignedAttributes.Add(new Pkcs9SigningTime());
+        if (chain != null) signer.Certificates.AddRange(chain.ToArray());
         cms.ComputeSignature(signer);
         if (opaque) return new ApplicationPkcs7Mime(SecureMimeType.SignedData, new MemoryStream(cms.Encode()));
         var signed = new Multipart("signed") { inner, new ApplicationPkcs7Signature(new MemoryStream(cms.Encode())) };
