@@ -333,7 +333,7 @@ public class MailTests
 }
 
 // The servers of tests/servers/mail.sh; one class, so its tests run one after the other.
-public class MailServerTests
+public partial class MailServerTests
 {
     const string User = "mailtest", Pw = "mailtest-pw", Rcpt = "mailtest@localhost";
 

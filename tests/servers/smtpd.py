@@ -31,7 +31,7 @@ class Handler(Mailbox):
 
     async def auth_XOAUTH2(self, server, args):
         data = base64.b64decode(args[1]) if len(args) > 1 else b''
-        return AuthResult(success=data == b'user=mailtest\x01auth=Bearer mailtest-token\x01\x01')
+        return AuthResult(success=data == b'user=mailtest\x01auth=Bearer mailtest-token\x01\x01', handled=False)
 
 
 class Server(SMTP):
@@ -51,7 +51,7 @@ class Server(SMTP):
 
 
 def login(server, session, envelope, mechanism, data):
-    return AuthResult(success=(data.login, data.password) == (b'mailtest', b'mailtest-pw'))
+    return AuthResult(success=(data.login, data.password) == (b'mailtest', b'mailtest-pw'), handled=False)
 
 
 async def main(maildir, cert, key):

@@ -185,7 +185,9 @@ public partial class Imap
     {
         if (!IsConnected()) return Fail<string>("not connected to an IMAP server");
         var tag = "R" + ++rawTag + " ";
-        var parts = Regex.Split(Latin1.GetString(command).TrimEnd('\r', '\n'), @"(?<=\{\d+\}\r\n)");
+        var parts = Regex.Split(Latin1.GetString(command), @"(?<=\{\d+\}\r\n)");
+        // The line end is added; one the caller gave is dropped, except as the last bytes of a literal.
+        if (parts.Length == 1) parts[0] = parts[0].TrimEnd('\r', '\n');
         var reply = new System.Text.StringBuilder();
         for (int i = 0; i < parts.Length; i++)
         {

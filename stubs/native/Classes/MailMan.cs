@@ -107,14 +107,16 @@ public partial class MailMan : MailSession
             if (LogMailSentFilename.Length > 0) AppendMime(LogMailSentFilename, msg);
             return true;
         }
-        catch (SmtpCommandException e)
+        catch (Exception e) when (e is SmtpCommandException or ServiceNotAuthenticatedException)
         {
-            LastSmtpStatus = (int)e.StatusCode;
-            SmtpFailReason = e.ErrorCode.ToString();
-            if (e.Mailbox != null && !smtp.Refused.Contains(e.Mailbox.Address)) smtp.Refused.Add(e.Mailbox.Address);
+            // MailKit gives a 530 (authentication or STARTTLS first) as ServiceNotAuthenticatedException.
+            var c = e as SmtpCommandException;
+            LastSmtpStatus = c == null ? 530 : (int)c.StatusCode;
+            SmtpFailReason = c?.ErrorCode.ToString() ?? "AuthenticationRequired";
+            if (c?.Mailbox != null && !smtp.Refused.Contains(c.Mailbox.Address)) smtp.Refused.Add(c.Mailbox.Address);
             if (!smtp.IsConnected) CloseSmtpConnection();
             else if (AutoSmtpRset) smtp.Raw("RSET");
-            return Fail("the SMTP server refused the mail (" + (int)e.StatusCode + "): " + e.Message);
+            return Fail("the SMTP server refused the mail (" + LastSmtpStatus + "): " + e.Message);
         }
         finally
         {

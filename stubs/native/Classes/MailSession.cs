@@ -101,11 +101,16 @@ public abstract class MailSession : NObj
     IProxyClient Proxy()
     {
         if (SocksHostname.Length > 0 && SocksVersion is 4 or 5)
-            return SocksVersion == 5 ? new Socks5Client(SocksHostname, SocksPort, Cred(SocksUsername, SocksPassword)) : new Socks4Client(SocksHostname, SocksPort, Cred(SocksUsername, SocksPassword));
+        {
+            var (h, p, c) = (SocksHostname, SocksPort, Cred(SocksUsername, SocksPassword));
+            if (SocksVersion == 5) return c == null ? new Socks5Client(h, p) : new Socks5Client(h, p, c);
+            return c == null ? new Socks4Client(h, p) : new Socks4Client(h, p, c);
+        }
         if (HttpProxyHostname.Length == 0) return null;
         if (HttpProxyAuthMethod.Length > 0 && !HttpProxyAuthMethod.Equals("Basic", StringComparison.OrdinalIgnoreCase))
             throw new NotSupportedException("HTTP proxy authentication " + HttpProxyAuthMethod + " is not supported (Basic is)");
-        return new HttpProxyClient(HttpProxyHostname, HttpProxyPort, Cred(HttpProxyUsername, HttpProxyPassword));
+        var cred = Cred(HttpProxyUsername, HttpProxyPassword);
+        return cred == null ? new HttpProxyClient(HttpProxyHostname, HttpProxyPort) : new HttpProxyClient(HttpProxyHostname, HttpProxyPort, cred);
     }
 
     /// <summary>A stream to host:port: through the SSH tunnel, the proxy, or directly.</summary>
@@ -159,7 +164,7 @@ public abstract class MailSession : NObj
 
     public bool SetSslClientCert(Cert cert) => ClientCert(cert?.KeyedCert());
     public bool SetSslClientCertPfx(string pfxFilename, string pfxPassword) =>
-        File.Exists(pfxFilename) ? ClientCert(Mime.LoadPfx(File.ReadAllBytes(pfxFilename), pfxPassword).FirstOrDefault(c => c.HasPrivateKey)) : Fail("file not found: " + pfxFilename);
+        File.Exists(pfxFilename) ? ClientCert(Pki.LoadPfx(File.ReadAllBytes(pfxFilename), pfxPassword).FirstOrDefault(c => c.HasPrivateKey)) : Fail("file not found: " + pfxFilename);
 
     public bool SetSslClientCertPem(string pemDataOrFilename, string pemPassword)
     {
@@ -285,7 +290,7 @@ public abstract class MailSession : NObj
     protected readonly List<X509Certificate2> DecryptCerts = new();
     XmlCertVault vault;
 
-    public bool AddPfxSourceData(byte[] pfxBytes, string pfxPassword) { DecryptCerts.AddRange(Mime.LoadPfx(pfxBytes, pfxPassword)); return true; }
+    public bool AddPfxSourceData(byte[] pfxBytes, string pfxPassword) { DecryptCerts.AddRange(Pki.LoadPfx(pfxBytes, pfxPassword)); return true; }
     public bool AddPfxSourceFile(string pfxFilePath, string pfxPassword) =>
         File.Exists(pfxFilePath) ? AddPfxSourceData(File.ReadAllBytes(pfxFilePath), pfxPassword) : Fail("file not found: " + pfxFilePath);
     public bool SetDecryptCert(Cert cert) { DecryptCerts.Add(cert.KeyedCert()); return true; }
