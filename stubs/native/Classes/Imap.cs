@@ -42,23 +42,13 @@ public partial class Imap : MailSession
     {
         Disconnect();
         tls = new TlsResult();
-        (TlsVersion, TlsCipherSuite) = ("", "");
-        var s = Dial(domainName, Port, ref fwd);
-        try
-        {
-            // TLS here, under MailKit, so that raw commands share the stream.
-            if (Ssl) s = Secure(s, domainName, tls);
-            else if (StartTls) s = UpgradeTls(s, domainName, tls, "S1 ", "STARTTLS", log);
-            client = new ImapClient(log) { Timeout = ReadTimeout > 0 ? ReadTimeout * 1000 : Timeout.Infinite };
-            client.Connect(s, domainName, Port, SecureSocketOptions.None);
-        }
+        client = new ImapClient(log);
+        try { raw = Open(client, domainName, Port, Ssl, StartTls, "S1 ", "STARTTLS", tls, log, ref fwd); }
         catch
         {
-            s.Dispose();
             Disconnect();
             throw;
         }
-        raw = s;
         ConnectedToHost = domainName;
         return true;
     }

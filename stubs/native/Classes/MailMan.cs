@@ -57,7 +57,7 @@ public partial class MailMan : MailSession
             if (e is SslHandshakeException) { ConnectFailReason = 103; return Fail("the TLS handshake with " + SmtpHost + " failed: " + e.Message); }
             throw;
         }
-        if (smtp.IsSecure) (TlsVersion, TlsCipherSuite) = (TlsName(smtp.SslProtocol), smtp.SslCipherSuite?.ToString() ?? "");
+        (TlsVersion, TlsCipherSuite) = smtp.IsSecure ? (TlsName(smtp.SslProtocol), smtp.SslCipherSuite?.ToString() ?? "") : ("", "");
         return true;
     }
 
@@ -98,8 +98,9 @@ public partial class MailMan : MailSession
         {
             "FULL" => DeliveryStatusNotificationType.Full, "HDRS" => DeliveryStatusNotificationType.HeadersOnly, _ => DeliveryStatusNotificationType.Unspecified,
         };
-        smtp.Accepted.Clear();
-        smtp.Refused.Clear();
+        var (accepted, refused) = (smtp.Accepted, smtp.Refused);
+        accepted.Clear();
+        refused.Clear();
         try
         {
             smtp.Send(Email.Crlf, msg, from, rcpts);
@@ -113,15 +114,15 @@ public partial class MailMan : MailSession
             var c = e as SmtpCommandException;
             LastSmtpStatus = c == null ? 530 : (int)c.StatusCode;
             SmtpFailReason = c?.ErrorCode.ToString() ?? "AuthenticationRequired";
-            if (c?.Mailbox != null && !smtp.Refused.Contains(c.Mailbox.Address)) smtp.Refused.Add(c.Mailbox.Address);
+            if (c?.Mailbox != null && !refused.Contains(c.Mailbox.Address)) refused.Add(c.Mailbox.Address);
             if (!smtp.IsConnected) CloseSmtpConnection();
             else if (AutoSmtpRset) smtp.Raw("RSET");
             return Fail("the SMTP server refused the mail (" + LastSmtpStatus + "): " + e.Message);
         }
         finally
         {
-            sentTo.AddRange(smtp?.Accepted ?? new());
-            badAddrs.AddRange(smtp?.Refused ?? new());
+            sentTo.AddRange(accepted);
+            badAddrs.AddRange(refused);
         }
     }
 
@@ -134,7 +135,7 @@ public partial class MailMan : MailSession
     bool SendOne(Email email, IEnumerable<MailboxAddress> to = null)
     {
         var msg = RenderMessage(email);
-        var from = email.BounceAddress.Length > 0 ? MailboxAddress.Parse(email.BounceAddress) : msg.Sender ?? msg.From.Mailboxes.FirstOrDefault();
+        var from = EnvelopeFrom(email, msg);
         if (from == null) return Fail("the email has no From address");
         var id = msg.MessageId;
         if (AutoGenMessageId) msg.MessageId = MimeKit.Utils.MimeUtils.GenerateMessageId();
@@ -238,22 +239,13 @@ public partial class MailMan : MailSession
         if (IsPop3Connected) return true;
         if (string.IsNullOrEmpty(MailHost)) return Fail("MailHost is not set");
         popTls = new TlsResult();
-        var s = Dial(MailHost, MailPort, ref popFwd);
-        try
-        {
-            // TLS here, under MailKit, so that raw commands (TOP with body lines) share the stream.
-            if (PopSsl) s = Secure(s, MailHost, popTls);
-            else if (Pop3Stls) s = UpgradeTls(s, MailHost, popTls, "", "STLS", popLog);
-            pop = new Pop3Client(popLog) { Timeout = ReadTimeout > 0 ? ReadTimeout * 1000 : Timeout.Infinite };
-            pop.Connect(s, MailHost, MailPort, SecureSocketOptions.None);
-        }
+        pop = new Pop3Client(popLog);
+        try { popRaw = Open(pop, MailHost, MailPort, PopSsl, Pop3Stls, "", "STLS", popTls, popLog, ref popFwd); }
         catch
         {
-            s.Dispose();
             Pop3EndSessionNoQuit();
             throw;
         }
-        popRaw = s;
         return true;
     }
 

@@ -217,6 +217,29 @@ public abstract class MailSession : NObj
     }
 
     /// <summary>
+    /// Connects MailKit's POP3 or IMAP client to host:port over a stream of ours (TLS from the start
+    /// with ssl, or after the protocol's STARTTLS command), so that raw commands can share it.
+    /// </summary>
+    protected Stream Open(MailService client, string host, int port, bool ssl, bool startTls, string tag, string command, TlsResult r, LineLog log, ref ForwardedPortLocal fwd)
+    {
+        (TlsVersion, TlsCipherSuite) = ("", "");
+        var s = Dial(host, port, ref fwd);
+        try
+        {
+            if (ssl) s = Secure(s, host, r);
+            else if (startTls) s = UpgradeTls(s, host, r, tag, command, log);
+            client.Timeout = ReadTimeout > 0 ? ReadTimeout * 1000 : Timeout.Infinite;
+            client.Connect(s, host, port, SecureSocketOptions.None);
+            return s;
+        }
+        catch
+        {
+            s.Dispose();
+            throw;
+        }
+    }
+
+    /// <summary>
     /// Upgrades a plain POP3 (STLS) or IMAP (tag "S1 ", STARTTLS) connection to TLS. MailKit then
     /// reads the greeting again, without a CAPABILITY code (the capabilities change with TLS).
     /// </summary>
