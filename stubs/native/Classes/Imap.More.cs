@@ -109,7 +109,7 @@ public partial class Imap
         if (!Selected() || InfoOf(email) is not { } info) return false;
         var s = folder.Fetch(new[] { info.Uid }, MessageSummaryItems.Flags).FirstOrDefault();
         if (s == null) return Fail("no message with UID " + info.Uid.Id + " in " + folder.FullName);
-        (info.Flags, info.Keywords) = (s.Flags ?? MessageFlags.None, new(s.Keywords));
+        (info.Flags, info.Keywords) = (s.Flags ?? MessageFlags.None, new(s.Keywords, StringComparer.OrdinalIgnoreCase));
         return true;
     }
 
