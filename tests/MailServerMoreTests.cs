@@ -1,9 +1,10 @@
 using System.Net;
-using System.Net.Sockets;
+using TcpClient = System.Net.Sockets.TcpClient;
+using TcpListener = System.Net.Sockets.TcpListener;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Pkcs;
 using System.Security.Cryptography.X509Certificates;
-using System.Text;
+using Encoding = System.Text.Encoding;
 using Chilkat;
 using Xunit;
 
@@ -261,7 +262,7 @@ public partial class MailServerTests
         Assert.Equal(("2:3", 0), (fetched.ToCompactString(), failed.Count));
         Assert.Contains("INTERNALDATE \"01-Feb-2020 10:20:30 +0000\"", imap.SendRawCommand("FETCH 3 INTERNALDATE"));
         Assert.DoesNotContain("\\Seen", imap.FetchFlags(3, false));
-        var sb = new Chilkat.StringBuilder();
+        var sb = new StringBuilder();
         Assert.True(imap.FetchSingleAsMimeSb(3, false, sb));
         Assert.Contains("Subject: dated", sb.GetAsString());
 
@@ -288,7 +289,7 @@ public partial class MailServerTests
         Assert.Equal((0, "Body of with attachment", size), (light.NumAttachments, light.GetPlainTextBody(), imap.GetMailSize(light)));
         Assert.Equal(Data(6), imap.FetchAttachmentBytes(light, 0));
         Assert.InRange(imap.GetMailAttachSize(light, 0), 1995, 2005);
-        var note = new Chilkat.StringBuilder();
+        var note = new StringBuilder();
         Assert.True(imap.FetchAttachmentSb(light, 1, "utf-8", note));
         Assert.Equal("ünïcode note", note.GetAsString());
         imap.AutoDownloadAttachments = true;
@@ -428,7 +429,7 @@ public partial class MailServerTests
         ssh.Disconnect();
         Assert.False(viaSsh.CheckConnection());
         Assert.False(viaSsh.UseSsh(ssh));
-        Assert.False(viaSsh.UseSshTunnel(new Chilkat.Socket()));
+        Assert.False(viaSsh.UseSshTunnel(new Socket()));
     }
 
     [Fact]
