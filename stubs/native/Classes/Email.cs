@@ -505,7 +505,7 @@ public partial class Email : NObj
         m.WriteTo(Crlf, ms);
         var outMsg = MimeMessage.Load(new MemoryStream(ms.ToArray()));
         var o = new Mime.SmimeOptions(SigningAlg, OaepPadding, OaepHash);
-        if (SendSigned) outMsg.Body = Mime.Sign(outMsg.Body, signCert ?? throw new InvalidOperationException("SendSigned is set but no signing certificate is"), SigningHashAlg, via?.OpaqueSigning == true, o);
+        if (SendSigned) outMsg.Body = Mime.Sign(outMsg.Body, signCert ?? throw new InvalidOperationException("SendSigned is set but no signing certificate is"), SigningHashAlg, via?.OpaqueSigning == true, o, via?.SigningChain(signCert));
         if (SendEncrypted) outMsg.Body = Mime.Encrypt(outMsg.Body, encryptCerts, Pkcs7CryptAlg, Pkcs7KeyLength, o);
         return outMsg;
     }

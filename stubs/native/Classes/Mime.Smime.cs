@@ -78,7 +78,7 @@ public partial class Mime
         }
     }
 
-    public static MimeEntity Sign(MimeEntity content, X509Certificate2 cert, string hashAlg, bool opaque, SmimeOptions o = null)
+    public static MimeEntity Sign(MimeEntity content, X509Certificate2 cert, string hashAlg, bool opaque, SmimeOptions o = null, IEnumerable<X509Certificate2> chain = null)
     {
         if (cert?.HasPrivateKey != true) throw new CryptographicException("the signing certificate has no private key");
         o ??= new(null, false, null);
@@ -87,6 +87,7 @@ public partial class Mime
         var signer = new CmsSigner(SubjectIdentifierType.IssuerAndSerialNumber, cert) { DigestAlgorithm = HashOid(hashAlg), IncludeOption = X509IncludeOption.EndCertOnly };
         if (o.Pss && cert.GetRSAPublicKey() != null) signer.SignaturePadding = RSASignaturePadding.Pss;
         signer.SignedAttributes.Add(new Pkcs9SigningTime());
+        if (chain != null) signer.Certificates.AddRange(chain.ToArray());
         cms.ComputeSignature(signer);
         if (opaque) return o.Typed(new ApplicationPkcs7Mime(SecureMimeType.SignedData, new MemoryStream(cms.Encode())));
         var sig = o.Typed(new ApplicationPkcs7Signature(new MemoryStream(cms.Encode())));
