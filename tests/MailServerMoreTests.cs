@@ -430,6 +430,16 @@ public partial class MailServerTests
         Assert.False(viaSsh.CheckConnection());
         Assert.False(viaSsh.UseSsh(ssh));
         Assert.False(viaSsh.UseSshTunnel(new Socket()));
+
+        // A Socket's SSH tunnel carries the IMAP connection too.
+        var sock = new Socket();
+        Assert.True(sock.SshOpenTunnel("127.0.0.1", 2222), sock.LastErrorText);
+        Assert.True(sock.SshAuthenticatePw("sectest", "sectest-pw"), sock.LastErrorText);
+        var viaSocket = new Imap { Port = 2143 };
+        Assert.True(viaSocket.UseSshTunnel(sock), viaSocket.LastErrorText);
+        Assert.True(LoggedIn(viaSocket).SelectMailbox("Inbox"), viaSocket.LastErrorText);
+        Assert.True(sock.SshCloseTunnel());
+        Assert.False(viaSocket.CheckConnection());
     }
 
     [Fact]

@@ -72,7 +72,7 @@ public abstract class MailSession : NObj
         return true;
     }
 
-    /// <summary>Tunnels through the SSH connection of an Ssh, SshTunnel or Socket object (its SSH.NET client).</summary>
+    /// <summary>Tunnels through the SSH connection of an Ssh or Socket object (its SSH.NET client).</summary>
     bool Use(NObj owner, SshClient client)
     {
         if (client?.IsConnected != true) return Fail("the " + owner?.ClassName + " object has no authenticated SSH connection");
@@ -82,9 +82,7 @@ public abstract class MailSession : NObj
     }
 
     public bool UseSsh(Ssh ssh) => Use(ssh, ssh?.Client);
-    public bool UseSshTunnel(NObj tunnel) => Use(tunnel, tunnel == null ? null : tunnel.GetType()
-        .GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic)
-        .Where(f => f.FieldType == typeof(SshClient)).Select(f => (SshClient)f.GetValue(tunnel)).FirstOrDefault(c => c != null));
+    public bool UseSshTunnel(Socket tunnel) => Use(tunnel, tunnel?.tunnel);
 
     /// <summary>Ends the class's own connections (those through a tunnel end with it).</summary>
     protected abstract void CloseConnections();

@@ -36,7 +36,7 @@ public partial class Socket
     }
 
     // The SSH connection that Connect goes through, and whether this object opened it.
-    SshClient tunnel;
+    internal SshClient tunnel;
     bool ownsTunnel;
     SshLogin sshLogin;
 
