@@ -442,7 +442,7 @@ public class FtpFeatureTests
     }
 
     /// <summary>A bare HTTP CONNECT proxy: it keeps each request's head, connects and relays.</summary>
-    static (int port, List<string> heads) ConnectProxy(CancellationToken stop)
+    internal static (int port, List<string> heads) ConnectProxy(CancellationToken stop)
     {
         var heads = new List<string>();
         int port = Serve(stop, async s =>
@@ -524,22 +524,8 @@ public class FtpFeatureTests
     [Fact]
     public async System.Threading.Tasks.Task Ftp2_works_through_socks5_and_socks4_proxies()
     {
-        var proxy = new SocksProxy();
-        int port = SocketTests.FreePort();
-        Assert.True(proxy.Initialize(port), proxy.LastErrorText);
         using var stop = new CancellationTokenSource();
-        var logins = new List<(int, string, string)>();
-        var serverNames = new List<string>();
-        var relay = System.Threading.Tasks.Task.Run(() =>
-        {
-            while (!stop.IsCancellationRequested)
-                if (proxy.WaitForConnection(200) && proxy.ConnectionPending)
-                {
-                    logins.Add((proxy.SocksVersion, proxy.Login, proxy.Password));
-                    serverNames.Add(proxy.ServerIp);
-                    Assert.True(proxy.AllowConnection(), proxy.LastErrorText);
-                }
-        });
+        var (_, port, seen, relay) = SocksProxyTests.Allowing(stop.Token);
         var data = new byte[50_000];
         new Random(3).NextBytes(data);
         // SOCKS5, SOCKS4 with the server's address, SOCKS4a with its name.
@@ -562,9 +548,9 @@ public class FtpFeatureTests
         stop.Cancel();
         await relay;
         // The control connection and one per transfer or listing went through the proxy, SOCKS5 with its login.
-        Assert.Equal(12, logins.Count);
-        Assert.All(logins.Take(4), l => Assert.Equal((5, "ftp-user", "proxy-pw"), l));
-        Assert.All(logins.Skip(4), l => Assert.Equal(4, l.Item1));
-        Assert.Equal("localhost", serverNames.Last());
+        Assert.Equal(12, seen.Count);
+        Assert.All(seen.Take(4), l => Assert.StartsWith("5 ftp-user:proxy-pw@", l));
+        Assert.All(seen.Skip(4), l => Assert.StartsWith("4 ", l));
+        Assert.Contains("@localhost:", seen.Last());
     }
 }

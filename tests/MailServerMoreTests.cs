@@ -378,26 +378,15 @@ public partial class MailServerTests
         Assert.True(imap.Logout());
 
         // An HTTP CONNECT proxy written here carries the SMTP connection.
-        var http = new TcpListener(IPAddress.Loopback, 0);
-        http.Start();
-        var served = System.Threading.Tasks.Task.Run(async () =>
-        {
-            using var c = await http.AcceptTcpClientAsync();
-            var s = c.GetStream();
-            var head = new List<byte>();
-            while (!Encoding.ASCII.GetString(head.ToArray()).EndsWith("\r\n\r\n")) head.Add((byte)s.ReadByte());
-            using var target = new TcpClient();
-            await target.ConnectAsync("127.0.0.1", 2525);
-            await s.WriteAsync(Encoding.ASCII.GetBytes("HTTP/1.1 200 Connection established\r\n\r\n"));
-            await System.Threading.Tasks.Task.WhenAny(s.CopyToAsync(target.GetStream()), target.GetStream().CopyToAsync(s));
-            return Encoding.ASCII.GetString(head.ToArray());
-        });
+        using var stop = new CancellationTokenSource();
+        var (httpPort, heads) = FtpFeatureTests.ConnectProxy(stop.Token);
         var viaHttp = Man();
-        (viaHttp.HttpProxyHostname, viaHttp.HttpProxyPort, viaHttp.HttpProxyUsername, viaHttp.HttpProxyPassword) = ("127.0.0.1", ((IPEndPoint)http.LocalEndpoint).Port, "bob", "pw");
+        (viaHttp.HttpProxyHostname, viaHttp.HttpProxyPort, viaHttp.HttpProxyUsername, viaHttp.HttpProxyPassword) = ("127.0.0.1", httpPort, "bob", "pw");
         Assert.True(viaHttp.SendEmail(Mail("via http", Data(7))), viaHttp.LastErrorText);
         Assert.True(viaHttp.CloseSmtpConnection());
-        var request = await served;
-        http.Stop();
+        string request;
+        lock (heads) request = heads.Single();
+        stop.Cancel();
         Assert.StartsWith("CONNECT 127.0.0.1:2525 HTTP/1.1\r\n", request);
         Assert.Contains("Proxy-Authorization: Basic " + Convert.ToBase64String(Encoding.ASCII.GetBytes("bob:pw")), request);
 

@@ -13,6 +13,26 @@ public class SocksProxyTests
         return (proxy, port);
     }
 
+    /// <summary>
+    /// The project's SocksProxy on 127.0.0.1 allowing every request until stop is canceled (then loop
+    /// ends); each is noted in seen as "version login:password@server:port".
+    /// </summary>
+    internal static (SocksProxy proxy, int port, List<string> seen, System.Threading.Tasks.Task loop) Allowing(CancellationToken stop)
+    {
+        var (proxy, port) = StartProxy();
+        var seen = new List<string>();
+        var loop = System.Threading.Tasks.Task.Run(() =>
+        {
+            while (!stop.IsCancellationRequested)
+                if (proxy.WaitForConnection(200) && proxy.ConnectionPending)
+                {
+                    lock (seen) seen.Add($"{proxy.SocksVersion} {proxy.Login}:{proxy.Password}@{proxy.ServerIp}:{proxy.ServerPort}");
+                    proxy.AllowConnection();
+                }
+        });
+        return (proxy, port, seen, loop);
+    }
+
     [Fact]
     public async System.Threading.Tasks.Task Socket_reaches_a_server_through_the_socks5_proxy()
     {

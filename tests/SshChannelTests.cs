@@ -255,20 +255,8 @@ public class SshChannelTests
     [Fact]
     public void Ssh_and_SFtp_connect_through_the_projects_socks_proxy()
     {
-        var proxy = new SocksProxy();
-        int proxyPort = SocketTests.FreePort();
-        Assert.True(proxy.Initialize(proxyPort));
-        var seen = new List<string>();
         using var stop = new CancellationTokenSource();
-        var loop = System.Threading.Tasks.Task.Run(() =>
-        {
-            while (!stop.IsCancellationRequested)
-                if (proxy.WaitForConnection(200) && proxy.ConnectionPending)
-                {
-                    lock (seen) seen.Add($"{proxy.SocksVersion} {proxy.Login} {proxy.ServerIp}:{proxy.ServerPort}");
-                    proxy.AllowConnection();
-                }
-        });
+        var (_, proxyPort, seen, loop) = SocksProxyTests.Allowing(stop.Token);
 
         var ssh = new Ssh { SocksHostname = "127.0.0.1", SocksPort = proxyPort, SocksVersion = 5, SocksUsername = "ssh-user", SocksPassword = "pw" };
         Assert.True(ssh.Connect("127.0.0.1", 2222), ssh.LastErrorText);
@@ -286,6 +274,6 @@ public class SshChannelTests
         stop.Cancel();
         loop.Wait();
         // Connect probes and Authenticate logs in: two proxied connections each.
-        Assert.Equal(new[] { "5 ssh-user 127.0.0.1:2222", "5 ssh-user 127.0.0.1:2222", "4 sftp-user 127.0.0.1:2222", "4 sftp-user 127.0.0.1:2222" }, seen);
+        Assert.Equal(new[] { "5 ssh-user:pw@127.0.0.1:2222", "5 ssh-user:pw@127.0.0.1:2222", "4 sftp-user:@127.0.0.1:2222", "4 sftp-user:@127.0.0.1:2222" }, seen);
     }
 }

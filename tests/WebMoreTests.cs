@@ -20,25 +20,6 @@ public class WebMoreTests : IClassFixture<WebServer>
     static string Tmp() => Directory.CreateTempSubdirectory("webmore-").FullName;
     static string Enc(string s) => string.Concat(Encoding.UTF8.GetBytes(s).Select(b => char.IsAsciiLetterOrDigit((char)b) || "-._~".Contains((char)b) ? ((char)b).ToString() : "%" + b.ToString("X2")));
 
-    /// <summary>A SOCKS proxy on 127.0.0.1 that allows every request (noting its login and target) until the token is canceled.</summary>
-    static (SocksProxy proxy, int port, List<string> seen, CancellationTokenSource stop) Socks()
-    {
-        var proxy = new SocksProxy();
-        int port = WebTests.ClosedPort();
-        Assert.True(proxy.Initialize(port), proxy.LastErrorText);
-        var (seen, stop) = (new List<string>(), new CancellationTokenSource());
-        System.Threading.Tasks.Task.Run(() =>
-        {
-            while (!stop.IsCancellationRequested)
-                if (proxy.WaitForConnection(200) && proxy.ConnectionPending)
-                {
-                    lock (seen) seen.Add(proxy.Login + ":" + proxy.Password + "@" + proxy.ServerPort);
-                    proxy.AllowConnection();
-                }
-        });
-        return (proxy, port, seen, stop);
-    }
-
     static bool Until(Func<bool> done) => SpinWait.SpinUntil(done, 15000);
 
     [Fact]
@@ -320,13 +301,14 @@ public class WebMoreTests : IClassFixture<WebServer>
     [Fact]
     public async System.Threading.Tasks.Task Http_Mht_Upload_and_Spider_go_through_socks_and_http_proxies()
     {
-        var (_, socksPort, seen, stop) = Socks();
+        using var stop = new CancellationTokenSource();
+        var (_, socksPort, seen, _) = SocksProxyTests.Allowing(stop.Token);
         try
         {
             var http = new Http { SocksHostname = "127.0.0.1", SocksPort = socksPort, SocksVersion = 5, SocksUsername = "sam", SocksPassword = "pw5" };
             var echo = Json(await System.Threading.Tasks.Task.Run(() => http.QuickGetStr(srv.Url + "/echo/socks")));
             Assert.Equal("/echo/socks", Str(echo, "url"));
-            lock (seen) Assert.Equal(new[] { "sam:pw5@" + srv.Port }, seen);
+            lock (seen) Assert.Equal(new[] { "5 sam:pw5@127.0.0.1:" + srv.Port }, seen);
         }
         finally { stop.Cancel(); }
 
@@ -415,7 +397,8 @@ public class WebMoreTests : IClassFixture<WebServer>
     [Fact]
     public async System.Threading.Tasks.Task Rest_over_a_Socket_connected_through_the_SocksProxy()
     {
-        var (proxy, socksPort, seen, stop) = Socks();
+        using var stop = new CancellationTokenSource();
+        var (proxy, socksPort, seen, _) = SocksProxyTests.Allowing(stop.Token);
         try
         {
             var sock = new Chilkat.Socket { SocksHostname = "127.0.0.1", SocksPort = socksPort, SocksVersion = 5, SocksUsername = "rita", SocksPassword = "pw" };
@@ -424,7 +407,7 @@ public class WebMoreTests : IClassFixture<WebServer>
             Assert.True(rest.UseConnection(sock, false));
             var echo = Json(rest.FullRequestString("PUT", "/echo/over-socks", "via the socket"));
             Assert.Equal(("/echo/over-socks", "via the socket"), (Str(echo, "url"), Str(echo, "body")));
-            lock (seen) Assert.Equal(new[] { "rita:pw@" + srv.Port }, seen);
+            lock (seen) Assert.Equal(new[] { "5 rita:pw@127.0.0.1:" + srv.Port }, seen);
             Assert.Contains("serverPort=\"" + srv.Port + "\"", proxy.GetTunnelsXml());
             Assert.Equal("/echo/again", Str(Json(rest.FullRequestNoBody("GET", "/echo/again")), "url"));
         }
