@@ -1,11 +1,11 @@
 #!/usr/bin/env bash
-# Not a server: the Debian tools the compression tests use as independent readers and writers
-# (gzip, bzip2, tar). start installs any that are missing; stop has nothing to end.
+# Not a server: the Debian tools the compression and crypto tests use as independent readers and writers
+# (gzip, bzip2, tar, unzip with zipinfo, openssl). start installs any that are missing; stop has nothing to end.
 set -euo pipefail
 case "${1:-}" in
   start)
     missing=()
-    for t in gzip bzip2 tar; do command -v "$t" >/dev/null || missing+=("$t"); done
+    for t in gzip bzip2 tar unzip openssl; do command -v "$t" >/dev/null || missing+=("$t"); done
     if [ ${#missing[@]} -gt 0 ]; then
       apt-get update -qq
       DEBIAN_FRONTEND=noninteractive apt-get install -y -qq "${missing[@]}" >/dev/null
