@@ -244,10 +244,10 @@ public class CryptoOptionsTests
         Assert.Equal(Data, back.UncompressMemory(packed));
         Assert.Equal(gz.ExtraData, back.ExtraData);
 
-        var j = new Chilkat.JsonObject();
+        var j = new JsonObject();
         Assert.True(j.Load("{\"template\":{\"id\":0,\"tags\":[\"a\"]}}"));
         Assert.True(j.Predefine("order-" + file));
-        var other = new Chilkat.JsonObject();
+        var other = new JsonObject();
         Assert.True(other.LoadPredefined("order-" + file));
         Assert.Equal("a", other.StringOf("template.tags[0]"));
         Assert.False(other.LoadPredefined("never-defined-" + file));

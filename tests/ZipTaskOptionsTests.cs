@@ -1,11 +1,13 @@
 using System.IO.Compression;
 using System.Text;
 using System.Xml.Linq;
-using Chilkat;
 using Xunit;
 using static Security.Tests.CompressionTests;
 
 namespace Security.Tests;
+
+// Inside the namespace, so that Stream names the wrapper's class rather than System.IO's.
+using Chilkat;
 
 public class ZipTaskOptionsTests
 {
@@ -131,7 +133,7 @@ public class ZipTaskOptionsTests
     {
         var src = Path.GetTempFileName();
         File.WriteAllBytes(src, new byte[120_000]);
-        var strm = new Chilkat.Stream { DefaultChunkSize = 40_000 };
+        var strm = new Stream { DefaultChunkSize = 40_000 };
         var task = strm.RunStreamAsync();
         void Again() { strm.Reset(); strm.SourceFile = src; strm.SinkFile = Path.GetTempFileName(); }
         Again();
