@@ -1,6 +1,7 @@
 // Stand-in for the native library cyviLin-9_5_0: helpers shared by the compression classes (Gzip,
 // Bz2, UnixCompress, Zip; the copy loop also serves Ftp2 and SFtp): a copy loop that reports PercentDone and honours an abort, CRC-32, a
 // tar extractor (over SharpZipLib's TarInputStream) and the hand-written .Z (LZW) compressor.
+using System.IO.Compression;
 using ICSharpCode.SharpZipLib.Tar;
 
 namespace Native.Classes;
@@ -38,6 +39,11 @@ internal static class Compression
         using (var s = f(outMs)) Pump(o, new MemoryStream(input), s, input.Length);
         return outMs.ToArray();
     }
+
+    /// <summary>Raw deflate (RFC 1951) at level 0-9, and back.</summary>
+    public static byte[] Deflate(NObj o, byte[] input, int level) =>
+        Into(o, input, s => new DeflateStream(s, new ZLibCompressionOptions { CompressionLevel = Math.Clamp(level, 0, 9) }, true));
+    public static byte[] Inflate(NObj o, byte[] input) => Through(o, input, s => new DeflateStream(s, CompressionMode.Decompress));
 
     public static uint Crc32(byte[] data)
     {

@@ -125,11 +125,10 @@ public partial class Gzip : NObj
     // ---- raw deflate and encoding helpers ----
 
     public string DeflateStringENC(string inString, string charsetName, string outputEncoding) =>
-        Codec.Encode(Compression.Into(this, Codec.Charset(charsetName).GetBytes(inString ?? ""),
-            s => new DeflateStream(s, new ZLibCompressionOptions { CompressionLevel = Math.Clamp(CompressionLevel, 0, 9) }, true)), outputEncoding);
+        Codec.Encode(Compression.Deflate(this, Codec.Charset(charsetName).GetBytes(inString ?? ""), CompressionLevel), outputEncoding);
 
     public string InflateStringENC(string inString, string convertFromCharset, string inputEncoding) =>
-        Text(Compression.Through(this, Codec.Decode(inString, inputEncoding), s => new DeflateStream(s, CompressionMode.Decompress)), convertFromCharset);
+        Text(Compression.Inflate(this, Codec.Decode(inString, inputEncoding)), convertFromCharset);
 
     public string Encode(byte[] byteData, string encoding) => Codec.Encode(byteData, encoding);
     public bool Decode(string encodedStr, string encoding, ByteData outData) { outData.Data = Codec.Decode(encodedStr, encoding); return true; }

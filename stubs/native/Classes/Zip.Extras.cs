@@ -2,7 +2,6 @@
 // (as ZipEntry.Copy gives it, raw or base64/hex encoded), the list of extensions stored without
 // compression, the text mark of entries (the central directory's internal attributes) and the
 // entry names as an XML directory tree.
-using System.IO.Compression;
 using System.Xml.Linq;
 
 namespace Native.Classes;
@@ -18,12 +17,7 @@ public partial class Zip
     public bool IsNoCompressExtension(string fileExtension) => noCompress.Contains(Ext(fileExtension));
 
     /// <summary>An entry whose content is the inflated form of deflated data.</summary>
-    public ZipEntry AppendCompressed(string filename, byte[] inData)
-    {
-        var ms = new MemoryStream();
-        using (var d = new DeflateStream(new MemoryStream(inData ?? Array.Empty<byte>()), CompressionMode.Decompress)) d.CopyTo(ms);
-        return Add(filename, ms.ToArray());
-    }
+    public ZipEntry AppendCompressed(string filename, byte[] inData) => Add(filename, Compression.Inflate(this, inData ?? Array.Empty<byte>()));
     public ZipEntry AppendBase64(string fileName, string encodedCompressedData) => AppendCompressed(fileName, Codec.Decode(encodedCompressedData, "base64"));
     public ZipEntry AppendHex(string fileName, string encodedCompressedData) => AppendCompressed(fileName, Codec.Decode(encodedCompressedData, "hex"));
 

@@ -78,14 +78,7 @@ public partial class ZipEntry : NObj
     public bool Inflate(ByteData outData) { outData.Data = Content(); return true; }
 
     /// <summary>The entry's data as the archive holds it: deflated at CompressionLevel (as Zip.AppendCompressed takes it), or as is when stored.</summary>
-    byte[] Compressed()
-    {
-        if (CompressionMethod == 0) return Content();
-        var ms = new MemoryStream();
-        using (var d = new ICSharpCode.SharpZipLib.Zip.Compression.Streams.DeflaterOutputStream(ms, new ICSharpCode.SharpZipLib.Zip.Compression.Deflater(Math.Clamp(CompressionLevel, 0, 9), true)))
-            d.Write(Content());
-        return ms.ToArray();
-    }
+    byte[] Compressed() => CompressionMethod == 0 ? Content() : Compression.Deflate(this, Content(), CompressionLevel);
     public bool Copy(ByteData outData) { outData.Data = Compressed(); return true; }
     public string CopyToBase64() => Convert.ToBase64String(Compressed());
     public string CopyToHex() => Convert.ToHexString(Compressed());
