@@ -108,7 +108,7 @@ public partial class CkStream : NObj
                     return o;
                 }
                 if (r.closed) { ReadFailed(3); return null; }
-                if (AbortCurrent || AbortCheck()) { AbortCurrent = false; ReadFailed(2); return null; }
+                if (AbortCheck()) { AbortCurrent = false; ReadFailed(2); return null; }
                 if (ReadTimeoutMs > 0 && (System.DateTime.UtcNow - start).TotalMilliseconds > ReadTimeoutMs) { ReadFailed(1); return null; }
                 Monitor.Wait(r.gate, 100);
             }
