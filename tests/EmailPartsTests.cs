@@ -168,6 +168,7 @@ public class EmailPartsTests
         var orig = new Email { Subject = "order 7", From = "shop@example.test", Body = "your order" };
         orig.AddTo("Bob", "bob@example.test");
         orig.ReturnReceipt = true;
+        orig.AddHeaderField("Disposition-Notification-To", "receipts@example.test");
         var sent = new Email();
         Assert.True(sent.SetFromMimeText(orig.GetMime()));
 
@@ -196,7 +197,7 @@ public class EmailPartsTests
         Assert.Equal("rfc822; bob@example.test", mdnPart.Fields["Final-Recipient"]);
         Assert.Contains("displayed", mdnPart.Fields["Disposition"]);
         Assert.Equal("text/rfc822-headers", r2[2].ContentType.MimeType);
-        Assert.Equal("shop@example.test", mm.To.Mailboxes.Single().Address);
+        Assert.Equal("receipts@example.test", mm.To.Mailboxes.Single().Address);
         Assert.Equal("bob@example.test", mm.From.Mailboxes.Single().Address);
         Assert.Equal("manual-action/MDN-sent-manually; displayed", mdn.GetDeliveryStatusInfo("Disposition"));
         Assert.True(mdn.IsMultipartReport());

@@ -162,7 +162,9 @@ public partial class Email : NObj
             body = mixed;
         }
         Msg.Body = body;
-        if (returnReceipt && Msg.From.Mailboxes.FirstOrDefault() is { } from) Msg.Headers[HeaderId.DispositionNotificationTo] = from.ToString();
+        // A read receipt goes to the From address, unless the message already names where (a parsed one).
+        if (returnReceipt && !Msg.Headers.Contains(HeaderId.DispositionNotificationTo) && Msg.From.Mailboxes.FirstOrDefault() is { } from)
+            Msg.Headers[HeaderId.DispositionNotificationTo] = from.ToString();
         if (!Msg.Headers.Contains(HeaderId.Date)) Msg.Date = DateTimeOffset.Now;
         if (string.IsNullOrEmpty(Msg.MessageId)) Msg.MessageId = MimeUtils.GenerateMessageId();
         Msg.MimeVersion = new Version(1, 0);
