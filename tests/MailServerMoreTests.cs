@@ -299,6 +299,8 @@ public partial class MailServerTests
         var copy = NewBox(imap);
         Assert.True(imap.CopySequence(2, 5, copy));
         Assert.Contains("messages=\"2\"", imap.GetMailboxStatus(copy));
+        Assert.True(imap.SelectMailbox(copy));
+        Assert.False(imap.RefetchMailFlags(flagged));
         Assert.True(imap.CloseMailbox(box));
         Assert.True(imap.DeleteMailbox(box) && imap.DeleteMailbox(copy));
         Assert.True(imap.Logout());

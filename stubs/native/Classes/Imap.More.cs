@@ -48,6 +48,8 @@ public partial class Imap
 
     sealed class Info
     {
+        public string Mailbox;
+        public uint UidValidity;
         public UniqueId Uid;
         public MessageFlags Flags;
         public HashSet<string> Keywords;
@@ -59,6 +61,11 @@ public partial class Imap
     static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Email, Info> infos = new();
 
     Info InfoOf(Email email) => infos.TryGetValue(email, out var i) ? i : Fail<Info>("the email was not fetched from an IMAP server");
+
+    /// <summary>What the server said of the email, when it came from the selected mailbox (its UID names another message elsewhere).</summary>
+    Info Here(Email email) => Selected() && InfoOf(email) is { } i
+        ? i.Mailbox == folder.FullName && i.UidValidity == folder.UidValidity ? i : Fail<Info>("the email was fetched from " + i.Mailbox + ", not from the selected mailbox " + folder.FullName)
+        : null;
 
     /// <summary>A body as BODYSTRUCTURE shows it, each part fetched but the attachments.</summary>
     MimeEntity Part(UniqueId uid, BodyPart p)
@@ -85,9 +92,9 @@ public partial class Imap
             var d = new ByteData();
             return email.GetAttachmentData(i, d) ? d.Data : Fail<byte[]>(email.LastErrorText);
         }
-        if (!Selected()) return null;
+        if (Here(email) is not { } info) return null;
         using var ms = new MemoryStream();
-        ((MimePart)folder.GetBodyPart(InfoOf(email).Uid, part)).Content.DecodeTo(ms);
+        ((MimePart)folder.GetBodyPart(info.Uid, part)).Content.DecodeTo(ms);
         return ms.ToArray();
     }
 
@@ -106,7 +113,7 @@ public partial class Imap
 
     public bool RefetchMailFlags(Email email)
     {
-        if (!Selected() || InfoOf(email) is not { } info) return false;
+        if (Here(email) is not { } info) return false;
         var s = folder.Fetch(new[] { info.Uid }, MessageSummaryItems.Flags).FirstOrDefault();
         if (s == null) return Fail("no message with UID " + info.Uid.Id + " in " + folder.FullName);
         (info.Flags, info.Keywords) = (s.Flags ?? MessageFlags.None, new(s.Keywords, StringComparer.OrdinalIgnoreCase));
@@ -114,7 +121,7 @@ public partial class Imap
     }
 
     public bool SetMailFlag(Email email, string flagName, int value) =>
-        Selected() && InfoOf(email) is { } info && Store(new[] { info.Uid }, flagName, value) && RefetchMailFlags(email);
+        Here(email) is { } info && Store(new[] { info.Uid }, flagName, value) && RefetchMailFlags(email);
 
     public bool StoreFlags(int msgId, bool bUid, string flagNames, int value) => Selected() && Store(Uids(new[] { (uint)msgId }, bUid), flagNames, value);
 

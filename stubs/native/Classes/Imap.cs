@@ -247,7 +247,11 @@ public partial class Imap : MailSession
             folder.AddFlags(uid, MessageFlags.Seen, true);
             flags |= MessageFlags.Seen;
         }
-        infos.AddOrUpdate(e, new Info { Uid = uid, Flags = flags, Keywords = new(s.Keywords, StringComparer.OrdinalIgnoreCase), Size = (int)(s.Size ?? 0), Attachments = s.Attachments.ToList(), Downloaded = whole });
+        infos.AddOrUpdate(e, new Info
+        {
+            Mailbox = folder.FullName, UidValidity = folder.UidValidity, Uid = uid, Flags = flags,
+            Keywords = new(s.Keywords, StringComparer.OrdinalIgnoreCase), Size = (int)(s.Size ?? 0), Attachments = s.Attachments.ToList(), Downloaded = whole,
+        });
         return e;
     }
 
