@@ -160,18 +160,13 @@ public partial class MailMan
     /// <summary>
     /// The certificates a signature carries besides the signer's: its chain with EmbedCertChain, the
     /// self-signed root only with IncludeRootCert. Issuers come from the known certificates (PFX
-    /// sources, the vault) and the system's stores.
+    /// sources, the vault), the trusted roots and the system's roots.
     /// </summary>
     internal List<X509Certificate2> SigningChain(X509Certificate2 cert)
     {
         if (!EmbedCertChain || cert == null) return new();
-        using var chain = new X509Chain();
-        chain.ChainPolicy.RevocationMode = X509RevocationMode.NoCheck;
-        chain.ChainPolicy.VerificationFlags = X509VerificationFlags.AllFlags;
-        chain.ChainPolicy.ExtraStore.AddRange(KnownCerts.ToArray());
-        chain.Build(cert);
-        var certs = chain.ChainElements.Select(e => e.Certificate).Skip(1).ToList();
-        if (!IncludeRootCert) certs.RemoveAll(c => c.SubjectName.RawData.AsSpan().SequenceEqual(c.IssuerName.RawData));
+        var certs = Cert.Of(cert, KnownCerts).Chain().Skip(1).ToList();
+        if (!IncludeRootCert) certs.RemoveAll(Pki.SelfSigned);
         return certs;
     }
 
