@@ -286,13 +286,7 @@ public partial class MailMan : MailSession
 
     public int GetMailboxCount() => Pop3Authenticate() ? pop.Count : -1;
 
-    public StringArray GetUidls()
-    {
-        if (!Pop3Authenticate()) return null;
-        var a = new StringArray { ClassName = "StringArray" };
-        a.Items.AddRange(uidls);
-        return a;
-    }
+    public StringArray GetUidls() => Pop3Authenticate() ? Strings(uidls) : null;
 
     int IndexOf(string uidl)
     {
