@@ -353,7 +353,10 @@ public partial class MailServerTests
         Assert.False(plain.Login(User, "wrong"));
         Assert.True(plain.Login(User, Pw), plain.LastErrorText);
         Assert.Contains("AUTHENTICATE PLAIN", plain.SessionLog);
-        Assert.Equal("", new Imap { Port = 2143, KeepSessionLog = false }.SessionLog);
+        plain.ClearSessionLog();
+        plain.KeepSessionLog = false;
+        Assert.True(plain.Noop());
+        Assert.Equal("", plain.SessionLog);
     }
 
     [Fact]
