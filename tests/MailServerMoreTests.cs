@@ -299,6 +299,8 @@ public partial class MailServerTests
         var copy = NewBox(imap);
         Assert.True(imap.CopySequence(2, 5, copy));
         Assert.Contains("messages=\"2\"", imap.GetMailboxStatus(copy));
+        Assert.True(imap.SelectMailbox(copy));
+        Assert.False(imap.RefetchMailFlags(flagged));
         Assert.True(imap.CloseMailbox(box));
         Assert.True(imap.DeleteMailbox(box) && imap.DeleteMailbox(copy));
         Assert.True(imap.Logout());
@@ -351,7 +353,10 @@ public partial class MailServerTests
         Assert.False(plain.Login(User, "wrong"));
         Assert.True(plain.Login(User, Pw), plain.LastErrorText);
         Assert.Contains("AUTHENTICATE PLAIN", plain.SessionLog);
-        Assert.Equal("", new Imap { Port = 2143, KeepSessionLog = false }.SessionLog);
+        plain.ClearSessionLog();
+        plain.KeepSessionLog = false;
+        Assert.True(plain.Noop());
+        Assert.Equal("", plain.SessionLog);
     }
 
     [Fact]
