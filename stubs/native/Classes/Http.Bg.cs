@@ -35,6 +35,8 @@ public partial class Http : NObj
         if (!UseBgThread || OnBg) return work();
         if (BgTaskRunning) { Fail("a background request is still running"); return default; }
         (BgTaskSuccess, BgLastErrorText, BgResultString, BgResultInt, BgPercentDone, bgData, bgResponse, bgError) = (false, "", "", 0, 0, Array.Empty<byte>(), null, null);
+        // The task's own abort token, there before its thread starts so that an early BgTaskAbort is not lost.
+        bgAbort = new CancellationTokenSource();
         bgThread = new Thread(() =>
         {
             object r;
@@ -75,7 +77,7 @@ public partial class Http : NObj
     public void BgTaskAbort()
     {
         if (!BgTaskRunning) return;
-        try { bgAbort?.Cancel(); } catch (ObjectDisposedException) { }
+        bgAbort.Cancel();
         bgThread.Join(5000);
     }
 

@@ -207,15 +207,14 @@ public partial class Http : NObj
         var contentHeaders = request.Content?.Headers.ToList();
         WasRedirected = false;
         using var client = Client(request.RequestUri);
-        using var abort = new CancellationTokenSource();
-        if (OnBg) bgAbort = abort;
+        var abort = OnBg ? bgAbort.Token : CancellationToken.None;
         for (int hops = 0; ; hops++)
         {
             var url = request.RequestUri;
             LastHeader = Prepare(request, body);
             Event("HttpBeginSend");
             HttpResponseMessage msg;
-            try { msg = Exchange(client, request, body, contentHeaders, abort.Token); }
+            try { msg = Exchange(client, request, body, contentHeaders, abort); }
             catch (Exception e)
             {
                 Event("HttpEndSend", 0);
@@ -243,7 +242,7 @@ public partial class Http : NObj
             SessionLog(resp);
             if (Refused(resp, msg.Content.Headers.ContentLength) is { } why) { msg.Dispose(); return Fail<HttpResponse>(why); }
             Event("HttpBeginReceive");
-            resp.Data = ReadBody(msg, abort.Token, out string stop);
+            resp.Data = ReadBody(msg, abort, out string stop);
             Event("HttpEndReceive", stop == null ? 1 : 0);
             if (stop != null) return Fail<HttpResponse>(stop + " while receiving " + url);
 
