@@ -406,7 +406,7 @@ public class WebMoreTests : IClassFixture<WebServer>
             var rest = new Rest();
             Assert.True(rest.UseConnection(sock, false));
             var echo = Json(rest.FullRequestString("PUT", "/echo/over-socks", "via the socket"));
-            Assert.Equal(("/echo/over-socks", "via the socket"), (Str(echo, "url"), Str(echo, "body")));
+            Assert.Equal(("/echo/over-socks", "via the socket", "127.0.0.1:" + srv.Port), (Str(echo, "url"), Str(echo, "body"), Hdr(echo, "host")));
             lock (seen) Assert.Equal(new[] { "5 rita:pw@127.0.0.1:" + srv.Port }, seen);
             Assert.Contains("serverPort=\"" + srv.Port + "\"", proxy.GetTunnelsXml());
             Assert.Equal("/echo/again", Str(Json(rest.FullRequestNoBody("GET", "/echo/again")), "url"));

@@ -66,7 +66,7 @@ public partial class Rest : NObj
     {
         if (connection?.Stream == null || !connection.IsConnected) return Fail("the Socket is not connected");
         Disconnect(0);
-        (hostname, port, scheme, this.autoReconnect) = (connection.RemoteIpAddress, connection.RemotePort, "http", false);
+        ((hostname, port), scheme, this.autoReconnect) = (connection.Peer, "http", false);
         preconnected = connection.Stream;
         Open();
         return true;

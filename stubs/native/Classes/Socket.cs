@@ -23,6 +23,7 @@ public partial class Socket : NObj
         public readonly List<byte> Pending = new();
         public bool Listening;
         public string RemoteHost = "";
+        public int RemoteHostPort;
         public int Users = 1;
         public List<X509Certificate2> ClientCerts = new();
         public (Renci.SshNet.SshClient client, Renci.SshNet.ForwardedPortLocal fwd) Forward;
@@ -42,6 +43,10 @@ public partial class Socket : NObj
     List<byte> pending => C.Pending;
     bool listening { get => C.Listening; set => C.Listening = value; }
     string remoteHost { get => C.RemoteHost; set => C.RemoteHost = value; }
+
+    /// <summary>The host and port that Connect reached (also through a proxy or tunnel), else the peer's address.</summary>
+    internal (string host, int port) Peer => remoteHost.Length > 0 ? (remoteHost, C.RemoteHostPort) : (RemoteIpAddress, RemotePort);
+
     X509Certificate2 serverCert;
 
     public int MaxReadIdleMs { get; set; }
@@ -178,7 +183,7 @@ public partial class Socket : NObj
             catch (Exception e) { return ConnFail(7, via + e.Message); }
             finally { handshake = default; }
         }
-        remoteHost = hostname;
+        (remoteHost, C.RemoteHostPort) = (hostname, port);
         if (ssl && !StartTls(maxWaitMs)) { ConnectFailReason = 103; return false; }
         return true;
     }
