@@ -475,24 +475,25 @@ public class WebMoreTests : IClassFixture<WebServer>
     }
 
     [Fact]
-    public void Mht_style_sheets_local_only_parts_debug_files_and_defaults()
+    public void Mht_style_sheets_local_only_parts_debug_html_and_defaults()
     {
         var dir = Tmp();
         srv.Page("/m/site.css", "text/css", "body{color:red}");
         srv.Page("/m/web.png", "image/png", "WEBPNG");
         srv.Page("/m/app.js", "application/javascript", "var x=1;");
         File.WriteAllText(Path.Combine(dir, "local.png"), "LOCALPNG");
-        var html = $"<html><head><script src=\"{srv.Url}/m/app.js\"></script></head><body><img src=\"local.png\"><img src=\"{srv.Url}/m/web.png\"></body></html>";
+        var html = $"<html><head><title>T</title><script src=\"{srv.Url}/m/app.js\"></script></head><body><img src=\"local.png\"><img src=\"{srv.Url}/m/web.png\"></body></html>";
         File.WriteAllText(Path.Combine(dir, "p.html"), html);
-        var mht = new Mht { EmbedLocalOnly = true, DebugTagCleaning = true, DebugHtmlBefore = Path.Combine(dir, "before.html"), DebugHtmlAfter = Path.Combine(dir, "after.html") };
+        var mht = new Mht { EmbedLocalOnly = true, DebugTagCleaning = true, DebugHtmlBefore = "<meta name=\"dbg\" content=\"1\">", DebugHtmlAfter = "<base target=\"_self\">" };
         mht.AddExternalStyleSheet(srv.Url + "/m/site.css");
         var m = new Mime();
         Assert.True(m.LoadMime(mht.GetMHT(Path.Combine(dir, "p.html"))));
-        Assert.Equal(2, m.NumParts);
-        Assert.Equal("LOCALPNG", Encoding.UTF8.GetString(m.GetPart(1).GetBodyBinary()));
-        Assert.Contains("src=\"" + srv.Url + "/m/web.png\"", m.GetPart(0).GetBodyDecoded());
-        Assert.Contains("/m/site.css", File.ReadAllText(mht.DebugHtmlBefore));
-        Assert.Contains(new Uri(Path.Combine(dir, "local.png")).AbsoluteUri, File.ReadAllText(mht.DebugHtmlAfter));
+        // Script and CSS cleaned out; the file and the loopback server's image are both local, so embedded.
+        Assert.Equal(new[] { "LOCALPNG", "WEBPNG" }, Enumerable.Range(1, m.NumParts - 1).Select(i => Encoding.UTF8.GetString(m.GetPart(i).GetBodyBinary())).Order());
+        var page = m.GetPart(0).GetBodyDecoded();
+        Assert.Contains("<head><meta name=\"dbg\" content=\"1\"><title>T</title><base target=\"_self\"></head>", page);
+        Assert.DoesNotContain("app.js", page);
+        Assert.DoesNotContain("site.css", page);
 
         // Defaults back: web resources and the style sheet list; scripts stay out when PreferMHTScripts is off.
         mht.RestoreDefaults();

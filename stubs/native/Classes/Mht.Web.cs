@@ -1,6 +1,6 @@
 // Stand-in for the native library cyviLin-9_5_0: Mht's web settings (login and NTLM domain, HTTP or
 // SOCKS proxy, timeouts, certificate check, the response cache) handed to the Http that fetches the
-// page and its resources; style sheets added to every page; RestoreDefaults.
+// page and its resources; style sheets and the debug HTML added to every page; RestoreDefaults.
 using System.Reflection;
 using HtmlAgilityPack;
 
@@ -49,17 +49,29 @@ public partial class Mht : NObj
         return h;
     }
 
+    /// <summary>The page's head element, made when it has none.</summary>
+    static HtmlNode Head(HtmlDocument doc)
+    {
+        var head = doc.DocumentNode.SelectSingleNode("//head");
+        if (head != null) return head;
+        head = doc.CreateElement("head");
+        var html = doc.DocumentNode.SelectSingleNode("//html");
+        if (html != null) html.PrependChild(head); else doc.DocumentNode.PrependChild(head);
+        return head;
+    }
+
+    /// <summary>DebugHtmlBefore and DebugHtmlAfter, as written, at the start and the end of the page's head.</summary>
+    void AddDebugHtml(HtmlDocument doc)
+    {
+        if (DebugHtmlBefore.Length > 0) Head(doc).PrependChild(doc.CreateTextNode(DebugHtmlBefore));
+        if (DebugHtmlAfter.Length > 0) Head(doc).AppendChild(doc.CreateTextNode(DebugHtmlAfter));
+    }
+
     /// <summary>A &lt;link rel="stylesheet"&gt; in the page's head for each AddExternalStyleSheet URL.</summary>
     void AddStyleSheets(HtmlDocument doc)
     {
         if (styleSheets.Count == 0) return;
-        var head = doc.DocumentNode.SelectSingleNode("//head");
-        if (head == null)
-        {
-            head = doc.CreateElement("head");
-            var html = doc.DocumentNode.SelectSingleNode("//html");
-            if (html != null) html.PrependChild(head); else doc.DocumentNode.PrependChild(head);
-        }
+        var head = Head(doc);
         foreach (var url in styleSheets)
         {
             var link = doc.CreateElement("link");

@@ -24,7 +24,7 @@ public partial class Mht : NObj
     public int ConnectTimeout { get; set; } = 30;
     public bool UnpackUseRelPaths { get; set; } = true;
     public bool UnpackDirect { get; set; }
-    /// <summary>Only resources on the local disk are embedded; web ones keep their absolute URL.</summary>
+    /// <summary>Only resources on the local disk or a loopback host (127.0.0.1, ::1, localhost) are embedded; others keep their absolute URL.</summary>
     public bool EmbedLocalOnly { get; set; }
     /// <summary>cid-referenced parts carry Content-Disposition: inline.</summary>
     public bool UseInline { get; set; } = true;
@@ -32,9 +32,11 @@ public partial class Mht : NObj
     public bool UseFilename { get; set; } = true;
     /// <summary>Scripts a page references are embedded (else they keep their absolute URL).</summary>
     public bool PreferMHTScripts { get; set; } = true;
-    /// <summary>The HTML before and after its references are rewritten is saved to DebugHtmlBefore and DebugHtmlAfter.</summary>
+    /// <summary>Scripts and CSS (style elements and style sheet links) are cleaned from the page.</summary>
     public bool DebugTagCleaning { get; set; }
+    /// <summary>HTML put in the page's head right after its opening tag.</summary>
     public string DebugHtmlBefore { get; set; } = "";
+    /// <summary>HTML put in the page's head right before its closing tag.</summary>
     public string DebugHtmlAfter { get; set; } = "";
 
     public void ExcludeImagesMatching(string pattern) =>
@@ -55,6 +57,8 @@ public partial class Mht : NObj
         return (resp.Data, (resp.GetHeaderField("Content-Type") ?? "").Split(';')[0].Trim() is { Length: > 0 } t ? t : MimeTypes.GetMimeType(uri.AbsolutePath));
     }
 
+    static bool StyleSheet(HtmlNode link) => link.GetAttributeValue("rel", "").Contains("stylesheet", StringComparison.OrdinalIgnoreCase);
+
     Uri Source(string urlOrFile) => IsWeb(urlOrFile) || urlOrFile.StartsWith("file:", StringComparison.OrdinalIgnoreCase) ? new Uri(urlOrFile) : new Uri(Path.GetFullPath(urlOrFile));
 
     /// <summary>Builds the archive: the page as the root of a multipart/related with its resources.</summary>
@@ -63,15 +67,16 @@ public partial class Mht : NObj
         if (BaseUrl.Length > 0) baseUri = new Uri(BaseUrl);
         var doc = new HtmlDocument();
         doc.LoadHtml(html);
-        if (NoScripts) foreach (var s in doc.DocumentNode.SelectNodes("//script")?.ToList() ?? new()) s.Remove();
         AddStyleSheets(doc);
-        if (DebugTagCleaning && DebugHtmlBefore.Length > 0) File.WriteAllText(DebugHtmlBefore, doc.DocumentNode.OuterHtml);
+        // NoScripts drops the scripts; DebugTagCleaning drops them and the CSS.
+        foreach (var n in doc.DocumentNode.SelectNodes("//script|//style|//link")?.ToList() ?? new())
+            if (n.Name == "script" ? NoScripts || DebugTagCleaning : DebugTagCleaning && (n.Name == "style" || StyleSheet(n))) n.Remove();
         var related = new MultipartRelated();
         var root = new TextPart("html");
         related.Add(root);
         var done = new Dictionary<string, string>();
         var refs = (doc.DocumentNode.SelectNodes("//img[@src]|//input[@src]|//script[@src]") ?? Enumerable.Empty<HtmlNode>()).Select(n => (n, "src"))
-            .Concat((doc.DocumentNode.SelectNodes("//link[@href]") ?? Enumerable.Empty<HtmlNode>()).Where(n => n.GetAttributeValue("rel", "").Contains("stylesheet", StringComparison.OrdinalIgnoreCase)).Select(n => (n, "href")))
+            .Concat((doc.DocumentNode.SelectNodes("//link[@href]") ?? Enumerable.Empty<HtmlNode>()).Where(StyleSheet).Select(n => (n, "href")))
             .Concat((doc.DocumentNode.SelectNodes("//*[@background]") ?? Enumerable.Empty<HtmlNode>()).Select(n => (n, "background"))).ToList();
         for (int i = 0; i < refs.Count; i++)
         {
@@ -81,7 +86,7 @@ public partial class Mht : NObj
             if (value.StartsWith("data:") || value.StartsWith("cid:") || !Uri.TryCreate(baseUri, value, out var abs)) continue;
             bool image = node.Name is "img" or "input" || attr == "background";
             if (image && (!EmbedImages || excluded.Any(r => r.IsMatch(value) || r.IsMatch(abs.AbsoluteUri)))
-                || EmbedLocalOnly && !abs.IsFile || node.Name == "script" && !PreferMHTScripts)
+                || EmbedLocalOnly && !(abs.IsFile || abs.IsLoopback) || node.Name == "script" && !PreferMHTScripts)
             {
                 node.SetAttributeValue(attr, abs.AbsoluteUri);
                 continue;
@@ -117,8 +122,8 @@ public partial class Mht : NObj
             }
             node.SetAttributeValue(attr, reference);
         }
+        AddDebugHtml(doc);
         root.Text = doc.DocumentNode.OuterHtml;
-        if (DebugTagCleaning && DebugHtmlAfter.Length > 0) File.WriteAllText(DebugHtmlAfter, root.Text);
         if (!eml) root.ContentLocation = baseUri;
         related.ContentType.Parameters["type"] = "text/html";
         var msg = new MimeMessage { Body = related, Subject = HtmlEntity.DeEntitize(doc.DocumentNode.SelectSingleNode("//title")?.InnerText ?? "").Trim(), Date = DateTimeOffset.Now };
