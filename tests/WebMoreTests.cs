@@ -511,6 +511,9 @@ public class WebMoreTests : IClassFixture<WebServer>
         Assert.Equal("", part.Disposition);
         Assert.Equal("", part.Filename);
         Assert.NotEqual("", part.GetHeaderField("Content-ID"));
+
+        // The timeouts are in milliseconds: a page slower than them fails.
+        Assert.Null(new Mht { ConnectTimeout = 500, ReadTimeout = 500 }.GetMHT(srv.Url + "/slow?ms=8000"));
     }
 
     [Fact]

@@ -12,7 +12,7 @@ public partial class Mht : NObj
 
     public string WebSiteLoginDomain { get; set; } = "";
     public bool NtlmAuth { get; set; }
-    public int ReadTimeout { get; set; } = 20;
+    public int ReadTimeout { get; set; } = 10000;
     public bool RequireSslCertVerify { get; set; }
     /// <summary>An HTTP proxy as "host:port".</summary>
     public string Proxy { get; set; } = "";
@@ -38,7 +38,7 @@ public partial class Mht : NObj
     {
         var h = new Http
         {
-            ClassName = "Http", ConnectTimeout = ConnectTimeout, ReadTimeout = ReadTimeout, RequireSslCertVerify = RequireSslCertVerify,
+            ClassName = "Http", ConnectTimeout = Seconds(ConnectTimeout), ReadTimeout = Seconds(ReadTimeout), RequireSslCertVerify = RequireSslCertVerify,
             Login = WebSiteLogin, Password = WebSitePassword, LoginDomain = WebSiteLoginDomain, BasicAuth = !NtlmAuth, NtlmAuth = NtlmAuth,
             ProxyDomain = Proxy, ProxyLogin = ProxyLogin, ProxyPassword = ProxyPassword,
             SocksHostname = SocksHostname, SocksPort = SocksPort, SocksUsername = SocksUsername, SocksPassword = SocksPassword, SocksVersion = SocksVersion,
@@ -48,6 +48,8 @@ public partial class Mht : NObj
         foreach (var kv in customHeaders) h.SetRequestHeader(kv.Key, kv.Value);
         return h;
     }
+
+    static int Seconds(int ms) => ms > 0 ? (ms + 999) / 1000 : 0;
 
     /// <summary>The page's head element, made when it has none.</summary>
     static HtmlNode Head(HtmlDocument doc)

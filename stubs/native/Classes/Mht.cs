@@ -21,7 +21,8 @@ public partial class Mht : NObj
     public bool NoScripts { get; set; }
     public string WebSiteLogin { get; set; } = "";
     public string WebSitePassword { get; set; } = "";
-    public int ConnectTimeout { get; set; } = 30;
+    /// <summary>Milliseconds, as ReadTimeout (the Http that fetches takes whole seconds).</summary>
+    public int ConnectTimeout { get; set; } = 10000;
     public bool UnpackUseRelPaths { get; set; } = true;
     public bool UnpackDirect { get; set; }
     /// <summary>Only resources on the local disk or a loopback host (127.0.0.1, ::1, localhost) are embedded; others keep their absolute URL.</summary>
