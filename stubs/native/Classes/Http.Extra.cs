@@ -89,15 +89,23 @@ public partial class Http : NObj
         request.Headers.TryAddWithoutValidation("Authorization", o1.AuthorizationHeader + string.Concat((headerExtras ?? []).Select(p => "," + p.Key + "=\"" + Classes.OAuth1.Enc(p.Value) + "\"")));
     }
 
-    // TLS client certificate: the certificate with its private key, sent when a server asks for one.
+    // TLS client certificate: the certificate with its private key, sent when a server asks for one (Socket's is loaded by the same helpers).
     bool ClientCert(X509Certificate2 c) => c?.HasPrivateKey == true ? (clientCert = c) != null : Fail("the certificate has no private key");
     public bool SetSslClientCert(Cert cert) => cert?.X509 == null ? Fail("no certificate was given") : ClientCert(cert.KeyedCert());
-    public bool SetSslClientCertPfx(string pfxPath, string pfxPassword) => ClientCert(Pki.LoadPfx(File.ReadAllBytes(pfxPath), pfxPassword).FirstOrDefault(c => c.HasPrivateKey));
-    public bool SetSslClientCertPem(string pemDataOrPath, string pemPassword)
+    public bool SetSslClientCertPfx(string pfxPath, string pfxPassword) => ClientCert(PfxClientCert(pfxPath, pfxPassword));
+    public bool SetSslClientCertPem(string pemDataOrPath, string pemPassword) => PemClientCert(pemDataOrPath, pemPassword, out var why) is { } c ? ClientCert(c) : Fail(why);
+
+    /// <summary>The first certificate with its private key in a PFX file (null when none has one).</summary>
+    internal static X509Certificate2 PfxClientCert(string path, string password) => Pki.LoadPfx(File.ReadAllBytes(path), password).FirstOrDefault(c => c.HasPrivateKey);
+
+    /// <summary>The certificate with its private key in PEM text or a file of it (the key encrypted when a password is given); null, with why, when there is none.</summary>
+    internal static X509Certificate2 PemClientCert(string pemDataOrPath, string password, out string why)
     {
         var pfx = new Pfx { ClassName = "Pfx" };
-        return pfx.LoadPem(File.Exists(pemDataOrPath) ? File.ReadAllText(pemDataOrPath) : pemDataOrPath, pemPassword)
-            ? ClientCert(pfx.Certs.FirstOrDefault(c => c.HasPrivateKey)) : Fail(pfx.LastErrorText);
+        bool read = pfx.LoadPem(File.Exists(pemDataOrPath) ? File.ReadAllText(pemDataOrPath) : pemDataOrPath, password);
+        var c = read ? pfx.Certs.FirstOrDefault(x => x.HasPrivateKey) : null;
+        why = !read ? pfx.LastErrorText : c == null ? "the PEM holds no certificate with its private key" : null;
+        return c;
     }
 
     /// <summary>The certificate a TLS server presents (not checked); TlsVersion and TlsCipherSuite tell the handshake.</summary>

@@ -23,20 +23,17 @@ public partial class Socket
 
     bool UseClientCert(X509Certificate2 c)
     {
-        if (!c.HasPrivateKey) return Fail("the client certificate has no private key");
+        if (c?.HasPrivateKey != true) return Fail("the client certificate has no private key");
         clientCert = c;
         return true;
     }
 
-    public bool SetSslClientCert(Cert cert) => cert?.X509 != null ? UseClientCert(cert.X509) : Fail("no certificate was given");
-    public bool SetSslClientCertPfx(string pfxFilename, string pfxPassword) => UseClientCert(X509CertificateLoader.LoadPkcs12FromFile(pfxFilename, pfxPassword));
+    public bool SetSslClientCert(Cert cert) => cert?.X509 != null ? UseClientCert(cert.KeyedCert()) : Fail("no certificate was given");
+    public bool SetSslClientCertPfx(string pfxFilename, string pfxPassword) => UseClientCert(Http.PfxClientCert(pfxFilename, pfxPassword));
 
     /// <summary>PEM text (or a file of it) holding the certificate and its private key, encrypted when a password is given.</summary>
-    public bool SetSslClientCertPem(string pemDataOrFilename, string pemPassword)
-    {
-        string pem = pemDataOrFilename.Contains("-----BEGIN") ? pemDataOrFilename : File.ReadAllText(pemDataOrFilename);
-        return UseClientCert(string.IsNullOrEmpty(pemPassword) ? X509Certificate2.CreateFromPem(pem, pem) : X509Certificate2.CreateFromEncryptedPem(pem, pem, pemPassword));
-    }
+    public bool SetSslClientCertPem(string pemDataOrFilename, string pemPassword) =>
+        Http.PemClientCert(pemDataOrFilename, pemPassword, out var why) is { } c ? UseClientCert(c) : Fail(why);
 
     // Accepting side: the certificates a client sent, kept when the issuer names allow them.
     public int NumReceivedClientCerts => C.ClientCerts.Count;
