@@ -1,9 +1,12 @@
 using System.Net;
 using System.Net.Security;
-using System.Net.Sockets;
+using AddressFamily = System.Net.Sockets.AddressFamily;
+using TcpClient = System.Net.Sockets.TcpClient;
+using TcpListener = System.Net.Sockets.TcpListener;
+using UdpClient = System.Net.Sockets.UdpClient;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
-using System.Text;
+using Encoding = System.Text.Encoding;
 using Chilkat;
 using Xunit;
 
@@ -12,7 +15,7 @@ namespace Security.Tests;
 public class SocketCallsTests
 {
     // Connects client to listener (TLS when ssl) and returns the accepted side.
-    static Chilkat.Socket Accept(Chilkat.Socket listener, Chilkat.Socket client, bool ssl)
+    static Socket Accept(Socket listener, Socket client, bool ssl)
     {
         var connect = System.Threading.Tasks.Task.Run(() => client.Connect("localhost", listener.ListenPort, ssl, 5000));
         var accepted = listener.AcceptNextConnection(5000);
@@ -53,13 +56,13 @@ public class SocketCallsTests
         var pfx = Path.GetTempFileName();
         File.WriteAllBytes(pfx, clientX.Export(X509ContentType.Pfx, "pw"));
         var serverX = SocketTests.SelfSigned();
-        var listener = new Chilkat.Socket();
+        var listener = new Socket();
         Assert.True(listener.InitSslServer(ServerCert(serverX)));
         Assert.True(listener.AddSslAcceptableClientCaDn("CN=Test Client CA"));
         Assert.Equal((1, "CN=Test Client CA"), (listener.NumSslAcceptableClientCAs, listener.GetSslAcceptableClientCaDn(0)));
         Assert.True(listener.BindAndListen(0, 5));
 
-        var client = new Chilkat.Socket();
+        var client = new Socket();
         Assert.True(client.SetSslClientCertPfx(pfx, "pw"), client.LastErrorText);
         var accepted = Accept(listener, client, true);
         Assert.Equal(1, accepted.NumReceivedClientCerts);
@@ -69,7 +72,7 @@ public class SocketCallsTests
         Assert.Equal(clientX.Thumbprint, client.GetMyCert().Sha1Thumbprint);
 
         // A client without a certificate from those CAs is turned away.
-        var bare = new Chilkat.Socket();
+        var bare = new Socket();
         var connect = System.Threading.Tasks.Task.Run(() => bare.Connect("localhost", listener.ListenPort, true, 5000));
         Assert.Null(listener.AcceptNextConnection(5000));
         Assert.Equal(103, listener.AcceptFailReason);
@@ -77,9 +80,9 @@ public class SocketCallsTests
         bare.Close(0);
 
         // With no CA names asked for, a client that showed none is asked for one later.
-        var open = new Chilkat.Socket();
+        var open = new Socket();
         Assert.True(open.InitSslServer(ServerCert(serverX)) && open.BindAndListen(0, 5));
-        var late = new Chilkat.Socket();
+        var late = new Socket();
         var acc2 = Accept(open, late, true);
         Assert.Equal(0, acc2.NumReceivedClientCerts);
         acc2.MaxReadIdleMs = late.MaxReadIdleMs = 5000;
@@ -116,7 +119,7 @@ public class SocketCallsTests
         });
 
         var key = clientX.GetRSAPrivateKey()!.ExportEncryptedPkcs8PrivateKeyPem("pem-pw", new PbeParameters(PbeEncryptionAlgorithm.Aes256Cbc, HashAlgorithmName.SHA256, 1000));
-        var client = new Chilkat.Socket();
+        var client = new Socket();
         Assert.True(client.SetSslClientCertPem(clientX.ExportCertificatePem() + "\n" + key, "pem-pw"), client.LastErrorText);
         Assert.True(client.Connect("localhost", ((IPEndPoint)l.LocalEndpoint).Port, true, 5000), client.LastErrorText);
         var (suite, version) = (client.TlsCipherSuite, client.TlsVersion);
@@ -157,13 +160,13 @@ public class SocketCallsTests
         Assert.Equal("223344", got.GetEncoded("hex"));
         Assert.True(client.SendBytesENC(Convert.ToBase64String("Hello"u8), "base64"));
         Assert.Equal(Convert.ToHexString("Hello"u8), accepted.ReceiveNBytesENC(5, "hex"));
-        var sb = new Chilkat.StringBuilder();
+        var sb = new StringBuilder();
         sb.Append("key;value|tail");
         Assert.True(client.SendSb(sb));
         Assert.Equal("key", accepted.ReceiveStringUntilByte(';'));
         Assert.Equal("value|"u8.ToArray(), accepted.ReceiveUntilByte('|'));
         Assert.Equal("ta", accepted.ReceiveStringMaxN(2));
-        var rest = new Chilkat.StringBuilder();
+        var rest = new StringBuilder();
         Assert.True(accepted.ReceiveSb(rest));
         Assert.Equal("il", rest.GetAsString());
 
@@ -195,11 +198,11 @@ public class SocketCallsTests
     [Fact]
     public void A_socket_set_selects_the_ready_connection_and_clones_share_one()
     {
-        var listener = new Chilkat.Socket();
+        var listener = new Socket();
         Assert.True(listener.BindAndListen(0, 5));
-        Chilkat.Socket c1 = new(), c2 = new();
-        Chilkat.Socket a1 = Accept(listener, c1, false), a2 = Accept(listener, c2, false);
-        var set = new Chilkat.Socket();
+        Socket c1 = new(), c2 = new();
+        Socket a1 = Accept(listener, c1, false), a2 = Accept(listener, c2, false);
+        var set = new Socket();
         Assert.True(set.TakeSocket(a1) && set.TakeSocket(a2));
         Assert.Equal(2, set.NumSocketsInSet);
         Assert.False(a1.IsConnected);
@@ -239,10 +242,10 @@ public class SocketCallsTests
     [Fact]
     public void Old_style_async_calls_run_in_the_background_and_abort()
     {
-        var listener = new Chilkat.Socket();
+        var listener = new Socket();
         Assert.True(listener.BindAndListen(0, 5));
         Assert.True(listener.AsyncAcceptStart(5000));
-        var client = new Chilkat.Socket();
+        var client = new Socket();
         Assert.True(client.AsyncConnectStart("127.0.0.1", listener.ListenPort, false, 5000));
         Until(() => client.AsyncConnectFinished && listener.AsyncAcceptFinished);
         Assert.True(client.AsyncConnectSuccess, client.AsyncConnectLog);
@@ -278,7 +281,7 @@ public class SocketCallsTests
     [Fact]
     public void Ssh_tunnel_and_a_callers_Ssh_reach_an_echo_server()
     {
-        var s = new Chilkat.Socket();
+        var s = new Socket();
         Assert.True(s.SshOpenTunnel("127.0.0.1", 2222), s.LastErrorText);
         Assert.False(s.SshAuthenticatePw(SshTests.User, "wrong"));
         Assert.True(s.SshAuthenticatePw(SshTests.User, SshTests.Pw), s.LastErrorText);
@@ -291,7 +294,7 @@ public class SocketCallsTests
         Assert.Null(s.SshOpenChannel("127.0.0.1", 22, false, 5000));
 
         var ssh = SshTests.Connected();
-        var via = new Chilkat.Socket();
+        var via = new Socket();
         Assert.True(via.UseSsh(ssh));
         Assert.True(via.Connect("127.0.0.1", SshTests.EchoServer("ssh:"), false, 5000), via.LastErrorText);
         Assert.True(via.SendString("pong"));
@@ -357,32 +360,32 @@ public class SocketCallsTests
     {
         var domains = new List<string>();
         int proxy = HttpProxy(domains);
-        var basic = new Chilkat.Socket { HttpProxyHostname = "127.0.0.1", HttpProxyPort = proxy, HttpProxyUsername = "alice", HttpProxyPassword = "s3cret" };
+        var basic = new Socket { HttpProxyHostname = "127.0.0.1", HttpProxyPort = proxy, HttpProxyUsername = "alice", HttpProxyPassword = "s3cret" };
         Assert.True(basic.Connect("127.0.0.1", SshTests.EchoServer("via:"), false, 5000), basic.LastErrorText);
         Assert.True(basic.SendString("hi"));
         Assert.Equal("via:hi", basic.ReceiveUntilMatch("hi"));
 
-        var ntlm = new Chilkat.Socket { HttpProxyHostname = "127.0.0.1", HttpProxyPort = proxy, HttpProxyUsername = "alice", HttpProxyPassword = "s3cret", HttpProxyAuthMethod = "NTLM", HttpProxyDomain = "CORP" };
+        var ntlm = new Socket { HttpProxyHostname = "127.0.0.1", HttpProxyPort = proxy, HttpProxyUsername = "alice", HttpProxyPassword = "s3cret", HttpProxyAuthMethod = "NTLM", HttpProxyDomain = "CORP" };
         Assert.True(ntlm.Connect("127.0.0.1", SshTests.EchoServer("ntlm:"), false, 5000), ntlm.LastErrorText);
         Assert.True(ntlm.SendString("yo"));
         Assert.Equal("ntlm:yo", ntlm.ReceiveUntilMatch("yo"));
         Assert.Equal(new[] { "CORP" }, domains);
 
-        var wrong = new Chilkat.Socket { HttpProxyHostname = "127.0.0.1", HttpProxyPort = proxy, HttpProxyUsername = "alice", HttpProxyPassword = "guess" };
+        var wrong = new Socket { HttpProxyHostname = "127.0.0.1", HttpProxyPort = proxy, HttpProxyUsername = "alice", HttpProxyPassword = "guess" };
         Assert.False(wrong.Connect("127.0.0.1", 9, false, 5000));
         Assert.Equal(7, wrong.ConnectFailReason);
         Assert.Contains("407", wrong.LastErrorText);
 
         // HttpProxyForHttp: the connection goes to the proxy itself, which gets requests in absolute form.
-        var listener = new Chilkat.Socket();
+        var listener = new Socket();
         Assert.True(listener.BindAndListen(0, 5));
-        var plain = new Chilkat.Socket { HttpProxyForHttp = true, HttpProxyHostname = "127.0.0.1", HttpProxyPort = listener.ListenPort, HttpProxyUsername = "alice", HttpProxyPassword = "s3cret" };
+        var plain = new Socket { HttpProxyForHttp = true, HttpProxyHostname = "127.0.0.1", HttpProxyPort = listener.ListenPort, HttpProxyUsername = "alice", HttpProxyPassword = "s3cret" };
         Assert.True(plain.Connect("127.0.0.1", 9, false, 5000), plain.LastErrorText);
         var accepted = listener.AcceptNextConnection(5000);
         Assert.True(plain.SendString(plain.BuildHttpGetRequest("http://127.0.0.1:9/a?b=1")));
         var req = accepted.ReceiveUntilMatch("\r\n\r\n");
         Assert.StartsWith("GET http://127.0.0.1:9/a?b=1 HTTP/1.1\r\nHost: 127.0.0.1:9\r\nProxy-Authorization: Basic " + Convert.ToBase64String("alice:s3cret"u8) + "\r\n", req);
-        Assert.StartsWith("GET /a?b=1 HTTP/1.1\r\nHost: 127.0.0.1:9\r\n", new Chilkat.Socket().BuildHttpGetRequest("http://127.0.0.1:9/a?b=1"));
+        Assert.StartsWith("GET /a?b=1 HTTP/1.1\r\nHost: 127.0.0.1:9\r\n", new Socket().BuildHttpGetRequest("http://127.0.0.1:9/a?b=1"));
         listener.Close(0);
     }
 
@@ -415,8 +418,8 @@ public class SocketCallsTests
         Assert.Equal(3, client.AcceptFailReason);
 
         // The kernel shows a keepalive timer (2) only on the connection that has KeepAlive.
-        var quiet = new Chilkat.Socket { KeepAlive = false };
-        var keep = new Chilkat.Socket();
+        var quiet = new Socket { KeepAlive = false };
+        var keep = new Socket();
         Accept(listener, quiet, false);
         Accept(listener, keep, false);
         Assert.Equal(("00", "02"), (TcpTimer(quiet.LocalPort), TcpTimer(keep.LocalPort)));
@@ -425,7 +428,7 @@ public class SocketCallsTests
         var taken = new TcpListener(IPAddress.Loopback, 0);
         taken.Start();
         int p = ((IPEndPoint)taken.LocalEndpoint).Port;
-        var ranged = new Chilkat.Socket { SoReuseAddr = true };
+        var ranged = new Socket { SoReuseAddr = true };
         Assert.Equal(-1, ranged.BindAndListenPortRange(p, p, 5));
         int got = ranged.BindAndListenPortRange(p, p + 20, 5);
         Assert.InRange(got, p + 1, p + 20);
@@ -433,13 +436,13 @@ public class SocketCallsTests
         Assert.Equal(got, ranged.ListenPort);
         taken.Stop();
 
-        var shared = new Chilkat.Socket { SoReuseAddr = true };
+        var shared = new Socket { SoReuseAddr = true };
         Assert.True(shared.BindAndListen(got, 5), shared.LastErrorText);
-        Assert.False(new Chilkat.Socket().BindAndListen(got, 5));
+        Assert.False(new Socket().BindAndListen(got, 5));
         ranged.Close(0);
         shared.Close(0);
 
-        var v6 = new Chilkat.Socket { ListenIpv6 = true };
+        var v6 = new Socket { ListenIpv6 = true };
         Assert.True(v6.BindAndListen(0, 5), v6.LastErrorText);
         Assert.Equal("::1", v6.LocalIpAddress);
         using (var tc = new TcpClient(AddressFamily.InterNetworkV6))
@@ -451,7 +454,7 @@ public class SocketCallsTests
 
         using var udp = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0));
         udp.Client.ReceiveTimeout = 5000;
-        var wol = new Chilkat.Socket();
+        var wol = new Socket();
         Assert.False(wol.SendWakeOnLan("01-23-45", 9, "127.0.0.1"));
         Assert.True(wol.SendWakeOnLan("01-23-45-67-89-AB", ((IPEndPoint)udp.Client.LocalEndPoint!).Port, "127.0.0.1"), wol.LastErrorText);
         IPEndPoint from = null;

@@ -4,6 +4,7 @@ using System.Text;
 using System.Text.Json;
 using System.Xml.Linq;
 using Chilkat;
+using Stream = Chilkat.Stream;
 using Xunit;
 
 namespace Security.Tests;
@@ -354,7 +355,7 @@ public class WebMoreTests : IClassFixture<WebServer>
         rest.PartSelector = "2";
         rest.AddHeader("Content-Disposition", "form-data; name=\"doc\"; filename=\"q.txt\"");
         rest.AddHeader("Content-Type", "text/plain");
-        Assert.True(rest.SetMultipartBodyStream(new Chilkat.Stream { SourceFile = WriteTemp("numbers: 1 2 3") }));
+        Assert.True(rest.SetMultipartBodyStream(new Stream { SourceFile = WriteTemp("numbers: 1 2 3") }));
         rest.PartSelector = "";
         var form = Json(rest.FullRequestMultipart("POST", "/upload"));
         Assert.Equal("Quarterly", form.GetProperty("fields").GetProperty("title").GetString());
@@ -366,17 +367,17 @@ public class WebMoreTests : IClassFixture<WebServer>
 
         // A stream body goes chunked unless StreamNonChunked; Authorization is sent as set.
         rest.Authorization = "Token t-1";
-        var echo = Json(rest.FullRequestStream("POST", "/echo/s", new Chilkat.Stream { SourceFile = WriteTemp("abcd") }));
+        var echo = Json(rest.FullRequestStream("POST", "/echo/s", new Stream { SourceFile = WriteTemp("abcd") }));
         Assert.Equal(("chunked", null, "abcd", "Token t-1"), (Hdr(echo, "transfer-encoding"), Hdr(echo, "content-length"), Str(echo, "body"), Hdr(echo, "authorization")));
         rest.StreamNonChunked = true;
-        echo = Json(rest.FullRequestStream("POST", "/echo/s", new Chilkat.Stream { SourceFile = WriteTemp("abcd") }));
+        echo = Json(rest.FullRequestStream("POST", "/echo/s", new Stream { SourceFile = WriteTemp("abcd") }));
         Assert.Equal((null, "4"), (Hdr(echo, "transfer-encoding"), Hdr(echo, "content-length")));
 
         rest.FullRequestNoBody("GET", "/redirect?to=/echo/next");
         var to = rest.RedirectUrl();
         Assert.Equal((302, srv.Port, "/echo/next"), (rest.ResponseStatusCode, to.Port, to.PathWithQueryParams));
         var sink = Path.Combine(Tmp(), "sink.json");
-        Assert.True(rest.SetResponseBodyStream(200, true, new Chilkat.Stream { SinkFile = sink }));
+        Assert.True(rest.SetResponseBodyStream(200, true, new Stream { SinkFile = sink }));
         Assert.Equal("", rest.FullRequestNoBody("GET", "/echo/tosink"));
         Assert.Equal("/echo/tosink", Str(Json(File.ReadAllText(sink)), "url"));
         rest.ClearResponseBodyStream();
@@ -401,7 +402,7 @@ public class WebMoreTests : IClassFixture<WebServer>
         var (proxy, socksPort, seen, _) = SocksProxyTests.Allowing(stop.Token);
         try
         {
-            var sock = new Chilkat.Socket { SocksHostname = "127.0.0.1", SocksPort = socksPort, SocksVersion = 5, SocksUsername = "rita", SocksPassword = "pw" };
+            var sock = new Socket { SocksHostname = "127.0.0.1", SocksPort = socksPort, SocksVersion = 5, SocksUsername = "rita", SocksPassword = "pw" };
             Assert.True(await System.Threading.Tasks.Task.Run(() => sock.Connect("127.0.0.1", srv.Port, false, 5000)), sock.LastErrorText);
             var rest = new Rest();
             Assert.True(rest.UseConnection(sock, false));
@@ -412,7 +413,7 @@ public class WebMoreTests : IClassFixture<WebServer>
             Assert.Equal("/echo/again", Str(Json(rest.FullRequestNoBody("GET", "/echo/again")), "url"));
         }
         finally { stop.Cancel(); }
-        Assert.False(new Rest().UseConnection(new Chilkat.Socket(), false));
+        Assert.False(new Rest().UseConnection(new Socket(), false));
     }
 
     [Fact]

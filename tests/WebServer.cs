@@ -12,6 +12,7 @@ using Microsoft.AspNetCore.Http.Features;
 using Microsoft.AspNetCore.Server.Kestrel.Https;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
+using Ntlm = Chilkat.Ntlm;
 
 namespace Security.Tests;
 
@@ -31,7 +32,7 @@ public sealed class WebServer : IDisposable
     public const string AuthPassword = "auth-pw";
     /// <summary>A /gate request is answered once the test releases this (or dropped when the client goes away).</summary>
     public readonly SemaphoreSlim Gate = new(0);
-    readonly ConcurrentDictionary<string, Chilkat.Ntlm> ntlm = new();
+    readonly ConcurrentDictionary<string, Ntlm> ntlm = new();
     public readonly byte[] CertDer;
     public readonly int Port;
     readonly WebApplication app;
@@ -133,7 +134,7 @@ public sealed class WebServer : IDisposable
             case "/ntlm":
                 // Type 1 gets a Type 2 challenge; a Type 3 is checked against AuthPassword (one handshake per connection).
                 var auth = rq.Headers.Authorization.ToString();
-                var n = ntlm.GetOrAdd(ctx.Connection.Id, _ => new Chilkat.Ntlm { Password = AuthPassword, ServerChallenge = "ASNFZ4mrze8=", TargetName = "TEST" });
+                var n = ntlm.GetOrAdd(ctx.Connection.Id, _ => new Ntlm { Password = AuthPassword, ServerChallenge = "ASNFZ4mrze8=", TargetName = "TEST" });
                 int kind = auth.StartsWith("NTLM ") ? Convert.FromBase64String(auth[5..])[8] : 0;
                 if (kind == 3 && n.LoadType3(auth[5..])) { rs.ContentType = "text/html"; await rs.WriteAsync("<html><body>" + n.Domain + "\\" + n.UserName + "</body></html>"); return; }
                 rs.StatusCode = 401;
