@@ -4,6 +4,7 @@ using System.Text;
 using System.Text.Json;
 using System.Xml.Linq;
 using Chilkat;
+using Stream = Chilkat.Stream;
 using Xunit;
 
 namespace Security.Tests;
@@ -354,7 +355,7 @@ public class WebMoreTests : IClassFixture<WebServer>
         rest.PartSelector = "2";
         rest.AddHeader("Content-Disposition", "form-data; name=\"doc\"; filename=\"q.txt\"");
         rest.AddHeader("Content-Type", "text/plain");
-        Assert.True(rest.SetMultipartBodyStream(new Chilkat.Stream { SourceFile = WriteTemp("numbers: 1 2 3") }));
+        Assert.True(rest.SetMultipartBodyStream(new Stream { SourceFile = WriteTemp("numbers: 1 2 3") }));
         rest.PartSelector = "";
         var form = Json(rest.FullRequestMultipart("POST", "/upload"));
         Assert.Equal("Quarterly", form.GetProperty("fields").GetProperty("title").GetString());
@@ -366,17 +367,17 @@ public class WebMoreTests : IClassFixture<WebServer>
 
         // A stream body goes chunked unless StreamNonChunked; Authorization is sent as set.
         rest.Authorization = "Token t-1";
-        var echo = Json(rest.FullRequestStream("POST", "/echo/s", new Chilkat.Stream { SourceFile = WriteTemp("abcd") }));
+        var echo = Json(rest.FullRequestStream("POST", "/echo/s", new Stream { SourceFile = WriteTemp("abcd") }));
         Assert.Equal(("chunked", null, "abcd", "Token t-1"), (Hdr(echo, "transfer-encoding"), Hdr(echo, "content-length"), Str(echo, "body"), Hdr(echo, "authorization")));
         rest.StreamNonChunked = true;
-        echo = Json(rest.FullRequestStream("POST", "/echo/s", new Chilkat.Stream { SourceFile = WriteTemp("abcd") }));
+        echo = Json(rest.FullRequestStream("POST", "/echo/s", new Stream { SourceFile = WriteTemp("abcd") }));
         Assert.Equal((null, "4"), (Hdr(echo, "transfer-encoding"), Hdr(echo, "content-length")));
 
         rest.FullRequestNoBody("GET", "/redirect?to=/echo/next");
         var to = rest.RedirectUrl();
         Assert.Equal((302, srv.Port, "/echo/next"), (rest.ResponseStatusCode, to.Port, to.PathWithQueryParams));
         var sink = Path.Combine(Tmp(), "sink.json");
-        Assert.True(rest.SetResponseBodyStream(200, true, new Chilkat.Stream { SinkFile = sink }));
+        Assert.True(rest.SetResponseBodyStream(200, true, new Stream { SinkFile = sink }));
         Assert.Equal("", rest.FullRequestNoBody("GET", "/echo/tosink"));
         Assert.Equal("/echo/tosink", Str(Json(File.ReadAllText(sink)), "url"));
         rest.ClearResponseBodyStream();
@@ -401,18 +402,18 @@ public class WebMoreTests : IClassFixture<WebServer>
         var (proxy, socksPort, seen, _) = SocksProxyTests.Allowing(stop.Token);
         try
         {
-            var sock = new Chilkat.Socket { SocksHostname = "127.0.0.1", SocksPort = socksPort, SocksVersion = 5, SocksUsername = "rita", SocksPassword = "pw" };
+            var sock = new Socket { SocksHostname = "127.0.0.1", SocksPort = socksPort, SocksVersion = 5, SocksUsername = "rita", SocksPassword = "pw" };
             Assert.True(await System.Threading.Tasks.Task.Run(() => sock.Connect("127.0.0.1", srv.Port, false, 5000)), sock.LastErrorText);
             var rest = new Rest();
             Assert.True(rest.UseConnection(sock, false));
             var echo = Json(rest.FullRequestString("PUT", "/echo/over-socks", "via the socket"));
-            Assert.Equal(("/echo/over-socks", "via the socket"), (Str(echo, "url"), Str(echo, "body")));
+            Assert.Equal(("/echo/over-socks", "via the socket", "127.0.0.1:" + srv.Port), (Str(echo, "url"), Str(echo, "body"), Hdr(echo, "host")));
             lock (seen) Assert.Equal(new[] { "5 rita:pw@127.0.0.1:" + srv.Port }, seen);
             Assert.Contains("serverPort=\"" + srv.Port + "\"", proxy.GetTunnelsXml());
             Assert.Equal("/echo/again", Str(Json(rest.FullRequestNoBody("GET", "/echo/again")), "url"));
         }
         finally { stop.Cancel(); }
-        Assert.False(new Rest().UseConnection(new Chilkat.Socket(), false));
+        Assert.False(new Rest().UseConnection(new Socket(), false));
     }
 
     [Fact]
@@ -475,24 +476,25 @@ public class WebMoreTests : IClassFixture<WebServer>
     }
 
     [Fact]
-    public void Mht_style_sheets_local_only_parts_debug_files_and_defaults()
+    public void Mht_style_sheets_local_only_parts_debug_html_and_defaults()
     {
         var dir = Tmp();
         srv.Page("/m/site.css", "text/css", "body{color:red}");
         srv.Page("/m/web.png", "image/png", "WEBPNG");
         srv.Page("/m/app.js", "application/javascript", "var x=1;");
         File.WriteAllText(Path.Combine(dir, "local.png"), "LOCALPNG");
-        var html = $"<html><head><script src=\"{srv.Url}/m/app.js\"></script></head><body><img src=\"local.png\"><img src=\"{srv.Url}/m/web.png\"></body></html>";
+        var html = $"<html><head><title>T</title><script src=\"{srv.Url}/m/app.js\"></script></head><body><img src=\"local.png\"><img src=\"{srv.Url}/m/web.png\"></body></html>";
         File.WriteAllText(Path.Combine(dir, "p.html"), html);
-        var mht = new Mht { EmbedLocalOnly = true, DebugTagCleaning = true, DebugHtmlBefore = Path.Combine(dir, "before.html"), DebugHtmlAfter = Path.Combine(dir, "after.html") };
+        var mht = new Mht { EmbedLocalOnly = true, DebugTagCleaning = true, DebugHtmlBefore = "<meta name=\"dbg\" content=\"1\">", DebugHtmlAfter = "<base target=\"_self\">" };
         mht.AddExternalStyleSheet(srv.Url + "/m/site.css");
         var m = new Mime();
         Assert.True(m.LoadMime(mht.GetMHT(Path.Combine(dir, "p.html"))));
-        Assert.Equal(2, m.NumParts);
-        Assert.Equal("LOCALPNG", Encoding.UTF8.GetString(m.GetPart(1).GetBodyBinary()));
-        Assert.Contains("src=\"" + srv.Url + "/m/web.png\"", m.GetPart(0).GetBodyDecoded());
-        Assert.Contains("/m/site.css", File.ReadAllText(mht.DebugHtmlBefore));
-        Assert.Contains(new Uri(Path.Combine(dir, "local.png")).AbsoluteUri, File.ReadAllText(mht.DebugHtmlAfter));
+        // Script and CSS cleaned out; the file and the loopback server's image are both local, so embedded.
+        Assert.Equal(new[] { "LOCALPNG", "WEBPNG" }, Enumerable.Range(1, m.NumParts - 1).Select(i => Encoding.UTF8.GetString(m.GetPart(i).GetBodyBinary())).Order());
+        var page = m.GetPart(0).GetBodyDecoded();
+        Assert.Contains("<head><meta name=\"dbg\" content=\"1\"><title>T</title><base target=\"_self\"></head>", page);
+        Assert.DoesNotContain("app.js", page);
+        Assert.DoesNotContain("site.css", page);
 
         // Defaults back: web resources and the style sheet list; scripts stay out when PreferMHTScripts is off.
         mht.RestoreDefaults();
@@ -510,6 +512,9 @@ public class WebMoreTests : IClassFixture<WebServer>
         Assert.Equal("", part.Disposition);
         Assert.Equal("", part.Filename);
         Assert.NotEqual("", part.GetHeaderField("Content-ID"));
+
+        // The timeouts are in milliseconds: a page slower than them fails.
+        Assert.Null(new Mht { ConnectTimeout = 500, ReadTimeout = 500 }.GetMHT(srv.Url + "/slow?ms=8000"));
     }
 
     [Fact]

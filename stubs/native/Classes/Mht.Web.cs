@@ -1,6 +1,6 @@
 // Stand-in for the native library cyviLin-9_5_0: Mht's web settings (login and NTLM domain, HTTP or
 // SOCKS proxy, timeouts, certificate check, the response cache) handed to the Http that fetches the
-// page and its resources; style sheets added to every page; RestoreDefaults.
+// page and its resources; style sheets and the debug HTML added to every page; RestoreDefaults.
 using System.Reflection;
 using HtmlAgilityPack;
 
@@ -12,7 +12,7 @@ public partial class Mht : NObj
 
     public string WebSiteLoginDomain { get; set; } = "";
     public bool NtlmAuth { get; set; }
-    public int ReadTimeout { get; set; } = 20;
+    public int ReadTimeout { get; set; } = 10000;
     public bool RequireSslCertVerify { get; set; }
     /// <summary>An HTTP proxy as "host:port".</summary>
     public string Proxy { get; set; } = "";
@@ -38,7 +38,7 @@ public partial class Mht : NObj
     {
         var h = new Http
         {
-            ClassName = "Http", ConnectTimeout = ConnectTimeout, ReadTimeout = ReadTimeout, RequireSslCertVerify = RequireSslCertVerify,
+            ClassName = "Http", ConnectTimeout = Seconds(ConnectTimeout), ReadTimeout = Seconds(ReadTimeout), RequireSslCertVerify = RequireSslCertVerify,
             Login = WebSiteLogin, Password = WebSitePassword, LoginDomain = WebSiteLoginDomain, BasicAuth = !NtlmAuth, NtlmAuth = NtlmAuth,
             ProxyDomain = Proxy, ProxyLogin = ProxyLogin, ProxyPassword = ProxyPassword,
             SocksHostname = SocksHostname, SocksPort = SocksPort, SocksUsername = SocksUsername, SocksPassword = SocksPassword, SocksVersion = SocksVersion,
@@ -49,17 +49,31 @@ public partial class Mht : NObj
         return h;
     }
 
+    static int Seconds(int ms) => ms > 0 ? (ms + 999) / 1000 : 0;
+
+    /// <summary>The page's head element, made when it has none.</summary>
+    static HtmlNode Head(HtmlDocument doc)
+    {
+        var head = doc.DocumentNode.SelectSingleNode("//head");
+        if (head != null) return head;
+        head = doc.CreateElement("head");
+        var html = doc.DocumentNode.SelectSingleNode("//html");
+        if (html != null) html.PrependChild(head); else doc.DocumentNode.PrependChild(head);
+        return head;
+    }
+
+    /// <summary>DebugHtmlBefore and DebugHtmlAfter, as written, at the start and the end of the page's head.</summary>
+    void AddDebugHtml(HtmlDocument doc)
+    {
+        if (DebugHtmlBefore.Length > 0) Head(doc).PrependChild(doc.CreateTextNode(DebugHtmlBefore));
+        if (DebugHtmlAfter.Length > 0) Head(doc).AppendChild(doc.CreateTextNode(DebugHtmlAfter));
+    }
+
     /// <summary>A &lt;link rel="stylesheet"&gt; in the page's head for each AddExternalStyleSheet URL.</summary>
     void AddStyleSheets(HtmlDocument doc)
     {
         if (styleSheets.Count == 0) return;
-        var head = doc.DocumentNode.SelectSingleNode("//head");
-        if (head == null)
-        {
-            head = doc.CreateElement("head");
-            var html = doc.DocumentNode.SelectSingleNode("//html");
-            if (html != null) html.PrependChild(head); else doc.DocumentNode.PrependChild(head);
-        }
+        var head = Head(doc);
         foreach (var url in styleSheets)
         {
             var link = doc.CreateElement("link");
