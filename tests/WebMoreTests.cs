@@ -365,10 +365,18 @@ public class WebMoreTests : IClassFixture<WebServer>
         Assert.False(rest.SendReqMultipart("POST", "/upload"));
         rest.RemoveHeader("Content-Type");
 
-        // A stream body goes chunked unless StreamNonChunked; Authorization is sent as set.
-        rest.Authorization = "Token t-1";
+        // A stream body goes chunked unless StreamNonChunked; Authorization picks the scheme and where it goes.
+        var oauth = new OAuth2 { AccessToken = "t-1" };
+        Assert.True(rest.SetAuthOAuth2(oauth));
+        rest.Authorization = "Bearer_QB";
         var echo = Json(rest.FullRequestStream("POST", "/echo/s", new Stream { SourceFile = WriteTemp("abcd") }));
-        Assert.Equal(("chunked", null, "abcd", "Token t-1"), (Hdr(echo, "transfer-encoding"), Hdr(echo, "content-length"), Str(echo, "body"), Hdr(echo, "authorization")));
+        Assert.Equal(("chunked", null, "abcd", null, "/echo/s?access_token=t-1"), (Hdr(echo, "transfer-encoding"), Hdr(echo, "content-length"), Str(echo, "body"), Hdr(echo, "authorization"), Str(echo, "url")));
+        rest.Authorization = "Basic";
+        Assert.Null(Hdr(Json(rest.FullRequestNoBody("GET", "/echo/b")), "authorization"));
+        rest.Authorization = "Bearer";
+        Assert.Equal("Bearer t-1", Hdr(Json(rest.FullRequestNoBody("GET", "/echo/b")), "authorization"));
+        Assert.True(rest.ClearAuth());
+        rest.Authorization = "";
         rest.StreamNonChunked = true;
         echo = Json(rest.FullRequestStream("POST", "/echo/s", new Stream { SourceFile = WriteTemp("abcd") }));
         Assert.Equal((null, "4"), (Hdr(echo, "transfer-encoding"), Hdr(echo, "content-length")));

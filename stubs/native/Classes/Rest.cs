@@ -12,7 +12,11 @@ namespace Native.Classes;
 public partial class Rest : NObj
 {
     public string Host { get; set; } = "";
-    /// <summary>The Authorization header of every request (an auth provider or SetAuthBasic replaces it).</summary>
+    /// <summary>
+    /// "Basic" or "Bearer": only the credentials of that scheme (SetAuthBasic, or an auth provider's
+    /// token) go in the Authorization header; "Bearer_QB" puts the token in the query instead, as the
+    /// access_token parameter of RFC 6750; "" sends whichever is set.
+    /// </summary>
     public string Authorization { get; set; } = "";
     /// <summary>How long to wait for the response (its header, then each read of its body), in milliseconds; 0: no limit.</summary>
     public int IdleTimeoutMs { get; set; } = 30000;
@@ -141,6 +145,22 @@ public partial class Rest : NObj
         protected override bool TryComputeLength(out long length) { length = 0; return false; }
     }
 
+    /// <summary>Keeps only the credentials of the scheme that Authorization names, in the header or (_QB) the query.</summary>
+    bool AuthorizeAs(HttpRequestMessage req)
+    {
+        bool inQuery = Authorization.EndsWith("_QB", StringComparison.OrdinalIgnoreCase);
+        string scheme = inQuery ? Authorization[..^3] : Authorization;
+        if (!scheme.Equals("Basic", StringComparison.OrdinalIgnoreCase) && !scheme.Equals("Bearer", StringComparison.OrdinalIgnoreCase))
+            return Fail("Authorization must be Basic, Bearer, Basic_QB or Bearer_QB, not " + Authorization);
+        var a = req.Headers.Authorization;
+        if (a != null && !a.Scheme.Equals(scheme, StringComparison.OrdinalIgnoreCase)) req.Headers.Authorization = a = null;
+        if (!inQuery || a == null) return true;
+        if (a.Scheme != "Bearer") return Fail("Basic credentials have no query-parameter form (RFC 6750 defines access_token for bearer tokens only)");
+        req.Headers.Authorization = null;
+        req.RequestUri = new Uri(req.RequestUri + (req.RequestUri.Query.Length > 0 ? "&" : "?") + "access_token=" + Uri.EscapeDataString(a.Parameter));
+        return true;
+    }
+
     /// <summary>Builds, signs and sends one request, keeping the response for the ReadResp... calls.</summary>
     bool Send(string verb, string path, byte[] body, bool chunked = false, string contentType = null)
     {
@@ -159,9 +179,9 @@ public partial class Rest : NObj
             }
         if (contentType != null) { req.Content.Headers.Remove("Content-Type"); req.Content.Headers.TryAddWithoutValidation("Content-Type", contentType); }
         if (Host.Length > 0) req.Headers.Host = Host;
-        if (Authorization.Length > 0) { req.Headers.Remove("Authorization"); req.Headers.TryAddWithoutValidation("Authorization", Authorization); }
         if (basicAuth != null && req.Headers.Authorization == null) req.Headers.Authorization = new AuthenticationHeaderValue("Basic", basicAuth);
         SignRequest(req, body ?? Array.Empty<byte>());
+        if (Authorization.Length > 0 && !AuthorizeAs(req)) return false;
         LastRequestStartLine = verb + " " + req.RequestUri.PathAndQuery + " HTTP/1.1";
         LastRequestHeader = "Host: " + (req.Headers.Host ?? req.RequestUri.Authority) + "\r\n" + string.Concat(req.Headers.Where(h => h.Key != "Host")
             .Concat(req.Content?.Headers ?? Enumerable.Empty<KeyValuePair<string, IEnumerable<string>>>()).Select(h => h.Key + ": " + string.Join(", ", h.Value) + "\r\n"));
