@@ -178,7 +178,8 @@ public class SFtpFilesAndSyncTests
     [Fact]
     public void SFtp_settings_shape_listings_names_dates_and_the_session_record()
     {
-        var sftp = new SFtp { KeepSessionLog = true, FilenameCharset = "ISO-8859-1" };
+        // HostKeyAlg "any" (SFtp's default) leaves every host key algorithm on offer.
+        var sftp = new SFtp { KeepSessionLog = true, FilenameCharset = "ISO-8859-1", HostKeyAlg = "any" };
         Assert.False(sftp.InitializeSftp());
         Assert.Equal(1, sftp.InitializeFailCode);
         Assert.True(sftp.Connect("127.0.0.1", 2222));

@@ -132,12 +132,14 @@ internal sealed class SshLogin
         return info;
     }
 
-    // Keeps only the algorithm the caller names (when it names one).
+    // Keeps only the algorithms the caller names (when it names one other than "any"): by the whole
+    // name ("rsa-sha2-256") or by a family that is one of its dash-separated parts (SFtp's "rsa", "dss", "ecdsa").
     static void Only<V>(IOrderedDictionary<string, V> algorithms, string keep, string what)
     {
-        if (keep.Length == 0) return;
-        if (!algorithms.Keys.Any(k => k.Equals(keep, StringComparison.OrdinalIgnoreCase))) throw new NotSupportedException("the " + what + " " + keep + " is not supported");
-        foreach (var k in algorithms.Keys.Where(k => !k.Equals(keep, StringComparison.OrdinalIgnoreCase)).ToList()) algorithms.Remove(k);
+        if (keep.Length == 0 || keep.Equals("any", StringComparison.OrdinalIgnoreCase)) return;
+        bool Named(string k) => k.Equals(keep, StringComparison.OrdinalIgnoreCase) || k.Split('-').Contains(keep, StringComparer.OrdinalIgnoreCase);
+        if (!algorithms.Keys.Any(Named)) throw new NotSupportedException("the " + what + " " + keep + " is not supported");
+        foreach (var k in algorithms.Keys.Where(k => !Named(k)).ToList()) algorithms.Remove(k);
     }
 
     /// <summary>Connects client as user with the password and/or key; false with the reason when refused.</summary>
