@@ -258,7 +258,8 @@ public class SshChannelTests
         using var stop = new CancellationTokenSource();
         var (_, proxyPort, seen, loop) = SocksProxyTests.Allowing(stop.Token);
 
-        var ssh = new Ssh { SocksHostname = "127.0.0.1", SocksPort = proxyPort, SocksVersion = 5, SocksUsername = "ssh-user", SocksPassword = "pw" };
+        // SocksVersion left unset: SOCKS5.
+        var ssh = new Ssh { SocksHostname = "127.0.0.1", SocksPort = proxyPort, SocksUsername = "ssh-user", SocksPassword = "pw" };
         Assert.True(ssh.Connect("127.0.0.1", 2222), ssh.LastErrorText);
         Assert.True(ssh.AuthenticatePw(SshTests.User, SshTests.Pw), ssh.LastErrorText);
         Assert.Equal("via-proxy\n", ssh.QuickCommand("echo via-proxy", "utf-8"));

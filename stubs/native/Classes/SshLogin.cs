@@ -108,10 +108,10 @@ internal sealed class SshLogin
 
     int Number(string name) => int.TryParse(Setting(name), out var n) ? n : 0;
 
-    // The SOCKS4/5 proxy (SocksVersion 4 or 5 with SocksHostname) or HTTP proxy (HttpProxyHostname) to connect through.
+    // The SOCKS4/5 proxy (SocksHostname, with SocksVersion 4 or 5; unset is 5) or HTTP proxy (HttpProxyHostname) to connect through.
     (ProxyTypes type, string host, int port, string user, string password) Proxy()
     {
-        if (Setting("SocksHostname") is { Length: > 0 } socks && Number("SocksVersion") is 4 or 5)
+        if (Setting("SocksHostname") is { Length: > 0 } socks && Number("SocksVersion") is 0 or 4 or 5)
             return (Number("SocksVersion") == 4 ? ProxyTypes.Socks4 : ProxyTypes.Socks5, socks, Number("SocksPort") is > 0 and var p ? p : 1080, Setting("SocksUsername"), Setting("SocksPassword"));
         if (Setting("HttpProxyHostname") is not { Length: > 0 } http) return (ProxyTypes.None, null, 0, null, null);
         if (Setting("HttpProxyAuthMethod") is { Length: > 0 } m && !m.Equals("Basic", StringComparison.OrdinalIgnoreCase))
