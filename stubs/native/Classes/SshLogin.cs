@@ -198,6 +198,7 @@ internal sealed class SshLogin
     (string, int) Relay()
     {
         var (host, port, from) = (Host, Port, Bind);
+        relay?.Stop();
         var listener = relay = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         _ = System.Threading.Tasks.Task.Run(async () =>
