@@ -19,9 +19,9 @@ public partial class SFtp : NObj
     public string HostKeyFingerprint => login.Fingerprint;
     public int AuthFailReason { get; private set; }
     public bool IncludeDotDirs { get; set; }
-    public bool PasswordChangeRequested { get; private set; }
-    public int DisconnectCode { get; private set; }
-    public string DisconnectReason { get; private set; } = "";
+    public bool PasswordChangeRequested => login.PasswordChangeRequested;
+    public int DisconnectCode => login.DisconnectCode;
+    public string DisconnectReason => login.DisconnectReason;
     public int InitializeFailCode { get; private set; }
     public string InitializeFailReason { get; private set; } = "";
     public int ProtocolVersion => IsConnected ? client.ProtocolVersion : 0;
@@ -46,27 +46,17 @@ public partial class SFtp : NObj
 
     bool Auth(string user, string password, SshKey key)
     {
-        PasswordChangeRequested = false;
         client = login.Login(user, password, key, Make, out var why);
         AuthFailReason = client == null ? 1 : 0;
         Log(login.Host + ":" + login.Port + " " + login.ServerVersion + ": " + (client != null ? "authenticated as " + user : why));
         return client != null || Fail(why);
     }
 
-    /// <summary>The SSH.NET client with this object's settings; it records a server's password-change request and a lost connection.</summary>
-    internal SftpClient Make(ConnectionInfo info)
+    /// <summary>The SSH.NET client with this object's settings (SshLogin keeps its password-change request, disconnect and log).</summary>
+    SftpClient Make(ConnectionInfo info)
     {
         info.Encoding = Codec.Charset(FilenameCharset);
-        foreach (var m in info.AuthenticationMethods.OfType<PasswordAuthenticationMethod>()) m.PasswordExpired += (_, _) => PasswordChangeRequested = true;
-        var c = new SftpClient(info) { OperationTimeout = IdleTimeout };
-        c.ErrorOccurred += (_, e) => { if (e.Exception is Renci.SshNet.Common.SshConnectionException x) Disconnected((int)x.DisconnectReason, x.Message); };
-        return c;
-    }
-
-    void Disconnected(int code, string reason)
-    {
-        (DisconnectCode, DisconnectReason) = (code, reason);
-        Log("disconnect " + code + ": " + reason);
+        return new SftpClient(info) { OperationTimeout = IdleTimeout };
     }
 
     public bool AuthenticatePw(string login, string password) => Auth(login, password, null);
@@ -87,8 +77,7 @@ public partial class SFtp : NObj
         foreach (var h in handles.Values) (h as IDisposable)?.Dispose();
         handles.Clear();
         lastRead.Clear();
-        // SSH.NET closes with SSH_DISCONNECT_BY_APPLICATION (11).
-        if (IsConnected) Disconnected(11, "the client closed the connection");
+        login.Closing(client);
         client?.Dispose();
         client = null;
     }
@@ -226,10 +215,9 @@ public partial class SFtp : NObj
     public DateTime GetFileLastModifiedDt(string pathOrHandle, bool bFollowLinks, bool bIsHandle) =>
         new() { Utc = Attrs(pathOrHandle, bIsHandle).LastWriteTimeUtc };
 
-    // ---- session log: what this object asked of the server and what came of it ----
-    readonly System.Text.StringBuilder sessionLog = new();
+    // ---- session log (SshLogin's, begun at Connect when KeepSessionLog is set): what this object asked of the server, and SSH.NET's messages ----
     public bool KeepSessionLog { get; set; }
-    public string SessionLog => sessionLog.ToString();
-    public void ClearSessionLog() => sessionLog.Clear();
-    void Log(string line) { if (KeepSessionLog) sessionLog.Append(line).Append('\n'); }
+    public string SessionLog => login.LogText;
+    public void ClearSessionLog() { if (login.SessionLog is { } l) lock (l) l.Clear(); }
+    void Log(string line) => login.Note(line);
 }

@@ -48,7 +48,7 @@ public partial class Ssh : NObj
     public string HostKeyAlg { get; set; } = "";
     public string ForceCipher { get; set; } = "";
     public bool KeepSessionLog { get; set; }
-    public string SessionLog => Login.SessionLog?.ToString() ?? "";
+    public string SessionLog => Login.LogText;
     /// <summary>The charset that exec command lines are sent in ("" is utf-8).</summary>
     public string ReqExecCharset { get; set; } = "";
     /// <summary>Received text loses its ANSI color and format codes (ESC [ ... m).</summary>
@@ -88,7 +88,7 @@ public partial class Ssh : NObj
         List<int> open;
         lock (gate) open = channels.Keys.ToList();
         foreach (var n in open) ChannelRelease(n);
-        if (Client?.IsConnected == true) (Login.DisconnectCode, Login.DisconnectReason) = ((int)Renci.SshNet.Messages.Transport.DisconnectReason.ByApplication, "Connection terminated by the client.");
+        Login.Closing(Client);
         Client?.Dispose();
         Client = null;
     }

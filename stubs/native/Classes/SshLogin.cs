@@ -97,6 +97,9 @@ internal sealed class SshLogin
         SessionLog = Setting("KeepSessionLog") is "1" or "True" ? new System.Text.StringBuilder() : null;
     }
 
+    /// <summary>The session log's text, "" when none is kept.</summary>
+    public string LogText { get { if (SessionLog is not { } l) return ""; lock (l) return l.ToString(); } }
+
     public void Note(string line)
     {
         if (SessionLog != null) lock (SessionLog) SessionLog.Append(System.DateTime.UtcNow.ToString("HH:mm:ss.fff", CultureInfo.InvariantCulture)).Append(' ').Append(line).Append('\n');
@@ -185,6 +188,14 @@ internal sealed class SshLogin
         typeof(Session).GetEvent("DisconnectReceived", BindingFlags.NonPublic | BindingFlags.Instance).GetAddMethod(true).Invoke(SshChannel.SessionOf(client), [h]);
         Note($"authenticated as {user}: kex {Info.CurrentKeyExchangeAlgorithm}, host key {Info.CurrentHostKeyAlgorithm}, cipher {Info.CurrentClientEncryption}, mac {Info.CurrentClientHmacAlgorithm}");
         return client;
+    }
+
+    /// <summary>Notes that the caller closes client's connection (SSH.NET's disconnect message says "by application", 11).</summary>
+    public void Closing(BaseClient client)
+    {
+        if (client?.IsConnected != true) return;
+        (DisconnectCode, DisconnectReason) = ((int)Renci.SshNet.Messages.Transport.DisconnectReason.ByApplication, "Connection terminated by the client.");
+        Note("disconnect " + DisconnectCode + ": " + DisconnectReason);
     }
 
     // A connection that ended with a reason code (the server's disconnect message) keeps it.
