@@ -13,13 +13,6 @@ public class FtpFeatureTests
 
     static Ftp2 New(int port = 2121) => new() { Hostname = Host, Port = port, Username = User, Password = Pw };
 
-    static string RunDir()
-    {
-        var d = new DirectoryInfo(AppContext.BaseDirectory);
-        while (d != null && !Directory.Exists(Path.Combine(d.FullName, "tests", "servers"))) d = d.Parent;
-        return Path.Combine(d!.FullName, "tests", "servers", "run");
-    }
-
     /// <summary>A logged-in session inside a new remote folder, and that folder's path on this machine.</summary>
     static (Ftp2 ftp, string server) Session(Ftp2? ftp = null)
     {
@@ -304,7 +297,7 @@ public class FtpFeatureTests
         Assert.Contains("Data connections will be encrypted", stat);
         Assert.StartsWith("Tls1", ftp.TlsVersion);
         Assert.StartsWith("TLS_", ftp.TlsCipherSuite);
-        var expected = X509CertificateLoader.LoadCertificateFromFile(Path.Combine(RunDir(), "ftp-server.crt"));
+        var expected = X509CertificateLoader.LoadCertificateFromFile(Path.Combine(ScpAndTunnelTests.RunDir(), "ftp-server.crt"));
         var cert = ftp.GetSslServerCert();
         Assert.Equal((expected.Thumbprint, "localhost"), (cert.Sha1Thumbprint, cert.SubjectCN));
         Assert.False(ftp.SslServerCertVerified);
@@ -343,7 +336,7 @@ public class FtpFeatureTests
     [Fact]
     public void Ftp2_presents_a_client_certificate_where_the_server_demands_one()
     {
-        string run = RunDir();
+        string run = ScpAndTunnelTests.RunDir();
         var bare = New(2122);
         bare.AuthTls = true;
         Assert.False(bare.Connect());
