@@ -62,8 +62,8 @@ public class SFtpFilesAndSyncTests
         Assert.Equal(new DateTime(2001, 2, 3, 4, 5, 6, DateTimeKind.Utc), File.GetLastWriteTimeUtc(onServer + "/f.txt"));
         Assert.Equal(new DateTime(2010, 1, 2, 3, 4, 5, DateTimeKind.Utc), File.GetLastAccessTimeUtc(onServer + "/f.txt"));
         Assert.Equal(when.GetAsUnixTime64(false), sftp.GetFileLastModifiedDt(f, true, false).GetAsUnixTime64(false));
-        Assert.Equal("Sat, 03 Feb 2001 04:05:06 +0000", sftp.GetFileLastModifiedStr(f, true, false));
-        Assert.Equal("Sat, 02 Jan 2010 03:04:05 +0000", sftp.GetFileLastAccessStr(f, true, false));
+        Assert.Equal("Sat, 03 Feb 2001 04:05:06 GMT", sftp.GetFileLastModifiedStr(f, true, false));
+        Assert.Equal("Sat, 02 Jan 2010 03:04:05 GMT", sftp.GetFileLastAccessStr(f, true, false));
 
         // By handle; the owner and group are the server's numbers, which only root may change.
         string h = sftp.OpenFile(f, "readOnly", "openExisting");
@@ -94,7 +94,7 @@ public class SFtpFilesAndSyncTests
 
         var entry = sftp.ReadDir(sftp.OpenDir(dir)).GetFileObject(0);
         Assert.Equal(Convert.ToInt32("704", 8), entry.Permissions);
-        Assert.Equal("Sun, 07 Jun 2015 08:09:10 +0000", entry.LastModifiedTimeStr);
+        Assert.Equal("Sun, 07 Jun 2015 08:09:10 GMT", entry.LastModifiedTimeStr);
         Assert.Equal("", entry.CreateTimeStr);
         Assert.False(entry.IsReadOnly || entry.IsHidden || entry.IsArchive);
         Assert.Equal(onServer + "/f.txt", sftp.RealPath(dir + "/../" + dir, "f.txt") ?? sftp.LastErrorText);

@@ -1,6 +1,5 @@
 // Stand-in for the native library cyviLin-9_5_0: SFtpFile, the attributes of one remote file in an
 // SFtpDir listing. Its time strings read in UTC or local time by the SFtp object's UtcMode.
-using System.Globalization;
 using Renci.SshNet.Sftp;
 
 namespace Native.Classes;
@@ -45,13 +44,8 @@ public partial class SFtpFile : NObj
     public DateTime GetLastModifiedDt() => new() { Utc = Modified };
     public DateTime GetLastAccessDt() => new() { Utc = Accessed };
 
-    /// <summary>An RFC 822 date with its zone offset, in UTC or in local time.</summary>
-    internal static string TimeStr(System.DateTime utc, bool utcMode)
-    {
-        var t = new DateTimeOffset(System.DateTime.SpecifyKind(utc, DateTimeKind.Utc));
-        if (!utcMode) t = t.ToLocalTime();
-        return t.ToString("ddd, dd MMM yyyy HH:mm:ss ", CultureInfo.InvariantCulture) + (t.Offset < TimeSpan.Zero ? "-" : "+") + t.Offset.ToString("hhmm");
-    }
+    /// <summary>An RFC 822 date, in UTC (GMT) or in local time with its zone offset, as CkDateTime writes it.</summary>
+    internal static string TimeStr(System.DateTime utc, bool utcMode) => new DateTime { Utc = utc }.GetAsRfc822(!utcMode);
 
     // The twelve permission bits (set-uid, set-gid, sticky, then rwx for owner, group, others) as SSH.NET names them.
     static readonly (int bit, Func<SftpFileAttributes, bool> get, Action<SftpFileAttributes, bool> set)[] Bits =
