@@ -110,10 +110,10 @@ public class SshChannelTests
         Assert.Equal(-1, ssh.QuickCmdCheck(200));
         ssh.ChannelRelease(sleeper);
 
-        // The command line goes in ReqExecCharset: "é" is one byte in ISO-8859-1, two in UTF-8.
-        Assert.Equal(" c3 a9\n", ssh.QuickCommand("printf %s 'é' | od -An -tx1", "utf-8"));
-        ssh.ReqExecCharset = "iso-8859-1";
+        // The command line goes in ReqExecCharset (Windows-1252 unless set): "é" is one byte there, two in UTF-8.
         Assert.Equal(" e9\n", ssh.QuickCommand("printf %s 'é' | od -An -tx1", "utf-8"));
+        ssh.ReqExecCharset = "utf-8";
+        Assert.Equal(" c3 a9\n", ssh.QuickCommand("printf %s 'é' | od -An -tx1", "utf-8"));
 
         Assert.Equal(-1, ssh.OpenCustomChannel("no-such-type@sectest"));
         Assert.Equal((2, "open failed"), (ssh.ChannelOpenFailCode, ssh.ChannelOpenFailReason));

@@ -49,8 +49,8 @@ public partial class Ssh : NObj
     public string ForceCipher { get; set; } = "";
     public bool KeepSessionLog { get; set; }
     public string SessionLog => Login.LogText;
-    /// <summary>The charset that exec command lines are sent in ("" is utf-8).</summary>
-    public string ReqExecCharset { get; set; } = "";
+    /// <summary>The charset that exec command lines are sent in; Windows-1252 unless set, as the wrapper documents ("" is utf-8).</summary>
+    public string ReqExecCharset { get; set; } = "Windows-1252";
     /// <summary>Received text loses its ANSI color and format codes (ESC [ ... m).</summary>
     public bool StripColorCodes { get; set; }
     /// <summary>ChannelSendString sends "^X" as the control character Ctrl-X (and "^?" as DEL).</summary>
