@@ -3,7 +3,6 @@
 // links), sizes and dates by name (SIZE, MDTM) and setting them, the listing as text, XML or NLST
 // XML, and the raw commands (Quote, SendCommand, Feat, Stat, Syst, Site, Noop, TYPE, MODE Z).
 using System.Globalization;
-using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using FluentFTP;
 
@@ -40,8 +39,7 @@ public partial class Ftp2
     public void ClearDirCache() => listing = null;
 
     /// <summary>Whether name matches one of the ';'-separated wildcard patterns (* and ?), in any case.</summary>
-    static bool Like(string name, string patterns) => (patterns ?? "").Split(';', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries)
-        .Any(p => Regex.IsMatch(name ?? "", "^" + Regex.Escape(p).Replace("\\*", ".*").Replace("\\?", ".") + "$", RegexOptions.IgnoreCase | RegexOptions.Singleline));
+    static bool Like(string name, string patterns) => TreeSync.Matches(name ?? "", patterns ?? "");
 
     /// <summary>"dir/*.txt" as ("dir", "*.txt"); a path without wildcards is a folder, all of it.</summary>
     static (string dir, string pattern) SplitPattern(string p)

@@ -175,20 +175,10 @@ public partial class Ftp2
     }
 
     // A file the sync calls consider: its name passes SyncMustMatch and SyncMustNotMatch, and it is not older than SetOldestDateStr's date.
-    bool Wanted(string name, System.DateTime modUtc) => (SyncMustMatch == "" || Like(name, SyncMustMatch)) && !Like(name, SyncMustNotMatch) && modUtc >= oldest;
+    bool Wanted(string name, System.DateTime modUtc) => TreeSync.Pass(name, SyncMustMatch, SyncMustNotMatch) && modUtc >= oldest;
 
-    /// <summary>Sync modes, both ways: 0 every file; 1 files missing at the destination; 2 missing or newer at
-    /// the source; 3 only existing files newer at the source; 4 missing or of another size; 5 missing, newer or of another size.</summary>
-    static bool Needed(int mode, bool exists, Func<bool> newer, bool otherSize) => mode switch
-    {
-        0 => true,
-        1 => !exists,
-        2 => !exists || newer(),
-        3 => exists && newer(),
-        4 => !exists || otherSize,
-        5 => !exists || otherSize || newer(),
-        _ => throw new ArgumentException("unknown sync mode " + mode),
-    };
+    // Ftp2's sync modes are numbered alike both ways, as TreeSync numbers the upload modes (4 missing or of another size; 5 that, or newer).
+    static TreeSync.Copies Rule(int mode) => TreeSync.Rule(mode, false);
 
     public bool SyncRemoteTree(string localRoot, int mode) => SyncRemoteTree2(localRoot, mode, true, false);
 
@@ -196,19 +186,19 @@ public partial class Ftp2
     {
         if (!Directory.Exists(localDirPath)) return Fail("local directory not found: " + localDirPath);
         var done = new List<string>();
-        SyncUp(localDirPath, "", mode, bDescend, bPreviewOnly, done);
+        SyncUp(localDirPath, "", Rule(mode), bDescend, bPreviewOnly, done);
         if (bPreviewOnly) SyncPreview = Lines(done); else SyncedFiles = Lines(done);
         listing = null;
         return true;
     }
 
-    void SyncUp(string local, string remote, int mode, bool descend, bool preview, List<string> done)
+    void SyncUp(string local, string remote, TreeSync.Copies rule, bool descend, bool preview, List<string> done)
     {
         var there = List(remote).ToDictionary(i => i.Name);
         foreach (var fi in new DirectoryInfo(local).GetFiles().OrderBy(f => f.Name))
         {
             var r = there.GetValueOrDefault(fi.Name);
-            if (!Wanted(fi.Name, fi.LastWriteTimeUtc) || !Needed(mode, r != null, () => Sec(fi.LastWriteTimeUtc) > Stamp(r), r != null && r.Size != fi.Length)) continue;
+            if (!Wanted(fi.Name, fi.LastWriteTimeUtc) || !rule(r == null, () => Sec(fi.LastWriteTimeUtc) > Stamp(r), r != null && r.Size != fi.Length)) continue;
             var rel = Join(remote, fi.Name);
             if (!preview) PutLocal(fi.FullName, rel);
             done.Add(rel);
@@ -218,7 +208,7 @@ public partial class Ftp2
             {
                 var rel = Join(remote, d.Name);
                 if (!preview && !there.ContainsKey(d.Name)) Run(() => C.CreateDirectory(rel, true));
-                SyncUp(d.FullName, rel, mode, true, preview, done);
+                SyncUp(d.FullName, rel, rule, true, preview, done);
             }
     }
 
@@ -228,12 +218,12 @@ public partial class Ftp2
     bool SyncDown(string localRoot, int mode, bool descend)
     {
         var done = new List<string>();
-        SyncDown("", localRoot, "", mode, descend, done);
+        SyncDown("", localRoot, "", Rule(mode), descend, done);
         SyncedFiles = Lines(done);
         return true;
     }
 
-    void SyncDown(string remote, string local, string rel, int mode, bool descend, List<string> done)
+    void SyncDown(string remote, string local, string rel, TreeSync.Copies rule, bool descend, List<string> done)
     {
         Directory.CreateDirectory(local);
         foreach (var i in List(remote))
@@ -241,11 +231,11 @@ public partial class Ftp2
             var path = Path.Combine(local, i.Name);
             if (i.Type == FtpObjectType.Directory)
             {
-                if (descend) SyncDown(i.FullName, path, Join(rel, i.Name), mode, true, done);
+                if (descend) SyncDown(i.FullName, path, Join(rel, i.Name), rule, true, done);
                 continue;
             }
             var fi = new FileInfo(path);
-            if (!Wanted(i.Name, i.Modified) || !Needed(mode, fi.Exists, () => Stamp(i) > Sec(fi.LastWriteTimeUtc), fi.Exists && fi.Length != i.Size)) continue;
+            if (!Wanted(i.Name, i.Modified) || !rule(!fi.Exists, () => Stamp(i) > Sec(fi.LastWriteTimeUtc), fi.Exists && fi.Length != i.Size)) continue;
             if (GetLocal(i, path)) done.Add(Join(rel, i.Name));
         }
     }

@@ -1,7 +1,8 @@
 // Stand-in for the native library cyviLin-9_5_0: the directory-tree sync that SFtp and Scp share
-// (SyncTreeDownload, SyncTreeUpload) and the wildcard filters of their SyncMustMatch... and
-// ReadDirMustMatch... settings. The walk goes through the source tree, makes the directories that the
-// destination lacks, and copies each file that passes the filters and the mode.
+// (SyncTreeDownload, SyncTreeUpload), and the wildcard filters (their SyncMustMatch... and
+// ReadDirMustMatch... settings, Ftp2's patterns) and sync-mode rules that Ftp2's own sync uses too.
+// The walk goes through the source tree, makes the directories that the destination lacks, and
+// copies each file that passes the filters and the mode.
 using System.IO.Enumeration;
 
 namespace Native.Classes;
@@ -37,22 +38,24 @@ internal static class TreeSync
     public static bool Pass(string name, string must, string mustNot) =>
         (string.IsNullOrWhiteSpace(must) || Matches(name, must)) && (string.IsNullOrWhiteSpace(mustNot) || !Matches(name, mustNot));
 
-    static bool Matches(string name, string patterns) =>
+    public static bool Matches(string name, string patterns) =>
         patterns.Split(';', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries).Any(p => FileSystemName.MatchesSimpleExpression(p, name));
 
+    /// <summary>Whether a file is copied, given whether it is missing at the destination, newer at the source (asked only of a file that is there) and of another size.</summary>
+    public delegate bool Copies(bool missing, Func<bool> newer, bool otherSize);
+
     /// <summary>
-    /// Which files a mode copies, given (missing at the destination, newer at the source, of another
-    /// size): 0 every file; 1 missing ones; 2 missing or newer; 3 newer ones only; download 5 /
-    /// upload 4: missing or of another size; download 6 / upload 5: that, or newer.
+    /// Which files a mode copies: 0 every file; 1 missing ones; 2 missing or newer; 3 newer ones only;
+    /// download 5 / upload 4: missing or of another size; download 6 / upload 5: that, or newer.
     /// </summary>
-    static Func<bool, bool, bool, bool> Rule(int mode, bool download) => (mode, download) switch
+    public static Copies Rule(int mode, bool download) => (mode, download) switch
     {
         (0, _) => (_, _, _) => true,
         (1, _) => (missing, _, _) => missing,
-        (2, _) => (missing, newer, _) => missing || newer,
-        (3, _) => (_, newer, _) => newer,
+        (2, _) => (missing, newer, _) => missing || newer(),
+        (3, _) => (missing, newer, _) => !missing && newer(),
         (5, true) or (4, false) => (missing, _, sized) => missing || sized,
-        (6, true) or (5, false) => (missing, newer, sized) => missing || newer || sized,
+        (6, true) or (5, false) => (missing, newer, sized) => missing || sized || newer(),
         _ => throw new ArgumentException("unknown sync mode " + mode),
     };
 
@@ -83,7 +86,7 @@ internal static class TreeSync
                     if (d == null) dst.MakeDir(dst.Root + path);
                     Walk(path);
                 }
-                else if (Pass(e.Name, files.must, files.mustNot) && rule(d == null, d != null && Sec(e) > Sec(d), d != null && d.Size != e.Size)
+                else if (Pass(e.Name, files.must, files.mustNot) && rule(d == null, () => Sec(e) > Sec(d), d != null && d.Size != e.Size)
                     && copy(src.Root + path, dst.Root + path))
                     done.Add(path[1..]);
             }
