@@ -108,7 +108,7 @@ public class FtpFeatureTests
         Assert.True(ftp.AppendFileFromBinaryData("t.txt", new[] { (byte)'!' }));
         var text = Path.Combine(server, "t.txt");
         Assert.Equal("héllo world!", File.ReadAllText(text));
-        var sb = new Chilkat.StringBuilder();
+        var sb = new StringBuilder();
         Assert.True(ftp.GetFileSb("t.txt", "utf-8", sb));
         Assert.Equal("héllo world!", sb.GetAsString());
         var bd = new BinData();
