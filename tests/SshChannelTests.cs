@@ -97,14 +97,16 @@ public class SshChannelTests
     public void Ssh_runs_quick_commands_in_the_background_and_opens_custom_channels()
     {
         var ssh = SshTests.Connected();
-        int slow = ssh.QuickCmdSend("sleep 0.5; echo slow"), fast = ssh.QuickCmdSend("echo fast");
+        // The slow command waits for a line on its input, which the test sends once the fast one is in.
+        int slow = ssh.QuickCmdSend("read x; echo slow $x"), fast = ssh.QuickCmdSend("echo fast");
         Assert.Equal(2, ssh.NumOpenChannels);
         Assert.Equal((slow, "session"), (ssh.GetChannelNumber(0), ssh.GetChannelType(0)));
         Assert.Equal(-1, ssh.GetChannelNumber(2));
         Assert.Equal(1, ssh.QuickCmdCheck(5000));
         Assert.Equal("fast\n", ssh.GetReceivedText(fast, "utf-8"));
+        Assert.True(ssh.ChannelSendString(slow, "now\n", "utf-8"));
         Assert.Equal(1, ssh.QuickCmdCheck(5000));
-        Assert.Equal("slow\n", ssh.GetReceivedText(slow, "utf-8"));
+        Assert.Equal("slow now\n", ssh.GetReceivedText(slow, "utf-8"));
         Assert.Equal(0, ssh.QuickCmdCheck(100));
         int sleeper = ssh.QuickCmdSend("sleep 5");
         Assert.Equal(-1, ssh.QuickCmdCheck(200));
