@@ -310,7 +310,8 @@ public class FtpFeatureTests
         clear.DataProtection = "clear";
         Assert.True(clear.Connect(), clear.LastErrorText);
         Assert.Contains("Data connections will be plain text", clear.Stat());
-        Assert.True(clear.GetDirCount() >= 0, clear.LastErrorText);
+        clear.GetDirCount();
+        Assert.True(clear.LastMethodSuccess, clear.LastErrorText);
 
         var late = New();
         Assert.True(late.ConnectOnly() && late.ConvertToTls(), late.LastErrorText);
@@ -345,7 +346,8 @@ public class FtpFeatureTests
         pem.AuthTls = true;
         Assert.True(pem.SetSslClientCertPem(File.ReadAllText(Path.Combine(run, "ftp-client.crt")) + File.ReadAllText(Path.Combine(run, "ftp-client.key")), ""), pem.LastErrorText);
         Assert.True(pem.Connect(), pem.LastErrorText);
-        Assert.True(pem.GetDirCount() >= 0, pem.LastErrorText);
+        pem.GetDirCount();
+        Assert.True(pem.LastMethodSuccess, pem.LastErrorText);
 
         var pfx = New(2122);
         pfx.AuthTls = true;
