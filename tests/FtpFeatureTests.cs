@@ -140,8 +140,7 @@ public class FtpFeatureTests
         Assert.Equal(size.ToString(), ftp.GetSizeStr(i));
         Assert.Equal("-rw-r--r--", ftp.GetPermissions(i));
         Assert.Equal("unix", ftp.GetPermType(i));
-        var ids = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("stat", "-c %u:%g " + text) { RedirectStandardOutput = true })!;
-        Assert.Equal(ids.StandardOutput.ReadToEnd().Trim(), ftp.GetOwner(i) + ":" + ftp.GetGroup(i));
+        Assert.Equal(SFtpFilesAndSyncTests.Stat("%u:%g", text), ftp.GetOwner(i) + ":" + ftp.GetGroup(i));
         int link = Enumerable.Range(0, ftp.GetDirCount()).Single(n => ftp.GetFilename(n) == "link");
         Assert.True(ftp.GetIsSymbolicLink(link));
         Assert.False(ftp.GetIsSymbolicLink(i));

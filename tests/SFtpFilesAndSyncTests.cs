@@ -20,7 +20,7 @@ public class SFtpFilesAndSyncTests
         return (dir, onServer);
     }
 
-    static string Stat(string format, string path)
+    internal static string Stat(string format, string path)
     {
         var p = Process.Start(new ProcessStartInfo("stat", ["-c", format, path]) { RedirectStandardOutput = true })!;
         string s = p.StandardOutput.ReadToEnd().Trim();
