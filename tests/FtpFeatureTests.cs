@@ -13,13 +13,6 @@ public class FtpFeatureTests
 
     static Ftp2 New(int port = 2121) => new() { Hostname = Host, Port = port, Username = User, Password = Pw };
 
-    static string RunDir()
-    {
-        var d = new DirectoryInfo(AppContext.BaseDirectory);
-        while (d != null && !Directory.Exists(Path.Combine(d.FullName, "tests", "servers"))) d = d.Parent;
-        return Path.Combine(d!.FullName, "tests", "servers", "run");
-    }
-
     /// <summary>A logged-in session inside a new remote folder, and that folder's path on this machine.</summary>
     static (Ftp2 ftp, string server) Session(Ftp2? ftp = null)
     {
@@ -115,7 +108,7 @@ public class FtpFeatureTests
         Assert.True(ftp.AppendFileFromBinaryData("t.txt", new[] { (byte)'!' }));
         var text = Path.Combine(server, "t.txt");
         Assert.Equal("héllo world!", File.ReadAllText(text));
-        var sb = new Chilkat.StringBuilder();
+        var sb = new StringBuilder();
         Assert.True(ftp.GetFileSb("t.txt", "utf-8", sb));
         Assert.Equal("héllo world!", sb.GetAsString());
         var bd = new BinData();
@@ -147,8 +140,7 @@ public class FtpFeatureTests
         Assert.Equal(size.ToString(), ftp.GetSizeStr(i));
         Assert.Equal("-rw-r--r--", ftp.GetPermissions(i));
         Assert.Equal("unix", ftp.GetPermType(i));
-        var ids = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("stat", "-c %u:%g " + text) { RedirectStandardOutput = true })!;
-        Assert.Equal(ids.StandardOutput.ReadToEnd().Trim(), ftp.GetOwner(i) + ":" + ftp.GetGroup(i));
+        Assert.Equal(SFtpFilesAndSyncTests.Stat("%u:%g", text), ftp.GetOwner(i) + ":" + ftp.GetGroup(i));
         int link = Enumerable.Range(0, ftp.GetDirCount()).Single(n => ftp.GetFilename(n) == "link");
         Assert.True(ftp.GetIsSymbolicLink(link));
         Assert.False(ftp.GetIsSymbolicLink(i));
@@ -304,7 +296,7 @@ public class FtpFeatureTests
         Assert.Contains("Data connections will be encrypted", stat);
         Assert.StartsWith("Tls1", ftp.TlsVersion);
         Assert.StartsWith("TLS_", ftp.TlsCipherSuite);
-        var expected = X509CertificateLoader.LoadCertificateFromFile(Path.Combine(RunDir(), "ftp-server.crt"));
+        var expected = X509CertificateLoader.LoadCertificateFromFile(Path.Combine(ScpAndTunnelTests.RunDir(), "ftp-server.crt"));
         var cert = ftp.GetSslServerCert();
         Assert.Equal((expected.Thumbprint, "localhost"), (cert.Sha1Thumbprint, cert.SubjectCN));
         Assert.False(ftp.SslServerCertVerified);
@@ -317,7 +309,8 @@ public class FtpFeatureTests
         clear.DataProtection = "clear";
         Assert.True(clear.Connect(), clear.LastErrorText);
         Assert.Contains("Data connections will be plain text", clear.Stat());
-        Assert.True(clear.GetDirCount() >= 0, clear.LastErrorText);
+        clear.GetDirCount();
+        Assert.True(clear.LastMethodSuccess, clear.LastErrorText);
 
         var late = New();
         Assert.True(late.ConnectOnly() && late.ConvertToTls(), late.LastErrorText);
@@ -343,7 +336,7 @@ public class FtpFeatureTests
     [Fact]
     public void Ftp2_presents_a_client_certificate_where_the_server_demands_one()
     {
-        string run = RunDir();
+        string run = ScpAndTunnelTests.RunDir();
         var bare = New(2122);
         bare.AuthTls = true;
         Assert.False(bare.Connect());
@@ -352,7 +345,8 @@ public class FtpFeatureTests
         pem.AuthTls = true;
         Assert.True(pem.SetSslClientCertPem(File.ReadAllText(Path.Combine(run, "ftp-client.crt")) + File.ReadAllText(Path.Combine(run, "ftp-client.key")), ""), pem.LastErrorText);
         Assert.True(pem.Connect(), pem.LastErrorText);
-        Assert.True(pem.GetDirCount() >= 0, pem.LastErrorText);
+        pem.GetDirCount();
+        Assert.True(pem.LastMethodSuccess, pem.LastErrorText);
 
         var pfx = New(2122);
         pfx.AuthTls = true;

@@ -97,23 +97,25 @@ public class SshChannelTests
     public void Ssh_runs_quick_commands_in_the_background_and_opens_custom_channels()
     {
         var ssh = SshTests.Connected();
-        int slow = ssh.QuickCmdSend("sleep 0.5; echo slow"), fast = ssh.QuickCmdSend("echo fast");
+        // The slow command waits for a line on its input, which the test sends once the fast one is in.
+        int slow = ssh.QuickCmdSend("read x; echo slow $x"), fast = ssh.QuickCmdSend("echo fast");
         Assert.Equal(2, ssh.NumOpenChannels);
         Assert.Equal((slow, "session"), (ssh.GetChannelNumber(0), ssh.GetChannelType(0)));
         Assert.Equal(-1, ssh.GetChannelNumber(2));
         Assert.Equal(1, ssh.QuickCmdCheck(5000));
         Assert.Equal("fast\n", ssh.GetReceivedText(fast, "utf-8"));
+        Assert.True(ssh.ChannelSendString(slow, "now\n", "utf-8"));
         Assert.Equal(1, ssh.QuickCmdCheck(5000));
-        Assert.Equal("slow\n", ssh.GetReceivedText(slow, "utf-8"));
+        Assert.Equal("slow now\n", ssh.GetReceivedText(slow, "utf-8"));
         Assert.Equal(0, ssh.QuickCmdCheck(100));
         int sleeper = ssh.QuickCmdSend("sleep 5");
         Assert.Equal(-1, ssh.QuickCmdCheck(200));
         ssh.ChannelRelease(sleeper);
 
-        // The command line goes in ReqExecCharset: "é" is one byte in ISO-8859-1, two in UTF-8.
-        Assert.Equal(" c3 a9\n", ssh.QuickCommand("printf %s 'é' | od -An -tx1", "utf-8"));
-        ssh.ReqExecCharset = "iso-8859-1";
+        // The command line goes in ReqExecCharset (Windows-1252 unless set): "é" is one byte there, two in UTF-8.
         Assert.Equal(" e9\n", ssh.QuickCommand("printf %s 'é' | od -An -tx1", "utf-8"));
+        ssh.ReqExecCharset = "utf-8";
+        Assert.Equal(" c3 a9\n", ssh.QuickCommand("printf %s 'é' | od -An -tx1", "utf-8"));
 
         Assert.Equal(-1, ssh.OpenCustomChannel("no-such-type@sectest"));
         Assert.Equal((2, "open failed"), (ssh.ChannelOpenFailCode, ssh.ChannelOpenFailReason));
@@ -258,7 +260,8 @@ public class SshChannelTests
         using var stop = new CancellationTokenSource();
         var (_, proxyPort, seen, loop) = SocksProxyTests.Allowing(stop.Token);
 
-        var ssh = new Ssh { SocksHostname = "127.0.0.1", SocksPort = proxyPort, SocksVersion = 5, SocksUsername = "ssh-user", SocksPassword = "pw" };
+        // SocksVersion left unset: SOCKS5.
+        var ssh = new Ssh { SocksHostname = "127.0.0.1", SocksPort = proxyPort, SocksUsername = "ssh-user", SocksPassword = "pw" };
         Assert.True(ssh.Connect("127.0.0.1", 2222), ssh.LastErrorText);
         Assert.True(ssh.AuthenticatePw(SshTests.User, SshTests.Pw), ssh.LastErrorText);
         Assert.Equal("via-proxy\n", ssh.QuickCommand("echo via-proxy", "utf-8"));

@@ -97,6 +97,9 @@ internal sealed class SshLogin
         SessionLog = Setting("KeepSessionLog") is "1" or "True" ? new System.Text.StringBuilder() : null;
     }
 
+    /// <summary>The session log's text, "" when none is kept.</summary>
+    public string LogText { get { if (SessionLog is not { } l) return ""; lock (l) return l.ToString(); } }
+
     public void Note(string line)
     {
         if (SessionLog != null) lock (SessionLog) SessionLog.Append(System.DateTime.UtcNow.ToString("HH:mm:ss.fff", CultureInfo.InvariantCulture)).Append(' ').Append(line).Append('\n');
@@ -108,10 +111,10 @@ internal sealed class SshLogin
 
     int Number(string name) => int.TryParse(Setting(name), out var n) ? n : 0;
 
-    // The SOCKS4/5 proxy (SocksVersion 4 or 5 with SocksHostname) or HTTP proxy (HttpProxyHostname) to connect through.
+    // The SOCKS4/5 proxy (SocksHostname, with SocksVersion 4 or 5; unset is 5) or HTTP proxy (HttpProxyHostname) to connect through.
     (ProxyTypes type, string host, int port, string user, string password) Proxy()
     {
-        if (Setting("SocksHostname") is { Length: > 0 } socks && Number("SocksVersion") is 4 or 5)
+        if (Setting("SocksHostname") is { Length: > 0 } socks && Number("SocksVersion") is 0 or 4 or 5)
             return (Number("SocksVersion") == 4 ? ProxyTypes.Socks4 : ProxyTypes.Socks5, socks, Number("SocksPort") is > 0 and var p ? p : 1080, Setting("SocksUsername"), Setting("SocksPassword"));
         if (Setting("HttpProxyHostname") is not { Length: > 0 } http) return (ProxyTypes.None, null, 0, null, null);
         if (Setting("HttpProxyAuthMethod") is { Length: > 0 } m && !m.Equals("Basic", StringComparison.OrdinalIgnoreCase))
@@ -132,12 +135,14 @@ internal sealed class SshLogin
         return info;
     }
 
-    // Keeps only the algorithm the caller names (when it names one).
+    // Keeps only the algorithms the caller names (when it names one other than "any"): by the whole
+    // name ("rsa-sha2-256") or by a family that is one of its dash-separated parts (SFtp's "rsa", "dss", "ecdsa").
     static void Only<V>(IOrderedDictionary<string, V> algorithms, string keep, string what)
     {
-        if (keep.Length == 0) return;
-        if (!algorithms.Keys.Any(k => k.Equals(keep, StringComparison.OrdinalIgnoreCase))) throw new NotSupportedException("the " + what + " " + keep + " is not supported");
-        foreach (var k in algorithms.Keys.Where(k => !k.Equals(keep, StringComparison.OrdinalIgnoreCase)).ToList()) algorithms.Remove(k);
+        if (keep.Length == 0 || keep.Equals("any", StringComparison.OrdinalIgnoreCase)) return;
+        bool Named(string k) => k.Equals(keep, StringComparison.OrdinalIgnoreCase) || k.Split('-').Contains(keep, StringComparer.OrdinalIgnoreCase);
+        if (!algorithms.Keys.Any(Named)) throw new NotSupportedException("the " + what + " " + keep + " is not supported");
+        foreach (var k in algorithms.Keys.Where(k => !Named(k)).ToList()) algorithms.Remove(k);
     }
 
     /// <summary>Connects client as user with the password and/or key; false with the reason when refused.</summary>
@@ -185,6 +190,14 @@ internal sealed class SshLogin
         return client;
     }
 
+    /// <summary>Notes that the caller closes client's connection (SSH.NET's disconnect message says "by application", 11).</summary>
+    public void Closing(BaseClient client)
+    {
+        if (client?.IsConnected != true) return;
+        (DisconnectCode, DisconnectReason) = ((int)Renci.SshNet.Messages.Transport.DisconnectReason.ByApplication, "Connection terminated by the client.");
+        Note("disconnect " + DisconnectCode + ": " + DisconnectReason);
+    }
+
     // A connection that ended with a reason code (the server's disconnect message) keeps it.
     void Lost(Exception e)
     {
@@ -196,6 +209,7 @@ internal sealed class SshLogin
     (string, int) Relay()
     {
         var (host, port, from) = (Host, Port, Bind);
+        relay?.Stop();
         var listener = relay = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
         _ = System.Threading.Tasks.Task.Run(async () =>
