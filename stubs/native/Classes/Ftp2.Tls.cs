@@ -66,21 +66,10 @@ public partial class Ftp2
         return c;
     }
 
-    public bool SetSslClientCert(Cert cert) => UseClientCert(cert?.X509);
-
-    /// <summary>A PEM (the text or a file) holding the certificate and its private key.</summary>
-    public bool SetSslClientCertPem(string pemDataOrFilename, string pemPassword)
-    {
-        var pem = File.Exists(pemDataOrFilename) ? File.ReadAllText(pemDataOrFilename) : pemDataOrFilename ?? "";
-        try { return UseClientCert(string.IsNullOrEmpty(pemPassword) ? X509Certificate2.CreateFromPem(pem, pem) : X509Certificate2.CreateFromEncryptedPem(pem, pem, pemPassword)); }
-        catch (CryptographicException e) { return Fail("no certificate with its private key in the PEM: " + e.Message); }
-    }
-
-    public bool SetSslClientCertPfx(string pfxFilename, string pfxPassword)
-    {
-        try { return UseClientCert(X509CertificateLoader.LoadPkcs12FromFile(pfxFilename, pfxPassword)); }
-        catch (CryptographicException e) { return Fail("cannot load the PFX: " + e.Message); }
-    }
+    public bool SetSslClientCert(Cert cert) => UseClientCert(cert?.KeyedCert());
+    public bool SetSslClientCertPem(string pemDataOrFilename, string pemPassword) =>
+        Native.Classes.Http.PemClientCert(pemDataOrFilename, pemPassword, out var why) is { } c ? UseClientCert(c) : Fail(why);
+    public bool SetSslClientCertPfx(string pfxFilename, string pfxPassword) => UseClientCert(Native.Classes.Http.PfxClientCert(pfxFilename, pfxPassword));
 
     bool UseClientCert(X509Certificate2 c)
     {

@@ -161,15 +161,9 @@ public abstract class MailSession : NObj
     }
 
     public bool SetSslClientCert(Cert cert) => ClientCert(cert?.KeyedCert());
-    public bool SetSslClientCertPfx(string pfxFilename, string pfxPassword) =>
-        File.Exists(pfxFilename) ? ClientCert(Pki.LoadPfx(File.ReadAllBytes(pfxFilename), pfxPassword).FirstOrDefault(c => c.HasPrivateKey)) : Fail("file not found: " + pfxFilename);
-
-    public bool SetSslClientCertPem(string pemDataOrFilename, string pemPassword)
-    {
-        var pem = new Pem();
-        if (!pem.LoadPem(File.Exists(pemDataOrFilename) ? File.ReadAllText(pemDataOrFilename) : pemDataOrFilename, pemPassword)) return Fail(pem.LastErrorText);
-        return ClientCert(pem.Pairs().FirstOrDefault(c => c.HasPrivateKey));
-    }
+    public bool SetSslClientCertPfx(string pfxFilename, string pfxPassword) => ClientCert(Http.PfxClientCert(pfxFilename, pfxPassword));
+    public bool SetSslClientCertPem(string pemDataOrFilename, string pemPassword) =>
+        Http.PemClientCert(pemDataOrFilename, pemPassword, out var why) is { } c ? ClientCert(c) : Fail(why);
 
     /// <summary>What a TLS handshake showed of the server.</summary>
     protected sealed class TlsResult
