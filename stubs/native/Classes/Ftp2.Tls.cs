@@ -2,7 +2,6 @@
 // explicit TLS (AUTH TLS or AUTH SSL, also later by ConvertToTls), the data protection (PBSZ/PROT),
 // client certificates, the server certificate with its checks and readings, and the return to a
 // plain control connection (CCC).
-using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using FluentFTP;
 using FluentFTP.Client.BaseClient;
