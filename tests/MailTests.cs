@@ -405,6 +405,8 @@ public partial class MailServerTests
         bad.PopPassword = "wrong";
         Assert.False(bad.Pop3BeginSession());
         Assert.Contains("refused", bad.LastErrorText);
+        bad.MailPort = SocketTests.FreePort();
+        Assert.Equal((-1, -1, -1), (bad.GetMailboxCount(), bad.CheckMail(), bad.GetSizeByUidl("x")));
     }
 
     [Fact]

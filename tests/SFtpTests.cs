@@ -68,6 +68,7 @@ public class SFtpTests
         Assert.True(bad.Connect("127.0.0.1", 2222));
         Assert.False(bad.AuthenticatePw(SshTests.User, "wrong"));
         Assert.False(bad.InitializeSftp());
+        Assert.Equal(-1, bad.FileExists(".", true));
 
         var sftp = Connected();
         Assert.False(sftp.DownloadFileByName("no-such-file", Path.GetTempFileName()));

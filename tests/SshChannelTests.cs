@@ -33,6 +33,7 @@ public class SshChannelTests
         Assert.Equal(4, ssh.GetChannelExitStatus(ch));
         Assert.Equal(-1, ssh.ChannelReadAndPoll(ch, 100));
         ssh.ChannelRelease(ch);
+        Assert.Equal((-1, -1), (ssh.ChannelRead(ch), ssh.ChannelPoll(ch, 10)));
 
         // sshd stores the X11 cookie with xauth and points DISPLAY at its forwarded display.
         int x11 = ssh.OpenSessionChannel();

@@ -284,7 +284,7 @@ public partial class Cert : NObj
     public bool Revoked { get; internal set; }
 
     /// <summary>OCSP check: -1 when the certificate names no responder or the responder gives no answer.</summary>
-    public int CheckRevoked()
+    [MinusOneOnFailure] public int CheckRevoked()
     {
         if (!Need()) return -1;
         return Ocsp.Check(this);

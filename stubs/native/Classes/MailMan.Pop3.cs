@@ -102,9 +102,9 @@ public partial class MailMan
     List<(int Num, int Size)> List() =>
         PopOk("LIST").Split('\n').Select(l => l.Trim().Split(' ')).Where(p => p.Length == 2).Select(p => (int.Parse(p[0]), int.Parse(p[1]))).ToList();
 
-    public int CheckMail() => Pop3Authenticate() ? pop.GetMessageCount() : -1;
+    [MinusOneOnFailure] public int CheckMail() => Pop3Authenticate() ? pop.GetMessageCount() : -1;
     public uint GetMailboxSize() => Pop3Authenticate() ? (uint)List().Sum(m => (long)m.Size) : 0;
-    public int GetSizeByUidl(string uidl) => IndexOf(uidl) is var i and >= 0 ? pop.GetMessageSize(i) : -1;
+    [MinusOneOnFailure] public int GetSizeByUidl(string uidl) => IndexOf(uidl) is var i and >= 0 ? pop.GetMessageSize(i) : -1;
 
     public string GetMailboxInfoXml()
     {

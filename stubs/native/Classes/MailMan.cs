@@ -284,7 +284,7 @@ public partial class MailMan : MailSession
         return Pop3EndSessionNoQuit();
     }
 
-    public int GetMailboxCount() => Pop3Authenticate() ? pop.Count : -1;
+    [MinusOneOnFailure] public int GetMailboxCount() => Pop3Authenticate() ? pop.Count : -1;
 
     public StringArray GetUidls() => Pop3Authenticate() ? Strings(uidls) : null;
 

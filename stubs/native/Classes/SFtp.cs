@@ -197,7 +197,7 @@ public partial class SFtp : NObj
     public bool RenameFileOrDir(string oldPath, string newPath) { Log("rename " + oldPath + " -> " + newPath); C.RenameFile(oldPath, newPath); return true; }
 
     /// <summary>1 when the path exists, 0 when it doesn't.</summary>
-    public int FileExists(string remotePath, bool followLinks) => C.Exists(remotePath) ? 1 : 0;
+    [MinusOneOnFailure] public int FileExists(string remotePath, bool followLinks) => C.Exists(remotePath) ? 1 : 0;
 
     /// <summary>The remote path a handle was opened on, or the path itself.</summary>
     string PathOf(string pathOrHandle, bool isHandle) => isHandle ? Get<SftpFileStream>(pathOrHandle).Name : pathOrHandle;

@@ -171,10 +171,10 @@ public partial class Ssh : NObj
         return all[..n];
     }
 
-    public int OpenSessionChannel() => Open("session", wire => SshChannel.OpenSession(C, wire));
+    [MinusOneOnFailure] public int OpenSessionChannel() => Open("session", wire => SshChannel.OpenSession(C, wire));
 
     /// <summary>Opens a direct-tcpip channel to host:port; -1 (with ChannelOpenFailCode/Reason) when the server refuses it.</summary>
-    public int OpenDirectTcpIpChannel(string targetHostname, int targetPort) =>
+    [MinusOneOnFailure] public int OpenDirectTcpIpChannel(string targetHostname, int targetPort) =>
         Open("direct-tcpip", wire => OpenOther("direct-tcpip", o => { o.Put(targetHostname); o.Put((uint)targetPort); o.Put("127.0.0.1"); o.Put(0u); }, wire));
 
     public int OpenCustomChannel(string channelType) => Open("custom", wire => OpenOther(channelType, null, wire));
@@ -256,12 +256,12 @@ public partial class Ssh : NObj
     }
 
     /// <summary>Reads what arrives within the timeout: the count read, 0 when nothing came, -1 on error or close.</summary>
-    public int ChannelReadAndPoll(int channelNum, int pollTimeoutMs) => Poll(channelNum, pollTimeoutMs, int.MaxValue);
-    public int ChannelReadAndPoll2(int channelNum, int pollTimeoutMs, int maxNumBytes) => Poll(channelNum, pollTimeoutMs, maxNumBytes);
-    public int ChannelPoll(int channelNum, int pollTimeoutMs) => Poll(channelNum, pollTimeoutMs, int.MaxValue);
+    [MinusOneOnFailure] public int ChannelReadAndPoll(int channelNum, int pollTimeoutMs) => Poll(channelNum, pollTimeoutMs, int.MaxValue);
+    [MinusOneOnFailure] public int ChannelReadAndPoll2(int channelNum, int pollTimeoutMs, int maxNumBytes) => Poll(channelNum, pollTimeoutMs, maxNumBytes);
+    [MinusOneOnFailure] public int ChannelPoll(int channelNum, int pollTimeoutMs) => Poll(channelNum, pollTimeoutMs, int.MaxValue);
 
     /// <summary>Waits (up to ReadTimeoutMs, else IdleTimeoutMs) until something arrives and reads it.</summary>
-    public int ChannelRead(int channelNum)
+    [MinusOneOnFailure] public int ChannelRead(int channelNum)
     {
         int n = Poll(channelNum, ReadTimeoutMs > 0 ? ReadTimeoutMs : IdleTimeoutMs, int.MaxValue);
         if (n == 0) Fail("timed out waiting for data on channel " + channelNum);
@@ -269,7 +269,7 @@ public partial class Ssh : NObj
     }
 
     /// <summary>The number of a channel with unread data, or news of its end; -1 when none within the timeout.</summary>
-    public int WaitForChannelMessage(int pollTimeoutMs)
+    [MinusOneOnFailure] public int WaitForChannelMessage(int pollTimeoutMs)
     {
         lock (gate)
         {
@@ -324,7 +324,7 @@ public partial class Ssh : NObj
     public bool ChannelReceivedEof(int channelNum) => Ch(channelNum).Eof;
     public bool ChannelIsOpen(int channelNum) { lock (gate) return channels.TryGetValue(channelNum, out var c) && !c.Closed; }
 
-    public int GetChannelNumber(int index)
+    [MinusOneOnFailure] public int GetChannelNumber(int index)
     {
         lock (gate) if (index >= 0 && index < channels.Count) return channels.Keys.ElementAt(index);
         Fail("no open channel at index " + index);

@@ -13,6 +13,10 @@ public readonly record struct Handle(nint Value);
 /// <summary>A callback function pointer as the wrapper passed it.</summary>
 public readonly record struct FnPtr(nint Value);
 
+/// <summary>On an int member documented "-1 on failure": a failure that throws inside it gives -1, not 0.</summary>
+[AttributeUsage(AttributeTargets.Method)]
+public sealed class MinusOneOnFailureAttribute : Attribute;
+
 public static unsafe class Dispatcher
 {
     static readonly object gate = new();
@@ -135,6 +139,7 @@ public static unsafe class Dispatcher
         o.LastErrorText = "";
         object r;
         try { using (o.Running()) r = found.Invoke(o, conv); }
+        catch (TargetInvocationException e) when (e.InnerException != null && found.IsDefined(typeof(MinusOneOnFailureAttribute))) { o.LastErrorText = o.ClassName + ": " + e.InnerException.Message; r = -1; }
         catch (TargetInvocationException e) when (e.InnerException != null) { throw e.InnerException; }
         // A method fails when it returned false or null, or recorded why it failed (an int result such as -1).
         o.LastMethodSuccess = o.LastErrorText.Length == 0 && r switch { bool b => b, null => found.ReturnType == typeof(void), _ => true };
