@@ -323,6 +323,18 @@ public class WebTests : IClassFixture<WebServer>
     }
 
     [Fact]
+    public void Upload_aborted_in_the_background_leaves_no_abort_to_stop_the_next_upload()
+    {
+        var up = new Upload { Hostname = "127.0.0.1", Port = srv.Port, Path = "/upload" };
+        up.AddParam("title", "Report 2");
+        Assert.True(up.BeginUpload());
+        up.AbortUpload();
+        while (up.UploadInProgress) Thread.Sleep(10);
+        Assert.Contains("aborted", up.LastErrorText);
+        Assert.True(up.BlockingUpload(), up.LastErrorText);
+    }
+
+    [Fact]
     public void Spider_crawls_the_site_and_keeps_outbound_and_failed_links()
     {
         srv.Page("/robots.txt", "text/plain", "User-agent: *\nDisallow: /private\n");

@@ -65,9 +65,10 @@ public partial class Upload : NObj
 
     public bool BlockingUpload()
     {
+        // Started by BeginUpload, AbortCurrent was cleared there: an abort asked since then stops this upload.
+        if (!running) AbortCurrent = false;
         running = true;
         UploadSuccess = false;
-        AbortCurrent = false;
         Interlocked.Exchange(ref sent, 0);
         try
         {
@@ -111,6 +112,7 @@ public partial class Upload : NObj
     {
         if (running) return Fail("an upload is already in progress");
         running = true;
+        AbortCurrent = false;
         new Thread(() => BlockingUpload()) { IsBackground = true }.Start();
         return true;
     }
