@@ -365,13 +365,13 @@ public partial class MailServerTests
         var proxy = new SocksProxy();
         int port = SocketTests.FreePort();
         Assert.True(proxy.Initialize(port), proxy.LastErrorText);
-        var mm = Man();
+        var mm = Fresh("via socks");
         (mm.SocksHostname, mm.SocksPort, mm.SocksVersion, mm.SocksUsername, mm.SocksPassword) = ("127.0.0.1", port, 5, "alice", "s3cret");
         var count = System.Threading.Tasks.Task.Run(() => mm.GetMailboxCount());
         Assert.True(proxy.WaitForConnection(10000), proxy.LastErrorText);
         Assert.Equal(("127.0.0.1", 2110, "alice", "s3cret"), (proxy.ServerIp, proxy.ServerPort, proxy.Login, proxy.Password));
         Assert.True(proxy.ProceedSocks5());
-        Assert.True(await count >= 0, mm.LastErrorText);
+        Assert.Equal(1, await count);
         Assert.True(mm.Pop3EndSession());
 
         var imap = new Imap { Port = 2143, SocksHostname = "127.0.0.1", SocksPort = port, SocksVersion = 4 };
@@ -447,9 +447,9 @@ public partial class MailServerTests
         Assert.StartsWith("TLS 1.", pop3s.TlsVersion);
         Assert.StartsWith("TLS_", pop3s.TlsCipherSuite);
         Assert.True(pop3s.Pop3EndSession());
-        var stls = Man();
+        var stls = Fresh("via stls");
         stls.Pop3Stls = true;
-        Assert.True(stls.GetMailboxCount() >= 0, stls.LastErrorText);
+        Assert.Equal(1, stls.GetMailboxCount());
         Assert.Contains("C: STLS", stls.Pop3SessionLog);
         Assert.Equal(ServerCert.Thumbprint, stls.GetPop3SslServerCert().Sha1Thumbprint, true);
         Assert.True(stls.Pop3EndSession());

@@ -69,7 +69,7 @@ public class SshChannelTests
         Assert.False(ssh.SetTtyMode("NO_SUCH_MODE", 1));
         Assert.True(ssh.SetTtyMode("ECHO", 0));
         int sh = ssh.QuickShell();
-        Assert.True(sh >= 0, ssh.LastErrorText);
+        Assert.Equal((sh, "session"), (ssh.GetChannelNumber(0), ssh.GetChannelType(0)));
         ssh.ReadTimeoutMs = 8000;
         // Markers are computed by the shell, so the command line itself never matches them.
         Assert.True(ssh.ChannelSendString(sh, "stty -a | grep -o -- '-echo ' ; stty size; echo E$((1+1))ND\n", "utf-8"));
@@ -123,8 +123,7 @@ public class SshChannelTests
         Assert.Equal(-1, ssh.OpenDirectTcpIpChannel("127.0.0.1", SocketTests.FreePort()));
         Assert.Equal((2, "Connection refused"), (ssh.ChannelOpenFailCode, ssh.ChannelOpenFailReason));
         int custom = ssh.OpenCustomChannel("session");
-        Assert.True(custom >= 0, ssh.LastErrorText);
-        Assert.Equal("custom", ssh.GetChannelType(ssh.NumOpenChannels - 1));
+        Assert.Equal((custom, "custom"), (ssh.GetChannelNumber(ssh.NumOpenChannels - 1), ssh.GetChannelType(ssh.NumOpenChannels - 1)));
         Assert.True(ssh.SendReqExec(custom, "echo on-custom"));
         Assert.True(ssh.ChannelReceiveToClose(custom));
         Assert.Equal("on-custom\n", ssh.GetReceivedText(custom, "utf-8"));
