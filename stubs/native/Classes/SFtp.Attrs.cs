@@ -45,24 +45,24 @@ public partial class SFtp
     static int Id(string s) =>
         int.TryParse(s, out var n) ? n : throw new ArgumentException("SFTP version 3 names owners and groups by number only; \"" + s + "\" is not a number");
 
-    public int GetFilePermissions(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => SFtpFile.Mode(Attrs(pathOrHandle, bIsHandle));
-    public string GetFileOwner(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => Attrs(pathOrHandle, bIsHandle).UserId.ToString(CultureInfo.InvariantCulture);
-    public string GetFileGroup(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => Attrs(pathOrHandle, bIsHandle).GroupId.ToString(CultureInfo.InvariantCulture);
-    public string GetFileSizeStr(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => Attrs(pathOrHandle, bIsHandle).Size.ToString(CultureInfo.InvariantCulture);
-    public DateTime GetFileLastAccessDt(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => new() { Utc = Attrs(pathOrHandle, bIsHandle).LastAccessTimeUtc };
-    public string GetFileLastAccessStr(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => SFtpFile.TimeStr(Attrs(pathOrHandle, bIsHandle).LastAccessTimeUtc, UtcMode);
-    public string GetFileLastModifiedStr(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => SFtpFile.TimeStr(Attrs(pathOrHandle, bIsHandle).LastWriteTimeUtc, UtcMode);
+    public int GetFilePermissions(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => SFtpFile.Mode(Attrs(pathOrHandle, bIsHandle, bFollowLinks));
+    public string GetFileOwner(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => Attrs(pathOrHandle, bIsHandle, bFollowLinks).UserId.ToString(CultureInfo.InvariantCulture);
+    public string GetFileGroup(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => Attrs(pathOrHandle, bIsHandle, bFollowLinks).GroupId.ToString(CultureInfo.InvariantCulture);
+    public string GetFileSizeStr(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => Attrs(pathOrHandle, bIsHandle, bFollowLinks).Size.ToString(CultureInfo.InvariantCulture);
+    public DateTime GetFileLastAccessDt(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => new() { Utc = Attrs(pathOrHandle, bIsHandle, bFollowLinks).LastAccessTimeUtc };
+    public string GetFileLastAccessStr(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => SFtpFile.TimeStr(Attrs(pathOrHandle, bIsHandle, bFollowLinks).LastAccessTimeUtc, UtcMode);
+    public string GetFileLastModifiedStr(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => SFtpFile.TimeStr(Attrs(pathOrHandle, bIsHandle, bFollowLinks).LastWriteTimeUtc, UtcMode);
 
     /// <summary>The file's create time: left unset (not a valid date), since the server gives none.</summary>
     public DateTime GetFileCreateDt(string pathOrHandle, bool bFollowLinks, bool bIsHandle)
     {
-        Attrs(pathOrHandle, bIsHandle);
+        Attrs(pathOrHandle, bIsHandle, bFollowLinks);
         return new DateTime();
     }
 
     public string GetFileCreateTimeStr(string pathOrHandle, bool bFollowLinks, bool bIsHandle)
     {
-        Attrs(pathOrHandle, bIsHandle);
+        Attrs(pathOrHandle, bIsHandle, bFollowLinks);
         return Fail<string>(NoCreateTime);
     }
 

@@ -202,18 +202,27 @@ public partial class SFtp : NObj
     /// <summary>The remote path a handle was opened on, or the path itself.</summary>
     string PathOf(string pathOrHandle, bool isHandle) => isHandle ? Get<SftpFileStream>(pathOrHandle).Name : pathOrHandle;
 
-    SftpFileAttributes Attrs(string pathOrHandle, bool isHandle)
+    /// <summary>The attributes of the path (a link's target's when follow, else the link's own) or of the open file.</summary>
+    SftpFileAttributes Attrs(string pathOrHandle, bool isHandle, bool follow)
     {
         var p = PathOf(pathOrHandle, isHandle);
-        Log("stat " + p);
-        return C.GetAttributes(p);
+        Log((follow || isHandle ? "stat " : "lstat ") + p);
+        return follow || isHandle ? C.GetAttributes(p) : LStat(p);
     }
 
-    public long GetFileSize64(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => Attrs(pathOrHandle, bIsHandle).Size;
+    /// <summary>A path's own attributes as its folder's listing gives them (SSH.NET has no public LSTAT; its Get resolves links first).</summary>
+    SftpFileAttributes LStat(string p)
+    {
+        int slash = p.LastIndexOf('/');
+        string dir = slash < 0 ? "." : slash == 0 ? "/" : p[..slash], name = p[(slash + 1)..];
+        return C.ListDirectory(dir).FirstOrDefault(f => f.Name == name)?.Attributes ?? throw new FileNotFoundException("no such file: " + p);
+    }
+
+    public long GetFileSize64(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => Attrs(pathOrHandle, bIsHandle, bFollowLinks).Size;
     public int GetFileSize32(string pathOrHandle, bool bFollowLinks, bool bIsHandle) => (int)GetFileSize64(pathOrHandle, bFollowLinks, bIsHandle);
 
     public DateTime GetFileLastModifiedDt(string pathOrHandle, bool bFollowLinks, bool bIsHandle) =>
-        new() { Utc = Attrs(pathOrHandle, bIsHandle).LastWriteTimeUtc };
+        new() { Utc = Attrs(pathOrHandle, bIsHandle, bFollowLinks).LastWriteTimeUtc };
 
     // ---- session log (SshLogin's, begun at Connect when KeepSessionLog is set): what this object asked of the server, and SSH.NET's messages ----
     public bool KeepSessionLog { get; set; }
