@@ -78,7 +78,8 @@ public class SFtpFilesAndSyncTests
         Assert.True(sftp.CloseHandle(h));
 
         // SFTP v3 has no create time: the date is left unset, the string and the setter fail.
-        Assert.NotNull(sftp.GetFileCreateDt(f, true, false));
+        Assert.Equal(0, sftp.GetFileCreateDt(f, true, false).GetAsDateTimeTicks(false));
+        Assert.True(sftp.LastMethodSuccess);
         Assert.True(string.IsNullOrEmpty(sftp.GetFileCreateTimeStr(f, true, false)));
         Assert.False(sftp.LastMethodSuccess);
         Assert.False(sftp.SetCreateTimeStr(f, false, "20100102030405"));
