@@ -102,6 +102,21 @@ public class SFtpFilesAndSyncTests
         Directory.Delete(onServer, true);
     }
 
+    [Fact]
+    public void SFtp_attribute_getters_follow_a_symbolic_link_or_read_its_own()
+    {
+        var sftp = SFtpTests.Connected();
+        var (dir, onServer) = NewDir(sftp, "link");
+        Assert.True(sftp.UploadSb(Sb("abc"), dir + "/f.txt", "utf-8", false));
+        Assert.True(sftp.SetPermissions(dir + "/f.txt", false, Convert.ToInt32("640", 8)));
+        File.CreateSymbolicLink(onServer + "/l", "f.txt");
+        Assert.Equal(3, sftp.GetFileSize64(dir + "/l", true, false));
+        Assert.Equal(Convert.ToInt32("640", 8), sftp.GetFilePermissions(dir + "/l", true, false));
+        Assert.Equal(5, sftp.GetFileSize64(dir + "/l", false, false)); // the link itself holds "f.txt"
+        Assert.Equal(Convert.ToInt32("777", 8), sftp.GetFilePermissions(dir + "/l", false, false));
+        Directory.Delete(onServer, true);
+    }
+
     static StringBuilder Sb(string s)
     {
         var sb = new StringBuilder();
