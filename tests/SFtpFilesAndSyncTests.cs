@@ -78,7 +78,8 @@ public class SFtpFilesAndSyncTests
         Assert.True(sftp.CloseHandle(h));
 
         // SFTP v3 has no create time: the date is left unset, the string and the setter fail.
-        Assert.NotNull(sftp.GetFileCreateDt(f, true, false));
+        Assert.Equal(0, sftp.GetFileCreateDt(f, true, false).GetAsDateTimeTicks(false));
+        Assert.True(sftp.LastMethodSuccess);
         Assert.True(string.IsNullOrEmpty(sftp.GetFileCreateTimeStr(f, true, false)));
         Assert.False(sftp.LastMethodSuccess);
         Assert.False(sftp.SetCreateTimeStr(f, false, "20100102030405"));
@@ -98,6 +99,21 @@ public class SFtpFilesAndSyncTests
         Assert.Equal("", entry.CreateTimeStr);
         Assert.False(entry.IsReadOnly || entry.IsHidden || entry.IsArchive);
         Assert.Equal(onServer + "/f.txt", sftp.RealPath(dir + "/../" + dir, "f.txt") ?? sftp.LastErrorText);
+        Directory.Delete(onServer, true);
+    }
+
+    [Fact]
+    public void SFtp_attribute_getters_follow_a_symbolic_link_or_read_its_own()
+    {
+        var sftp = SFtpTests.Connected();
+        var (dir, onServer) = NewDir(sftp, "link");
+        Assert.True(sftp.UploadSb(Sb("abc"), dir + "/f.txt", "utf-8", false));
+        Assert.True(sftp.SetPermissions(dir + "/f.txt", false, Convert.ToInt32("640", 8)));
+        File.CreateSymbolicLink(onServer + "/l", "f.txt");
+        Assert.Equal(3, sftp.GetFileSize64(dir + "/l", true, false));
+        Assert.Equal(Convert.ToInt32("640", 8), sftp.GetFilePermissions(dir + "/l", true, false));
+        Assert.Equal(5, sftp.GetFileSize64(dir + "/l", false, false)); // the link itself holds "f.txt"
+        Assert.Equal(Convert.ToInt32("777", 8), sftp.GetFilePermissions(dir + "/l", false, false));
         Directory.Delete(onServer, true);
     }
 
