@@ -396,6 +396,22 @@ public class WebMoreTests : IClassFixture<WebServer>
         Assert.Contains("IdleTimeoutMs", rest.LastErrorText);
     }
 
+    [Fact]
+    public void Rest_Authorization_picks_its_scheme_with_both_basic_and_a_provider_set()
+    {
+        var rest = new Rest();
+        Assert.True(rest.Connect("127.0.0.1", srv.Port, false, true));
+        Assert.True(rest.SetAuthBasic("ann", "pw"));
+        Assert.True(rest.SetAuthOAuth2(new OAuth2 { AccessToken = "t-2" }));
+        rest.Authorization = "Basic";
+        Assert.Equal("Basic " + Convert.ToBase64String("ann:pw"u8), Hdr(Json(rest.FullRequestNoBody("GET", "/echo/a")), "authorization"));
+        rest.Authorization = "Bearer";
+        Assert.Equal("Bearer t-2", Hdr(Json(rest.FullRequestNoBody("GET", "/echo/a")), "authorization"));
+        rest.Authorization = "Basic_QB";
+        Assert.Null(rest.FullRequestNoBody("GET", "/echo/a"));
+        Assert.Contains("no query-parameter form", rest.LastErrorText);
+    }
+
     static string WriteTemp(string text)
     {
         var p = Path.GetTempFileName();

@@ -145,7 +145,7 @@ public partial class Rest : NObj
         protected override bool TryComputeLength(out long length) { length = 0; return false; }
     }
 
-    /// <summary>Keeps only the credentials of the scheme that Authorization names, in the header or (_QB) the query.</summary>
+    /// <summary>Keeps only the credentials of the scheme that Authorization names (for Basic, SetAuthBasic's whatever provider is set), in the header or (_QB) the query.</summary>
     bool AuthorizeAs(HttpRequestMessage req)
     {
         bool inQuery = Authorization.EndsWith("_QB", StringComparison.OrdinalIgnoreCase);
@@ -153,7 +153,9 @@ public partial class Rest : NObj
         if (!scheme.Equals("Basic", StringComparison.OrdinalIgnoreCase) && !scheme.Equals("Bearer", StringComparison.OrdinalIgnoreCase))
             return Fail("Authorization must be Basic, Bearer, Basic_QB or Bearer_QB, not " + Authorization);
         var a = req.Headers.Authorization;
-        if (a != null && !a.Scheme.Equals(scheme, StringComparison.OrdinalIgnoreCase)) req.Headers.Authorization = a = null;
+        if (basicAuth != null && scheme.Equals("Basic", StringComparison.OrdinalIgnoreCase) && a?.Scheme != "Basic") a = new AuthenticationHeaderValue("Basic", basicAuth);
+        if (a != null && !a.Scheme.Equals(scheme, StringComparison.OrdinalIgnoreCase)) a = null;
+        req.Headers.Authorization = a;
         if (!inQuery || a == null) return true;
         if (a.Scheme != "Bearer") return Fail("Basic credentials have no query-parameter form (RFC 6750 defines access_token for bearer tokens only)");
         req.Headers.Authorization = null;
