@@ -333,6 +333,26 @@ public class EmailPartsTests
         Assert.Equal("Parts CA", e.FindIssuer(leaf).SubjectCN);
     }
 
+    [Fact]
+    public void Mime_detached_signature_moves_the_header_fields_to_the_top_only_when_asked()
+    {
+        var leafX = Certs().leaf;
+        var leaf = ToCert(leafX);
+        var m = new Mime();
+        Assert.True(m.SetBodyFromPlainText("kept"));
+        Assert.True(m.SetHeaderField("Subject", "placed"));
+        Assert.True(m.AddDetachedSignature2(leaf, false));
+        var top = MK.MimeEntity.Load(new MemoryStream(Encoding.UTF8.GetBytes(m.GetMime())));
+        Assert.Equal((null, "placed"), (top.Headers["Subject"], ((MK.Multipart)top)[0].Headers["Subject"]));
+        var t = new Mime();
+        Assert.True(t.SetBodyFromPlainText("kept"));
+        Assert.True(t.SetHeaderField("Subject", "placed"));
+        Assert.True(t.AddDetachedSignaturePk2(ToCertNoKey(leafX), leaf.ExportPrivateKey(), true));
+        top = MK.MimeEntity.Load(new MemoryStream(Encoding.UTF8.GetBytes(t.GetMime())));
+        Assert.Equal(("placed", null), (top.Headers["Subject"], ((MK.Multipart)top)[0].Headers["Subject"]));
+        Assert.True(m.Verify(), m.LastErrorText);
+    }
+
     static Cert ToCertNoKey(X509Certificate2 x)
     {
         var c = new Cert();

@@ -186,12 +186,16 @@ public partial class Mime
         _ => cert.X509,
     };
 
-    /// <summary>Replaces this entity by f(content), the outer entity keeping the non-content headers.</summary>
-    bool Wrap(Func<MimeEntity, MimeEntity> f)
+    /// <summary>
+    /// Replaces this entity by f(content), the non-content headers moved to the outer entity (transferHeaders)
+    /// or left in the content, the outer entity then keeping only MIME-Version of them.
+    /// </summary>
+    bool Wrap(Func<MimeEntity, MimeEntity> f, bool transferHeaders = true)
     {
         var content = MimeEntity.Load(new MemoryStream(Bytes()));
-        foreach (var h in content.Headers.Where(h => !h.Field.StartsWith("Content-", StringComparison.OrdinalIgnoreCase)).ToList()) content.Headers.Remove(h);
+        if (transferHeaders) foreach (var h in content.Headers.Where(h => !h.Field.StartsWith("Content-", StringComparison.OrdinalIgnoreCase)).ToList()) content.Headers.Remove(h);
         Replace(f(content));
+        if (!transferHeaders) foreach (var h in Ent.Headers.Where(h => !h.Field.StartsWith("Content-", StringComparison.OrdinalIgnoreCase) && h.Id != HeaderId.MimeVersion).ToList()) Ent.Headers.Remove(h);
         return true;
     }
 
@@ -202,9 +206,9 @@ public partial class Mime
     }
 
     public bool AddDetachedSignature(Cert cert) => Wrap(c => Sign(c, cert.X509, SigningHashAlg, false, Opts));
-    public bool AddDetachedSignature2(Cert cert, bool transferHeaderFields) => AddDetachedSignature(cert);
+    public bool AddDetachedSignature2(Cert cert, bool transferHeaderFields) => Wrap(c => Sign(c, cert.X509, SigningHashAlg, false, Opts), transferHeaderFields);
     public bool AddDetachedSignaturePk(Cert cert, PrivateKey privateKey) => Wrap(c => Sign(c, WithKey(cert, privateKey), SigningHashAlg, false, Opts));
-    public bool AddDetachedSignaturePk2(Cert cert, PrivateKey privateKey, bool transferHeaderFields) => AddDetachedSignaturePk(cert, privateKey);
+    public bool AddDetachedSignaturePk2(Cert cert, PrivateKey privateKey, bool transferHeaderFields) => Wrap(c => Sign(c, WithKey(cert, privateKey), SigningHashAlg, false, Opts), transferHeaderFields);
     public bool ConvertToSigned(Cert cert) => Wrap(c => Sign(c, cert.X509, SigningHashAlg, true, Opts));
     public bool ConvertToSignedPk(Cert cert, PrivateKey privateKey) => Wrap(c => Sign(c, WithKey(cert, privateKey), SigningHashAlg, true, Opts));
 
