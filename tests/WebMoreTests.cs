@@ -159,7 +159,9 @@ public class WebMoreTests : IClassFixture<WebServer>
         http.AddCacheRoot(other);
         Assert.Equal((2, other), (http.NumCacheRoots, http.GetCacheRoot(1)));
         Assert.Equal("first", http.QuickGetStr(srv.Url + "/c/max.txt"));
-        Assert.True(File.Exists(CacheFile(root, srv.Url + "/c/max.txt")) || File.Exists(CacheFile(other, srv.Url + "/c/max.txt")));
+        // The roots share the items: an item goes under the root its key's SHA-1 (first 32 bits) picks, modulo the number of roots.
+        var (at, notAt) = Convert.ToUInt32(CacheFile("", srv.Url + "/c/max.txt")[..8], 16) % 2 == 0 ? (root, other) : (other, root);
+        Assert.Equal((true, false), (File.Exists(CacheFile(at, srv.Url + "/c/max.txt")), File.Exists(CacheFile(notAt, srv.Url + "/c/max.txt"))));
         srv.Page("/c/max.txt", "text/plain", "second");
         Assert.Equal("first", http.QuickGetStr(srv.Url + "/c/max.txt"));
         Assert.Equal("second", new Http().QuickGetStr(srv.Url + "/c/max.txt"));
