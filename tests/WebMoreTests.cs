@@ -159,7 +159,9 @@ public class WebMoreTests : IClassFixture<WebServer>
         http.AddCacheRoot(other);
         Assert.Equal((2, other), (http.NumCacheRoots, http.GetCacheRoot(1)));
         Assert.Equal("first", http.QuickGetStr(srv.Url + "/c/max.txt"));
-        Assert.True(File.Exists(CacheFile(root, srv.Url + "/c/max.txt")) || File.Exists(CacheFile(other, srv.Url + "/c/max.txt")));
+        // The roots share the items: an item goes under the root its key's SHA-1 (first 32 bits) picks, modulo the number of roots.
+        var (at, notAt) = Convert.ToUInt32(CacheFile("", srv.Url + "/c/max.txt")[..8], 16) % 2 == 0 ? (root, other) : (other, root);
+        Assert.Equal((true, false), (File.Exists(CacheFile(at, srv.Url + "/c/max.txt")), File.Exists(CacheFile(notAt, srv.Url + "/c/max.txt"))));
         srv.Page("/c/max.txt", "text/plain", "second");
         Assert.Equal("first", http.QuickGetStr(srv.Url + "/c/max.txt"));
         Assert.Equal("second", new Http().QuickGetStr(srv.Url + "/c/max.txt"));
@@ -394,6 +396,22 @@ public class WebMoreTests : IClassFixture<WebServer>
         rest.IdleTimeoutMs = 300;
         Assert.Null(rest.FullRequestNoBody("GET", "/slow?ms=3000"));
         Assert.Contains("IdleTimeoutMs", rest.LastErrorText);
+    }
+
+    [Fact]
+    public void Rest_Authorization_picks_its_scheme_with_both_basic_and_a_provider_set()
+    {
+        var rest = new Rest();
+        Assert.True(rest.Connect("127.0.0.1", srv.Port, false, true));
+        Assert.True(rest.SetAuthBasic("ann", "pw"));
+        Assert.True(rest.SetAuthOAuth2(new OAuth2 { AccessToken = "t-2" }));
+        rest.Authorization = "Basic";
+        Assert.Equal("Basic " + Convert.ToBase64String("ann:pw"u8), Hdr(Json(rest.FullRequestNoBody("GET", "/echo/a")), "authorization"));
+        rest.Authorization = "Bearer";
+        Assert.Equal("Bearer t-2", Hdr(Json(rest.FullRequestNoBody("GET", "/echo/a")), "authorization"));
+        rest.Authorization = "Basic_QB";
+        Assert.Null(rest.FullRequestNoBody("GET", "/echo/a"));
+        Assert.Contains("no query-parameter form", rest.LastErrorText);
     }
 
     static string WriteTemp(string text)
