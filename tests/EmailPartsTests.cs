@@ -336,8 +336,7 @@ public class EmailPartsTests
     [Fact]
     public void Mime_detached_signature_moves_the_header_fields_to_the_top_only_when_asked()
     {
-        var leafX = Certs().leaf;
-        var leaf = ToCert(leafX);
+        var leaf = ToCert(Certs().leaf);
         var m = new Mime();
         Assert.True(m.SetBodyFromPlainText("kept"));
         Assert.True(m.SetHeaderField("Subject", "placed"));
@@ -347,7 +346,7 @@ public class EmailPartsTests
         var t = new Mime();
         Assert.True(t.SetBodyFromPlainText("kept"));
         Assert.True(t.SetHeaderField("Subject", "placed"));
-        Assert.True(t.AddDetachedSignaturePk2(ToCertNoKey(leafX), leaf.ExportPrivateKey(), true));
+        Assert.True(t.AddDetachedSignaturePk2(leaf, leaf.ExportPrivateKey(), true));
         top = MK.MimeEntity.Load(new MemoryStream(Encoding.UTF8.GetBytes(t.GetMime())));
         Assert.Equal(("placed", null), (top.Headers["Subject"], ((MK.Multipart)top)[0].Headers["Subject"]));
         Assert.True(m.Verify(), m.LastErrorText);

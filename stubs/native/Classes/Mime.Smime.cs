@@ -179,12 +179,7 @@ public partial class Mime
         return all.Cast<X509Certificate2>().Where(c => c.HasPrivateKey).ToList();
     }
 
-    public static X509Certificate2 WithKey(Cert cert, PrivateKey key) => key?.Key switch
-    {
-        RSA rsa => cert.X509.CopyWithPrivateKey(rsa),
-        ECDsa ec => cert.X509.CopyWithPrivateKey(ec),
-        _ => cert.X509,
-    };
+    public static X509Certificate2 WithKey(Cert cert, PrivateKey key) => Pki.WithKey(cert.X509, key?.Key);
 
     /// <summary>
     /// Replaces this entity by f(content), the non-content headers moved to the outer entity (transferHeaders)
