@@ -204,7 +204,7 @@ public class CertTests
         Assert.Equal(0, Issue(0x67).CheckRevoked());
         Assert.True(server.Wait(10000));
         listener.Stop();
-        Assert.Equal(-1, revoked.CheckRevoked());
+        Assert.Equal((-1, false), (revoked.CheckRevoked(), revoked.Revoked));
         Assert.Equal(-1, Material.LoadLeaf().CheckRevoked());
     }
 

@@ -287,6 +287,7 @@ public partial class Cert : NObj
     [MinusOneOnFailure] public int CheckRevoked()
     {
         if (!Need()) return -1;
+        Revoked = false;
         return Ocsp.Check(this);
     }
     public string OcspUrl => X509?.Extensions["1.3.6.1.5.5.7.1.1"] is X509AuthorityInformationAccessExtension aia ? aia.EnumerateOcspUris().FirstOrDefault() ?? "" : "";
