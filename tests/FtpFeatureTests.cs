@@ -303,6 +303,7 @@ public class FtpFeatureTests
         Assert.True(ftp.PutFileFromTextData("x.txt", "over tls", "utf-8"));
         Assert.Equal("over tls", ftp.GetRemoteFileTextData("x.txt"));
         End(ftp, server);
+        Assert.Equal((expected.Thumbprint, "localhost"), (cert.Sha1Thumbprint, cert.SubjectCN));
 
         var clear = New();
         clear.AuthSsl = true;

@@ -32,11 +32,12 @@ public partial class Ftp2
         c.ValidateCertificate += Validate;
     }
 
-    // The control connection's certificate (FluentFTP accepts the same one again on data connections).
+    // The control connection's certificate (FluentFTP accepts the same one again on data connections),
+    // kept as a copy: FluentFTP's own is disposed with the connection.
     void Validate(BaseFtpClient _, FtpSslValidationEventArgs e)
     {
         if (e.Certificate == null) { e.Accept = false; return; }
-        var cert = e.Certificate as X509Certificate2 ?? X509CertificateLoader.LoadCertificate(e.Certificate.GetRawCertData());
+        var cert = X509CertificateLoader.LoadCertificate(e.Certificate.GetRawCertData());
         bool verified = TrustedRoots.ValidateServer(cert, e.Chain, e.PolicyErrors);
         if (!e.IsDataConnection) (serverCert, SslServerCertVerified) = (cert, verified);
         e.Accept = (verified || !RequireSslCertVerify) && certRequirements.All(r => Meets(cert, r.Key, r.Value));
