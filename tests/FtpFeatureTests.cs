@@ -332,6 +332,10 @@ public class FtpFeatureTests
         named.SetSslCertRequirement("SubjectCN", "local*");
         named.SetSslCertRequirement("SAN", "127.0.0.1");
         Assert.True(named.Connect(), named.LastErrorText);
+        var pinned = New();
+        (pinned.AuthTls, pinned.TlsPinSet) = (true, Convert.ToBase64String(new byte[32]));
+        Assert.False(pinned.Connect());
+        Assert.Contains("is not in TlsPinSet", pinned.LastErrorText);
     }
 
     [Fact]

@@ -463,6 +463,10 @@ public partial class MailServerTests
         Assert.True(smtps.SendEmail(Mail("smtps", Data(9))), smtps.LastErrorText);
         Assert.Equal(ServerCert.Thumbprint, smtps.GetSmtpSslServerCert().Sha1Thumbprint, true);
         Assert.False(smtps.SmtpSslServerCertVerified);
+        var smtpsPinned = Man();
+        (smtpsPinned.SmtpPort, smtpsPinned.SmtpSsl, smtpsPinned.TlsPinSet) = (2465, true, Convert.ToBase64String(new byte[32]));
+        Assert.False(smtpsPinned.OpenSmtpConnection());
+        Assert.Contains("is not in TlsPinSet", smtpsPinned.LastErrorText);
         var starttls = Man();
         starttls.SmtpPort = 2587;
         Assert.True(starttls.SendEmail(Mail("starttls", Data(10))), starttls.LastErrorText);
@@ -479,6 +483,9 @@ public partial class MailServerTests
         Assert.Contains("C: S1 STARTTLS", imapTls.SessionLog);
         Assert.StartsWith("TLS 1.", imapTls.TlsVersion);
         Assert.False(new Imap { Port = 2993, Ssl = true, RequireSslCertVerify = true }.Connect("127.0.0.1"));
+        var imapsPinned = new Imap { Port = 2993, Ssl = true, TlsPinSet = Convert.ToBase64String(new byte[32]) };
+        Assert.False(imapsPinned.Connect("127.0.0.1"));
+        Assert.Contains("is not in TlsPinSet", imapsPinned.LastErrorText);
 
         // A POP3S server written here asks for the client's certificate; a silent one runs into ReadTimeout.
         using var key = RSA.Create(2048);

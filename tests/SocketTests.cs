@@ -133,6 +133,40 @@ public class SocketTests
     }
 
     [Fact]
+    public void Tls_rules_choose_the_version_the_cipher_suites_and_the_pinned_server_key()
+    {
+        var x509 = SelfSigned();
+        var server = new TcpListener(IPAddress.Loopback, 0);
+        server.Start();
+        // A .NET server that takes TLS 1.2 only, with an RSA key.
+        _ = System.Threading.Tasks.Task.Run(async () =>
+        {
+            while (true)
+            {
+                using var c = await server.AcceptTcpClientAsync();
+                using var ssl = new SslStream(c.GetStream());
+                try { await ssl.AuthenticateAsServerAsync(new SslServerAuthenticationOptions { ServerCertificate = x509, EnabledSslProtocols = System.Security.Authentication.SslProtocols.Tls12 }); }
+                catch (Exception) { }
+            }
+        });
+        bool Connects(string protocol, string ciphers, string pins, out Chilkat.Socket s)
+        {
+            s = new Chilkat.Socket { SslProtocol = protocol, SslAllowedCiphers = ciphers, TlsPinSet = pins };
+            return s.Connect("127.0.0.1", ((IPEndPoint)server.LocalEndpoint).Port, true, 5000);
+        }
+
+        Assert.False(Connects("TLS 1.3", "", "", out _));
+        Assert.True(Connects("TLS 1.2 or higher", "TLS_ECDHE_RSA_WITH_AES_128_GCM_SHA256", "", out var s), s.LastErrorText);
+        Assert.Equal(("Tls12", "TLS_ECDHE_RSA_WITH_AES_128_GCM_SHA256"), (s.TlsVersion, s.TlsCipherSuite));
+        Assert.False(Connects("", "TLS_ECDHE_ECDSA_WITH_AES_128_GCM_SHA256", "", out _));
+        Assert.False(Connects("", "", Convert.ToBase64String(new byte[32]), out s));
+        Assert.Contains("is not in TlsPinSet", s.LastErrorText);
+        var pin = Convert.ToBase64String(SHA256.HashData(x509.PublicKey.ExportSubjectPublicKeyInfo()));
+        Assert.True(Connects("", "", Convert.ToBase64String(new byte[32]) + ", " + pin, out s), s.LastErrorText);
+        server.Stop();
+    }
+
+    [Fact]
     public async System.Threading.Tasks.Task ConvertToSsl_turns_a_plain_connection_to_tls()
     {
         var cert = SelfSigned();

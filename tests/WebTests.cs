@@ -180,6 +180,10 @@ public class WebTests : IClassFixture<WebServer>
         Assert.True(roots.Activate());
         try { Assert.Equal("secure", http.QuickGetStr(srv.TlsUrl + "/tls.txt")); }
         finally { roots.Deactivate(); }
+        // A server whose key is not in TlsPinSet is refused.
+        var pinned = new Http { TlsPinSet = Convert.ToBase64String(new byte[32]) };
+        Assert.Null(pinned.QuickGetStr(srv.TlsUrl + "/tls.txt"));
+        Assert.Contains("is not in TlsPinSet", pinned.LastErrorText);
     }
 
     [Fact]
@@ -307,6 +311,9 @@ public class WebTests : IClassFixture<WebServer>
 
         up.ClearFileReferences();
         Assert.Equal("Report 1", Json(Encoding.UTF8.GetString(up.UploadToMemory())).GetProperty("fields").GetProperty("title").GetString());
+        var pinned = new Upload { Hostname = "127.0.0.1", Port = new Uri(srv.TlsUrl).Port, Ssl = true, Path = "/upload", TlsPinSet = Convert.ToBase64String(new byte[32]) };
+        Assert.False(pinned.BlockingUpload());
+        Assert.Contains("is not in TlsPinSet", pinned.LastErrorText);
 
         // Aborting from PercentDone fails the upload; a missing file or a refused port fails it too.
         onPct = (int p, out bool abort) => abort = true;

@@ -9,12 +9,15 @@ using FluentFTP.Exceptions;
 
 namespace Native.Classes;
 
-public partial class Ftp2
+public partial class Ftp2 : TlsRules.ISettings
 {
     X509Certificate2 clientCert, serverCert;
     readonly Dictionary<string, string> certRequirements = new(StringComparer.OrdinalIgnoreCase);
 
     public bool RequireSslCertVerify { get; set; }
+    public string SslProtocol { get; set; } = "";
+    public string SslAllowedCiphers { get; set; } = "";
+    public string TlsPinSet { get; set; } = "";
     /// <summary>Whether the server's certificate chain reached a trusted root (TrustedRoots or the system's).</summary>
     public bool SslServerCertVerified { get; private set; }
     public string TlsVersion => Tls?.IsEncrypted == true ? Tls.SslProtocol.ToString() : "";
@@ -30,6 +33,7 @@ public partial class Ftp2
         c.Config.ValidateAnyCertificate = false;
         if (clientCert != null) c.Config.ClientCertificates.Add(clientCert);
         c.ValidateCertificate += Validate;
+        c.ConfigureAuthentication += (_, e) => TlsRules.Apply(this, e.Options);
     }
 
     // The control connection's certificate (FluentFTP accepts the same one again on data connections),
@@ -40,7 +44,7 @@ public partial class Ftp2
         var cert = X509CertificateLoader.LoadCertificate(e.Certificate.GetRawCertData());
         bool verified = TrustedRoots.ValidateServer(cert, e.Chain, e.PolicyErrors);
         if (!e.IsDataConnection) (serverCert, SslServerCertVerified) = (cert, verified);
-        e.Accept = (verified || !RequireSslCertVerify) && certRequirements.All(r => Meets(cert, r.Key, r.Value));
+        e.Accept = TlsRules.Pinned(this, cert) && (verified || !RequireSslCertVerify) && certRequirements.All(r => Meets(cert, r.Key, r.Value));
     }
 
     /// <summary>The server certificate must have this value (wildcards * and ?) in SubjectDN, SubjectCN,

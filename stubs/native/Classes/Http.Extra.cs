@@ -115,7 +115,7 @@ public partial class Http : NObj
         using var tcp = new System.Net.Sockets.TcpClient();
         tcp.ConnectAsync(domain, port, cts.Token).AsTask().GetAwaiter().GetResult();
         using var ssl = new SslStream(tcp.GetStream(), false, (_, _, _, _) => true);
-        ssl.AuthenticateAsClientAsync(new SslClientAuthenticationOptions { TargetHost = domain }, cts.Token).GetAwaiter().GetResult();
+        ssl.AuthenticateAsClientAsync(TlsRules.Apply(this, new SslClientAuthenticationOptions { TargetHost = domain }), cts.Token).GetAwaiter().GetResult();
         (TlsVersion, TlsCipherSuite) = (ssl.SslProtocol.ToString(), ssl.NegotiatedCipherSuite.ToString());
         var c = Cert.Of(X509CertificateLoader.LoadCertificate(ssl.RemoteCertificate.GetRawCertData()));
         c.ClassName = "Cert";

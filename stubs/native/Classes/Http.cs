@@ -10,7 +10,7 @@ using System.Text;
 
 namespace Native.Classes;
 
-public partial class Http : NObj
+public partial class Http : NObj, TlsRules.ISettings
 {
     public string Login { get; set; } = "";
     public string Password { get; set; } = "";
@@ -33,6 +33,9 @@ public partial class Http : NObj
     public bool SaveCookies { get; set; } = true;
     public bool KeepResponseBody { get; set; }
     public bool RequireSslCertVerify { get; set; }
+    public string SslProtocol { get; set; } = "";
+    public string SslAllowedCiphers { get; set; } = "";
+    public string TlsPinSet { get; set; } = "";
     public string RequiredContentType { get; set; } = "";
     public uint MaxResponseSize { get; set; }
     public int MaxUrlLen { get; set; } = 2000;
@@ -119,8 +122,9 @@ public partial class Http : NObj
         h.SslOptions.RemoteCertificateValidationCallback = (sender, cert, chain, errors) =>
         {
             tls = sender as SslStream;
-            return !RequireSslCertVerify || TrustedRoots.ValidateServer(cert, chain, errors);
+            return TlsRules.Pinned(this, cert) && (!RequireSslCertVerify || TrustedRoots.ValidateServer(cert, chain, errors));
         };
+        TlsRules.Apply(this, h.SslOptions);
         if (clientCert != null) h.SslOptions.ClientCertificates = new() { clientCert };
         h.Proxy = Proxy(SocksHostname, SocksPort, SocksVersion, SocksUsername, SocksPassword, ProxyDomain, ProxyPort, ProxyLogin, ProxyPassword, ProxyLoginDomain, ProxyAuthMethod);
         h.UseProxy = h.Proxy != null;

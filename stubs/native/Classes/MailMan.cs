@@ -47,6 +47,7 @@ public partial class MailMan : MailSession
         {
             Timeout = ReadTimeout > 0 ? ReadTimeout * 1000 : Timeout.Infinite, LocalDomain = HeloHostname.Length > 0 ? HeloHostname : null,
             ServerCertificateValidationCallback = Check(smtpTls), CheckCertificateRevocation = false, ClientCertificates = ClientCerts,
+            SslProtocols = TlsRules.Protocols(this), SslCipherSuitesPolicy = TlsRules.Ciphers(this),
         };
         var tls = SmtpSsl ? SecureSocketOptions.SslOnConnect : StartTLS ? SecureSocketOptions.StartTls : StartTLSifPossible ? SecureSocketOptions.StartTlsWhenAvailable : SecureSocketOptions.None;
         try { smtp.Connect(s, SmtpHost, SmtpPort, tls); }
@@ -54,7 +55,7 @@ public partial class MailMan : MailSession
         {
             s.Dispose();
             CloseSmtpConnection();
-            if (e is SslHandshakeException) { ConnectFailReason = 103; return Fail("the TLS handshake with " + SmtpHost + " failed: " + e.Message); }
+            if (e is SslHandshakeException) { ConnectFailReason = 103; return Fail("the TLS handshake with " + SmtpHost + " failed: " + (e.InnerException as TlsRules.Refused ?? e).Message); }
             throw;
         }
         (TlsVersion, TlsCipherSuite) = smtp.IsSecure ? (TlsName(smtp.SslProtocol), smtp.SslCipherSuite?.ToString() ?? "") : ("", "");

@@ -17,11 +17,14 @@ using Renci.SshNet;
 
 namespace Native.Classes;
 
-public abstract class MailSession : NObj
+public abstract class MailSession : NObj, TlsRules.ISettings
 {
     public int ConnectTimeout { get; set; } = 30;
     public int ReadTimeout { get; set; } = 30;
     public bool RequireSslCertVerify { get; set; }
+    public string SslProtocol { get; set; } = "";
+    public string SslAllowedCiphers { get; set; } = "";
+    public string TlsPinSet { get; set; } = "";
     public string SocksHostname { get; set; } = "";
     public int SocksPort { get; set; } = 1080;
     public string SocksUsername { get; set; } = "";
@@ -178,7 +181,7 @@ public abstract class MailSession : NObj
     {
         r.Cert = cert == null ? null : X509CertificateLoader.LoadCertificate(cert.GetRawCertData());
         r.Verified = TrustedRoots.ValidateServer(cert, chain, errors);
-        return r.Verified || !RequireSslCertVerify;
+        return TlsRules.Pinned(this, cert) && (r.Verified || !RequireSslCertVerify);
     };
 
     protected static string TlsName(SslProtocols p) => p switch
@@ -192,10 +195,10 @@ public abstract class MailSession : NObj
         var ssl = new SslStream(s, false, Check(r));
         try
         {
-            ssl.AuthenticateAsClient(new SslClientAuthenticationOptions
+            ssl.AuthenticateAsClient(TlsRules.Apply(this, new SslClientAuthenticationOptions
             {
                 TargetHost = host, ClientCertificates = clientCerts, CertificateRevocationCheckMode = X509RevocationMode.NoCheck,
-            });
+            }));
         }
         catch (Exception e) when (e is System.Security.Authentication.AuthenticationException or IOException)
         {

@@ -8,8 +8,12 @@ using System.Security.Cryptography.X509Certificates;
 
 namespace Native.Classes;
 
-public partial class Socket
+public partial class Socket : TlsRules.ISettings
 {
+    public string SslProtocol { get; set; } = "";
+    public string SslAllowedCiphers { get; set; } = "";
+    public string TlsPinSet { get; set; } = "";
+
     X509Certificate2 clientCert;
     List<string> acceptableCaDns = new();
 

@@ -253,12 +253,12 @@ public partial class Socket : NObj
 
     bool StartTls(int maxWaitMs)
     {
-        var ssl = new SslStream(Stream, false, (_, cert, chain, errors) => !RequireSslCertVerify || TrustedRoots.ValidateServer(cert, chain, errors),
+        var ssl = new SslStream(Stream, false, (_, cert, chain, errors) => TlsRules.Pinned(this, cert) && (!RequireSslCertVerify || TrustedRoots.ValidateServer(cert, chain, errors)),
             (_, _, _, _, _) => clientCert);
         try
         {
             using var cts = Limit(maxWaitMs);
-            ssl.AuthenticateAsClientAsync(new SslClientAuthenticationOptions { TargetHost = remoteHost }, cts.Token).GetAwaiter().GetResult();
+            ssl.AuthenticateAsClientAsync(TlsRules.Apply(this, new SslClientAuthenticationOptions { TargetHost = remoteHost }), cts.Token).GetAwaiter().GetResult();
         }
         catch (Exception e) { ssl.Dispose(); Drop(); return Fail("TLS handshake failed: " + e.Message); }
         Stream = ssl;

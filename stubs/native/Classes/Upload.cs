@@ -7,7 +7,7 @@ using System.Text;
 
 namespace Native.Classes;
 
-public partial class Upload : NObj
+public partial class Upload : NObj, TlsRules.ISettings
 {
     public string Hostname { get; set; } = "";
     public int Port { get; set; } = 80;
@@ -23,6 +23,9 @@ public partial class Upload : NObj
     public int ProxyPort { get; set; }
     public string ProxyLogin { get; set; } = "";
     public string ProxyPassword { get; set; } = "";
+    public string SslProtocol { get; set; } = "";
+    public string SslAllowedCiphers { get; set; } = "";
+    public string TlsPinSet { get; set; } = "";
     public int ResponseStatus { get; private set; }
     public string ResponseHeader { get; private set; } = "";
     public uint NumBytesSent => (uint)Interlocked.Read(ref sent);
@@ -92,7 +95,7 @@ public partial class Upload : NObj
             if (Login.Length > 0) req.Headers.Authorization = new AuthenticationHeaderValue("Basic", Convert.ToBase64String(Encoding.UTF8.GetBytes(Login + ":" + Password)));
             var h = new SocketsHttpHandler { AllowAutoRedirect = false, UseCookies = false, Proxy = Http.Proxy("", 0, 0, "", "", ProxyDomain, ProxyPort, ProxyLogin, ProxyPassword) };
             h.UseProxy = h.Proxy != null;
-            h.SslOptions.RemoteCertificateValidationCallback = (_, _, _, _) => true;
+            TlsRules.Apply(this, h.SslOptions).RemoteCertificateValidationCallback = (_, cert, _, _) => TlsRules.Pinned(this, cert);
             using var client = new HttpClient(h) { Timeout = IdleTimeoutMs > 0 ? TimeSpan.FromMilliseconds(IdleTimeoutMs) : Timeout.InfiniteTimeSpan };
             using var resp = client.Send(req);
             ResponseStatus = (int)resp.StatusCode;
