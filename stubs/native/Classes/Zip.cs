@@ -1,9 +1,13 @@
 // Stand-in for the native library cyviLin-9_5_0: Zip. Holds a list of entries (from files, memory
 // or an opened archive), writes them as a .zip through SharpZipLib's ZipOutputStream (deflate, with
-// WinZip AES or traditional PKWARE encryption when asked), opens archives with SharpZipLib's
-// ZipFile, extracts, edits, and fires the class events (ToBeAdded, FileAdded, ToBeZipped,
-// FileZipped, ToBeUnzipped, FileUnzipped, ...) where the named thing happens.
+// WinZip AES or traditional PKWARE encryption when asked; with Zipx, bzip2, LZMA or PPMd through
+// SharpCompress's ZipWriter), opens archives with SharpZipLib's ZipFile, extracts, edits, and fires
+// the class events (ToBeAdded, FileAdded, ToBeZipped, FileZipped, ToBeUnzipped, FileUnzipped, ...)
+// where the named thing happens.
+using System.Text;
 using System.Text.RegularExpressions;
+using SharpCompress.Common;
+using SC = SharpCompress.Writers.Zip;
 using SZ = ICSharpCode.SharpZipLib.Zip;
 
 namespace Native.Classes;
@@ -38,7 +42,10 @@ public partial class Zip : NObj
     public bool IgnoreAccessDenied { get; set; }
     public bool ClearReadOnlyAttr { get; set; }
     public bool ClearArchiveAttribute { get; set; }
-    /// <summary>Whether the opened archive failed SharpZipLib's test (headers, and the data's CRCs when nothing is encrypted).</summary>
+    /// <summary>Entries that would be deflated are compressed with ZipxDefaultAlg instead: "deflate", "bzip2", "lzma" or "ppmd" (SharpCompress writes no encryption, so an encrypted archive stays deflated).</summary>
+    public bool Zipx { get; set; }
+    public string ZipxDefaultAlg { get; set; } = "deflate";
+    /// <summary>Whether the opened archive failed SharpZipLib's test (headers, and the data's CRCs when nothing is encrypted), or, with entries it can't read, an unencrypted entry failed to read.</summary>
     public bool HasZipFormatErrors { get; private set; }
     public int NumEntries => Entries.Count;
     public int FileCount => Entries.Count(e => !e.IsDirectory);
@@ -108,9 +115,16 @@ public partial class Zip : NObj
         {
             comment = zf.ZipFileComment ?? "";
             var list = zf.Cast<SZ.ZipEntry>().Select(e => ZipEntry.Mapped(this, bytes, e)).ToList();
-            if (test) HasZipFormatErrors = !zf.TestArchive(!list.Any(e => e.mapped.IsCrypted));
+            if (test) HasZipFormatErrors = list.All(e => e.ZipLibReads) ? !zf.TestArchive(!list.Any(e => e.mapped.IsCrypted)) : !ReadsWhole(list);
             return list;
         }
+    }
+
+    /// <summary>The test of an archive with entries SharpZipLib can't read: every unencrypted entry reads to its end.</summary>
+    static bool ReadsWhole(List<ZipEntry> list)
+    {
+        try { foreach (var e in list.Where(e => !e.mapped.IsCrypted)) e.Content(); return true; }
+        catch (Exception x) when (x is not OperationCanceledException) { return false; }
     }
 
     public bool IsPasswordProtected(string zipFilename) => Read(Compression.ReadFile(zipFilename), out _).Any(e => e.mapped.IsCrypted);
@@ -238,10 +252,12 @@ public partial class Zip : NObj
         Fire("WriteZipBegin");
         var ms = new MemoryStream();
         var text = new List<bool>();
-        using (var zos = new SZ.ZipOutputStream(ms) { IsStreamOwner = false })
+        var zx = ZipxType(encrypt);
+        using (var zos = zx == null ? new SZ.ZipOutputStream(ms) { IsStreamOwner = false } : null)
+        using (var zw = zx == null ? null : new SC.ZipWriter(ms, new SC.ZipWriterOptions(CompressionType.None) { ArchiveComment = Comment, LeaveStreamOpen = true, ArchiveEncoding = new ArchiveEncoding { Default = Encoding.UTF8 } }))
         {
             if (encrypt) zos.Password = EncryptPassword;
-            if (Comment.Length > 0) zos.SetComment(Comment);
+            if (Comment.Length > 0) zos?.SetComment(Comment);
             int i = 0;
             foreach (var e in Entries)
             {
@@ -251,26 +267,44 @@ public partial class Zip : NObj
                 if (Fire("ToBeZipped", e.FileName, (long)content.Length, false)) continue;
                 if (e.method is not (null or 0 or 8)) throw new NotSupportedException("compression method " + e.method + " is not available; use 0 (stored) or 8 (deflate)");
                 int method = e.IsDirectory || IsNoCompressExtension(Path.GetExtension(e.FileName)) || e.CompressionMethod == 0 ? 0 : 8;
-                var ze = new SZ.ZipEntry(e.FileName)
-                {
-                    DateTime = e.Dt.ToLocalTime(), Size = content.Length, IsUnicodeText = true,
-                    Comment = e.Comment.Length > 0 ? e.Comment : null,
-                    CompressionMethod = method == 0 ? SZ.CompressionMethod.Stored : SZ.CompressionMethod.Deflated,
-                };
                 text.Add(e.TextFlag);
-                if (encrypt && !e.IsDirectory) ze.AESKeySize = Encryption == 4 ? EncryptKeyLength : 0;
-                zos.SetLevel(Math.Clamp(e.CompressionLevel, 0, 9));
-                zos.PutNextEntry(ze);
-                zos.Write(content, 0, content.Length);
-                zos.CloseEntry();
-                e.compressedSize = ze.CompressedSize;
-                Abort(Fire("FileZipped", e.FileName, (long)content.Length, ze.CompressedSize, false));
+                if (zw != null)
+                {
+                    long at = ms.Position;
+                    if (e.IsDirectory) zw.WriteDirectory(e.FileName, e.Dt.ToLocalTime());
+                    else zw.Write(e.FileName, new MemoryStream(content), new SC.ZipWriterEntryOptions { CompressionType = method == 0 ? CompressionType.None : zx, ModificationDateTime = e.Dt.ToLocalTime(), EntryComment = e.Comment });
+                    // what was written less the local header (30 bytes and the name; the stream seeks, so no data descriptor)
+                    e.compressedSize = ms.Position - at - 30 - Encoding.UTF8.GetByteCount(e.FileName);
+                }
+                else
+                {
+                    var ze = new SZ.ZipEntry(e.FileName)
+                    {
+                        DateTime = e.Dt.ToLocalTime(), Size = content.Length, IsUnicodeText = true,
+                        Comment = e.Comment.Length > 0 ? e.Comment : null,
+                        CompressionMethod = method == 0 ? SZ.CompressionMethod.Stored : SZ.CompressionMethod.Deflated,
+                    };
+                    if (encrypt && !e.IsDirectory) ze.AESKeySize = Encryption == 4 ? EncryptKeyLength : 0;
+                    zos.SetLevel(Math.Clamp(e.CompressionLevel, 0, 9));
+                    zos.PutNextEntry(ze);
+                    zos.Write(content, 0, content.Length);
+                    zos.CloseEntry();
+                    e.compressedSize = ze.CompressedSize;
+                }
+                Abort(Fire("FileZipped", e.FileName, (long)content.Length, e.compressedSize, false));
                 Abort(PercentDone(++i * 100 / Entries.Count));
             }
         }
         Fire("WriteZipEnd");
         return MarkText(ms.ToArray(), text);
     }
+
+    /// <summary>The method Zipx writes in place of deflate; null for deflate, or when encrypting.</summary>
+    CompressionType? ZipxType(bool encrypt) => !Zipx || encrypt ? null : ZipxDefaultAlg.ToLowerInvariant() switch
+    {
+        "deflate" => null, "bzip2" => CompressionType.BZip2, "lzma" => CompressionType.LZMA, "ppmd" => CompressionType.PPMd,
+        _ => throw new NotSupportedException("ZipxDefaultAlg " + ZipxDefaultAlg + " is not available; use deflate, bzip2, lzma or ppmd"),
+    };
 
     public bool WriteZip()
     {

@@ -1,8 +1,10 @@
 // Stand-in for the native library cyviLin-9_5_0: ZipEntry, one entry of a Zip. Its content comes
 // from memory, from a file on disk (read when needed) or from the opened archive (inflated, and
-// decrypted with the Zip's DecryptPassword, when needed). Edits change the entry in place; the
-// Zip writes them when it writes the archive.
+// decrypted with the Zip's DecryptPassword, when needed; an entry that SharpZipLib can't read,
+// such as LZMA or PPMd, through SharpCompress). Edits change the entry in place; the Zip writes them
+// when it writes the archive.
 using System.Text;
+using SharpCompress.Archives.Zip;
 using SZ = ICSharpCode.SharpZipLib.Zip;
 
 namespace Native.Classes;
@@ -55,6 +57,9 @@ public partial class ZipEntry : NObj
         Comment = Comment, CompressionLevel = CompressionLevel, dt = dt,
     };
 
+    /// <summary>Whether SharpZipLib can read the mapped entry: its method, and the version its local header asks (SharpCompress asks 6.3 even for stored data).</summary>
+    internal bool ZipLibReads => mapped.CanDecompress && BitConverter.ToUInt16(archive, (int)mapped.Offset + 4) is <= 20 or (>= 45 and <= 51);
+
     /// <summary>The uncompressed content, inflated (and decrypted) from the archive when it lives there.</summary>
     internal byte[] Content()
     {
@@ -63,6 +68,16 @@ public partial class ZipEntry : NObj
         if (mapped == null || mapped.IsDirectory) return Array.Empty<byte>();
         if (mapped.IsCrypted && string.IsNullOrEmpty(Owner?.DecryptPassword))
             throw new UnauthorizedAccessException("the entry " + FileName + " is encrypted and no DecryptPassword is set");
+        if (!ZipLibReads)
+        {
+            using var za = ZipArchive.Open(new MemoryStream(archive), new SharpCompress.Readers.ReaderOptions { Password = Owner?.DecryptPassword });
+            var ms2 = new MemoryStream();
+            using (var s = za.Entries.ElementAt((int)mapped.ZipFileIndex).OpenEntryStream()) Compression.Pump(this, s, ms2, mapped.Size);
+            var b = ms2.ToArray();
+            // SharpCompress checks no CRC here: check it as SharpZipLib does
+            if (!mapped.IsCrypted && Compression.Crc32(b) != (uint)mapped.Crc) throw new InvalidDataException("CRC mismatch in " + FileName);
+            return b;
+        }
         using var zf = new SZ.ZipFile(new MemoryStream(archive)) { Password = Owner?.DecryptPassword };
         var e = zf[(int)mapped.ZipFileIndex];
         var ms = new MemoryStream();
