@@ -128,6 +128,48 @@ public class ZipTaskOptionsTests
         return -1;
     }
 
+    /// <summary>7-Zip's command (Debian's 7zip package): 7zz on bookworm, 7z on later releases.</summary>
+    static string SevenZip => File.Exists("/usr/bin/7zz") ? "7zz" : "7z";
+
+    [Fact]
+    public void Zipx_writes_entries_with_its_default_alg_that_7zip_reads_and_Zip_opens_again()
+    {
+        var dir = TempDir();
+        var path = Path.Combine(dir, "x.zip");
+        var zip = new Zip { Zipx = true, ZipxDefaultAlg = "lzma" };
+        zip.NewZip(path);
+        zip.AppendData("a.txt", Sample(20_000));
+        zip.AppendData("d/b.txt", Sample(5000));
+        Assert.True(zip.WriteZip());
+
+        // 7-Zip names each entry's method and extracts its data.
+        var methods = Encoding.UTF8.GetString(Tool(SevenZip, "l", "-slt", path)).Split('\n').Where(l => l.StartsWith("Method = ")).Select(l => l.Trim());
+        Assert.Equal(new[] { "Method = LZMA", "Method = LZMA" }, methods);
+        Assert.Equal(Sample(20_000), Tool(SevenZip, "x", "-so", path, "a.txt"));
+        Assert.Equal(Sample(5000), Tool(SevenZip, "x", "-so", path, "d/b.txt"));
+
+        var open = new Zip();
+        Assert.True(open.OpenZip(path));
+        Assert.False(open.HasZipFormatErrors);
+        Assert.Equal(14, open.FirstEntry().CompressionMethod);
+        Assert.Equal(2, open.Unzip(Path.Combine(dir, "out")));
+        Assert.Equal(Sample(5000), File.ReadAllBytes(Path.Combine(dir, "out/d/b.txt")));
+    }
+
+    [Fact]
+    public void Zip_extracts_ppmd_entries_that_7zip_wrote()
+    {
+        var dir = TempDir();
+        File.WriteAllBytes(Path.Combine(dir, "p.txt"), Sample(30_000));
+        var path = Path.Combine(dir, "p.zip");
+        Tool(SevenZip, "a", "-tzip", "-mm=PPMd", path, Path.Combine(dir, "p.txt"));
+        var zip = new Zip();
+        Assert.True(zip.OpenZip(path));
+        Assert.Equal(98, zip.FirstEntry().CompressionMethod);
+        Assert.Equal(1, zip.Unzip(Path.Combine(dir, "out")));
+        Assert.Equal(Sample(30_000), File.ReadAllBytes(Path.Combine(dir, "out/p.txt")));
+    }
+
     [Fact]
     public void Task_progress_log_fills_each_run_and_keeps_it_only_when_asked()
     {
