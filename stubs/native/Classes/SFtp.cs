@@ -213,6 +213,7 @@ public partial class SFtp : NObj
     /// <summary>A path's own attributes as its folder's listing gives them (SSH.NET has no public LSTAT; its Get resolves links first).</summary>
     SftpFileAttributes LStat(string p)
     {
+        if (p.EndsWith('/')) return C.GetAttributes(p); // as lstat(2), a path ending in "/" ("/" itself, "dir/") names what it resolves to
         int slash = p.LastIndexOf('/');
         string dir = slash < 0 ? "." : slash == 0 ? "/" : p[..slash], name = p[(slash + 1)..];
         return C.ListDirectory(dir).FirstOrDefault(f => f.Name == name)?.Attributes ?? throw new FileNotFoundException("no such file: " + p);
