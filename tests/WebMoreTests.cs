@@ -375,6 +375,8 @@ public class WebMoreTests : IClassFixture<WebServer>
         Assert.Equal(("chunked", null, "abcd", null, "/echo/s?access_token=t-1"), (Hdr(echo, "transfer-encoding"), Hdr(echo, "content-length"), Str(echo, "body"), Hdr(echo, "authorization"), Str(echo, "url")));
         rest.Authorization = "Basic";
         Assert.Null(Hdr(Json(rest.FullRequestNoBody("GET", "/echo/b")), "authorization"));
+        rest.Authorization = "Basic_QB";
+        Assert.Null(rest.FullRequestNoBody("GET", "/echo/b"));
         rest.Authorization = "Bearer";
         Assert.Equal("Bearer t-1", Hdr(Json(rest.FullRequestNoBody("GET", "/echo/b")), "authorization"));
         Assert.True(rest.ClearAuth());

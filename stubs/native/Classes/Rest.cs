@@ -156,8 +156,8 @@ public partial class Rest : NObj
         if (basicAuth != null && scheme.Equals("Basic", StringComparison.OrdinalIgnoreCase) && a?.Scheme != "Basic") a = new AuthenticationHeaderValue("Basic", basicAuth);
         if (a != null && !a.Scheme.Equals(scheme, StringComparison.OrdinalIgnoreCase)) a = null;
         req.Headers.Authorization = a;
-        if (!inQuery || a == null) return true;
-        if (a.Scheme != "Bearer") return Fail("Basic credentials have no query-parameter form (RFC 6750 defines access_token for bearer tokens only)");
+        if (!inQuery || a == null && scheme.Equals("Bearer", StringComparison.OrdinalIgnoreCase)) return true;
+        if (a?.Scheme != "Bearer") return Fail("Basic credentials have no query-parameter form (RFC 6750 defines access_token for bearer tokens only)");
         req.Headers.Authorization = null;
         req.RequestUri = new Uri(req.RequestUri + (req.RequestUri.Query.Length > 0 ? "&" : "?") + "access_token=" + Uri.EscapeDataString(a.Parameter));
         return true;
