@@ -334,11 +334,21 @@ public class WebTests : IClassFixture<WebServer>
     {
         var up = new Upload { Hostname = "127.0.0.1", Port = srv.Port, Path = "/upload" };
         up.AddParam("title", "Report 2");
+        // The upload waits in PercentDone until the abort was asked.
+        using var asked = new ManualResetEventSlim();
+        Upload.PercentDone onPct = (int p, out bool abort) => { asked.Wait(); abort = false; };
+        up.setPercentDoneCb(onPct);
         Assert.True(up.BeginUpload());
         up.AbortUpload();
+        asked.Set();
         while (up.UploadInProgress) Thread.Sleep(10);
         Assert.Contains("aborted", up.LastErrorText);
         Assert.True(up.BlockingUpload(), up.LastErrorText);
+        up.AbortUpload();
+        Assert.True(up.BeginUpload());
+        while (up.UploadInProgress) Thread.Sleep(10);
+        Assert.True(up.UploadSuccess, up.LastErrorText);
+        GC.KeepAlive(onPct);
     }
 
     [Fact]
