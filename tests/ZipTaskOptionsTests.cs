@@ -139,12 +139,13 @@ public class ZipTaskOptionsTests
         var zip = new Zip { Zipx = true, ZipxDefaultAlg = "lzma" };
         zip.NewZip(path);
         zip.AppendData("a.txt", Sample(20_000));
+        zip.AppendNew("e.txt");
         zip.AppendData("d/b.txt", Sample(5000));
         Assert.True(zip.WriteZip());
 
-        // 7-Zip names each entry's method and extracts its data.
+        // 7-Zip names each entry's method (an empty one is stored) and extracts its data.
         var methods = Encoding.UTF8.GetString(Tool(SevenZip, "l", "-slt", path)).Split('\n').Where(l => l.StartsWith("Method = ")).Select(l => l.Trim());
-        Assert.Equal(new[] { "Method = LZMA", "Method = LZMA" }, methods);
+        Assert.Equal(new[] { "Method = LZMA", "Method = Store", "Method = LZMA" }, methods);
         Assert.Equal(Sample(20_000), Tool(SevenZip, "x", "-so", path, "a.txt"));
         Assert.Equal(Sample(5000), Tool(SevenZip, "x", "-so", path, "d/b.txt"));
 
@@ -152,7 +153,7 @@ public class ZipTaskOptionsTests
         Assert.True(open.OpenZip(path));
         Assert.False(open.HasZipFormatErrors);
         Assert.Equal(14, open.FirstEntry().CompressionMethod);
-        Assert.Equal(2, open.Unzip(Path.Combine(dir, "out")));
+        Assert.Equal(3, open.Unzip(Path.Combine(dir, "out")));
         Assert.Equal(Sample(5000), File.ReadAllBytes(Path.Combine(dir, "out/d/b.txt")));
     }
 

@@ -271,8 +271,9 @@ public partial class Zip : NObj
                 if (zw != null)
                 {
                     long at = ms.Position;
+                    // an empty entry is stored, as SharpZipLib does (SharpCompress reads an empty LZMA entry as a data error)
                     if (e.IsDirectory) zw.WriteDirectory(e.FileName, e.Dt.ToLocalTime());
-                    else zw.Write(e.FileName, new MemoryStream(content), new SC.ZipWriterEntryOptions { CompressionType = method == 0 ? CompressionType.None : zx, ModificationDateTime = e.Dt.ToLocalTime(), EntryComment = e.Comment });
+                    else zw.Write(e.FileName, new MemoryStream(content), new SC.ZipWriterEntryOptions { CompressionType = method == 0 || content.Length == 0 ? CompressionType.None : zx, ModificationDateTime = e.Dt.ToLocalTime(), EntryComment = e.Comment });
                     // what was written less the local header (30 bytes and the name; the stream seeks, so no data descriptor)
                     e.compressedSize = ms.Position - at - 30 - Encoding.UTF8.GetByteCount(e.FileName);
                 }
