@@ -140,8 +140,10 @@ public class ZipTaskOptionsTests
         zip.NewZip(path);
         zip.AppendData("a.txt", Sample(20_000));
         zip.AppendNew("e.txt");
-        zip.AppendData("d/b.txt", Sample(5000));
         Assert.True(zip.WriteZip());
+        var more = new Zip { Zipx = true, ZipxDefaultAlg = "lzma" };                  // QuickAppend rewrites the zip with the setting
+        more.AppendData("d/b.txt", Sample(5000));
+        Assert.True(more.QuickAppend(path));
 
         // 7-Zip names each entry's method (an empty one is stored) and extracts its data.
         var methods = Encoding.UTF8.GetString(Tool(SevenZip, "l", "-slt", path)).Split('\n').Where(l => l.StartsWith("Method = ")).Select(l => l.Trim());

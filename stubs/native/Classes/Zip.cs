@@ -334,7 +334,7 @@ public partial class Zip : NObj
     public bool QuickAppend(string ZipFileName)
     {
         var other = new Zip { ClassName = ClassName, DecryptPassword = DecryptPassword, EncryptPassword = EncryptPassword,
-            Encryption = Encryption, EncryptKeyLength = EncryptKeyLength, PasswordProtect = PasswordProtect };
+            Encryption = Encryption, EncryptKeyLength = EncryptKeyLength, PasswordProtect = PasswordProtect, Zipx = Zipx, ZipxDefaultAlg = ZipxDefaultAlg };
         other.OpenZip(ZipFileName);
         foreach (var e in Entries) other.Entries.Add(new ZipEntry { Owner = other, FileName = e.FileName, data = e.Content(), Comment = e.Comment, CompressionLevel = e.CompressionLevel }.WithDt(e.Dt));
         return other.WriteZip();
