@@ -163,14 +163,24 @@ public class ZipTaskOptionsTests
     public void Zip_extracts_ppmd_entries_that_7zip_wrote()
     {
         var dir = TempDir();
+        File.WriteAllBytes(Path.Combine(dir, "s.bin"), Sample(3000));
         File.WriteAllBytes(Path.Combine(dir, "p.txt"), Sample(30_000));
         var path = Path.Combine(dir, "p.zip");
+        Tool(SevenZip, "a", "-tzip", "-mm=Copy", path, Path.Combine(dir, "s.bin"));
         Tool(SevenZip, "a", "-tzip", "-mm=PPMd", path, Path.Combine(dir, "p.txt"));
         var zip = new Zip();
         Assert.True(zip.OpenZip(path));
-        Assert.Equal(98, zip.FirstEntry().CompressionMethod);
-        Assert.Equal(1, zip.Unzip(Path.Combine(dir, "out")));
+        Assert.False(zip.HasZipFormatErrors);
+        Assert.Equal(98, zip.GetEntryByName("p.txt").CompressionMethod);
+        Assert.Equal(2, zip.Unzip(Path.Combine(dir, "out")));
         Assert.Equal(Sample(30_000), File.ReadAllBytes(Path.Combine(dir, "out/p.txt")));
+
+        // A flipped byte in the stored entry fails the archive's test.
+        var bytes = File.ReadAllBytes(path);
+        int h = IndexOf(bytes, "s.bin");
+        bytes[h + 30 + 5 + BitConverter.ToUInt16(bytes, h + 28) + 100] ^= 0xFF;
+        Assert.True(zip.OpenFromMemory(bytes));
+        Assert.True(zip.HasZipFormatErrors);
     }
 
     [Fact]

@@ -45,7 +45,7 @@ public partial class Zip : NObj
     /// <summary>Entries that would be deflated are compressed with ZipxDefaultAlg instead: "deflate", "bzip2", "lzma" or "ppmd" (SharpCompress writes no encryption, so an encrypted archive stays deflated).</summary>
     public bool Zipx { get; set; }
     public string ZipxDefaultAlg { get; set; } = "deflate";
-    /// <summary>Whether the opened archive failed SharpZipLib's test (headers, and the data's CRCs when nothing is encrypted), or, with entries it can't read, an unencrypted entry failed to read.</summary>
+    /// <summary>Whether the opened archive failed SharpZipLib's test (headers, and the data's CRCs when nothing is encrypted), or, with entries it can't read, an unencrypted entry failed to read or its CRC.</summary>
     public bool HasZipFormatErrors { get; private set; }
     public int NumEntries => Entries.Count;
     public int FileCount => Entries.Count(e => !e.IsDirectory);
@@ -120,10 +120,10 @@ public partial class Zip : NObj
         }
     }
 
-    /// <summary>The test of an archive with entries SharpZipLib can't read: every unencrypted entry reads to its end.</summary>
+    /// <summary>The test of an archive with entries SharpZipLib can't read: every unencrypted entry reads to its end, with its CRC.</summary>
     static bool ReadsWhole(List<ZipEntry> list)
     {
-        try { foreach (var e in list.Where(e => !e.mapped.IsCrypted)) e.Content(); return true; }
+        try { return list.Where(e => !e.mapped.IsCrypted).All(e => Compression.Crc32(e.Content()) == (uint)e.mapped.Crc); }
         catch (Exception x) when (x is not OperationCanceledException) { return false; }
     }
 
