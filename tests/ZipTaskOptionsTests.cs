@@ -181,6 +181,12 @@ public class ZipTaskOptionsTests
         bytes[h + 30 + 5 + BitConverter.ToUInt16(bytes, h + 28) + 100] ^= 0xFF;
         Assert.True(zip.OpenFromMemory(bytes));
         Assert.True(zip.HasZipFormatErrors);
+        // An AES-encrypted PPMd entry, which SharpCompress reads wrong, fails to extract instead of giving wrong data.
+        var enc = Path.Combine(dir, "enc.zip");
+        Tool(SevenZip, "a", "-tzip", "-mm=PPMd", "-mem=AES256", "-ppw", enc, Path.Combine(dir, "p.txt"));
+        var aes = new Zip { DecryptPassword = "pw" };
+        Assert.True(aes.OpenZip(enc));
+        Assert.Equal(0, aes.Unzip(Path.Combine(dir, "aes")));
     }
 
     [Fact]

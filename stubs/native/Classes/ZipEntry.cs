@@ -74,8 +74,8 @@ public partial class ZipEntry : NObj
             var ms2 = new MemoryStream();
             using (var s = za.Entries.ElementAt((int)mapped.ZipFileIndex).OpenEntryStream()) Compression.Pump(this, s, ms2, mapped.Size);
             var b = ms2.ToArray();
-            // SharpCompress checks no CRC here: check it as SharpZipLib does
-            if (!mapped.IsCrypted && Compression.Crc32(b) != (uint)mapped.Crc) throw new InvalidDataException("CRC mismatch in " + FileName);
+            // SharpCompress checks no CRC or size here (and reads an AES-encrypted PPMd entry wrong): check them
+            if (b.Length != mapped.Size || !mapped.IsCrypted && Compression.Crc32(b) != (uint)mapped.Crc) throw new InvalidDataException("CRC or size mismatch in " + FileName);
             return b;
         }
         using var zf = new SZ.ZipFile(new MemoryStream(archive)) { Password = Owner?.DecryptPassword };
