@@ -139,12 +139,15 @@ public class ZipTaskOptionsTests
         var zip = new Zip { Zipx = true, ZipxDefaultAlg = "lzma" };
         zip.NewZip(path);
         zip.AppendData("a.txt", Sample(20_000));
-        zip.AppendData("d/b.txt", Sample(5000));
+        zip.AppendNew("e.txt");
         Assert.True(zip.WriteZip());
+        var more = new Zip { Zipx = true, ZipxDefaultAlg = "lzma" };                  // QuickAppend rewrites the zip with the setting
+        more.AppendData("d/b.txt", Sample(5000));
+        Assert.True(more.QuickAppend(path));
 
-        // 7-Zip names each entry's method and extracts its data.
+        // 7-Zip names each entry's method (an empty one is stored) and extracts its data.
         var methods = Encoding.UTF8.GetString(Tool(SevenZip, "l", "-slt", path)).Split('\n').Where(l => l.StartsWith("Method = ")).Select(l => l.Trim());
-        Assert.Equal(new[] { "Method = LZMA", "Method = LZMA" }, methods);
+        Assert.Equal(new[] { "Method = LZMA", "Method = Store", "Method = LZMA" }, methods);
         Assert.Equal(Sample(20_000), Tool(SevenZip, "x", "-so", path, "a.txt"));
         Assert.Equal(Sample(5000), Tool(SevenZip, "x", "-so", path, "d/b.txt"));
 
@@ -152,7 +155,7 @@ public class ZipTaskOptionsTests
         Assert.True(open.OpenZip(path));
         Assert.False(open.HasZipFormatErrors);
         Assert.Equal(14, open.FirstEntry().CompressionMethod);
-        Assert.Equal(2, open.Unzip(Path.Combine(dir, "out")));
+        Assert.Equal(3, open.Unzip(Path.Combine(dir, "out")));
         Assert.Equal(Sample(5000), File.ReadAllBytes(Path.Combine(dir, "out/d/b.txt")));
     }
 
@@ -160,14 +163,30 @@ public class ZipTaskOptionsTests
     public void Zip_extracts_ppmd_entries_that_7zip_wrote()
     {
         var dir = TempDir();
+        File.WriteAllBytes(Path.Combine(dir, "s.bin"), Sample(3000));
         File.WriteAllBytes(Path.Combine(dir, "p.txt"), Sample(30_000));
         var path = Path.Combine(dir, "p.zip");
+        Tool(SevenZip, "a", "-tzip", "-mm=Copy", path, Path.Combine(dir, "s.bin"));
         Tool(SevenZip, "a", "-tzip", "-mm=PPMd", path, Path.Combine(dir, "p.txt"));
         var zip = new Zip();
         Assert.True(zip.OpenZip(path));
-        Assert.Equal(98, zip.FirstEntry().CompressionMethod);
-        Assert.Equal(1, zip.Unzip(Path.Combine(dir, "out")));
+        Assert.False(zip.HasZipFormatErrors);
+        Assert.Equal(98, zip.GetEntryByName("p.txt").CompressionMethod);
+        Assert.Equal(2, zip.Unzip(Path.Combine(dir, "out")));
         Assert.Equal(Sample(30_000), File.ReadAllBytes(Path.Combine(dir, "out/p.txt")));
+
+        // A flipped byte in the stored entry fails the archive's test.
+        var bytes = File.ReadAllBytes(path);
+        int h = IndexOf(bytes, "s.bin");
+        bytes[h + 30 + 5 + BitConverter.ToUInt16(bytes, h + 28) + 100] ^= 0xFF;
+        Assert.True(zip.OpenFromMemory(bytes));
+        Assert.True(zip.HasZipFormatErrors);
+        // An AES-encrypted PPMd entry, which SharpCompress reads wrong, fails to extract instead of giving wrong data.
+        var enc = Path.Combine(dir, "enc.zip");
+        Tool(SevenZip, "a", "-tzip", "-mm=PPMd", "-mem=AES256", "-ppw", enc, Path.Combine(dir, "p.txt"));
+        var aes = new Zip { DecryptPassword = "pw" };
+        Assert.True(aes.OpenZip(enc));
+        Assert.Equal(0, aes.Unzip(Path.Combine(dir, "aes")));
     }
 
     [Fact]
