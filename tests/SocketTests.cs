@@ -156,7 +156,9 @@ public class SocketTests
         }
 
         Assert.False(Connects("TLS 1.3", "", "", out _));
-        Assert.True(Connects("TLS 1.2 or higher", "TLS_ECDHE_RSA_WITH_AES_128_GCM_SHA256", "", out var s), s.LastErrorText);
+        Assert.False(Connects("TLS 1.3", "TLS_ECDHE_RSA_WITH_AES_128_GCM_SHA256", "", out var s));
+        Assert.Contains("names no cipher suite of the versions", s.LastErrorText);
+        Assert.True(Connects("TLS 1.2 or higher", "TLS_ECDHE_RSA_WITH_AES_128_GCM_SHA256", "", out s), s.LastErrorText);
         Assert.Equal(("Tls12", "TLS_ECDHE_RSA_WITH_AES_128_GCM_SHA256"), (s.TlsVersion, s.TlsCipherSuite));
         Assert.False(Connects("", "TLS_ECDHE_ECDSA_WITH_AES_128_GCM_SHA256", "", out _));
         Assert.False(Connects("", "", Convert.ToBase64String(new byte[32]), out s));

@@ -36,9 +36,12 @@ internal static class TlsRules
         int i = Array.FindIndex(versions, v => v.Name.Equals(higher ? s[..^10].Trim() : s, StringComparison.OrdinalIgnoreCase));
         if (i < 0) throw new Refused("SslProtocol \"" + s + "\" is not default or TLS 1.0 to TLS 1.3 (optionally followed by \" or higher\")");
         var p = versions[i..(higher ? versions.Length : i + 1)].Aggregate(SslProtocols.None, (all, v) => all | v.Version);
-        // Suites that name no TLS 1.3 suite (theirs have no "_WITH_") can't agree on TLS 1.3, and OpenSSL refuses it asked for by name then.
-        return p != SslProtocols.Tls13 && Items(o.SslAllowedCiphers) is { Length: > 0 } names && names.All(n => n.Contains("_WITH_", StringComparison.OrdinalIgnoreCase))
-            ? p & ~SslProtocols.Tls13 : p;
+        // Listed suites allow only the versions they have suites of (TLS 1.3's have no "_WITH_"): OpenSSL refuses a version asked
+        // for by name that has none, with an error that names neither setting.
+        var names = Items(o.SslAllowedCiphers);
+        bool older = names.Any(n => n.Contains("_WITH_", StringComparison.OrdinalIgnoreCase)), tls13 = names.Any(n => !n.Contains("_WITH_", StringComparison.OrdinalIgnoreCase));
+        if (names.Length > 0) p &= (older ? ~SslProtocols.Tls13 : 0) | (tls13 ? SslProtocols.Tls13 : 0);
+        return p != SslProtocols.None ? p : throw new Refused("SslAllowedCiphers names no cipher suite of the versions that SslProtocol \"" + s + "\" allows");
     }
 
     /// <summary>SslAllowedCiphers: comma-separated cipher suite names as .NET's TlsCipherSuite names them; null (the system's suites) when empty.</summary>
