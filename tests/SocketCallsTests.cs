@@ -290,6 +290,10 @@ public class SocketCallsTests
         Assert.True(ch.SendString("ping"));
         Assert.Equal("tunnel:ping", ch.ReceiveUntilMatch("ping"));
         Assert.Null(s.SshOpenChannel("127.0.0.1", SocketTests.FreePort(), false, 5000));
+        // A TLS channel (here to the IMAPS server) follows the tunnel Socket's TLS settings.
+        s.TlsPinSet = Convert.ToBase64String(new byte[32]);
+        Assert.Null(s.SshOpenChannel("127.0.0.1", 2993, true, 5000));
+        Assert.Contains("is not in TlsPinSet", s.LastErrorText);
         Assert.True(s.SshCloseTunnel());
         Assert.Null(s.SshOpenChannel("127.0.0.1", 22, false, 5000));
 

@@ -351,7 +351,7 @@ public partial class Socket : NObj
     {
         ClassName = ClassName, MaxReadIdleMs = MaxReadIdleMs, MaxSendIdleMs = MaxSendIdleMs, StringCharset = StringCharset, BigEndian = BigEndian,
         KeepAlive = KeepAlive, TcpNoDelay = TcpNoDelay, ReceivePacketSize = ReceivePacketSize, SendPacketSize = SendPacketSize,
-        acceptableCaDns = acceptableCaDns, clientCert = clientCert,
+        acceptableCaDns = acceptableCaDns, clientCert = clientCert, SslProtocol = SslProtocol, SslAllowedCiphers = SslAllowedCiphers, TlsPinSet = TlsPinSet,
     };
 
     public string DnsLookup(string hostname, int maxWaitMs)
