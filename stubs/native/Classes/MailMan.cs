@@ -42,13 +42,13 @@ public partial class MailMan : MailSession
         if (IsSmtpConnected) return true;
         if (string.IsNullOrEmpty(SmtpHost)) return Fail("SmtpHost is not set");
         smtpTls = new TlsResult();
-        var s = Dial(SmtpHost, SmtpPort, ref smtpFwd);
         smtp = new Smtp(this, smtpLog)
         {
             Timeout = ReadTimeout > 0 ? ReadTimeout * 1000 : Timeout.Infinite, LocalDomain = HeloHostname.Length > 0 ? HeloHostname : null,
             ServerCertificateValidationCallback = Check(smtpTls), CheckCertificateRevocation = false, ClientCertificates = ClientCerts,
             SslProtocols = TlsRules.Protocols(this), SslCipherSuitesPolicy = TlsRules.Ciphers(this),
         };
+        var s = Dial(SmtpHost, SmtpPort, ref smtpFwd);
         var tls = SmtpSsl ? SecureSocketOptions.SslOnConnect : StartTLS ? SecureSocketOptions.StartTls : StartTLSifPossible ? SecureSocketOptions.StartTlsWhenAvailable : SecureSocketOptions.None;
         try { smtp.Connect(s, SmtpHost, SmtpPort, tls); }
         catch (Exception e)
