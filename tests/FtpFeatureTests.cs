@@ -289,12 +289,12 @@ public class FtpFeatureTests
     public void Ftp2_explicit_tls_shows_the_server_certificate_and_protects_the_data_as_asked()
     {
         var tls = New();
-        tls.AuthTls = true;
+        (tls.AuthTls, tls.SslProtocol) = (true, "TLS 1.3");
         var (ftp, server) = Session(tls);
         var stat = ftp.Stat();
         Assert.Contains("Control connection is encrypted", stat);
         Assert.Contains("Data connections will be encrypted", stat);
-        Assert.StartsWith("Tls1", ftp.TlsVersion);
+        Assert.Equal("Tls13", ftp.TlsVersion);
         Assert.StartsWith("TLS_", ftp.TlsCipherSuite);
         var expected = X509CertificateLoader.LoadCertificateFromFile(Path.Combine(ScpAndTunnelTests.RunDir(), "ftp-server.crt"));
         var cert = ftp.GetSslServerCert();

@@ -440,11 +440,11 @@ public partial class MailServerTests
     public async System.Threading.Tasks.Task Tls_shows_the_server_certificate_and_presents_the_client_certificate()
     {
         var pop3s = Man();
-        (pop3s.MailPort, pop3s.PopSsl) = (2995, true);
+        (pop3s.MailPort, pop3s.PopSsl, pop3s.SslProtocol) = (2995, true, "TLS 1.2");
         Assert.True(pop3s.Pop3BeginSession(), pop3s.LastErrorText);
         Assert.Equal(ServerCert.Thumbprint, pop3s.GetPop3SslServerCert().Sha1Thumbprint, true);
         Assert.False(pop3s.Pop3SslServerCertVerified);
-        Assert.StartsWith("TLS 1.", pop3s.TlsVersion);
+        Assert.Equal("TLS 1.2", pop3s.TlsVersion);
         Assert.StartsWith("TLS_", pop3s.TlsCipherSuite);
         Assert.True(pop3s.Pop3EndSession());
         var stls = Fresh("via stls");
@@ -459,8 +459,9 @@ public partial class MailServerTests
         Assert.Null(Man().GetPop3SslServerCert());
 
         var smtps = Man();
-        (smtps.SmtpPort, smtps.SmtpSsl) = (2465, true);
+        (smtps.SmtpPort, smtps.SmtpSsl, smtps.SslAllowedCiphers) = (2465, true, "TLS_ECDHE_RSA_WITH_AES_128_GCM_SHA256");
         Assert.True(smtps.SendEmail(Mail("smtps", Data(9))), smtps.LastErrorText);
+        Assert.Equal(("TLS 1.2", "TLS_ECDHE_RSA_WITH_AES_128_GCM_SHA256"), (smtps.TlsVersion, smtps.TlsCipherSuite));
         Assert.Equal(ServerCert.Thumbprint, smtps.GetSmtpSslServerCert().Sha1Thumbprint, true);
         Assert.False(smtps.SmtpSslServerCertVerified);
         var smtpsPinned = Man();

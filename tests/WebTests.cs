@@ -180,10 +180,12 @@ public class WebTests : IClassFixture<WebServer>
         Assert.True(roots.Activate());
         try { Assert.Equal("secure", http.QuickGetStr(srv.TlsUrl + "/tls.txt")); }
         finally { roots.Deactivate(); }
-        // A server whose key is not in TlsPinSet is refused.
+        // A server whose key is not in TlsPinSet is refused; SslProtocol picks the version.
         var pinned = new Http { TlsPinSet = Convert.ToBase64String(new byte[32]) };
         Assert.Null(pinned.QuickGetStr(srv.TlsUrl + "/tls.txt"));
         Assert.Contains("is not in TlsPinSet", pinned.LastErrorText);
+        var tls12 = new Http { SslProtocol = "TLS 1.2" };
+        Assert.Equal(("secure", "Tls12"), (tls12.QuickGetStr(srv.TlsUrl + "/tls.txt"), tls12.TlsVersion));
     }
 
     [Fact]
@@ -314,6 +316,10 @@ public class WebTests : IClassFixture<WebServer>
         var pinned = new Upload { Hostname = "127.0.0.1", Port = new Uri(srv.TlsUrl).Port, Ssl = true, Path = "/upload", TlsPinSet = Convert.ToBase64String(new byte[32]) };
         Assert.False(pinned.BlockingUpload());
         Assert.Contains("is not in TlsPinSet", pinned.LastErrorText);
+        // Its key is RSA: an ECDSA suite alone can't agree.
+        (pinned.TlsPinSet, pinned.SslAllowedCiphers) = ("", "TLS_ECDHE_ECDSA_WITH_AES_128_GCM_SHA256");
+        pinned.AddParam("title", "Report 3");
+        Assert.False(pinned.BlockingUpload());
 
         // Aborting from PercentDone fails the upload; a missing file or a refused port fails it too.
         onPct = (int p, out bool abort) => abort = true;
