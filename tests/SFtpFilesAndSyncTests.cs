@@ -114,6 +114,8 @@ public class SFtpFilesAndSyncTests
         Assert.Equal(Convert.ToInt32("640", 8), sftp.GetFilePermissions(dir + "/l", true, false));
         Assert.Equal(5, sftp.GetFileSize64(dir + "/l", false, false)); // the link itself holds "f.txt"
         Assert.Equal(Convert.ToInt32("777", 8), sftp.GetFilePermissions(dir + "/l", false, false));
+        File.CreateSymbolicLink(onServer + "/gone", "missing.txt");
+        Assert.Equal((0, 1, 0), (sftp.FileExists(dir + "/gone", true), sftp.FileExists(dir + "/gone", false), sftp.FileExists(dir + "/missing.txt", false)));
         Assert.Equal(Convert.ToInt32(Stat("%a", onServer), 8), sftp.GetFilePermissions(dir + "/", false, false)); // as lstat(2) takes "dir/"
         Directory.Delete(onServer, true);
     }

@@ -3,6 +3,7 @@
 // report PercentDone and stop when the caller aborts. Attributes, ranged and text I/O and tree sync are
 // in the SFtp.*.cs parts.
 using Renci.SshNet;
+using Renci.SshNet.Common;
 using Renci.SshNet.Sftp;
 
 namespace Native.Classes;
@@ -196,8 +197,13 @@ public partial class SFtp : NObj
     public bool RemoveFile(string filename) { Log("remove " + filename); C.DeleteFile(filename); return true; }
     public bool RenameFileOrDir(string oldPath, string newPath) { Log("rename " + oldPath + " -> " + newPath); C.RenameFile(oldPath, newPath); return true; }
 
-    /// <summary>1 when the path exists, 0 when it doesn't.</summary>
-    [MinusOneOnFailure] public int FileExists(string remotePath, bool followLinks) => C.Exists(remotePath) ? 1 : 0;
+    /// <summary>1 when the path exists, 0 when it doesn't; without followLinks a link counts whether or not its target exists.</summary>
+    [MinusOneOnFailure] public int FileExists(string remotePath, bool followLinks)
+    {
+        if (followLinks) return C.Exists(remotePath) ? 1 : 0;
+        try { LStat(remotePath); return 1; }
+        catch (Exception e) when (e is FileNotFoundException or SftpPathNotFoundException) { return 0; }
+    }
 
     /// <summary>The remote path a handle was opened on, or the path itself.</summary>
     string PathOf(string pathOrHandle, bool isHandle) => isHandle ? Get<SftpFileStream>(pathOrHandle).Name : pathOrHandle;
