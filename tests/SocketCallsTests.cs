@@ -294,6 +294,8 @@ public class SocketCallsTests
         s.TlsPinSet = Convert.ToBase64String(new byte[32]);
         Assert.Null(s.SshOpenChannel("127.0.0.1", 2993, true, 5000));
         Assert.Contains("is not in TlsPinSet", s.LastErrorText);
+        (s.TlsPinSet, s.RequireSslCertVerify) = ("", true);
+        Assert.Null(s.SshOpenChannel("127.0.0.1", 2993, true, 5000)); // its certificate is not trusted here
         Assert.True(s.SshCloseTunnel());
         Assert.Null(s.SshOpenChannel("127.0.0.1", 22, false, 5000));
 

@@ -352,6 +352,7 @@ public partial class Socket : NObj
         ClassName = ClassName, MaxReadIdleMs = MaxReadIdleMs, MaxSendIdleMs = MaxSendIdleMs, StringCharset = StringCharset, BigEndian = BigEndian,
         KeepAlive = KeepAlive, TcpNoDelay = TcpNoDelay, ReceivePacketSize = ReceivePacketSize, SendPacketSize = SendPacketSize,
         acceptableCaDns = acceptableCaDns, clientCert = clientCert, SslProtocol = SslProtocol, SslAllowedCiphers = SslAllowedCiphers, TlsPinSet = TlsPinSet,
+        RequireSslCertVerify = RequireSslCertVerify,
     };
 
     public string DnsLookup(string hostname, int maxWaitMs)
