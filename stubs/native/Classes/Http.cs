@@ -352,7 +352,12 @@ public partial class Http : NObj, TlsRules.ISettings
 
     // GET forms. Each request call runs on a background thread when UseBgThread is on (see Bg).
     public string QuickGetStr(string url) => Bg(() => Get(url)?.BodyStr);
-    public bool QuickGet(string url, ByteData outData) => Bg(() => Get(url) is { } r && (outData.Data = r.Data) != null, outData);
+    public bool QuickGet(string url, ByteData outData)
+    {
+        // Started in the background, the bytes go to the Bg results only: the caller's buffer is freed when this call returns.
+        var into = UseBgThread && !OnBg ? new ByteData() : outData;
+        return Bg(() => Get(url) is { } r && (into.Data = r.Data) != null, into);
+    }
     public HttpResponse QuickGetObj(string url) => Bg(() => Request("GET", url));
     public HttpResponse GetHead(string url) => Bg(() => Request("HEAD", url));
     public bool QuickGetSb(string url, StringBuilder sbContent) => Bg(() => Get(url) is { } r && sbContent.SetString(r.BodyStr));
