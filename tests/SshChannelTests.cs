@@ -208,7 +208,7 @@ public class SshChannelTests
         // Everything went through the jump connection: without it the inner connection is gone.
         Assert.False(new Ssh().ConnectThroughSsh(jump, "127.0.0.1", SocketTests.FreePort()));
         jump.Disconnect();
-        Assert.False(inner.CheckConnection());
+        Assert.True(SpinWait.SpinUntil(() => !inner.CheckConnection(), 10000)); // the loss reaches the inner client as the forward closes
         Assert.False(new Ssh().ConnectThroughSsh(jump, "127.0.0.1", 2222));
     }
 
