@@ -150,14 +150,15 @@ public partial class Rest : NObj
     {
         bool inQuery = Authorization.EndsWith("_QB", StringComparison.OrdinalIgnoreCase);
         string scheme = inQuery ? Authorization[..^3] : Authorization;
-        if (!scheme.Equals("Basic", StringComparison.OrdinalIgnoreCase) && !scheme.Equals("Bearer", StringComparison.OrdinalIgnoreCase))
+        bool basic = scheme.Equals("Basic", StringComparison.OrdinalIgnoreCase);
+        if (!basic && !scheme.Equals("Bearer", StringComparison.OrdinalIgnoreCase))
             return Fail("Authorization must be Basic, Bearer, Basic_QB or Bearer_QB, not " + Authorization);
+        if (basic && inQuery) return Fail("Basic credentials have no query-parameter form (RFC 6750 defines access_token for bearer tokens only)");
         var a = req.Headers.Authorization;
-        if (basicAuth != null && scheme.Equals("Basic", StringComparison.OrdinalIgnoreCase) && a?.Scheme != "Basic") a = new AuthenticationHeaderValue("Basic", basicAuth);
+        if (basicAuth != null && basic && a?.Scheme != "Basic") a = new AuthenticationHeaderValue("Basic", basicAuth);
         if (a != null && !a.Scheme.Equals(scheme, StringComparison.OrdinalIgnoreCase)) a = null;
         req.Headers.Authorization = a;
-        if (!inQuery || a == null && scheme.Equals("Bearer", StringComparison.OrdinalIgnoreCase)) return true;
-        if (a?.Scheme != "Bearer") return Fail("Basic credentials have no query-parameter form (RFC 6750 defines access_token for bearer tokens only)");
+        if (!inQuery || a == null) return true;
         req.Headers.Authorization = null;
         req.RequestUri = new Uri(req.RequestUri + (req.RequestUri.Query.Length > 0 ? "&" : "?") + "access_token=" + Uri.EscapeDataString(a.Parameter));
         return true;
