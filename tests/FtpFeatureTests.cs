@@ -1,3 +1,4 @@
+using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text.RegularExpressions;
 using Chilkat;
@@ -302,6 +303,13 @@ public class FtpFeatureTests
         Assert.False(ftp.SslServerCertVerified);
         Assert.True(ftp.PutFileFromTextData("x.txt", "over tls", "utf-8"));
         Assert.Equal("over tls", ftp.GetRemoteFileTextData("x.txt"));
+        // Uploads above 32 KB were cut short when the TLS data connection closed without its close_notify exchange.
+        for (int i = 0; i < 6; i++)
+        {
+            var big = RandomNumberGenerator.GetBytes(65536 + i * 10000);
+            Assert.True(ftp.PutFileFromBinaryData("big" + i, big), ftp.LastErrorText);
+            Assert.Equal(big, File.ReadAllBytes(Path.Combine(server, "big" + i)));
+        }
         End(ftp, server);
         Assert.Equal((expected.Thumbprint, "localhost"), (cert.Sha1Thumbprint, cert.SubjectCN));
 

@@ -61,7 +61,10 @@ public partial class Ftp2
             Run(() =>
             {
                 using (var w = at == 0 ? C.OpenWrite(remotePath, FtpDataType.Binary, false) : C.OpenAppend(remotePath, FtpDataType.Binary, -1))
+                {
                     Pump(new MemoryStream(part), w, len, true, at);
+                    EndTls(w);
+                }
                 return FinalReply();
             });
         }

@@ -103,6 +103,17 @@ public partial class Ftp2 : TlsRules.ISettings
         c.Config.DataConnectionEncryption = !clear;
     }
 
+    // The end of an upload's TLS data connection. A TLS 1.3 server's session tickets wait unread on it, and a socket
+    // closed with unread bytes is reset, which can drop the end of the upload at the server: close_notify goes
+    // first, then what the server still sends is read until it closes its side.
+    static void EndTls(Stream w)
+    {
+        if (w is not FtpDataStream { IsEncrypted: true } d) return;
+        d.DeActivateEncryptionAsync().AsTask().GetAwaiter().GetResult();
+        var buf = new byte[4096];
+        while (d.Read(buf, 0, buf.Length) > 0) { }
+    }
+
     /// <summary>AUTH TLS on a plain connection (servers take it before the login, after ConnectOnly).</summary>
     public bool ConvertToTls()
     {

@@ -362,8 +362,11 @@ public partial class Ftp2 : NObj
         Run(() =>
         {
             using (var w = append ? C.OpenAppend(remotePath, dataType, -1) : C.OpenWrite(remotePath, dataType, false))
-            using (var z = modeZ ? new ZLibStream(w, CompressionLevel.Optimal, true) : null)
-                Pump(src, (Stream)z ?? w, total, true);
+            {
+                using (var z = modeZ ? new ZLibStream(w, CompressionLevel.Optimal, true) : null)
+                    Pump(src, (Stream)z ?? w, total, true);
+                EndTls(w);
+            }
             return FinalReply();
         });
         Fire("EndUploadFile", eventPath, total);
