@@ -81,6 +81,7 @@ public class ZipTests
         var bd = new BinData();
         bd.AppendString("from a BinData", "utf-8");
         Assert.NotNull(zip.AppendBd("bd.txt", bd));
+        zip.Comment = "Café déjà vu";
         var bytes = zip.WriteToMemory();
         Assert.True(zip.LastMethodSuccess);
 
@@ -90,6 +91,7 @@ public class ZipTests
 
         var back = new Zip();
         Assert.True(back.OpenFromMemory(bytes));
+        Assert.Equal("Café déjà vu", back.Comment);
         var names = new List<string>();
         for (var e = back.FirstEntry(); e != null; e = e.NextEntry()) names.Add(e.FileName + ":" + e.UncompressedLength64);
         Assert.Equal(new[] { "docs/t.txt:" + Encoding.UTF8.GetByteCount(text), "d.bin:10000", "bd.txt:14" }, names);

@@ -109,7 +109,7 @@ public partial class Zip : NObj
     {
         bytes = (bytes ?? Array.Empty<byte>()).ToArray();
         SZ.ZipFile zf;
-        try { zf = new SZ.ZipFile(new MemoryStream(bytes), false, SZ.StringCodec.FromEncoding(Codec.Charset(OemCodePage.ToString()))); }
+        try { zf = new SZ.ZipFile(new MemoryStream(bytes), false, SZ.StringCodec.FromEncoding(Codec.Charset(OemCodePage.ToString())).WithZipArchiveCommentEncoding(Encoding.UTF8)); }
         catch (Exception e) { throw new InvalidDataException("not a valid zip archive: " + e.Message); }
         using (zf)
         {
