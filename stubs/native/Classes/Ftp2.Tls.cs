@@ -110,8 +110,7 @@ public partial class Ftp2 : TlsRules.ISettings
     {
         if (w is not FtpDataStream { IsEncrypted: true } d) return;
         d.DeActivateEncryptionAsync().AsTask().GetAwaiter().GetResult();
-        var buf = new byte[4096];
-        while (d.Read(buf, 0, buf.Length) > 0) { }
+        d.CopyTo(Stream.Null);
     }
 
     /// <summary>AUTH TLS on a plain connection (servers take it before the login, after ConnectOnly).</summary>
