@@ -13,6 +13,13 @@ namespace Chilkat {
             /// </summary>
             private IntPtr m_pObj;
 
+            // Holds the registered delegates so they stay reachable while native code may call them.
+            private AbortCheck m_abortCheckCb;
+            private PercentDone m_percentDoneCb;
+            private ProgressInfo m_progressInfoCb;
+            private TaskIdCompleted m_taskIdCompletedCb;
+            private TextData m_textDataCb;
+
             /// <summary>
             /// Every entry point below comes from the same native library. CharSet.Unicode marshals
             /// the managed strings as UTF-16 to match the W-suffixed exports.
@@ -172,6 +179,7 @@ namespace Chilkat {
 		{
 			    // The native code calls this delegate to ask whether the current operation should
 			    // stop. Setting the out parameter to true requests the abort.
+			    m_abortCheckCb = callbackObj;
 			    CkAuthGoogleU_setFnAbortCheckW(m_pObj,callbackObj);
 		}
 
@@ -189,6 +197,7 @@ namespace Chilkat {
 		{
 			    // The native code reports progress as an int percentage through this delegate. The
 			    // callback's out flag can request an abort.
+			    m_percentDoneCb = callbackObj;
 			    CkAuthGoogleU_setFnPercentDoneW(m_pObj,callbackObj);
 		}
 
@@ -205,6 +214,7 @@ namespace Chilkat {
 		public void setProgressInfoCb(ProgressInfo callbackObj)
 		{
 			    // The native code passes name/value pairs as UTF-16 strings through this delegate.
+			    m_progressInfoCb = callbackObj;
 			    CkAuthGoogleU_setFnProgressInfoW(m_pObj,callbackObj);
 		}
 
@@ -221,6 +231,7 @@ namespace Chilkat {
 		public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
 		{
 			    // Reports the integer id of a finished task through this delegate.
+			    m_taskIdCompletedCb = callbackObj;
 			    CkAuthGoogleU_setFnTaskIdCompletedW(m_pObj,callbackObj);
 		}
 
@@ -237,6 +248,7 @@ namespace Chilkat {
 		public void setTextDataCb(TextData callbackObj)
 		{
 			    // The native code passes a single UTF-16 text string through this delegate.
+			    m_textDataCb = callbackObj;
 			    CkAuthGoogleU_setFnTextDataW(m_pObj,callbackObj);
 		}
 
