@@ -80,6 +80,13 @@ using System.Runtime.InteropServices;
         /// </summary>
         private bool m_needDisposal = false;
 
+        // Registered callbacks are kept referenced here so native code never calls a collected delegate.
+        private AbortCheck m_abortCheckCb = null;
+        private PercentDone m_percentDoneCb = null;
+        private ProgressInfo m_progressInfoCb = null;
+        private TaskIdCompleted m_taskIdCompletedCb = null;
+        private TextData m_textDataCb = null;
+
         // Callbacks
         public delegate void AbortCheck([MarshalAs(UnmanagedType.Bool)] out bool abort);
 
@@ -112,30 +119,35 @@ using System.Runtime.InteropServices;
         // setFnAbortCheck assumes the AbortCheck signature matches that necessary for the C callback.
         public void setAbortCheckCb(AbortCheck callbackObj)
             {
+            m_abortCheckCb = callbackObj;
             CkImapU_setFnAbortCheckW(this.m_pObj, callbackObj);
             }
 
         // setFnPercentDone assumes the PercentDone callback signature matches that necessary for the C callback.
         public void setPercentDoneCb(PercentDone callbackObj)
             {
+            m_percentDoneCb = callbackObj;
             CkImapU_setFnPercentDoneW(this.m_pObj, callbackObj);
             }
 
         // setFnProgressInfo assumes the ProgressInfo callback signature matches that necessary for the C callback.
         public void setProgressInfoCb(ProgressInfo callbackObj)
             {
+            m_progressInfoCb = callbackObj;
             CkImapU_setFnProgressInfoW(this.m_pObj, callbackObj);
             }
 
         // setFnTaskIdCompleted assumes the TaskIdCompleted callback signature matches that necessary for the C callback.
         public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
             {
+            m_taskIdCompletedCb = callbackObj;
             CkImapU_setFnTaskIdCompletedW(this.m_pObj, callbackObj);
             }
 
         // setFnTextData assumes the TextData callback signature matches that necessary for the C callback.
         public void setTextDataCb(TextData callbackObj)
             {
+            m_textDataCb = callbackObj;
             CkImapU_setFnTextDataW(this.m_pObj, callbackObj);
             }
 
