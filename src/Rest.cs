@@ -26,6 +26,11 @@ namespace Chilkat {
 		public delegate void TextData([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPWStr)] string data);
 		private System.IntPtr m_pObj;
 		private bool m_needDisposal = false;
+		private Chilkat.Rest.AbortCheck m_abortCheckCb;
+		private Chilkat.Rest.PercentDone m_percentDoneCb;
+		private Chilkat.Rest.ProgressInfo m_progressInfoCb;
+		private Chilkat.Rest.TaskIdCompleted m_taskIdCompletedCb;
+		private Chilkat.Rest.TextData m_textDataCb;
 		[System.Runtime.InteropServices.DllImport("cyviLin-9_5_0", EntryPoint = "CkRestU_Create2W", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
 		private static extern System.IntPtr CkRestU_Create2W(int bCallbackOwned);
 		[System.Runtime.InteropServices.DllImport("cyviLin-9_5_0", EntryPoint = "CkRestU_DisposeW", CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
@@ -353,6 +358,7 @@ namespace Chilkat {
 		{
 		    // The delegate is marshalled to a native function pointer. Passing null removes the
 		    // callback.
+		    m_abortCheckCb = callbackObj;
 		    CkRestU_setFnAbortCheckW(m_pObj, callbackObj);
 		}
 
@@ -364,6 +370,7 @@ namespace Chilkat {
 		{
 		    // Passing null removes the callback. The abort flag the callback sets is marshalled as
 		    // a Win32 BOOL.
+		    m_percentDoneCb = callbackObj;
 		    CkRestU_setFnPercentDoneW(m_pObj, callbackObj);
 		}
 
@@ -374,6 +381,7 @@ namespace Chilkat {
 		public void setProgressInfoCb(Chilkat.Rest.ProgressInfo callbackObj)
 		{
 		    // Both strings are marshalled as UTF-16. Passing null removes the callback.
+		    m_progressInfoCb = callbackObj;
 		    CkRestU_setFnProgressInfoW(m_pObj, callbackObj);
 		}
 
@@ -384,6 +392,7 @@ namespace Chilkat {
 		public void setTaskIdCompletedCb(Chilkat.Rest.TaskIdCompleted callbackObj)
 		{
 		    // Passing null removes the callback.
+		    m_taskIdCompletedCb = callbackObj;
 		    CkRestU_setFnTaskIdCompletedW(m_pObj, callbackObj);
 		}
 
@@ -394,6 +403,7 @@ namespace Chilkat {
 		public void setTextDataCb(Chilkat.Rest.TextData callbackObj)
 		{
 		    // The text arrives as a UTF-16 string. Passing null removes the callback.
+		    m_textDataCb = callbackObj;
 		    CkRestU_setFnTextDataW(m_pObj, callbackObj);
 		}
 
