@@ -797,8 +797,16 @@ namespace Chilkat {
 		public void setAbortCheckCb(AbortCheck callbackObj) {
 			// The delegate is handed to native code as a function pointer, and the native object
 			// calls it during later operations.
+			m_abortCheckCb = callbackObj;
 			CkSFtpU_setFnAbortCheckW(m_pObj, callbackObj);
 		}
+		private AbortCheck m_abortCheckCb;
+		private DownloadRate m_downloadRateCb;
+		private PercentDone m_percentDoneCb;
+		private ProgressInfo m_progressInfoCb;
+		private TaskIdCompleted m_taskIdCompletedCb;
+		private TextData m_textDataCb;
+		private UploadRate m_uploadRateCb;
 		[DllImport("cyviLin-9_5_0", EntryPoint="CkSFtpU_setFnAbortCheckW", CharSet=CharSet.Unicode)]
 		private static extern void CkSFtpU_setFnAbortCheckW(IntPtr pObj, AbortCheck delegateFn);
 
@@ -813,6 +821,7 @@ namespace Chilkat {
 		/// Sets the callback. The callback list is owned by the Chilkat.SFtp object, not by this .NET wrapper.
 		/// </summary>
 		public void setDownloadRateCb(DownloadRate callbackObj) {
+			m_downloadRateCb = callbackObj;
 			CkSFtpU_setFnDownloadRateW(m_pObj, callbackObj);
 		}
 		[DllImport("cyviLin-9_5_0", EntryPoint="CkSFtpU_setFnDownloadRateW", CharSet=CharSet.Unicode)]
@@ -829,6 +838,7 @@ namespace Chilkat {
 		/// Sets the callback. The callback list is owned by the Chilkat.SFtp object, not by this .NET wrapper.
 		/// </summary>
 		public void setPercentDoneCb(PercentDone callbackObj) {
+			m_percentDoneCb = callbackObj;
 			CkSFtpU_setFnPercentDoneW(m_pObj, callbackObj);
 		}
 		[DllImport("cyviLin-9_5_0", EntryPoint="CkSFtpU_setFnPercentDoneW", CharSet=CharSet.Unicode)]
@@ -841,6 +851,7 @@ namespace Chilkat {
 		/// Sets the callback. The callback list is owned by the Chilkat.SFtp object, not by this .NET wrapper.
 		/// </summary>
 		public void setProgressInfoCb(ProgressInfo callbackObj) {
+			m_progressInfoCb = callbackObj;
 			CkSFtpU_setFnProgressInfoW(m_pObj, callbackObj);
 		}
 		[DllImport("cyviLin-9_5_0", EntryPoint="CkSFtpU_setFnProgressInfoW", CharSet=CharSet.Unicode)]
@@ -857,6 +868,7 @@ namespace Chilkat {
 		/// Sets the callback. The callback list is owned by the Chilkat.SFtp object, not by this .NET wrapper.
 		/// </summary>
 		public void setTaskIdCompletedCb(TaskIdCompleted callbackObj) {
+			m_taskIdCompletedCb = callbackObj;
 			CkSFtpU_setFnTaskIdCompletedW(m_pObj, callbackObj);
 		}
 		[DllImport("cyviLin-9_5_0", EntryPoint="CkSFtpU_setFnTaskIdCompletedW", CharSet=CharSet.Unicode)]
@@ -869,6 +881,7 @@ namespace Chilkat {
 		/// Sets the callback. The callback list is owned by the Chilkat.SFtp object, not by this .NET wrapper.
 		/// </summary>
 		public void setTextDataCb(TextData callbackObj) {
+			m_textDataCb = callbackObj;
 			CkSFtpU_setFnTextDataW(m_pObj, callbackObj);
 		}
 		[DllImport("cyviLin-9_5_0", EntryPoint="CkSFtpU_setFnTextDataW", CharSet=CharSet.Unicode)]
@@ -884,6 +897,7 @@ namespace Chilkat {
 		/// Sets the callback. The callback list is owned by the Chilkat.SFtp object, not by this .NET wrapper.
 		/// </summary>
 		public void setUploadRateCb(UploadRate callbackObj) {
+			m_uploadRateCb = callbackObj;
 			CkSFtpU_setFnUploadRateW(m_pObj, callbackObj);
 		}
 		[DllImport("cyviLin-9_5_0", EntryPoint="CkSFtpU_setFnUploadRateW", CharSet=CharSet.Unicode)]
