@@ -119,6 +119,11 @@ namespace Chilkat {
 		[DllImport("cyviLin-9_5_0", CharSet = CharSet.Unicode, EntryPoint="CkScpU_setFnTextDataW")]
 		static extern void CkScpU_setFnTextDataW(IntPtr pObj, TextData delegateFn);
 		private bool m_needDisposal = false;
+		private AbortCheck m_abortCheckCb;
+		private PercentDone m_percentDoneCb;
+		private ProgressInfo m_progressInfoCb;
+		private TaskIdCompleted m_taskIdCompletedCb;
+		private TextData m_textDataCb;
 
 		public Scp() {
 			// The argument 1 is passed as bCallbackOwned; the callback delegates registered below
@@ -188,6 +193,7 @@ public delegate void TextData([MarshalAs(UnmanagedType.LPWStr)]  string data);
 		/// </summary>
 		public void setAbortCheckCb(AbortCheck callbackObj)
 		{
+			m_abortCheckCb = callbackObj;
 			CkScpU_setFnAbortCheckW(m_pObj,callbackObj);
 		}
 
@@ -196,6 +202,7 @@ public delegate void TextData([MarshalAs(UnmanagedType.LPWStr)]  string data);
 		/// </summary>
 		public void setPercentDoneCb(PercentDone callbackObj)
 		{
+			m_percentDoneCb = callbackObj;
 			CkScpU_setFnPercentDoneW(m_pObj,callbackObj);
 		}
 
@@ -204,6 +211,7 @@ public delegate void TextData([MarshalAs(UnmanagedType.LPWStr)]  string data);
 		/// </summary>
 		public void setProgressInfoCb(ProgressInfo callbackObj)
 		{
+			m_progressInfoCb = callbackObj;
 			CkScpU_setFnProgressInfoW(m_pObj,callbackObj);
 		}
 
@@ -212,6 +220,7 @@ public delegate void TextData([MarshalAs(UnmanagedType.LPWStr)]  string data);
 		/// </summary>
 		public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
 		{
+			m_taskIdCompletedCb = callbackObj;
 			CkScpU_setFnTaskIdCompletedW(m_pObj,callbackObj);
 		}
 
@@ -220,6 +229,7 @@ public delegate void TextData([MarshalAs(UnmanagedType.LPWStr)]  string data);
 		/// </summary>
 		public void setTextDataCb(TextData callbackObj)
 		{
+			m_textDataCb = callbackObj;
 			CkScpU_setFnTextDataW(m_pObj,callbackObj);
 		}
 		/// <summary>
