@@ -32,6 +32,13 @@ namespace Chilkat {
 
 	    private bool m_needDisposal = false;
 
+	    // Registered callbacks are kept here so they stay alive while native code holds them.
+	    private AbortCheck m_abortCheckCb;
+	    private PercentDone m_percentDoneCb;
+	    private ProgressInfo m_progressInfoCb;
+	    private TaskIdCompleted m_taskIdCompletedCb;
+	    private TextData m_textDataCb;
+
 	    /// <summary>
 	    /// Creates a new native socket object that this wrapper owns and frees on disposal. The
 	    /// native parameter receiving 1 is named bCallbackOwned.
@@ -92,22 +99,27 @@ namespace Chilkat {
             /// </summary>
             public void setAbortCheckCb(AbortCheck callbackObj)
 	    {
+		    m_abortCheckCb = callbackObj;
 		    CkSocketU_setFnAbortCheckW(m_pObj, callbackObj);
 	    }
             public void setPercentDoneCb(PercentDone callbackObj)
 	    {
+		    m_percentDoneCb = callbackObj;
 		    CkSocketU_setFnPercentDoneW(m_pObj, callbackObj);
 	    }
             public void setProgressInfoCb(ProgressInfo callbackObj)
 	    {
+		    m_progressInfoCb = callbackObj;
 		    CkSocketU_setFnProgressInfoW(m_pObj, callbackObj);
 	    }
             public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
 	    {
+		    m_taskIdCompletedCb = callbackObj;
 		    CkSocketU_setFnTaskIdCompletedW(m_pObj, callbackObj);
 	    }
             public void setTextDataCb(TextData callbackObj)
 	    {
+		    m_textDataCb = callbackObj;
 		    CkSocketU_setFnTextDataW(m_pObj, callbackObj);
 	    }
             #endregion
