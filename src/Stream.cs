@@ -303,6 +303,13 @@ public class Stream: CkObject  {
 
         bool m_needDisposal = false;
 
+        // Keep the registered delegates reachable while native code holds their function pointers.
+        private AbortCheck m_abortCheckCb;
+        private PercentDone m_percentDoneCb;
+        private ProgressInfo m_progressInfoCb;
+        private TaskIdCompleted m_taskIdCompletedCb;
+        private TextData m_textDataCb;
+
 		public Stream()
 		{
 		    // The argument 1 is passed as bCallbackOwned. The same object can also be built from
@@ -359,22 +366,27 @@ public class Stream: CkObject  {
 		/// Registers the delegate with the native object directly. Passing null is forwarded as is.
 		/// </summary>
 		public void setAbortCheckCb(AbortCheck callbackObj) {
+			m_abortCheckCb = callbackObj;
 			CkStreamU_setFnAbortCheckW(m_pObj, callbackObj);
 		}
 
 		public void setPercentDoneCb(PercentDone callbackObj) {
+			m_percentDoneCb = callbackObj;
 			CkStreamU_setFnPercentDoneW(m_pObj, callbackObj);
 		}
 
 		public void setProgressInfoCb(ProgressInfo callbackObj) {
+			m_progressInfoCb = callbackObj;
 			CkStreamU_setFnProgressInfoW(m_pObj, callbackObj);
 		}
 
 		public void setTaskIdCompletedCb(TaskIdCompleted callbackObj) {
+			m_taskIdCompletedCb = callbackObj;
 			CkStreamU_setFnTaskIdCompletedW(m_pObj, callbackObj);
 		}
 
 		public void setTextDataCb(TextData callbackObj) {
+			m_textDataCb = callbackObj;
 			CkStreamU_setFnTextDataW(m_pObj, callbackObj);
 		}
 	
