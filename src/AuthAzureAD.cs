@@ -75,7 +75,7 @@ namespace Chilkat {
 		private static extern int CkAuthAzureADU_SaveLastErrorW(IntPtr objHandle, [MarshalAs(UnmanagedType.LPWStr)] string path);
 		/// <summary>
 		/// Callback setters pass a managed delegate to native code. The marshaller keeps the
-		/// delegate alive only for the duration of the setter call, so the caller must keep its own
+		/// delegate alive only for the duration of the setter call, so each setter keeps its own
 		/// reference for as long as the native side may invoke it.
 		/// </summary>
 		[DllImport(ChilkatConst.DllPath, CharSet = System.Runtime.InteropServices.CharSet.Unicode)]
@@ -93,6 +93,11 @@ namespace Chilkat {
 		/// through Dispose or the finalizer.
 		/// </summary>
 		private bool m_needDisposal = false;
+		private AbortCheck m_abortCheckCb;
+		private PercentDone m_percentDoneCb;
+		private ProgressInfo m_progressInfoCb;
+		private TaskIdCompleted m_taskIdCompletedCb;
+		private TextData m_textDataCb;
 
 		/// <summary>
 		/// Normally, users of this class should be using the "using" statement. For example:
@@ -158,8 +163,9 @@ namespace Chilkat {
 		/// </summary>
 		public void setAbortCheckCb(AbortCheck callbackObj)
 		{
-			// The delegate is stored only on the native side, so the caller must keep a managed
-			// reference to it, or it may be collected while native code still calls it.
+			// The delegate is stored on the native side too; the managed reference kept here stops it
+			// from being collected while native code still calls it.
+			m_abortCheckCb = callbackObj;
 			CkAuthAzureADU_setFnAbortCheckW(m_pObj, callbackObj);
 		}
 
@@ -172,8 +178,8 @@ namespace Chilkat {
 		/// </summary>
 		public void setPercentDoneCb(PercentDone callbackObj)
 		{
-			// The delegate must be kept alive by the caller for as long as progress may be
-			// reported.
+			// The field keeps the delegate reachable for as long as progress may be reported.
+			m_percentDoneCb = callbackObj;
 			CkAuthAzureADU_setFnPercentDoneW(m_pObj, callbackObj);
 		}
 
@@ -186,6 +192,7 @@ namespace Chilkat {
 		/// </summary>
 		public void setProgressInfoCb(ProgressInfo callbackObj)
 		{
+			m_progressInfoCb = callbackObj;
 			CkAuthAzureADU_setFnProgressInfoW(m_pObj, callbackObj);
 		}
 
@@ -200,6 +207,7 @@ namespace Chilkat {
 		{
 			// Used with tasks from ObtainAccessTokenAsync; taskId identifies which task has
 			// completed.
+			m_taskIdCompletedCb = callbackObj;
 			CkAuthAzureADU_setFnTaskIdCompletedW(m_pObj, callbackObj);
 		}
 
@@ -212,6 +220,7 @@ namespace Chilkat {
 		/// </summary>
 		public void setTextDataCb(TextData callbackObj)
 		{
+			m_textDataCb = callbackObj;
 			CkAuthAzureADU_setFnTextDataW(m_pObj, callbackObj);
 		}
 

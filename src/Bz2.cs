@@ -86,6 +86,11 @@ namespace Chilkat {
 		private static extern void CkBz2U_setFnTextDataW(IntPtr objHandle, TextData delegateFn);
 
 		private bool m_needDisposal = false;
+		private AbortCheck m_abortCheckCb;
+		private PercentDone m_percentDoneCb;
+		private ProgressInfo m_progressInfoCb;
+		private TaskIdCompleted m_taskIdCompletedCb;
+		private TextData m_textDataCb;
 
 		//  Default constructor
 		public Bz2()
@@ -134,14 +139,15 @@ namespace Chilkat {
 
 		/// <summary>
 		/// The native side may call these delegates during any operation. Only the function pointer
-		/// is handed over, so the caller must keep the delegate object alive for as long as it is
-		/// registered; if the collector frees it, the next callback fails.
+		/// is handed over, so each setter keeps the delegate object alive for as long as it is
+		/// registered.
 		/// </summary>
 		public delegate void AbortCheck([MarshalAs(UnmanagedType.Bool)]out bool abort);
 		public void setAbortCheckCb(AbortCheck callbackObj) 
 		{
-			// Each setter replaces the callback held by the native object and does not keep the
-			// delegate reachable from managed code.
+			// Each setter replaces the callback held by the native object and keeps the delegate
+			// reachable from managed code.
+			m_abortCheckCb = callbackObj;
 			CkBz2U_setFnAbortCheckW(m_pObj, callbackObj);
 		}
 
@@ -151,24 +157,28 @@ namespace Chilkat {
 		public delegate void PercentDone([MarshalAs(UnmanagedType.I4)]int pctDone, [MarshalAs(UnmanagedType.Bool)]out bool abort);
 		public void setPercentDoneCb(PercentDone callbackObj) 
 		{
+			m_percentDoneCb = callbackObj;
 			CkBz2U_setFnPercentDoneW(m_pObj, callbackObj);
 		}
 
 		public delegate void ProgressInfo([MarshalAs(UnmanagedType.LPWStr)]string name, [MarshalAs(UnmanagedType.LPWStr)]string value);
 		public void setProgressInfoCb(ProgressInfo callbackObj) 
 		{
+			m_progressInfoCb = callbackObj;
 			CkBz2U_setFnProgressInfoW(m_pObj, callbackObj);
 		}
 
 		public delegate void TaskIdCompleted(Int32 taskId);
 		public void setTaskIdCompletedCb(TaskIdCompleted callbackObj) 
 		{
+			m_taskIdCompletedCb = callbackObj;
 			CkBz2U_setFnTaskIdCompletedW(m_pObj, callbackObj);
 		}
 
 		public delegate void TextData([MarshalAs(UnmanagedType.LPWStr)]string data);
 		public void setTextDataCb(TextData callbackObj) 
 		{
+			m_textDataCb = callbackObj;
 			CkBz2U_setFnTextDataW(m_pObj, callbackObj);
 		}
 

@@ -9,6 +9,11 @@ namespace Chilkat {
     public class Crypt2 : CkObject {
         private IntPtr m_pObj;
         private bool m_needDisposal = false;
+        private AbortCheck m_abortCheckCb;
+        private PercentDone m_percentDoneCb;
+        private ProgressInfo m_progressInfoCb;
+        private TaskIdCompleted m_taskIdCompletedCb;
+        private TextData m_textDataCb;
 
         public Crypt2()
         {
@@ -3108,8 +3113,9 @@ namespace Chilkat {
         /// </summary>
         public void setAbortCheckCb(AbortCheck callbackObj)
         {
-            // Only the delegate reference is handed to native code. The caller must keep the
-            // delegate reachable for as long as it may be called, or the collector may reclaim it.
+            // Only the delegate reference is handed to native code; the field keeps the delegate
+            // reachable for as long as it may be called.
+            m_abortCheckCb = callbackObj;
             CkCrypt2U_setFnAbortCheckW(m_pObj, callbackObj);
         }
 
@@ -3127,8 +3133,9 @@ namespace Chilkat {
         /// </summary>
         public void setPercentDoneCb(PercentDone callbackObj)
         {
-            // The native side stores this delegate. The caller must keep a reference to it for as
-            // long as progress may be reported.
+            // The native side stores this delegate, and the field keeps it reachable while progress
+            // may be reported.
+            m_percentDoneCb = callbackObj;
             CkCrypt2U_setFnPercentDoneW(m_pObj, callbackObj);
         }
 
@@ -3146,6 +3153,7 @@ namespace Chilkat {
         /// </summary>
         public void setProgressInfoCb(ProgressInfo callbackObj)
         {
+            m_progressInfoCb = callbackObj;
             CkCrypt2U_setFnProgressInfoW(m_pObj, callbackObj);
         }
 
@@ -3164,6 +3172,7 @@ namespace Chilkat {
         public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
         {
             // The delegate must stay referenced until all pending tasks have completed.
+            m_taskIdCompletedCb = callbackObj;
             CkCrypt2U_setFnTaskIdCompletedW(m_pObj, callbackObj);
         }
 
@@ -3177,8 +3186,7 @@ namespace Chilkat {
         /// </summary>
         public void setTextDataCb(TextData callbackObj)
         {
-            // The caller must keep this delegate referenced while the native side may still call
-            // it.
+            m_textDataCb = callbackObj;
             CkCrypt2U_setFnTextDataW(m_pObj, callbackObj);
         }
 }

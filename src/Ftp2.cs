@@ -799,6 +799,21 @@ namespace Chilkat {
 
 		private IntPtr m_pObj;
 		private bool m_needDisposal = false;
+		private AbortCheck m_abortCheckCb;
+		private BeginDownloadFile m_beginDownloadFileCb;
+		private BeginUploadFile m_beginUploadFileCb;
+		private DownloadRate m_downloadRateCb;
+		private EndDownloadFile m_endDownloadFileCb;
+		private EndUploadFile m_endUploadFileCb;
+		private PercentDone m_percentDoneCb;
+		private ProgressInfo m_progressInfoCb;
+		private TaskIdCompleted m_taskIdCompletedCb;
+		private TextData m_textDataCb;
+		private UploadRate m_uploadRateCb;
+		private VerifyDeleteDir m_verifyDeleteDirCb;
+		private VerifyDeleteFile m_verifyDeleteFileCb;
+		private VerifyDownloadDir m_verifyDownloadDirCb;
+		private VerifyUploadDir m_verifyUploadDirCb;
 
 		public Ftp2()
 		{
@@ -850,83 +865,96 @@ namespace Chilkat {
 		}
 
 		/// <summary>
-		/// The delegate is handed to native code, but this wrapper keeps no managed reference to
-		/// it. The caller must keep the delegate alive for as long as the native side may invoke
-		/// it. Otherwise the garbage collector can reclaim it while its function pointer is still
-		/// registered.
+		/// The delegate is handed to native code, and this wrapper keeps a reference to it, so the
+		/// garbage collector cannot reclaim it while its function pointer is registered.
 		/// </summary>
 		public void setAbortCheckCb(AbortCheck callbackObj)
 		{
+			m_abortCheckCb = callbackObj;
 			CkFtp2U_setFnAbortCheckW(m_pObj,callbackObj);
 		}
 
 		public void setBeginDownloadFileCb(BeginDownloadFile callbackObj)
 		{
+			m_beginDownloadFileCb = callbackObj;
 			CkFtp2U_setFnBeginDownloadFileW(m_pObj,callbackObj);
 		}
 
 		public void setBeginUploadFileCb(BeginUploadFile callbackObj)
 		{
+			m_beginUploadFileCb = callbackObj;
 			CkFtp2U_setFnBeginUploadFileW(m_pObj,callbackObj);
 		}
 
 		public void setDownloadRateCb(DownloadRate callbackObj)
 		{
+			m_downloadRateCb = callbackObj;
 			CkFtp2U_setFnDownloadRateW(m_pObj,callbackObj);
 		}
 
 		public void setEndDownloadFileCb(EndDownloadFile callbackObj)
 		{
+			m_endDownloadFileCb = callbackObj;
 			CkFtp2U_setFnEndDownloadFileW(m_pObj,callbackObj);
 		}
 
 		public void setEndUploadFileCb(EndUploadFile callbackObj)
 		{
+			m_endUploadFileCb = callbackObj;
 			CkFtp2U_setFnEndUploadFileW(m_pObj,callbackObj);
 		}
 
 		public void setPercentDoneCb(PercentDone callbackObj)
 		{
+			m_percentDoneCb = callbackObj;
 			CkFtp2U_setFnPercentDoneW(m_pObj,callbackObj);
 		}
 
 		public void setProgressInfoCb(ProgressInfo callbackObj)
 		{
+			m_progressInfoCb = callbackObj;
 			CkFtp2U_setFnProgressInfoW(m_pObj,callbackObj);
 		}
 
 		public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
 		{
+			m_taskIdCompletedCb = callbackObj;
 			CkFtp2U_setFnTaskIdCompletedW(m_pObj,callbackObj);
 		}
 
 		public void setTextDataCb(TextData callbackObj)
 		{
+			m_textDataCb = callbackObj;
 			CkFtp2U_setFnTextDataW(m_pObj,callbackObj);
 		}
 
 		public void setUploadRateCb(UploadRate callbackObj)
 		{
+			m_uploadRateCb = callbackObj;
 			CkFtp2U_setFnUploadRateW(m_pObj,callbackObj);
 		}
 
 		public void setVerifyDeleteDirCb(VerifyDeleteDir callbackObj)
 		{
+			m_verifyDeleteDirCb = callbackObj;
 			CkFtp2U_setFnVerifyDeleteDirW(m_pObj,callbackObj);
 		}
 
 		public void setVerifyDeleteFileCb(VerifyDeleteFile callbackObj)
 		{
+			m_verifyDeleteFileCb = callbackObj;
 			CkFtp2U_setFnVerifyDeleteFileW(m_pObj,callbackObj);
 		}
 
 		public void setVerifyDownloadDirCb(VerifyDownloadDir callbackObj)
 		{
+			m_verifyDownloadDirCb = callbackObj;
 			CkFtp2U_setFnVerifyDownloadDirW(m_pObj,callbackObj);
 		}
 
 		public void setVerifyUploadDirCb(VerifyUploadDir callbackObj)
 		{
+			m_verifyUploadDirCb = callbackObj;
 			CkFtp2U_setFnVerifyUploadDirW(m_pObj,callbackObj);
 		}
 

@@ -749,6 +749,19 @@ public class Http : CkObject {
 	/// as the first step of disposal.
 	/// </summary>
 	private bool m_needDisposal = false;
+	private AbortCheck m_abortCheckCb;
+	private HttpBeginReceive m_httpBeginReceiveCb;
+	private HttpBeginSend m_httpBeginSendCb;
+	private HttpChunked m_httpChunkedCb;
+	private HttpEndReceive m_httpEndReceiveCb;
+	private HttpEndSend m_httpEndSendCb;
+	private HttpRedirect m_httpRedirectCb;
+	private PercentDone m_percentDoneCb;
+	private ProgressInfo m_progressInfoCb;
+	private ReceiveRate m_receiveRateCb;
+	private SendRate m_sendRateCb;
+	private TaskIdCompleted m_taskIdCompletedCb;
+	private TextData m_textDataCb;
 	/// <summary>
 	/// Creates a fresh native object that this instance owns and will dispose.
 	/// </summary>
@@ -808,71 +821,80 @@ public class Http : CkObject {
 		return m_pObj;
 		}
 	/// <summary>
-	/// The delegate is handed to native code, but this class keeps no managed reference to it. The
-	/// caller must keep the delegate reachable for as long as native code may call it, or the
-	/// garbage collector may reclaim it while the native side still holds the function pointer. The
-	/// same applies to every set...Cb method below.
+	/// The delegate is handed to native code, and this class keeps a reference to it, so the garbage
+	/// collector cannot reclaim it while the native side holds the function pointer. The same applies
+	/// to every set...Cb method below.
 	/// </summary>
 	public void setAbortCheckCb(AbortCheck callbackObj)
         {
+        m_abortCheckCb = callbackObj;
         CkHttpU_setFnAbortCheckW(m_pObj, callbackObj);
         }
 	public void setHttpBeginReceiveCb(HttpBeginReceive callbackObj)
         {
+        m_httpBeginReceiveCb = callbackObj;
         CkHttpU_setFnHttpBeginReceiveW(m_pObj, callbackObj);
         }
 	public void setHttpBeginSendCb(HttpBeginSend callbackObj)
         {
+        m_httpBeginSendCb = callbackObj;
         CkHttpU_setFnHttpBeginSendW(m_pObj, callbackObj);
         }
-	/// <summary>
-	/// Same lifetime rule as setAbortCheckCb: the caller must keep the delegate alive.
-	/// </summary>
 	public void setHttpChunkedCb(HttpChunked callbackObj)
         {
+        m_httpChunkedCb = callbackObj;
         CkHttpU_setFnHttpChunkedW(m_pObj, callbackObj);
         }
 	public void setHttpEndReceiveCb(HttpEndReceive callbackObj)
         {
+        m_httpEndReceiveCb = callbackObj;
         CkHttpU_setFnHttpEndReceiveW(m_pObj, callbackObj);
         }
 	public void setHttpEndSendCb(HttpEndSend callbackObj)
         {
+        m_httpEndSendCb = callbackObj;
         CkHttpU_setFnHttpEndSendW(m_pObj, callbackObj);
         }
 	public void setHttpRedirectCb(HttpRedirect callbackObj)
         {
+        m_httpRedirectCb = callbackObj;
         CkHttpU_setFnHttpRedirectW(m_pObj, callbackObj);
         }
 	/// <summary>
-	/// Same lifetime rule as setAbortCheckCb. The delegate's out abort value is marshaled back to
+	/// The delegate's out abort value is marshaled back to
 	/// native code as a 4-byte BOOL.
 	/// </summary>
 	public void setPercentDoneCb(PercentDone callbackObj)
         {
+        m_percentDoneCb = callbackObj;
         CkHttpU_setFnPercentDoneW(m_pObj, callbackObj);
         }
 	public void setProgressInfoCb(ProgressInfo callbackObj)
         {
+        m_progressInfoCb = callbackObj;
         CkHttpU_setFnProgressInfoW(m_pObj, callbackObj);
         }
 	public void setReceiveRateCb(ReceiveRate callbackObj)
         {
+        m_receiveRateCb = callbackObj;
         CkHttpU_setFnReceiveRateW(m_pObj, callbackObj);
         }
 	public void setSendRateCb(SendRate callbackObj)
         {
+        m_sendRateCb = callbackObj;
         CkHttpU_setFnSendRateW(m_pObj, callbackObj);
         }
 	/// <summary>
-	/// Same lifetime rule as setAbortCheckCb. This callback carries only the task id as an int.
+	/// This callback carries only the task id as an int.
 	/// </summary>
 	public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
         {
+        m_taskIdCompletedCb = callbackObj;
         CkHttpU_setFnTaskIdCompletedW(m_pObj, callbackObj);
         }
 	public void setTextDataCb(TextData callbackObj)
         {
+        m_textDataCb = callbackObj;
         CkHttpU_setFnTextDataW(m_pObj, callbackObj);
         }
 

@@ -20,6 +20,12 @@ namespace Chilkat {
 		/// the same handle twice.
 		/// </summary>
 		private bool m_needDisposal = false;
+		private AbortCheck m_abortCheckCb;
+		private EmailReceived m_emailReceivedCb;
+		private PercentDone m_percentDoneCb;
+		private ProgressInfo m_progressInfoCb;
+		private TaskIdCompleted m_taskIdCompletedCb;
+		private TextData m_textDataCb;
 
         public MailMan()
         {
@@ -735,7 +741,7 @@ namespace Chilkat {
         static extern IntPtr CkMailManU_VerifySmtpLoginAsyncW(IntPtr pObj);
         /// <summary>
         /// The native side receives a function pointer marshalled from the delegate. That pointer
-        /// does not keep the managed delegate alive.
+        /// does not keep the managed delegate alive, so each setter below keeps a reference to it.
         /// </summary>
         [DllImport("cyviLin-9_5_0", CharSet = CharSet.Unicode, EntryPoint = "CkMailManU_setFnAbortCheckW")]
         static extern void CkMailManU_setFnAbortCheckW(IntPtr pObj, AbortCheck delegateFn);
@@ -749,9 +755,9 @@ namespace Chilkat {
         /// </summary>
         public void setAbortCheckCb(AbortCheck callbackObj)
         {
-            // The caller must keep a reference to callbackObj for as long as it stays registered.
-            // Otherwise the delegate can be garbage-collected while native code may still call
-            // through the pointer.
+            // The reference kept here stops the delegate from being garbage-collected while native
+            // code may still call through the pointer.
+            m_abortCheckCb = callbackObj;
             CkMailManU_setFnAbortCheckW(m_pObj,callbackObj);
         }
 
@@ -766,8 +772,7 @@ namespace Chilkat {
         /// </summary>
         public void setEmailReceivedCb(EmailReceived callbackObj)
         {
-            // The same lifetime rule as for setAbortCheckCb applies: hold a reference to the
-            // delegate while it is registered.
+            m_emailReceivedCb = callbackObj;
             CkMailManU_setFnEmailReceivedW(m_pObj,callbackObj);
         }
 
@@ -783,8 +788,7 @@ namespace Chilkat {
         /// </summary>
         public void setPercentDoneCb(PercentDone callbackObj)
         {
-            // Hold a reference to callbackObj while it is registered, because native code keeps
-            // only the function pointer.
+            m_percentDoneCb = callbackObj;
             CkMailManU_setFnPercentDoneW(m_pObj,callbackObj);
         }
 
@@ -799,8 +803,7 @@ namespace Chilkat {
         /// </summary>
         public void setProgressInfoCb(ProgressInfo callbackObj)
         {
-            // Hold a reference to callbackObj while it is registered, because native code keeps
-            // only the function pointer.
+            m_progressInfoCb = callbackObj;
             CkMailManU_setFnProgressInfoW(m_pObj,callbackObj);
         }
 
@@ -815,8 +818,8 @@ namespace Chilkat {
         /// </summary>
         public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
         {
-            // Hold a reference to callbackObj while it is registered. This callback can fire after
-            // the starting call has returned, when the Task completes.
+            // This callback can fire after the starting call has returned, when the Task completes.
+            m_taskIdCompletedCb = callbackObj;
             CkMailManU_setFnTaskIdCompletedW(m_pObj,callbackObj);
         }
 
@@ -831,8 +834,7 @@ namespace Chilkat {
         /// </summary>
         public void setTextDataCb(TextData callbackObj)
         {
-            // Hold a reference to callbackObj while it is registered, because native code keeps
-            // only the function pointer.
+            m_textDataCb = callbackObj;
             CkMailManU_setFnTextDataW(m_pObj,callbackObj);
         }
 

@@ -20,6 +20,11 @@ namespace Chilkat {
 	/// release so a second dispose or the finalizer does nothing.
 	/// </summary>
 	private bool m_needDisposal = false;
+	private AbortCheck m_abortCheckCb;
+	private PercentDone m_percentDoneCb;
+	private ProgressInfo m_progressInfoCb;
+	private TaskIdCompleted m_taskIdCompletedCb;
+	private TextData m_textDataCb;
 
 	public Mht()
 	  {
@@ -106,47 +111,47 @@ namespace Chilkat {
 
 	/// <summary>
 	/// Hands the delegate to native code. The native side keeps only a function pointer, so the
-	/// caller must hold a reference to the delegate for as long as callbacks can fire, or the
-	/// collector may reclaim it.
+	/// wrapper keeps a reference to the delegate for as long as callbacks can fire.
 	/// </summary>
 	public void setAbortCheckCb(AbortCheck callbackObj)
 	  {
+	      m_abortCheckCb = callbackObj;
 	      CkMhtU_setFnAbortCheckW(m_pObj,callbackObj);
 	  }
 
 	/// <summary>
-	/// Registers the percent-done delegate; the caller must keep the delegate alive while native
-	/// code can still call it.
+	/// Registers the percent-done delegate.
 	/// </summary>
 	public void setPercentDoneCb(PercentDone callbackObj)
 	  {
+	      m_percentDoneCb = callbackObj;
 	      CkMhtU_setFnPercentDoneW(m_pObj,callbackObj);
 	  }
 
 	/// <summary>
-	/// Registers the progress-info delegate; the caller must keep the delegate alive while native
-	/// code can still call it.
+	/// Registers the progress-info delegate.
 	/// </summary>
 	public void setProgressInfoCb(ProgressInfo callbackObj)
 	  {
+	      m_progressInfoCb = callbackObj;
 	      CkMhtU_setFnProgressInfoW(m_pObj,callbackObj);
 	  }
 
 	/// <summary>
-	/// Registers the task-completion delegate; the caller must keep the delegate alive while native
-	/// code can still call it.
+	/// Registers the task-completion delegate.
 	/// </summary>
 	public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
 	  {
+	      m_taskIdCompletedCb = callbackObj;
 	      CkMhtU_setFnTaskIdCompletedW(m_pObj,callbackObj);
 	  }
 
 	/// <summary>
-	/// Registers the text-data delegate; the caller must keep the delegate alive while native code
-	/// can still call it.
+	/// Registers the text-data delegate.
 	/// </summary>
 	public void setTextDataCb(TextData callbackObj)
 	  {
+	      m_textDataCb = callbackObj;
 	      CkMhtU_setFnTextDataW(m_pObj,callbackObj);
 	  }
 

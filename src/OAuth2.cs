@@ -220,6 +220,11 @@ namespace Chilkat {
 
 
 		private bool m_needDisposal = false;
+		private AbortCheck m_abortCheckCb;
+		private PercentDone m_percentDoneCb;
+		private ProgressInfo m_progressInfoCb;
+		private TaskIdCompleted m_taskIdCompletedCb;
+		private TextData m_textDataCb;
 
 		// default constructor
 		public OAuth2()
@@ -274,35 +279,33 @@ namespace Chilkat {
 		}
 
 		/// <summary>
-		/// The delegate is handed to native code as a function pointer; the caller has to keep a
-		/// reference to it for as long as callbacks can fire, since the marshaler does not keep the
-		/// delegate alive.
+		/// The delegate is handed to native code as a function pointer; the marshaler does not keep the
+		/// delegate alive, so this wrapper keeps a reference to it.
 		/// </summary>
 		public void setAbortCheckCb(AbortCheck callbackObj)
-		{ CkOAuth2U_setFnAbortCheckW(m_pObj,callbackObj); }
+		{ m_abortCheckCb = callbackObj; CkOAuth2U_setFnAbortCheckW(m_pObj,callbackObj); }
 
 		/// <summary>
-		/// Same lifetime rule as the abort callback: hold the delegate while operations run.
 		/// pctDone arrives as a 32-bit int, and setting abort to true asks the operation to stop.
 		/// </summary>
 		public void setPercentDoneCb(PercentDone callbackObj)
-		{ CkOAuth2U_setFnPercentDoneW(m_pObj,callbackObj); }
+		{ m_percentDoneCb = callbackObj; CkOAuth2U_setFnPercentDoneW(m_pObj,callbackObj); }
 
 		/// <summary>
 		/// Name and value arrive as UTF-16 strings copied into managed strings for the call.
 		/// </summary>
 		public void setProgressInfoCb(ProgressInfo callbackObj)
-		{ CkOAuth2U_setFnProgressInfoW(m_pObj,callbackObj); }
+		{ m_progressInfoCb = callbackObj; CkOAuth2U_setFnProgressInfoW(m_pObj,callbackObj); }
 
 		/// <summary>
 		/// Receives the id of a finished task; it is called outside the flow of the code that
 		/// started the task, so shared state used in it needs its own synchronization.
 		/// </summary>
 		public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
-		{ CkOAuth2U_setFnTaskIdCompletedW(m_pObj,callbackObj); }
+		{ m_taskIdCompletedCb = callbackObj; CkOAuth2U_setFnTaskIdCompletedW(m_pObj,callbackObj); }
 
 		public void setTextDataCb(TextData callbackObj)
-		{ CkOAuth2U_setFnTextDataW(m_pObj,callbackObj); }
+		{ m_textDataCb = callbackObj; CkOAuth2U_setFnTextDataW(m_pObj,callbackObj); }
 
 		// ----------------------
 		// Properties

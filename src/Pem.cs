@@ -128,6 +128,11 @@ namespace Chilkat {
 		IntPtr m_pObj;
 
 		bool m_needDisposal = false;
+		AbortCheck m_abortCheckCb;
+		PercentDone m_percentDoneCb;
+		ProgressInfo m_progressInfoCb;
+		TaskIdCompleted m_taskIdCompletedCb;
+		TextData m_textDataCb;
 
 		public Pem()
 		: base()
@@ -215,32 +220,36 @@ namespace Chilkat {
 
 
 		/// <summary>
-		/// Only the delegate is passed to native code; this wrapper keeps no reference to it. The
-		/// caller must keep the delegate alive for as long as callbacks may fire, or the garbage
-		/// collector may collect it while native code still holds the pointer.
+		/// Only the delegate is passed to native code; this wrapper keeps a reference to it, so the
+		/// garbage collector cannot collect it while native code still holds the pointer.
 		/// </summary>
 		public void setAbortCheckCb(AbortCheck callbackObj)
 		{
+			m_abortCheckCb = callbackObj;
 			CkPemU_setFnAbortCheckW(m_pObj,callbackObj);
 		}
 
 		public void setPercentDoneCb(PercentDone callbackObj)
 		{
+			m_percentDoneCb = callbackObj;
 			CkPemU_setFnPercentDoneW(m_pObj,callbackObj);
 		}
 
 		public void setProgressInfoCb(ProgressInfo callbackObj)
 		{
+			m_progressInfoCb = callbackObj;
 			CkPemU_setFnProgressInfoW(m_pObj,callbackObj);
 		}
 
 		public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
 		{
+			m_taskIdCompletedCb = callbackObj;
 			CkPemU_setFnTaskIdCompletedW(m_pObj,callbackObj);
 		}
 
 		public void setTextDataCb(TextData callbackObj)
 		{
+			m_textDataCb = callbackObj;
 			CkPemU_setFnTextDataW(m_pObj,callbackObj);
 		}
 // End Callback functions

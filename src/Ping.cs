@@ -100,6 +100,11 @@ public class Ping : CkObject
     }
 
     private bool m_needDisposal;
+    private AbortCheck m_abortCheckCb;
+    private PercentDone m_percentDoneCb;
+    private ProgressInfo m_progressInfoCb;
+    private TaskIdCompleted m_taskIdCompletedCb;
+    private TextData m_textDataCb;
     // IDisposable
     /// <summary>
     /// Utility function for Dispose. (For internal use only.)
@@ -132,9 +137,9 @@ public class Ping : CkObject
     /// </summary>
     public void setAbortCheckCb(AbortCheck callbackObj)
     {
-        // Only the native side keeps this delegate. The wrapper holds no managed reference to it,
-        // so the caller must keep the delegate alive for as long as native code may call it, or it
-        // may be collected while still registered.
+        // The wrapper keeps a managed reference to the delegate, so it is not collected while
+        // native code may call it.
+        m_abortCheckCb = callbackObj;
         CkPingU_setFnAbortCheckW(m_pObj, callbackObj);
     }
 
@@ -143,7 +148,7 @@ public class Ping : CkObject
     /// </summary>
     public void setPercentDoneCb(PercentDone callbackObj)
     {
-        // The same lifetime rule applies: keep this delegate referenced while it is registered.
+        m_percentDoneCb = callbackObj;
         CkPingU_setFnPercentDoneW(m_pObj, callbackObj);
     }
 
@@ -152,7 +157,7 @@ public class Ping : CkObject
     /// </summary>
     public void setProgressInfoCb(ProgressInfo callbackObj)
     {
-        // The native side keeps the delegate, and the caller must keep it reachable.
+        m_progressInfoCb = callbackObj;
         CkPingU_setFnProgressInfoW(m_pObj, callbackObj);
     }
 
@@ -163,6 +168,7 @@ public class Ping : CkObject
     {
         // This callback receives the id of an async task that has finished. The delegate must stay
         // referenced until every task started by InitAsync or SendAsync has completed.
+        m_taskIdCompletedCb = callbackObj;
         CkPingU_setFnTaskIdCompletedW(m_pObj, callbackObj);
     }
 
@@ -171,7 +177,7 @@ public class Ping : CkObject
     /// </summary>
     public void setTextDataCb(TextData callbackObj)
     {
-        // The caller must keep this delegate referenced while it is registered.
+        m_textDataCb = callbackObj;
         CkPingU_setFnTextDataW(m_pObj, callbackObj);
     }
 

@@ -180,6 +180,11 @@ using cktBool = System.Int32;
     /// True only while this wrapper still owns a native handle that has not been released.
     /// </summary>
     private bool m_needDisposal = false;
+    private AbortCheck m_abortCheckCb;
+    private PercentDone m_percentDoneCb;
+    private ProgressInfo m_progressInfoCb;
+    private TaskIdCompleted m_taskIdCompletedCb;
+    private TextData m_textDataCb;
 
     public Rss()
         {
@@ -240,29 +245,33 @@ using cktBool = System.Int32;
 	    }
 
         /// <summary>
-        /// The delegate is marshalled to a native function pointer, and this class keeps no
-        /// reference to it. The caller must hold the delegate for as long as native code may invoke
-        /// it, or the garbage collector can reclaim it. The same rule applies to every setter
-        /// below.
+        /// The delegate is marshalled to a native function pointer, and this class keeps a reference
+        /// to it, so the garbage collector cannot reclaim it while native code may invoke it. The same
+        /// applies to every setter below.
         /// </summary>
         public void setAbortCheckCb(AbortCheck callbackObj)
         {
+            m_abortCheckCb = callbackObj;
             CkRssU_setFnAbortCheckW(m_pObj, callbackObj);
         }
         public void setPercentDoneCb(PercentDone callbackObj)
         {
+            m_percentDoneCb = callbackObj;
             CkRssU_setFnPercentDoneW(m_pObj, callbackObj);
         }
         public void setProgressInfoCb(ProgressInfo callbackObj)
         {
+            m_progressInfoCb = callbackObj;
             CkRssU_setFnProgressInfoW(m_pObj, callbackObj);
         }
         public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
         {
+            m_taskIdCompletedCb = callbackObj;
             CkRssU_setFnTaskIdCompletedW(m_pObj, callbackObj);
         }
         public void setTextDataCb(TextData callbackObj)
         {
+            m_textDataCb = callbackObj;
             CkRssU_setFnTextDataW(m_pObj, callbackObj);
         }
 

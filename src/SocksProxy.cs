@@ -129,6 +129,8 @@ namespace Chilkat
 		/// flag is true.
 		/// </summary>
 		private bool m_needDisposal = false;
+		private AbortCheck m_abortCheckCb;
+		private ProgressInfo m_progressInfoCb;
 		/// <summary>
 		/// Default Constructor
 		/// </summary>
@@ -200,10 +202,9 @@ namespace Chilkat
 		/// </summary>
 		public void setAbortCheckCb(AbortCheck callbackObj)
 		{
-			// The delegate is passed to native code as a function pointer, and nothing in this
-			// class holds a reference to it. The caller must keep callbackObj reachable for as
-			// long as native code may call it, or the garbage collector can collect it while it is
-			// still in use.
+			// The delegate is passed to native code as a function pointer, and this class holds a
+			// reference to it, so the garbage collector cannot collect it while it is still in use.
+			m_abortCheckCb = callbackObj;
 			CkSocksProxyU_setFnAbortCheckW(m_pObj, callbackObj);
 		}
 
@@ -213,8 +214,7 @@ namespace Chilkat
 		/// </summary>
 		public void setProgressInfoCb(ProgressInfo callbackObj)
 		{
-			// As with the abort callback, the caller must keep the delegate alive while it is
-			// registered.
+			m_progressInfoCb = callbackObj;
 			CkSocksProxyU_setFnProgressInfoW(m_pObj, callbackObj);
 		}
 

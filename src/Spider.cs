@@ -194,6 +194,11 @@ namespace Chilkat {
 		private static extern void CkSpiderU_setFnTextDataW(IntPtr pObj, TextData _atextData);
 
 		private bool m_needDisposal = false;
+		private AbortCheck m_abortCheckCb;
+		private PercentDone m_percentDoneCb;
+		private ProgressInfo m_progressInfoCb;
+		private TaskIdCompleted m_taskIdCompletedCb;
+		private TextData m_textDataCb;
 
 		/// <summary>
 		/// Creates an instance of the Spider object.
@@ -281,27 +286,32 @@ public delegate void TaskIdCompleted(Int32 taskId);
 public delegate void TextData([MarshalAs(UnmanagedType.LPWStr)] string data);
 
 /// <summary>
-/// The delegate is handed to native code as a function pointer. The wrapper keeps no reference of
-/// its own, so the caller holds the delegate object for as long as callbacks may fire.
+/// The delegate is handed to native code as a function pointer. The wrapper keeps a reference of
+/// its own, so the delegate object stays alive for as long as callbacks may fire.
 /// </summary>
 public void setAbortCheckCb(AbortCheck callbackObj)
 {
+m_abortCheckCb = callbackObj;
 CkSpiderU_setFnAbortCheckW(m_pObj,callbackObj);}
 
 public void setPercentDoneCb(PercentDone callbackObj)
 {
+m_percentDoneCb = callbackObj;
 CkSpiderU_setFnPercentDoneW(m_pObj,callbackObj);}
 
 public void setProgressInfoCb(ProgressInfo callbackObj)
 {
+m_progressInfoCb = callbackObj;
 CkSpiderU_setFnProgressInfoW(m_pObj,callbackObj);}
 
 public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
 {
+m_taskIdCompletedCb = callbackObj;
 CkSpiderU_setFnTaskIdCompletedW(m_pObj,callbackObj);}
 
 public void setTextDataCb(TextData callbackObj)
 {
+m_textDataCb = callbackObj;
 CkSpiderU_setFnTextDataW(m_pObj,callbackObj);}
 
 		/// <summary>

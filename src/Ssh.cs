@@ -574,6 +574,11 @@ namespace Chilkat {
 		private static extern void CkSshU_setFnTextDataW(IntPtr ptr, TextData delegateFn);
 
 		private bool m_needDisposal;
+		private AbortCheck m_abortCheckCb;
+		private PercentDone m_percentDoneCb;
+		private ProgressInfo m_progressInfoCb;
+		private TaskIdCompleted m_taskIdCompletedCb;
+		private TextData m_textDataCb;
 
 		// Constructor
 		public Ssh()
@@ -636,8 +641,8 @@ namespace Chilkat {
 		public void setAbortCheckCb(AbortCheck callbackObj)
 		{
 			// The delegate is handed to native code as a function pointer. The runtime does not
-			// keep the delegate alive for the native side, so the caller must hold a reference to
-			// it for as long as callbacks can fire.
+			// keep the delegate alive for the native side, so the wrapper holds a reference to it.
+			m_abortCheckCb = callbackObj;
 			CkSshU_setFnAbortCheckW(m_pObj,callbackObj);
 		}
 
@@ -651,6 +656,7 @@ namespace Chilkat {
 		{
 			// The delegate becomes a native function pointer; keep the delegate referenced from
 			// managed code for as long as this object may call it.
+			m_percentDoneCb = callbackObj;
 			CkSshU_setFnPercentDoneW(m_pObj,callbackObj);
 		}
 
@@ -664,6 +670,7 @@ namespace Chilkat {
 		{
 			// The delegate becomes a native function pointer; it must stay referenced from managed
 			// code while progress callbacks can arrive.
+			m_progressInfoCb = callbackObj;
 			CkSshU_setFnProgressInfoW(m_pObj,callbackObj);
 		}
 
@@ -677,6 +684,7 @@ namespace Chilkat {
 		{
 			// Task completion can arrive after the starting call has returned, so the delegate
 			// must stay referenced until every task started here has finished.
+			m_taskIdCompletedCb = callbackObj;
 			CkSshU_setFnTaskIdCompletedW(m_pObj,callbackObj);
 		}
 
@@ -689,6 +697,7 @@ namespace Chilkat {
 		{
 			// The delegate becomes a native function pointer; it must stay referenced from managed
 			// code while text callbacks can arrive.
+			m_textDataCb = callbackObj;
 			CkSshU_setFnTextDataW(m_pObj,callbackObj);
 		}
 

@@ -17,6 +17,11 @@ namespace Chilkat {
 	// false if the C++ object is created by the caller and simply wrapped...
 	// </summary>
 	private bool m_needDisposal;
+	private AbortCheck m_abortCheckCb;
+	private PercentDone m_percentDoneCb;
+	private ProgressInfo m_progressInfoCb;
+	private TaskIdCompleted m_taskIdCompletedCb;
+	private TextData m_textDataCb;
 
 		#region P/Invokes
 		[DllImport("cyviLin-9_5_0", CharSet = CharSet.Unicode)]
@@ -310,6 +315,7 @@ namespace Chilkat {
 		{
 			// The delegate instance is marshalled to a native function pointer on each call.
 			// Passing a new callback replaces the one in effect for this native object.
+			m_abortCheckCb = callbackObj;
 			CkSshTunnelU_setFnAbortCheckW(m_pObj, callbackObj);
 		}
 		/// <summary>
@@ -328,6 +334,7 @@ namespace Chilkat {
 		{
 			// As with the other callback setters, the delegate is handed straight to the native
 			// object. The PercentDone signature's out bool lets the callback request cancellation.
+			m_percentDoneCb = callbackObj;
 			CkSshTunnelU_setFnPercentDoneW(m_pObj, callbackObj);
 		}
 		/// <summary>
@@ -340,6 +347,7 @@ namespace Chilkat {
 		{
 			// Name and value reach the callback as LPWStr strings, as declared on the ProgressInfo
 			// delegate.
+			m_progressInfoCb = callbackObj;
 			CkSshTunnelU_setFnProgressInfoW(m_pObj, callbackObj);
 		}
 		/// <summary>
@@ -350,6 +358,7 @@ namespace Chilkat {
 		public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
 		{
 			// The native side reports the task id through this callback, as an int.
+			m_taskIdCompletedCb = callbackObj;
 			CkSshTunnelU_setFnTaskIdCompletedW(m_pObj, callbackObj);
 		}
 		/// <summary>
@@ -360,6 +369,7 @@ namespace Chilkat {
 		public void setTextDataCb(TextData callbackObj)
 		{
 			// The text arrives as a single LPWStr string, per the TextData delegate.
+			m_textDataCb = callbackObj;
 			CkSshTunnelU_setFnTextDataW(m_pObj, callbackObj);
 		}
 		

@@ -62,10 +62,8 @@ namespace Chilkat {
 	    [DllImport("cyviLin-9_5_0", CharSet = CharSet.Unicode)]
 	    private static extern int CkTrustedRootsU_SaveLastErrorW(IntPtr pObj, [MarshalAs(UnmanagedType.LPWStr)]string path);
 	    /// <summary>
-	    /// Each delegate is handed to native code as a function pointer, but nothing in this class
-	    /// holds a reference to it. The caller must keep the delegate alive for as long as
-	    /// callbacks can fire, or the garbage collector may reclaim it and the native side will
-	    /// call into freed memory.
+	    /// Each delegate is handed to native code as a function pointer, and the setters keep a
+	    /// reference to it, so the garbage collector cannot reclaim it while callbacks can fire.
 	    /// </summary>
 	    [DllImport("cyviLin-9_5_0", CharSet = CharSet.Unicode)]
 	    private static extern void CkTrustedRootsU_setFnAbortCheckW(IntPtr pObj, Chilkat.TrustedRoots.AbortCheck delegateFn);
@@ -84,6 +82,11 @@ namespace Chilkat {
 
 
 		bool m_needDisposal = false;
+		AbortCheck m_abortCheckCb;
+		PercentDone m_percentDoneCb;
+		ProgressInfo m_progressInfoCb;
+		TaskIdCompleted m_taskIdCompletedCb;
+		TextData m_textDataCb;
 		public TrustedRoots()
 		{
 		    // The constructor passes 1 as bCallbackOwned to the native create call, while the
@@ -116,8 +119,7 @@ namespace Chilkat {
 		}
 
 		/// <summary>
-		/// The finalizer only releases the native handle. It leaves the registered delegates alone,
-		/// since their lifetime belongs to the caller.
+		/// The finalizer only releases the native handle.
 		/// </summary>
 		~TrustedRoots()
 		{
@@ -141,6 +143,7 @@ namespace Chilkat {
 		public void setAbortCheckCb(AbortCheck callbackObj)
 		{
 		    // Passing null hands a null function pointer to native code.
+		    m_abortCheckCb = callbackObj;
 		    CkTrustedRootsU_setFnAbortCheckW(m_pObj,callbackObj);
 		}
 
@@ -150,6 +153,7 @@ namespace Chilkat {
 		/// </summary>
 		public void setPercentDoneCb(PercentDone callbackObj)
 		{
+		    m_percentDoneCb = callbackObj;
 		    CkTrustedRootsU_setFnPercentDoneW(m_pObj,callbackObj);
 		}
 
@@ -159,6 +163,7 @@ namespace Chilkat {
 		/// </summary>
 		public void setProgressInfoCb(ProgressInfo callbackObj)
 		{
+		    m_progressInfoCb = callbackObj;
 		    CkTrustedRootsU_setFnProgressInfoW(m_pObj,callbackObj);
 		}
 
@@ -168,6 +173,7 @@ namespace Chilkat {
 		/// </summary>
 		public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
 		{
+		    m_taskIdCompletedCb = callbackObj;
 		    CkTrustedRootsU_setFnTaskIdCompletedW(m_pObj,callbackObj);
 		}
 
@@ -176,6 +182,7 @@ namespace Chilkat {
 		/// </summary>
 		public void setTextDataCb(TextData callbackObj)
 		{
+		    m_textDataCb = callbackObj;
 		    CkTrustedRootsU_setFnTextDataW(m_pObj,callbackObj);
 		}
 

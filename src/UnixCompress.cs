@@ -11,6 +11,11 @@ namespace Chilkat {
 	{
 		private IntPtr m_pObj;
 		private bool m_needDisposal = false;
+		private AbortCheck m_abortCheckCb;
+		private PercentDone m_percentDoneCb;
+		private ProgressInfo m_progressInfoCb;
+		private TaskIdCompleted m_taskIdCompletedCb;
+		private TextData m_textDataCb;
 
 
 
@@ -75,9 +80,9 @@ namespace Chilkat {
 
         public void setAbortCheckCb(AbortCheck callbackObj)
         {
-            // Only the delegate reaches native code, which holds no managed reference to it; the
-            // caller must keep the delegate alive for as long as callbacks can fire, or the
-            // garbage collector may collect it and leave native code calling freed memory.
+            // Only the delegate reaches native code; the managed reference kept here stops the
+            // garbage collector from collecting it while callbacks can fire.
+            m_abortCheckCb = callbackObj;
             CkUnixCompressU_setFnAbortCheckW(m_pObj,callbackObj);
         }
 
@@ -89,6 +94,7 @@ namespace Chilkat {
 
         public void setPercentDoneCb(PercentDone callbackObj)
         {
+            m_percentDoneCb = callbackObj;
             CkUnixCompressU_setFnPercentDoneW(m_pObj,callbackObj);
         }
 
@@ -100,6 +106,7 @@ namespace Chilkat {
 
         public void setProgressInfoCb(ProgressInfo callbackObj)
         {
+            m_progressInfoCb = callbackObj;
             CkUnixCompressU_setFnProgressInfoW(m_pObj,callbackObj);
         }
 
@@ -111,6 +118,7 @@ namespace Chilkat {
 
         public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
         {
+            m_taskIdCompletedCb = callbackObj;
             CkUnixCompressU_setFnTaskIdCompletedW(m_pObj,callbackObj);
         }
 
@@ -118,6 +126,7 @@ namespace Chilkat {
 
         public void setTextDataCb(TextData callbackObj)
         {
+            m_textDataCb = callbackObj;
             CkUnixCompressU_setFnTextDataW(m_pObj,callbackObj);
         }
 
@@ -636,7 +645,7 @@ namespace Chilkat {
         private static extern IntPtr CkUnixCompressU_UnTarZAsyncW(IntPtr pObj, [MarshalAs(UnmanagedType.LPWStr)]  string  zFilename, [MarshalAs(UnmanagedType.LPWStr)]  string  destDir, int bNoAbsolute);
         /// <summary>
         /// Delegates passed here are marshalled as function pointers; the native side keeps the
-        /// pointer but not the delegate, so its lifetime is the caller's responsibility.
+        /// pointer but not the delegate, so the setters keep a reference to the delegate.
         /// </summary>
         [DllImport("cyviLin-9_5_0", CharSet = CharSet.Unicode) ]
         

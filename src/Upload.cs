@@ -6,6 +6,11 @@ namespace Chilkat {
 
 		private IntPtr m_pObj;
 		private bool m_needDisposal = false;
+		private AbortCheck m_abortCheckCb;
+		private PercentDone m_percentDoneCb;
+		private ProgressInfo m_progressInfoCb;
+		private TaskIdCompleted m_taskIdCompletedCb;
+		private TextData m_textDataCb;
 		public Upload()
 		{
 			// 1 is passed as bCallbackOwned, and this instance is marked as the owner that must
@@ -641,28 +646,33 @@ namespace Chilkat {
 	public delegate void TextData([MarshalAs(UnmanagedType.LPWStr)]string data);
 
 	/// <summary>
-	/// Only a function pointer to the delegate crosses into native code. The caller must keep the
+	/// Only a function pointer to the delegate crosses into native code, so the wrapper keeps the
 	/// delegate object referenced for as long as the native side can call it, including for the
 	/// length of a background upload.
 	/// </summary>
 	public void setAbortCheckCb(AbortCheck callbackObj)
 	{
+		m_abortCheckCb = callbackObj;
 		CkUploadW_setFnAbortCheck(m_pObj,callbackObj);
 	}
 	public void setPercentDoneCb(PercentDone callbackObj)
 	{
+		m_percentDoneCb = callbackObj;
 		CkUploadW_setFnPercentDone(m_pObj,callbackObj);
 	}
 	public void setProgressInfoCb(ProgressInfo callbackObj)
 	{
+		m_progressInfoCb = callbackObj;
 		CkUploadW_setFnProgressInfo(m_pObj,callbackObj);
 	}
 	public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
 	{
+		m_taskIdCompletedCb = callbackObj;
 		CkUploadW_setFnTaskIdCompleted(m_pObj,callbackObj);
 	}
 	public void setTextDataCb(TextData callbackObj)
 	{
+		m_textDataCb = callbackObj;
 		CkUploadW_setFnTextData(m_pObj,callbackObj);
 	}
 

@@ -10,6 +10,11 @@ namespace Chilkat {
 
 		private IntPtr m_pObj;
 		private bool m_needDisposal = false;
+		private WebSocket.AbortCheck m_abortCheckCb;
+		private WebSocket.PercentDone m_percentDoneCb;
+		private WebSocket.ProgressInfo m_progressInfoCb;
+		private WebSocket.TaskIdCompleted m_taskIdCompletedCb;
+		private WebSocket.TextData m_textDataCb;
 
 		/// <summary>
 		/// Creates a fresh native object that this wrapper owns and frees in disposeUnmanaged.
@@ -309,8 +314,7 @@ namespace Chilkat {
 
 		/// <summary>
 		/// Each delegate passed to these setters is handed to native code as a function pointer;
-		/// the marshaler does not keep the delegate alive, so the caller must hold a reference for
-		/// as long as native code may call it, or the collected delegate leaves a dangling pointer.
+		/// the marshaler does not keep the delegate alive, so the setters hold a reference to it.
 		/// </summary>
 		[DllImport("cyviLin-9_5_0", CharSet=CharSet.Unicode)]
 		private static extern void CkWebSocketU_setFnAbortCheckW(IntPtr pObj, WebSocket.AbortCheck delegateFn);
@@ -349,35 +353,39 @@ namespace Chilkat {
 
 
 		/// <summary>
-		/// Only registers the delegate; the caller keeps it referenced while callbacks may fire, as
-		/// noted on the native setters.
+		/// Registers the delegate and keeps it referenced while callbacks may fire.
 		/// </summary>
 		public void setAbortCheckCb( WebSocket.AbortCheck callbackObj)
 		{
+			m_abortCheckCb = callbackObj;
 			CkWebSocketU_setFnAbortCheckW(m_pObj,callbackObj);
 			return;
 		}
 
 		public void setPercentDoneCb( WebSocket.PercentDone callbackObj)
 		{
+			m_percentDoneCb = callbackObj;
 			CkWebSocketU_setFnPercentDoneW(m_pObj,callbackObj);
 			return;
 		}
 
 		public void setProgressInfoCb( WebSocket.ProgressInfo callbackObj)
 		{
+			m_progressInfoCb = callbackObj;
 			CkWebSocketU_setFnProgressInfoW(m_pObj,callbackObj);
 			return;
 		}
 
 		public void setTaskIdCompletedCb( WebSocket.TaskIdCompleted callbackObj)
 		{
+			m_taskIdCompletedCb = callbackObj;
 			CkWebSocketU_setFnTaskIdCompletedW(m_pObj,callbackObj);
 			return;
 		}
 
 		public void setTextDataCb( WebSocket.TextData callbackObj)
 		{
+			m_textDataCb = callbackObj;
 			CkWebSocketU_setFnTextDataW(m_pObj,callbackObj);
 			return;
 		}

@@ -381,6 +381,25 @@ public class Zip : CkObject {
 	private static extern void CkZipU_setFnWriteZipEndW(System.IntPtr pObj, Zip.WriteZipEnd delegateFn);
 	private System.IntPtr m_pObj;
 	private bool m_needDisposal;
+	private AbortCheck m_abortCheckCb;
+	private AddFilesBegin m_addFilesBeginCb;
+	private AddFilesEnd m_addFilesEndCb;
+	private DirToBeAdded m_dirToBeAddedCb;
+	private FileAdded m_fileAddedCb;
+	private FileUnzipped m_fileUnzippedCb;
+	private FileZipped m_fileZippedCb;
+	private PercentDone m_percentDoneCb;
+	private ProgressInfo m_progressInfoCb;
+	private SkippedForUnzip m_skippedForUnzipCb;
+	private TaskIdCompleted m_taskIdCompletedCb;
+	private TextData m_textDataCb;
+	private ToBeAdded m_toBeAddedCb;
+	private ToBeUnzipped m_toBeUnzippedCb;
+	private ToBeZipped m_toBeZippedCb;
+	private UnzipBegin m_unzipBeginCb;
+	private UnzipEnd m_unzipEndCb;
+	private WriteZipBegin m_writeZipBeginCb;
+	private WriteZipEnd m_writeZipEndCb;
 	/// <summary>
 	/// Creates a fresh native zip object that this wrapper owns and must dispose.
 	/// </summary>
@@ -446,60 +465,69 @@ public class Zip : CkObject {
 		}
 
 	/// <summary>
-	/// Each set...Cb method hands the delegate straight to native code and keeps no managed
-	/// reference to it. The caller must keep callbackObj reachable for as long as native code may
-	/// invoke it, or the garbage collector may collect it.
+	/// Each set...Cb method hands the delegate to native code and keeps a managed reference to it,
+	/// so the garbage collector cannot collect it while native code may invoke it.
 	/// </summary>
 	public void setAbortCheckCb(AbortCheck callbackObj)
 		{
 		// Native code may set the out parameter abort to true to stop the running operation.
+		m_abortCheckCb = callbackObj;
 		CkZipU_setFnAbortCheckW(m_pObj,callbackObj);
 		}
 
 	public void setAddFilesBeginCb(AddFilesBegin callbackObj)
 		{
+		m_addFilesBeginCb = callbackObj;
 		CkZipU_setFnAddFilesBeginW(m_pObj,callbackObj);
 		}
 
 	public void setAddFilesEndCb(AddFilesEnd callbackObj)
 		{
+		m_addFilesEndCb = callbackObj;
 		CkZipU_setFnAddFilesEndW(m_pObj,callbackObj);
 		}
 
 	public void setDirToBeAddedCb(DirToBeAdded callbackObj)
 		{
 		// The skip out parameter lets the handler exclude a directory before it is added.
+		m_dirToBeAddedCb = callbackObj;
 		CkZipU_setFnDirToBeAddedW(m_pObj,callbackObj);
 		}
 
 	public void setFileAddedCb(FileAdded callbackObj)
 		{
+		m_fileAddedCb = callbackObj;
 		CkZipU_setFnFileAddedW(m_pObj,callbackObj);
 		}
 
 	public void setFileUnzippedCb(FileUnzipped callbackObj)
 		{
+		m_fileUnzippedCb = callbackObj;
 		CkZipU_setFnFileUnzippedW(m_pObj,callbackObj);
 		}
 
 	public void setFileZippedCb(FileZipped callbackObj)
 		{
+		m_fileZippedCb = callbackObj;
 		CkZipU_setFnFileZippedW(m_pObj,callbackObj);
 		}
 
 	public void setPercentDoneCb(PercentDone callbackObj)
 		{
 		// pctDone is reported on the scale set by PercentDoneScale.
+		m_percentDoneCb = callbackObj;
 		CkZipU_setFnPercentDoneW(m_pObj,callbackObj);
 		}
 
 	public void setProgressInfoCb(ProgressInfo callbackObj)
 		{
+		m_progressInfoCb = callbackObj;
 		CkZipU_setFnProgressInfoW(m_pObj,callbackObj);
 		}
 
 	public void setSkippedForUnzipCb(SkippedForUnzip callbackObj)
 		{
+		m_skippedForUnzipCb = callbackObj;
 		CkZipU_setFnSkippedForUnzipW(m_pObj,callbackObj);
 		}
 
@@ -508,11 +536,13 @@ public class Zip : CkObject {
 	/// </summary>
 	public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
 		{
+		m_taskIdCompletedCb = callbackObj;
 		CkZipU_setFnTaskIdCompletedW(m_pObj,callbackObj);
 		}
 
 	public void setTextDataCb(TextData callbackObj)
 		{
+		m_textDataCb = callbackObj;
 		CkZipU_setFnTextDataW(m_pObj,callbackObj);
 		}
 
@@ -521,6 +551,7 @@ public class Zip : CkObject {
 	/// </summary>
 	public void setToBeAddedCb(ToBeAdded callbackObj)
 		{
+		m_toBeAddedCb = callbackObj;
 		CkZipU_setFnToBeAddedW(m_pObj,callbackObj);
 		}
 
@@ -529,31 +560,37 @@ public class Zip : CkObject {
 	/// </summary>
 	public void setToBeUnzippedCb(ToBeUnzipped callbackObj)
 		{
+		m_toBeUnzippedCb = callbackObj;
 		CkZipU_setFnToBeUnzippedW(m_pObj,callbackObj);
 		}
 
 	public void setToBeZippedCb(ToBeZipped callbackObj)
 		{
+		m_toBeZippedCb = callbackObj;
 		CkZipU_setFnToBeZippedW(m_pObj,callbackObj);
 		}
 
 	public void setUnzipBeginCb(UnzipBegin callbackObj)
 		{
+		m_unzipBeginCb = callbackObj;
 		CkZipU_setFnUnzipBeginW(m_pObj,callbackObj);
 		}
 
 	public void setUnzipEndCb(UnzipEnd callbackObj)
 		{
+		m_unzipEndCb = callbackObj;
 		CkZipU_setFnUnzipEndW(m_pObj,callbackObj);
 		}
 
 	public void setWriteZipBeginCb(WriteZipBegin callbackObj)
 		{
+		m_writeZipBeginCb = callbackObj;
 		CkZipU_setFnWriteZipBeginW(m_pObj,callbackObj);
 		}
 
 	public void setWriteZipEndCb(WriteZipEnd callbackObj)
 		{
+		m_writeZipEndCb = callbackObj;
 		CkZipU_setFnWriteZipEndW(m_pObj,callbackObj);
 		}
 

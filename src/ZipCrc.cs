@@ -61,6 +61,11 @@ namespace Chilkat {
 		private static extern void CkZipCrcU_setFnTextDataW(IntPtr pObj, ZipCrc.TextData delegateFn);
 
 		private bool m_needDisposal = false;
+		private ZipCrc.AbortCheck m_abortCheckCb;
+		private ZipCrc.PercentDone m_percentDoneCb;
+		private ZipCrc.ProgressInfo m_progressInfoCb;
+		private ZipCrc.TaskIdCompleted m_taskIdCompletedCb;
+		private ZipCrc.TextData m_textDataCb;
 
 		public ZipCrc()
 		{
@@ -111,9 +116,9 @@ namespace Chilkat {
 		/// </summary>
 		public void setAbortCheckCb(ZipCrc.AbortCheck callbackObj)
 		{
-			// The delegate is handed to native code, which keeps only a function pointer; the
-			// caller must hold a reference to the delegate for as long as callbacks may fire, or
-			// the garbage collector may collect it.
+			// The delegate is handed to native code, which keeps only a function pointer; the field
+			// keeps the delegate referenced for as long as callbacks may fire.
+			m_abortCheckCb = callbackObj;
 			CkZipCrcU_setFnAbortCheckW(m_pObj, callbackObj);
 		}
 
@@ -122,6 +127,7 @@ namespace Chilkat {
 		/// </summary>
 		public void setPercentDoneCb(ZipCrc.PercentDone callbackObj)
 		{
+			m_percentDoneCb = callbackObj;
 			CkZipCrcU_setFnPercentDoneW(m_pObj, callbackObj);
 		}
 
@@ -130,6 +136,7 @@ namespace Chilkat {
 		/// </summary>
 		public void setProgressInfoCb(ZipCrc.ProgressInfo callbackObj)
 		{
+			m_progressInfoCb = callbackObj;
 			CkZipCrcU_setFnProgressInfoW(m_pObj, callbackObj);
 		}
 
@@ -138,6 +145,7 @@ namespace Chilkat {
 		/// </summary>
 		public void setTaskIdCompletedCb(ZipCrc.TaskIdCompleted callbackObj)
 		{
+			m_taskIdCompletedCb = callbackObj;
 			CkZipCrcU_setFnTaskIdCompletedW(m_pObj, callbackObj);
 		}
 
@@ -146,6 +154,7 @@ namespace Chilkat {
 		/// </summary>
 		public void setTextDataCb(ZipCrc.TextData callbackObj)
 		{
+			m_textDataCb = callbackObj;
 			CkZipCrcU_setFnTextDataW(m_pObj, callbackObj);
 		}
 

@@ -169,6 +169,11 @@ namespace Chilkat {
 	// ***** End Callbacks
 
 		private bool m_needDisposal = false;
+		private AbortCheck m_abortCheckCb;
+		private PercentDone m_percentDoneCb;
+		private ProgressInfo m_progressInfoCb;
+		private TaskIdCompleted m_taskIdCompletedCb;
+		private TextData m_textDataCb;
 		public ZipEntry() 
 		{
 			// Creates a new native entry, passing 1 as bCallbackOwned. This object owns the handle
@@ -229,6 +234,7 @@ namespace Chilkat {
 		/// </summary>
 		public void setAbortCheckCb(AbortCheck callbackObj)
 		{
+			m_abortCheckCb = callbackObj;
 			CkZipEntryU_setFnAbortCheckW(m_pObj,callbackObj);
 		}
 
@@ -238,11 +244,13 @@ namespace Chilkat {
 		/// </summary>
 		public void setPercentDoneCb(PercentDone callbackObj)
 		{
+			m_percentDoneCb = callbackObj;
 			CkZipEntryU_setFnPercentDoneW(m_pObj,callbackObj);
 		}
 
 		public void setProgressInfoCb(ProgressInfo callbackObj)
 		{
+			m_progressInfoCb = callbackObj;
 			CkZipEntryU_setFnProgressInfoW(m_pObj,callbackObj);
 		}
 
@@ -251,11 +259,13 @@ namespace Chilkat {
 		/// </summary>
 		public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
 		{
+			m_taskIdCompletedCb = callbackObj;
 			CkZipEntryU_setFnTaskIdCompletedW(m_pObj,callbackObj);
 		}
 
 		public void setTextDataCb(TextData callbackObj)
 		{
+			m_textDataCb = callbackObj;
 			CkZipEntryU_setFnTextDataW(m_pObj,callbackObj);
 		}
 

@@ -170,6 +170,11 @@ namespace Chilkat { public class Gzip : CkObject {
 		/// Set only by the constructors. It ensures the native object is released at most once.
 		/// </summary>
 		private bool m_needDisposal = false;
+		private AbortCheck m_abortCheckCb;
+		private PercentDone m_percentDoneCb;
+		private ProgressInfo m_progressInfoCb;
+		private TaskIdCompleted m_taskIdCompletedCb;
+		private TextData m_textDataCb;
 
 		public Gzip()
 		{
@@ -225,41 +230,38 @@ namespace Chilkat { public class Gzip : CkObject {
 		}
 
 		/// <summary>
-		/// Only a function pointer is handed to the native side. The caller must keep the delegate
-		/// referenced for as long as callbacks can fire, because the garbage collector does not see
-		/// the native copy.
+		/// Only a function pointer is handed to the native side, so the wrapper keeps the delegate
+		/// referenced, because the garbage collector does not see the native copy.
 		/// </summary>
 		public void setAbortCheckCb(AbortCheck callbackObj)
 		{
+			m_abortCheckCb = callbackObj;
 			CkGzipU_setFnAbortCheckW(m_pObj,callbackObj);
 		}
 
-		/// <summary>
-		/// Same lifetime rule as setAbortCheckCb: the delegate must stay referenced while native
-		/// code can still call it.
-		/// </summary>
 		public void setPercentDoneCb(PercentDone callbackObj)
 		{
+			m_percentDoneCb = callbackObj;
 			CkGzipU_setFnPercentDoneW(m_pObj,callbackObj);
 		}
 
 		public void setProgressInfoCb(ProgressInfo callbackObj)
 		{
-			// Same lifetime rule as setAbortCheckCb. Both strings arrive as UTF-16 pointers, per
-			// the delegate's LPWStr marshaling.
+			// Both strings arrive as UTF-16 pointers, per the delegate's LPWStr marshaling.
+			m_progressInfoCb = callbackObj;
 			CkGzipU_setFnProgressInfoW(m_pObj,callbackObj);
 		}
 
 		public void setTaskIdCompletedCb(TaskIdCompleted callbackObj)
 		{
-			// Same lifetime rule as setAbortCheckCb. This callback is relevant to the Task objects
-			// returned by the Async methods.
+			// This callback is relevant to the Task objects returned by the Async methods.
+			m_taskIdCompletedCb = callbackObj;
 			CkGzipU_setFnTaskIdCompletedW(m_pObj,callbackObj);
 		}
 
 		public void setTextDataCb(TextData callbackObj)
 		{
-			// Same lifetime rule as setAbortCheckCb.
+			m_textDataCb = callbackObj;
 			CkGzipU_setFnTextDataW(m_pObj,callbackObj);
 		}
 
