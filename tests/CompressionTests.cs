@@ -207,5 +207,19 @@ public class CompressionTests
         Assert.False(zip.AppendFiles(Path.Combine(dir, "*.txt"), false));
         Assert.Equal(1, seen);
         GC.KeepAlive(stop); GC.KeepAlive(fileAdded);
+
+        // A callback set from a lambda that only the wrapper holds still runs after a collection.
+        var unheld = new Zip();
+        var counted = new int[1];
+        StopAtFirstFile(unheld, counted);
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        GC.Collect();
+        unheld.NewZip(Path.Combine(dir, "y.zip"));
+        Assert.False(unheld.AppendFiles(Path.Combine(dir, "*.txt"), false));
+        Assert.Equal(1, counted[0]);
     }
+
+    static void StopAtFirstFile(Zip zip, int[] seen) =>
+        zip.setFileAddedCb((string p, long size, out bool abort) => abort = ++seen[0] == 1);
 }

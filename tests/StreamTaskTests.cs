@@ -126,6 +126,25 @@ public class StreamTaskTests
     }
 
     [Fact]
+    public void A_callback_set_from_a_lambda_still_runs_after_a_garbage_collection()
+    {
+        string src = TempFile(), dst = TempFile();
+        File.WriteAllBytes(src, new byte[100_000]);
+        var strm = new Chilkat.Stream { SourceFile = src, SinkFile = dst, DefaultChunkSize = 10_000 };
+        var calls = new int[1];
+        CountPercents(strm, calls);
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+        GC.Collect();
+        Assert.True(strm.RunStream());
+        Assert.Equal(10, calls[0]);
+    }
+
+    // The lambda's delegate is made here, so nothing but the wrapper holds it after this returns.
+    static void CountPercents(Chilkat.Stream strm, int[] calls) =>
+        strm.setPercentDoneCb((int p, out bool abort) => { calls[0]++; abort = false; });
+
+    [Fact]
     public void Aborted_canceled_and_failed_tasks_fail()
     {
         var data = new byte[400_000];
