@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Security.Tests;
 
-/// <summary>Sign-in and request-signing jobs (J61-J65), against stubs/services where a service is needed.</summary>
+/// <summary>Sign-in and request-signing tests, against stubs/services where a service is needed.</summary>
 public class AuthTests
 {
     static readonly HttpClient web = new();

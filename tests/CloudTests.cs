@@ -7,7 +7,7 @@ using static Security.Tests.AuthTests;
 
 namespace Security.Tests;
 
-/// <summary>S3 (J54), Rest's auth providers (J56) and Azure AD (J63), against stubs/services or the echo server.</summary>
+/// <summary>S3, Rest's auth providers and Azure AD, against stubs/services or the echo server.</summary>
 public class CloudTests
 {
     static int SvcPort => new Uri(Svc).Port;

@@ -303,7 +303,7 @@ public class FtpFeatureTests
         Assert.False(ftp.SslServerCertVerified);
         Assert.True(ftp.PutFileFromTextData("x.txt", "over tls", "utf-8"));
         Assert.Equal("over tls", ftp.GetRemoteFileTextData("x.txt"));
-        // Uploads above 32 KB were cut short when the TLS data connection closed without its close_notify exchange.
+        // Uploads well above 32 KB arrive whole over the TLS data connection.
         for (int i = 0; i < 6; i++)
         {
             var big = RandomNumberGenerator.GetBytes(65536 + i * 10000);
