@@ -532,7 +532,7 @@ public class FtpFeatureTests
     public async System.Threading.Tasks.Task Ftp2_works_through_socks5_and_socks4_proxies()
     {
         using var stop = new CancellationTokenSource();
-        var (_, port, seen, relay) = SocksProxyTests.Allowing(stop.Token);
+        var (_, port, seen, loop) = SocksProxyTests.Allowing(stop.Token);
         var data = new byte[50_000];
         new Random(3).NextBytes(data);
         // SOCKS5, SOCKS4 with the server's address, SOCKS4a with its name.
@@ -553,7 +553,7 @@ public class FtpFeatureTests
             End(ftp, server);
         }
         stop.Cancel();
-        await relay;
+        await loop;
         // The control connection and one per transfer or listing went through the proxy, SOCKS5 with its login.
         Assert.Equal(12, seen.Count);
         Assert.All(seen.Take(4), l => Assert.StartsWith("5 ftp-user:proxy-pw@", l));

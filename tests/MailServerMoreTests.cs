@@ -51,9 +51,9 @@ public partial class MailServerTests
         mm.ImmediateDelete = false;
         Assert.Equal(3, mm.CheckMail());
         var uidls = mm.GetUidls();
-        var subjects = Enumerable.Range(1, 3).Select(n => mm.FetchByMsgnum(n)).ToList();
-        Assert.Equal(new[] { "n1", "n2", "n3" }, subjects.Select(e => e.Subject).Order());
-        Assert.Equal(uidls.GetString(1), subjects[1].Uidl);
+        var emails = Enumerable.Range(1, 3).Select(n => mm.FetchByMsgnum(n)).ToList();
+        Assert.Equal(new[] { "n1", "n2", "n3" }, emails.Select(e => e.Subject).Order());
+        Assert.Equal(uidls.GetString(1), emails[1].Uidl);
         Assert.Null(mm.FetchByMsgnum(4));
         Assert.Contains("4", mm.LastErrorText);
 
@@ -65,7 +65,7 @@ public partial class MailServerTests
         Assert.Equal(uidls.GetString(2), (string)info.Elements().Last().Attribute("uidl"));
 
         var head = mm.FetchSingleHeader(2, 1);
-        Assert.Equal(subjects[0].Subject, head.Subject);
+        Assert.Equal(emails[0].Subject, head.Subject);
         Assert.Equal("one\ntwo", head.GetPlainTextBody().Replace("\r\n", "\n"));
         Assert.Equal("", mm.FetchSingleHeaderByUidl(0, uidls.GetString(0)).GetPlainTextBody());
         Assert.Equal("one\ntwo\nthree", mm.GetFullEmail(head).GetPlainTextBody().Replace("\r\n", "\n"));
@@ -81,7 +81,7 @@ public partial class MailServerTests
         Assert.True(mm.DeleteByMsgnum(1));
         Assert.True(mm.Pop3Reset());
         Assert.Equal(3, mm.GetMailboxInfoXml().Split("<email ").Length - 1);
-        Assert.True(mm.DeleteEmail(subjects[0]));
+        Assert.True(mm.DeleteEmail(emails[0]));
         int session = mm.Pop3SessionId;
         Assert.True(mm.Pop3EndSessionNoQuit());
         Assert.Equal(3, mm.CheckMail());
@@ -398,7 +398,7 @@ public partial class MailServerTests
         // SSH: MailMan's own tunnel (password, then key), and an Ssh object's connection for Imap.
         var tun = Man();
         Assert.True(tun.SshOpenTunnel("127.0.0.1", 2222), tun.LastErrorText);
-        Assert.True(tun.SshAuthenticatePw("sectest", "sectest-pw"), tun.LastErrorText);
+        Assert.True(tun.SshAuthenticatePw(SshTests.User, SshTests.Pw), tun.LastErrorText);
         Assert.True(tun.SendEmail(Mail("via ssh", Data(8))), tun.LastErrorText);
         Assert.Equal(Data(8), Pop(tun, "via ssh").GetAttachmentData(0));
         tun.MailPort = SocketTests.FreePort();
@@ -409,13 +409,13 @@ public partial class MailServerTests
         var key = new SshKey();
         Assert.True(key.FromOpenSshPrivateKey(key.LoadText(RunFile("id_rsa"))), key.LastErrorText);
         Assert.True(tun.SshOpenTunnel("127.0.0.1", 2222));
-        Assert.True(tun.SshAuthenticatePk("sectest", key), tun.LastErrorText);
+        Assert.True(tun.SshAuthenticatePk(SshTests.User, key), tun.LastErrorText);
         Assert.True(tun.VerifySmtpConnection(), tun.LastErrorText);
         Assert.True(tun.SshCloseTunnel());
 
         var ssh = new Ssh();
         Assert.True(ssh.Connect("127.0.0.1", 2222), ssh.LastErrorText);
-        Assert.True(ssh.AuthenticatePw("sectest", "sectest-pw"), ssh.LastErrorText);
+        Assert.True(ssh.AuthenticatePw(SshTests.User, SshTests.Pw), ssh.LastErrorText);
         var viaSsh = new Imap { Port = 2143 };
         Assert.True(viaSsh.UseSsh(ssh), viaSsh.LastErrorText);
         LoggedIn(viaSsh);
@@ -428,7 +428,7 @@ public partial class MailServerTests
         // A Socket's SSH tunnel carries the IMAP connection too.
         var sock = new Socket();
         Assert.True(sock.SshOpenTunnel("127.0.0.1", 2222), sock.LastErrorText);
-        Assert.True(sock.SshAuthenticatePw("sectest", "sectest-pw"), sock.LastErrorText);
+        Assert.True(sock.SshAuthenticatePw(SshTests.User, SshTests.Pw), sock.LastErrorText);
         var viaSocket = new Imap { Port = 2143 };
         Assert.True(viaSocket.UseSshTunnel(sock), viaSocket.LastErrorText);
         Assert.True(LoggedIn(viaSocket).SelectMailbox("Inbox"), viaSocket.LastErrorText);

@@ -133,7 +133,7 @@ public class SshChannelTests
     public void Ssh_logs_in_step_by_step_keyboard_interactively_and_keeps_banner_and_disconnect_reasons()
     {
         var ssh = new Ssh();
-        Assert.Null(ssh.ContinueKeyboardAuth("sectest-pw"));
+        Assert.Null(ssh.ContinueKeyboardAuth(SshTests.Pw));
         Assert.True(ssh.Connect("127.0.0.1", 2222));
         string xml = ssh.StartKeyboardAuth(SshTests.User);
         Assert.Matches("^<infoRequest numPrompts=\"1\">.*<prompt1 echo=\"0\">Password: </prompt1></infoRequest>$", xml);
