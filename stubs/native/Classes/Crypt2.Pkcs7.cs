@@ -343,5 +343,5 @@ public partial class Crypt2 : NObj
     }
 
     /// <summary>CryptAlgorithm "pki": the data enveloped for the encryption certificates, or opened with a decryption key.</summary>
-    byte[] Pki7(byte[] data, bool encrypt) => (encrypt ? Envelope(data) : Unenvelope(data)) ?? throw new CryptographicException(LastErrorText);
+    byte[] Pkcs7Crypt(byte[] data, bool encrypt) => (encrypt ? Envelope(data) : Unenvelope(data)) ?? throw new CryptographicException(LastErrorText);
 }

@@ -199,7 +199,7 @@ public partial class Crypt2 : NObj
     {
         data ??= Array.Empty<byte>();
         if (Alg() == "none") return data.ToArray();
-        if (Alg() == "pki") return Pki7(data, encrypt);
+        if (Alg() == "pki") return Pkcs7Crypt(data, encrypt);
         if (Alg() is "pbes1" or "pbes2") return Pbes(data, encrypt);
         if (!FirstChunk || !LastChunk) return Chunk(data, encrypt);
         if (Alg() == "chacha20") return ChaCha(data);

@@ -70,7 +70,7 @@ public partial class Dsa : NObj
         return sw.ToString();
     }
 
-    static byte[] U(BigInteger v) => v.ToByteArray(true, true);
+    static byte[] UnsignedBytes(BigInteger v) => v.ToByteArray(true, true);
     static BigInteger N(string hex) => new(Convert.FromHexString(hex.Trim()), true, true);
     static byte[] Pad(byte[] b, int len) => b.Length >= len ? b : new byte[len - b.Length].Concat(b).ToArray();
 
@@ -79,9 +79,9 @@ public partial class Dsa : NObj
         BigInteger p = N(pHex), q = N(qHex), g = N(gHex);
         var x = xHex == null ? BigInteger.Zero : N(xHex);
         var y = xHex == null ? N(yHex) : BigInteger.ModPow(g, x, p);
-        int pl = U(p).Length, ql = U(q).Length;
+        int pl = UnsignedBytes(p).Length, ql = UnsignedBytes(q).Length;
         var d = DSA.Create();
-        d.ImportParameters(new DSAParameters { P = U(p), Q = U(q), G = Pad(U(g), pl), Y = Pad(U(y), pl), X = xHex == null ? null : Pad(U(x), ql) });
+        d.ImportParameters(new DSAParameters { P = UnsignedBytes(p), Q = UnsignedBytes(q), G = Pad(UnsignedBytes(g), pl), Y = Pad(UnsignedBytes(y), pl), X = xHex == null ? null : Pad(UnsignedBytes(x), ql) });
         return Set(d, xHex != null);
     }
 
@@ -94,8 +94,8 @@ public partial class Dsa : NObj
         var seq = new AsnReader(derBytes, AsnEncodingRules.DER).ReadSequence();
         BigInteger p = new(seq.ReadIntegerBytes().Span, true, true), q = new(seq.ReadIntegerBytes().Span, true, true), g = new(seq.ReadIntegerBytes().Span, true, true);
         BigInteger x;
-        do x = new BigInteger(RandomNumberGenerator.GetBytes(U(q).Length), true, true) % q; while (x < 1);
-        return Explicit(Convert.ToHexString(U(p)), Convert.ToHexString(U(q)), Convert.ToHexString(U(g)), Convert.ToHexString(U(x)), null);
+        do x = new BigInteger(RandomNumberGenerator.GetBytes(UnsignedBytes(q).Length), true, true) % q; while (x < 1);
+        return Explicit(Convert.ToHexString(UnsignedBytes(p)), Convert.ToHexString(UnsignedBytes(q)), Convert.ToHexString(UnsignedBytes(g)), Convert.ToHexString(UnsignedBytes(x)), null);
     }
 
     public bool GenKeyFromParamsDerFile(string path) => GenKeyFromParamsDer(File.ReadAllBytes(path));

@@ -98,8 +98,8 @@ public partial class Http : NObj
         var xml = new System.Xml.Linq.XElement("Delete", new System.Xml.Linq.XElement("Quiet", "false"),
             objectNames.Items.Select(k => new System.Xml.Linq.XElement("Object", new System.Xml.Linq.XElement("Key", k)))).ToString(System.Xml.Linq.SaveOptions.DisableFormatting);
         var body = Encoding.UTF8.GetBytes(xml);
-        var req = S3Url(bucketName, "", "delete=");
-        return S3(HttpMethod.Post, req, body, "application/xml");
+        var url = S3Url(bucketName, "", "delete=");
+        return S3(HttpMethod.Post, url, body, "application/xml");
     }
 
     public string S3_GenerateUrlV4(bool useHttps, string bucketName, string path, int numSecondsValid, string awsService)

@@ -87,11 +87,10 @@ public static class Keys
         var v = new List<byte[]>();
         while (seq.HasData) v.Add(seq.ReadIntegerBytes().ToArray());
         if (v.Count != 6) throw new CryptographicException("not a private key in a known DER form");
-        byte[] U(byte[] b) => b.Length > 1 && b[0] == 0 ? b[1..] : b;
         byte[] Pad(byte[] b, int len) => b.Length >= len ? b : new byte[len - b.Length].Concat(b).ToArray();
-        int pl = U(v[1]).Length, ql = U(v[2]).Length;
+        int pl = Unsigned(v[1]).Length, ql = Unsigned(v[2]).Length;
         var d = DSA.Create();
-        d.ImportParameters(new DSAParameters { P = U(v[1]), Q = U(v[2]), G = Pad(U(v[3]), pl), Y = Pad(U(v[4]), pl), X = Pad(U(v[5]), ql) });
+        d.ImportParameters(new DSAParameters { P = Unsigned(v[1]), Q = Unsigned(v[2]), G = Pad(Unsigned(v[3]), pl), Y = Pad(Unsigned(v[4]), pl), X = Pad(Unsigned(v[5]), ql) });
         return d;
     }
 
@@ -285,8 +284,8 @@ public static class Keys
 
     // ---- JWK ----
 
-    static string U(byte[] b) => Codec.Encode(b, "base64url");
-    static byte[] FromU(JsonNode n) => n == null ? null : Codec.Decode((string)n, "base64url");
+    static string B64Url(byte[] b) => Codec.Encode(b, "base64url");
+    static byte[] FromB64Url(JsonNode n) => n == null ? null : Codec.Decode((string)n, "base64url");
 
     public static string ToJwk(AsymmetricAlgorithm k, bool priv)
     {
@@ -295,13 +294,13 @@ public static class Keys
         {
             case RSA r:
                 var p = r.ExportParameters(priv);
-                o["kty"] = "RSA"; o["n"] = U(p.Modulus); o["e"] = U(p.Exponent);
-                if (priv) { o["d"] = U(p.D); o["p"] = U(p.P); o["q"] = U(p.Q); o["dp"] = U(p.DP); o["dq"] = U(p.DQ); o["qi"] = U(p.InverseQ); }
+                o["kty"] = "RSA"; o["n"] = B64Url(p.Modulus); o["e"] = B64Url(p.Exponent);
+                if (priv) { o["d"] = B64Url(p.D); o["p"] = B64Url(p.P); o["q"] = B64Url(p.Q); o["dp"] = B64Url(p.DP); o["dq"] = B64Url(p.DQ); o["qi"] = B64Url(p.InverseQ); }
                 break;
             case ECAlgorithm e:
                 var ep = e.ExportParameters(priv);
-                o["kty"] = "EC"; o["crv"] = CurveOf(e).jwk; o["x"] = U(ep.Q.X); o["y"] = U(ep.Q.Y);
-                if (priv) o["d"] = U(ep.D);
+                o["kty"] = "EC"; o["crv"] = CurveOf(e).jwk; o["x"] = B64Url(ep.Q.X); o["y"] = B64Url(ep.Q.Y);
+                if (priv) o["d"] = B64Url(ep.D);
                 break;
             default: throw new NotSupportedException("JWK is for RSA and EC keys");
         }
@@ -314,12 +313,11 @@ public static class Keys
         switch ((string)o["kty"])
         {
             case "RSA":
-                var rp = new RSAParameters { Modulus = Unsigned(FromU(o["n"])), Exponent = Unsigned(FromU(o["e"])) };
+                var rp = new RSAParameters { Modulus = Unsigned(FromB64Url(o["n"])), Exponent = Unsigned(FromB64Url(o["e"])) };
                 if (o["d"] == null) { var r = RSA.Create(); r.ImportParameters(rp); return r; }
-                return Rsa(rp.Modulus, rp.Exponent, FromU(o["d"]), FromU(o["p"]), FromU(o["q"]), FromU(o["dp"]), FromU(o["dq"]), FromU(o["qi"]));
+                return Rsa(rp.Modulus, rp.Exponent, FromB64Url(o["d"]), FromB64Url(o["p"]), FromB64Url(o["q"]), FromB64Url(o["dp"]), FromB64Url(o["dq"]), FromB64Url(o["qi"]));
             case "EC":
-                var e = ECDsa.Create(new ECParameters { Curve = Curve((string)o["crv"]), Q = new ECPoint { X = FromU(o["x"]), Y = FromU(o["y"]) }, D = FromU(o["d"]) });
-                return e;
+                return ECDsa.Create(new ECParameters { Curve = Curve((string)o["crv"]), Q = new ECPoint { X = FromB64Url(o["x"]), Y = FromB64Url(o["y"]) }, D = FromB64Url(o["d"]) });
         }
         throw new CryptographicException("unsupported JWK kty " + (string)o["kty"]);
     }
@@ -342,7 +340,7 @@ public static class Keys
         string canon = j["kty"].ToString() == "RSA"
             ? $"{{\"e\":\"{j["e"]}\",\"kty\":\"RSA\",\"n\":\"{j["n"]}\"}}"
             : $"{{\"crv\":\"{j["crv"]}\",\"kty\":\"EC\",\"x\":\"{j["x"]}\",\"y\":\"{j["y"]}\"}}";
-        return U(Hash(hashAlg, Encoding.UTF8.GetBytes(canon)));
+        return B64Url(Hash(hashAlg, Encoding.UTF8.GetBytes(canon)));
     }
 
     public static HashAlgorithmName HashName(string alg) => (alg ?? "").Trim().ToLowerInvariant().Replace("-", "") switch

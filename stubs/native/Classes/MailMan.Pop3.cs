@@ -115,7 +115,7 @@ public partial class MailMan
     }
 
     /// <summary>The index of a message number (1 for the first message), or -1 with the reason.</summary>
-    int Msgnum(int msgnum)
+    int IndexOfMsgnum(int msgnum)
     {
         if (!Pop3Authenticate()) return -1;
         if (msgnum >= 1 && msgnum <= pop.Count) return msgnum - 1;
@@ -123,14 +123,14 @@ public partial class MailMan
         return -1;
     }
 
-    public Email FetchByMsgnum(int msgnum) => Msgnum(msgnum) is var i and >= 0 ? ToEmail(i) : null;
-    public Email FetchSingleHeader(int numBodyLines, int messageNumber) => Msgnum(messageNumber) is var i and >= 0 ? ToEmail(i, Math.Max(0, numBodyLines)) : null;
+    public Email FetchByMsgnum(int msgnum) => IndexOfMsgnum(msgnum) is var i and >= 0 ? ToEmail(i) : null;
+    public Email FetchSingleHeader(int numBodyLines, int messageNumber) => IndexOfMsgnum(messageNumber) is var i and >= 0 ? ToEmail(i, Math.Max(0, numBodyLines)) : null;
     public Email FetchSingleHeaderByUidl(int numBodyLines, string uidl) => IndexOf(uidl) is var i and >= 0 ? ToEmail(i, Math.Max(0, numBodyLines)) : null;
     public Email GetFullEmail(Email email) => FetchEmail(email.Uidl);
 
     public bool FetchMimeByMsgnum(int msgnum, ByteData outData)
     {
-        int i = Msgnum(msgnum);
+        int i = IndexOfMsgnum(msgnum);
         if (i < 0) return false;
         outData.Data = Fetch(i);
         return true;
@@ -183,7 +183,7 @@ public partial class MailMan
 
     public bool DeleteByMsgnum(int msgnum)
     {
-        int i = Msgnum(msgnum);
+        int i = IndexOfMsgnum(msgnum);
         if (i < 0) return false;
         pop.DeleteMessage(i);
         if (ImmediateDelete) Pop3EndSession();

@@ -137,7 +137,7 @@ public partial class MailMan
     }
 
     /// <summary>Sends to the addresses of a list: one transaction each with SendIndividual, else one for all.</summary>
-    bool ToList(IEnumerable<string> addrs, Func<IEnumerable<MailboxAddress>, bool> send)
+    bool SendToList(IEnumerable<string> addrs, Func<IEnumerable<MailboxAddress>, bool> send)
     {
         NewSend();
         var to = addrs.Select(a => a.Trim()).Where(a => a.Length > 0 && !a.StartsWith('#')).Select(MailboxAddress.Parse).ToList();
@@ -148,13 +148,13 @@ public partial class MailMan
         return ok;
     }
 
-    public bool SendToDistributionList(Email emailObj, StringArray recipientList) => ToList(recipientList.Items, to => SendOne(emailObj, to));
+    public bool SendToDistributionList(Email emailObj, StringArray recipientList) => SendToList(recipientList.Items, to => SendOne(emailObj, to));
 
     public bool SendMimeToList(string fromAddr, string distListFilename, string mimeSource)
     {
         if (!File.Exists(distListFilename)) return Fail("file not found: " + distListFilename);
         var msg = Email.Parse(System.Text.Encoding.UTF8.GetBytes(mimeSource ?? ""), out var why);
-        return msg == null ? Fail(why) : ToList(File.ReadAllLines(distListFilename), to => Send(msg, MailboxAddress.Parse(fromAddr), to));
+        return msg == null ? Fail(why) : SendToList(File.ReadAllLines(distListFilename), to => Send(msg, MailboxAddress.Parse(fromAddr), to));
     }
 
     /// <summary>

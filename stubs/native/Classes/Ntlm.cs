@@ -82,7 +82,7 @@ public partial class Ntlm : NObj
     }
 
     Encoding Oem => Codec.Charset(OemCodePage.ToString());
-    static byte[] U(string s) => Encoding.Unicode.GetBytes(s ?? "");
+    static byte[] Utf16Le(string s) => Encoding.Unicode.GetBytes(s ?? "");
     string Str(byte[] b, uint flags) => (flags & 1) != 0 ? Encoding.Unicode.GetString(b) : Oem.GetString(b);
 
     public string GenType1()
@@ -106,10 +106,10 @@ public partial class Ntlm : NObj
         ServerChallenge = Codec.Encode(ch, EncodingMode);
         var info = new MemoryStream();
         void Av(ushort id, byte[] v) { var h = new byte[4]; BinaryPrimitives.WriteUInt16LittleEndian(h, id); BinaryPrimitives.WriteUInt16LittleEndian(h.AsSpan(2), (ushort)v.Length); info.Write(h); info.Write(v); }
-        Av(2, U(NetBiosDomainName)); Av(1, U(NetBiosComputerName)); Av(4, U(DnsDomainName)); Av(3, U(DnsComputerName));
+        Av(2, Utf16Le(NetBiosDomainName)); Av(1, Utf16Le(NetBiosComputerName)); Av(4, Utf16Le(DnsDomainName)); Av(3, Utf16Le(DnsComputerName));
         var ts = new byte[8]; BinaryPrimitives.WriteInt64LittleEndian(ts, System.DateTime.UtcNow.ToFileTimeUtc()); Av(7, ts);
         Av(0, Array.Empty<byte>());
-        byte[] target = (f & 1) != 0 ? U(TargetName) : Oem.GetBytes(TargetName);
+        byte[] target = (f & 1) != 0 ? Utf16Le(TargetName) : Oem.GetBytes(TargetName);
         var m = Build(2, 48, m => { BinaryPrimitives.WriteUInt32LittleEndian(m.AsSpan(20), f); ch.CopyTo(m, 24); }, (12, target), (40, info.ToArray()));
         return Codec.Encode(m, EncodingMode);
     }
@@ -131,7 +131,7 @@ public partial class Ntlm : NObj
     }
 
     static byte[] NtOwfV2(string user, string domain, string password) =>
-        HMACMD5.HashData(Md4(U(password)), U(user.ToUpperInvariant() + domain));
+        HMACMD5.HashData(Md4(Utf16Le(password)), Utf16Le(user.ToUpperInvariant() + domain));
 
     /// <summary>NTLMv1: the 16-byte hash, zero-padded to 21, DES-encrypts the challenge with each 7-byte third.</summary>
     static byte[] DesL(byte[] hash16, byte[] challenge)
@@ -161,7 +161,7 @@ public partial class Ntlm : NObj
         byte[] lm, nt;
         if (NtlmVersion == 1)
         {
-            nt = DesL(Md4(U(Password)), sc);
+            nt = DesL(Md4(Utf16Le(Password)), sc);
             lm = nt;
         }
         else
@@ -176,7 +176,7 @@ public partial class Ntlm : NObj
             lm = HMACMD5.HashData(key, sc.Concat(cc).ToArray()).Concat(cc).ToArray();
         }
         bool uni = (f & 1) != 0;
-        byte[] S(string s) => uni ? U(s) : Oem.GetBytes(s);
+        byte[] S(string s) => uni ? Utf16Le(s) : Oem.GetBytes(s);
         var m = Build(3, 64, m => BinaryPrimitives.WriteUInt32LittleEndian(m.AsSpan(60), f),
             (12, lm), (20, nt), (28, S(Domain)), (36, S(UserName)), (44, S(Workstation)), (52, Array.Empty<byte>()));
         return Codec.Encode(m, EncodingMode);
@@ -196,7 +196,7 @@ public partial class Ntlm : NObj
         if (ServerChallenge == "") return Fail("No ServerChallenge to check the Type 3 response against.");
         byte[] sc = Challenge(ServerChallenge), nt = Field(t3, 20);
         bool ok = nt.Length == 24
-            ? CryptographicOperations.FixedTimeEquals(nt, DesL(Md4(U(Password)), sc))
+            ? CryptographicOperations.FixedTimeEquals(nt, DesL(Md4(Utf16Le(Password)), sc))
             : nt.Length > 16 && CryptographicOperations.FixedTimeEquals(nt.AsSpan(0, 16), HMACMD5.HashData(NtOwfV2(UserName, Domain, Password), sc.Concat(nt.Skip(16)).ToArray()));
         return ok || Fail("The Type 3 response does not match the password for " + UserName + ".");
     }

@@ -420,14 +420,14 @@ public partial class Socket : NObj
             Stream.Flush();
         }
         catch (OperationCanceledException) { return Aborted ? SendFail(1, "the send was aborted") : SendFail(2, "the send timed out after " + MaxSendIdleMs + " ms"); }
-        catch (IOException e) { return SendFail(Refused(e) ? 5 : 4, "send failed: " + e.Message); }
+        catch (IOException e) { return SendFail(ClosedByPeer(e) ? 5 : 4, "send failed: " + e.Message); }
         SendFailReason = 0;
         Log("Sent", data);
         return true;
     }
 
     // The peer reset or closed the connection.
-    static bool Refused(Exception e)
+    static bool ClosedByPeer(Exception e)
     {
         for (var x = e; x != null; x = x.InnerException)
             if (x is SocketException { SocketErrorCode: SocketError.ConnectionReset or SocketError.Shutdown or SocketError.ConnectionAborted }) return true;
@@ -466,7 +466,7 @@ public partial class Socket : NObj
         {
             return Aborted ? RecvFail(1, "the receive was aborted") : RecvFail(2, "no data arrived within " + MaxReadIdleMs + " ms (read timed out)");
         }
-        catch (IOException e) { return RecvFail(Refused(e) ? 5 : 4, "receive failed: " + e.Message); }
+        catch (IOException e) { return RecvFail(ClosedByPeer(e) ? 5 : 4, "receive failed: " + e.Message); }
         if (n == 0) return RecvFail(5, "the peer closed the connection");
         var got = buf[..n];
         pending.AddRange(got);

@@ -155,13 +155,13 @@ public partial class XmlDSig : NObj
         return k == null ? Fail<PublicKey>("the KeyInfo holds no public key") : new PublicKey { Key = k };
     }
 
-    static string Version(string v) => DSig.CanonUri((v ?? "").Contains("EXCL", StringComparison.OrdinalIgnoreCase) ? "EXCL_C14N" : "C14N");
+    static string CanonAlg(string v) => DSig.CanonUri((v ?? "").Contains("EXCL", StringComparison.OrdinalIgnoreCase) ? "EXCL_C14N" : "C14N");
 
     public string CanonicalizeXml(string xml, string version, bool withComments)
     {
         var d = new XmlDocument { PreserveWhitespace = true };
         d.LoadXml(xml);
-        return System.Text.Encoding.UTF8.GetString(DSig.Canon(d, Version(version) + (withComments ? (Version(version) == DSig.C14N ? "#WithComments" : "WithComments") : ""), null));
+        return System.Text.Encoding.UTF8.GetString(DSig.Canon(d, CanonAlg(version) + (withComments ? (CanonAlg(version) == DSig.C14N ? "#WithComments" : "WithComments") : ""), null));
     }
 
     public string CanonicalizeFragment(string xml, string fragmentId, string version, string prefixList, bool withComments)
@@ -170,7 +170,7 @@ public partial class XmlDSig : NObj
         d.LoadXml(xml);
         var e = DSig.ById(d, fragmentId);
         if (e == null) return Fail<string>("no element has Id " + fragmentId);
-        string alg = Version(version);
+        string alg = CanonAlg(version);
         return System.Text.Encoding.UTF8.GetString(DSig.Canon(e, alg + (withComments ? (alg == DSig.C14N ? "#WithComments" : "WithComments") : ""), prefixList));
     }
 }

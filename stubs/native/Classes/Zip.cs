@@ -68,7 +68,7 @@ public partial class Zip : NObj
         return Regex.IsMatch(name, re, CaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase);
     }
 
-    void Abort(bool abort) { if (abort) throw new OperationCanceledException("aborted by the caller"); }
+    void ThrowIfAborted(bool abort) { if (abort) throw new OperationCanceledException("aborted by the caller"); }
 
     // ---- new, open, close ----
 
@@ -184,7 +184,7 @@ public partial class Zip : NObj
         if ((attrs & clear) != 0) File.SetAttributes(path, attrs & ~clear);
         Entries.Add(new ZipEntry { Owner = this, FileName = name, srcPath = Path.GetFullPath(path), CompressionLevel = level, TextFlag = TextFlag });
         Entries[^1].SetDt(new DateTime { Utc = File.GetLastWriteTimeUtc(path) });
-        Abort(Fire("FileAdded", path, size, false) || AbortCheck());
+        ThrowIfAborted(Fire("FileAdded", path, size, false) || AbortCheck());
     }
 
     /// <summary>Adds the files of dir matching mask, named relPrefix + their path below dir.</summary>
@@ -292,8 +292,8 @@ public partial class Zip : NObj
                     zos.CloseEntry();
                     e.compressedSize = ze.CompressedSize;
                 }
-                Abort(Fire("FileZipped", e.FileName, (long)content.Length, e.compressedSize, false));
-                Abort(PercentDone(++i * 100 / Entries.Count));
+                ThrowIfAborted(Fire("FileZipped", e.FileName, (long)content.Length, e.compressedSize, false));
+                ThrowIfAborted(PercentDone(++i * 100 / Entries.Count));
             }
         }
         Fire("WriteZipEnd");
@@ -330,7 +330,7 @@ public partial class Zip : NObj
     public bool WriteToMemory(ByteData outData) { outData.Data = Build(); return true; }
     public bool WriteBd(BinData binData) { binData.Data = Build(); return true; }
 
-    /// <summary>Adds this object's entries to the .zip file zipPath and rewrites that file.</summary>
+    /// <summary>Adds this object's entries to the .zip file ZipFileName and rewrites that file.</summary>
     public bool QuickAppend(string ZipFileName)
     {
         var other = new Zip { ClassName = ClassName, DecryptPassword = DecryptPassword, EncryptPassword = EncryptPassword,
@@ -362,7 +362,7 @@ public partial class Zip : NObj
         Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path))!);
         File.WriteAllBytes(path, content);
         File.SetLastWriteTimeUtc(path, e.Dt);
-        Abort(Fire("FileUnzipped", path, comp, (long)content.Length, false));
+        ThrowIfAborted(Fire("FileUnzipped", path, comp, (long)content.Length, false));
         return true;
     }
 
@@ -392,7 +392,7 @@ public partial class Zip : NObj
             {
                 ExtractEntry(e, dir, withPath);
                 n++;
-                Abort(PercentDone(n * 100 / list.Count));
+                ThrowIfAborted(PercentDone(n * 100 / list.Count));
             }
             return n;
         }
