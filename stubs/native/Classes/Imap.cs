@@ -1,6 +1,6 @@
 // Stand-in for the native library cyviLin-9_5_0: Imap, an IMAP client on MailKit: log in, list,
 // create and select mailboxes, append, search, fetch mail and headers, flags, copy/move, expunge.
-// The way to the server, TLS and the session log come from MailSession; Imap.More.cs holds the
+// The way to the server, TLS and the session log come from MailSession; Imap.SequencesAndRawCommands.cs holds the
 // further calls (sequence numbers, flags and attachments of fetched emails, quota, raw commands).
 using MailKit;
 using MailKit.Net.Imap;

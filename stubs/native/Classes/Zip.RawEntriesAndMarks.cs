@@ -1,4 +1,4 @@
-// Stand-in for the native library cyviLin-9_5_0: Zip's extras — entries appended from deflated data
+// Stand-in for the native library cyviLin-9_5_0: Zip's further calls — entries appended from deflated data
 // (as ZipEntry.Copy gives it, raw or base64/hex encoded), the list of extensions stored without
 // compression, the text mark of entries (the central directory's internal attributes) and the
 // entry names as an XML directory tree.

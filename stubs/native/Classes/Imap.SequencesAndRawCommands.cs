@@ -200,9 +200,9 @@ public partial class Imap
         {
             Write(raw, Latin1.GetBytes((i == 0 ? tag : "") + parts[i] + (i == parts.Length - 1 ? "\r\n" : "")), log);
             if (i == parts.Length - 1) break;
-            var go = ReadLine(raw, log);
-            reply.Append(go);
-            if (!go.StartsWith('+')) return reply.ToString();
+            var cont = ReadLine(raw, log);
+            reply.Append(cont);
+            if (!cont.StartsWith('+')) return reply.ToString();
         }
         for (string line = ""; !line.StartsWith(tag);)
         {
