@@ -12,7 +12,6 @@ public partial class DateTime : NObj
     public DateTime() => ClassName = "DateTime";
 
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
-    static readonly System.DateTime Epoch = new(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
 
     bool SetUtc(System.DateTime t) { Utc = System.DateTime.SpecifyKind(t.ToUniversalTime(), DateTimeKind.Utc); return true; }
     /// <summary>A wall-clock value read as local time when bLocal, else as UTC.</summary>
@@ -26,7 +25,7 @@ public partial class DateTime : NObj
 
     // ---- set ----
     public bool SetFromCurrentSystemTime() => SetUtc(System.DateTime.UtcNow);
-    public bool SetFromUnixTime64(bool bLocal, long t) => SetUtc(From(bLocal, Epoch.AddSeconds(t)));
+    public bool SetFromUnixTime64(bool bLocal, long t) => SetUtc(From(bLocal, System.DateTime.UnixEpoch.AddSeconds(t)));
     public bool SetFromUnixTime(bool bLocal, uint t) => SetFromUnixTime64(bLocal, t);
     public bool SetFromDateTimeTicks(bool bLocal, long ticks) => SetUtc(From(bLocal, new System.DateTime(ticks)));
     public bool SetFromOleDate(bool bLocal, double dt) => SetUtc(From(bLocal, System.DateTime.FromOADate(dt)));
@@ -75,7 +74,7 @@ public partial class DateTime : NObj
     public bool AddSeconds(int numSeconds) => SetUtc(Utc.AddSeconds(numSeconds));
 
     // ---- read out ----
-    public long GetAsUnixTime64(bool bLocal) => (long)(System.DateTime.SpecifyKind(As(bLocal), DateTimeKind.Utc) - Epoch).TotalSeconds;
+    public long GetAsUnixTime64(bool bLocal) => (long)(System.DateTime.SpecifyKind(As(bLocal), DateTimeKind.Utc) - System.DateTime.UnixEpoch).TotalSeconds;
     public uint GetAsUnixTime(bool bLocal) => (uint)GetAsUnixTime64(bLocal);
     public string GetAsUnixTimeStr(bool bLocal) => GetAsUnixTime64(bLocal).ToString(Inv);
     public long GetAsDateTimeTicks(bool bLocal) => As(bLocal).Ticks;

@@ -98,10 +98,10 @@ internal static class Pki
     }
 
     public static AsymmetricAlgorithm PublicOf(X509Certificate2 c) =>
-        (AsymmetricAlgorithm)c.GetRSAPublicKey() ?? (AsymmetricAlgorithm)c.GetECDsaPublicKey() ?? c.GetDSAPublicKey();
+        c.GetRSAPublicKey() ?? (AsymmetricAlgorithm)c.GetECDsaPublicKey() ?? c.GetDSAPublicKey();
 
     public static AsymmetricAlgorithm PrivateOf(X509Certificate2 c) =>
-        !c.HasPrivateKey ? null : (AsymmetricAlgorithm)c.GetRSAPrivateKey() ?? (AsymmetricAlgorithm)c.GetECDsaPrivateKey() ?? c.GetDSAPrivateKey();
+        !c.HasPrivateKey ? null : c.GetRSAPrivateKey() ?? (AsymmetricAlgorithm)c.GetECDsaPrivateKey() ?? c.GetDSAPrivateKey();
 
     /// <summary>True when the key is the private half of the certificate's public key.</summary>
     public static bool Matches(X509Certificate2 c, AsymmetricAlgorithm k) =>
