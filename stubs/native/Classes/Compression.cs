@@ -1,5 +1,5 @@
 // Stand-in for the native library cyviLin-9_5_0: helpers shared by the compression classes (Gzip,
-// Bz2, UnixCompress, Zip; the copy loop also serves Ftp2 and SFtp): a copy loop that reports PercentDone and honours an abort, CRC-32, a
+// Bz2, UnixCompress, Zip; the copy loop also serves SFtp): a copy loop that reports PercentDone and honours an abort, CRC-32, a
 // tar extractor (over SharpZipLib's TarInputStream) and the hand-written .Z (LZW) compressor.
 using System.IO.Compression;
 using ICSharpCode.SharpZipLib.Tar;

@@ -73,7 +73,7 @@ public partial class Ftp2 : NObj
     public bool LoginVerified => IsConnected && loggedIn;
     /// <summary>True once a server greeted us, even when the login then failed.</summary>
     public bool ConnectVerified { get; private set; }
-    /// <summary>0 success, 1 empty host name, 2 DNS lookup failed, 6 timed out, 7 refused (also by a
+    /// <summary>0 success, 1 empty host name, 2 DNS lookup failed, 5 failed after the greeting, 6 timed out, 7 refused (also by a
     /// proxy), 103 TLS failed, 200 no FTP greeting, 301 login refused.</summary>
     public int ConnectFailReason { get; private set; }
     public string SessionLog { get { lock (sessionLog) return sessionLog.ToString(); } }

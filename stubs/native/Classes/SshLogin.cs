@@ -145,7 +145,7 @@ internal sealed class SshLogin
         foreach (var k in algorithms.Keys.Where(k => !Named(k)).ToList()) algorithms.Remove(k);
     }
 
-    /// <summary>Connects client as user with the password and/or key; false with the reason when refused.</summary>
+    /// <summary>Connects client as user with the password and/or key; null with the reason when refused.</summary>
     public T Login<T>(string user, string password, SshKey key, Func<ConnectionInfo, T> make, out string why) where T : BaseClient
     {
         var methods = new List<AuthenticationMethod>();
@@ -258,7 +258,7 @@ internal sealed class SshLogin
     /// A local socket that reaches host:port through a direct-tcpip channel of client: a forwarded
     /// port of SSH.NET on 127.0.0.1 (stopped again with Unforward). Null when the server refuses the
     /// channel, which shows as the forwarded connection closing; a busy server may take a while to
-    /// refuse (300 ms was once too short), so it is given 2 s.
+    /// refuse, so it is given 2 s.
     /// </summary>
     public static System.Net.Sockets.TcpClient Forward(SshClient client, string host, int port, out ForwardedPortLocal fwd)
     {
