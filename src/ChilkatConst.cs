@@ -1,12 +1,12 @@
 namespace Chilkat
 {
     /// <summary>
-    /// Shared by every interop declaration, so all calls bind one native library.
+    /// The native library's name, used by the interop declarations of AuthAws, AuthAzureAD, Csv and Dh.
     /// </summary>
     static class ChilkatConst
     {
         /// <summary>
-        /// Renaming this breaks loading for all wrapper calls.
+        /// Changing it breaks loading for those calls.
         /// </summary>
         public const string DllPath = "cyviLin-9_5_0";
     }

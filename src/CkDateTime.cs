@@ -406,8 +406,8 @@ namespace Chilkat {
         /// </summary>
         public uint GetAsUnixTime(Boolean bLocal)
         {
-            // The value is unsigned 32-bit, so times before 1970 or after 2038-01-19 03:14:07 UTC
-            // cannot be shown here; use GetAsUnixTime64 for wider ranges.
+            // The range in the summary ends at 2038-01-19 03:14:07 UTC; use GetAsUnixTime64 for
+            // wider ranges.
             uint retval = CkDateTimeU_GetAsUnixTimeW(m_pObj,((bLocal == true)?1:0));
             return retval;
         }

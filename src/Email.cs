@@ -953,8 +953,7 @@ public class Email : CkObject {
 		// here.
 		if (temp0 != IntPtr.Zero) Marshal.FreeHGlobal(temp0);
 
-		// The buffer wrapper is disposed after the memory behind it has been freed, and it is
-		// disposed on every path, because no exception is caught between allocation and this call.
+		// The buffer wrapper is disposed after the memory behind it has been freed.
 		disposeCkByteData(inArg);
 		return (result == 0) ? false : true;
 	}

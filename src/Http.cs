@@ -4,7 +4,7 @@ using System.Text;
 using System.Collections;
 using System.Runtime.InteropServices;
 /// <summary>
-/// Managed wrapper that owns one native web-transfer object through m_pObj and forwards every
+/// Managed wrapper that owns one native HTTP client object through m_pObj and forwards every
 /// property and method to it. Each call goes straight to the native side with the current handle,
 /// so nothing here may be used after disposeUnmanaged has zeroed the handle.
 /// </summary>

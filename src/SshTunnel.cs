@@ -13,8 +13,8 @@ namespace Chilkat {
 	private IntPtr m_pObj;
 
 	// <summary>
-	// m_needDisposal is set to true if the C++ object is created internally (so it needs to be deleted), and 
-	// false if the C++ object is created by the caller and simply wrapped...
+	// m_needDisposal is true while this wrapper owns the native object: both constructors set it, and
+	// disposal clears it before the native dispose.
 	// </summary>
 	private bool m_needDisposal;
 	private AbortCheck m_abortCheckCb;
