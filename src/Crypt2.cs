@@ -1385,10 +1385,10 @@ namespace Chilkat {
         /// <returns>The compressed bytes.</returns>
         public byte[] CompressString(string str)
         {
-            IntPtr hiba = newCkByteData();
-            CkCrypt2U_CompressStringW(m_pObj, str, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            IntPtr hoba = newCkByteData();
+            CkCrypt2U_CompressStringW(m_pObj, str, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -1493,10 +1493,10 @@ namespace Chilkat {
         /// </summary>
         public byte[] Decode(string str, string encoding)
         {
-            IntPtr hiba = newCkByteData();
-            CkCrypt2U_DecodeW(m_pObj, str, encoding, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            IntPtr hoba = newCkByteData();
+            CkCrypt2U_DecodeW(m_pObj, str, encoding, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -1547,10 +1547,10 @@ namespace Chilkat {
         /// </summary>
         public byte[] DecryptBytesENC(string str)
         {
-            IntPtr hiba = newCkByteData();
-            CkCrypt2U_DecryptBytesENCW(m_pObj, str, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            IntPtr hoba = newCkByteData();
+            CkCrypt2U_DecryptBytesENCW(m_pObj, str, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -1755,13 +1755,13 @@ namespace Chilkat {
         /// <returns>The encrypted cipher text.</returns>
         public byte[] EncryptString(string str)
         {
-            IntPtr hiba = newCkByteData();
+            IntPtr hoba = newCkByteData();
             // The string is turned into bytes inside the native call using the Charset property.
             // The same Charset must be set when decrypting, or DecryptString yields different
             // text.
-            CkCrypt2U_EncryptStringW(m_pObj, str, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            CkCrypt2U_EncryptStringW(m_pObj, str, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -1795,11 +1795,11 @@ namespace Chilkat {
         /// <returns>The generated secret key.</returns>
         public byte[] GenerateSecretKey(string password)
         {
-            IntPtr hiba = newCkByteData();
+            IntPtr hoba = newCkByteData();
             // The key length follows KeyLength. For example, 128 bits gives a 16-byte array.
-            CkCrypt2U_GenerateSecretKeyW(m_pObj, password, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            CkCrypt2U_GenerateSecretKeyW(m_pObj, password, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -2045,10 +2045,10 @@ namespace Chilkat {
         /// <returns>Returns the hashed value</returns>
         public byte[] HashFile(string path)
         {
-            IntPtr hiba = newCkByteData();
-            CkCrypt2U_HashFileW(m_pObj, path, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            IntPtr hoba = newCkByteData();
+            CkCrypt2U_HashFileW(m_pObj, path, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -2097,12 +2097,12 @@ namespace Chilkat {
         /// <returns>The final hash.</returns>
         public byte[] HashFinal()
         {
-            IntPtr hiba = newCkByteData();
+            IntPtr hoba = newCkByteData();
             // Ends the running hash begun by HashBeginBytes or HashBeginString. The algorithm is
             // HashAlgorithm, so it must not change between Begin and Final.
-            CkCrypt2U_HashFinalW(m_pObj, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            CkCrypt2U_HashFinalW(m_pObj, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -2153,10 +2153,10 @@ namespace Chilkat {
         /// <returns>The hash.</returns>
         public byte[] HashString(string str)
         {
-            IntPtr hiba = newCkByteData();
-            CkCrypt2U_HashStringW(m_pObj, str, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            IntPtr hoba = newCkByteData();
+            CkCrypt2U_HashStringW(m_pObj, str, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -2228,10 +2228,10 @@ namespace Chilkat {
         /// <returns>The HMAC value.</returns>
         public byte[] HmacString(string inText)
         {
-            IntPtr hiba = newCkByteData();
-            CkCrypt2U_HmacStringW(m_pObj, inText, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            IntPtr hoba = newCkByteData();
+            CkCrypt2U_HmacStringW(m_pObj, inText, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -2269,10 +2269,10 @@ namespace Chilkat {
         /// </summary>
         public byte[] InflateBytesENC(string str)
         {
-            IntPtr hiba = newCkByteData();
-            CkCrypt2U_InflateBytesENCW(m_pObj, str, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            IntPtr hoba = newCkByteData();
+            CkCrypt2U_InflateBytesENCW(m_pObj, str, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -2380,10 +2380,10 @@ namespace Chilkat {
         /// <returns>The MAC value.</returns>
         public byte[] MacString(string inText)
         {
-            IntPtr hiba = newCkByteData();
-            CkCrypt2U_MacStringW(m_pObj, inText, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            IntPtr hoba = newCkByteData();
+            CkCrypt2U_MacStringW(m_pObj, inText, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -2473,10 +2473,10 @@ namespace Chilkat {
         /// </summary>
         public byte[] OpaqueSignString(string str)
         {
-            IntPtr hiba = newCkByteData();
-            CkCrypt2U_OpaqueSignStringW(m_pObj, str, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            IntPtr hoba = newCkByteData();
+            CkCrypt2U_OpaqueSignStringW(m_pObj, str, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -2526,10 +2526,10 @@ namespace Chilkat {
         /// </summary>
         public byte[] OpaqueVerifyBytesENC(string p7s)
         {
-            IntPtr hiba = newCkByteData();
-            CkCrypt2U_OpaqueVerifyBytesENCW(m_pObj, p7s, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            IntPtr hoba = newCkByteData();
+            CkCrypt2U_OpaqueVerifyBytesENCW(m_pObj, p7s, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -2628,10 +2628,10 @@ namespace Chilkat {
         /// </summary>
         public byte[] ReadFile(string filename)
         {
-            IntPtr hiba = newCkByteData();
-            CkCrypt2U_ReadFileW(m_pObj, filename, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            IntPtr hoba = newCkByteData();
+            CkCrypt2U_ReadFileW(m_pObj, filename, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -2911,10 +2911,10 @@ namespace Chilkat {
         /// </summary>
         public byte[] SignString(string str)
         {
-            IntPtr hiba = newCkByteData();
-            CkCrypt2U_SignStringW(m_pObj, str, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            IntPtr hoba = newCkByteData();
+            CkCrypt2U_SignStringW(m_pObj, str, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 
@@ -2935,10 +2935,10 @@ namespace Chilkat {
         /// <returns>The converted bytes.</returns>
         public byte[] StringToBytes(string inStr, string charset)
         {
-            IntPtr hiba = newCkByteData();
-            CkCrypt2U_StringToBytesW(m_pObj, inStr, charset, hiba);
-            byte[] result = ckToBytes(hiba);
-            disposeCkByteData(hiba);
+            IntPtr hoba = newCkByteData();
+            CkCrypt2U_StringToBytesW(m_pObj, inStr, charset, hoba);
+            byte[] result = ckToBytes(hoba);
+            disposeCkByteData(hoba);
             return result;
         }
 

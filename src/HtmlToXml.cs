@@ -342,19 +342,19 @@ using System.Runtime.InteropServices;
 		/// <param name="inData">The HTML as an array of bytes.</param>
 		public void SetHtmlBytes(byte[] inData)
 		{
-			IntPtr cbSelf = newCkByteData();
-			// ckFromBytes points cbSelf at an unmanaged buffer. That buffer must stay allocated
+			IntPtr inData_ck = newCkByteData();
+			// ckFromBytes points inData_ck at an unmanaged buffer. That buffer must stay allocated
 			// until the native call below has returned, so it is freed only afterwards.
-			IntPtr weakRef_inData = ckFromBytes(inData, cbSelf);
+			IntPtr inData_ptr = ckFromBytes(inData, inData_ck);
 			// SetHtmlBytes returns nothing, so a failure surfaces only through the native object's
 			// state, not through a result here.
-			CkHtmlToXmlU_SetHtmlBytesW(m_pObj, cbSelf);
+			CkHtmlToXmlU_SetHtmlBytesW(m_pObj, inData_ck);
 			// A nonzero pointer means a buffer was allocated and must be released with
 			// FreeHGlobal. A Zero result leaves nothing to free.
-			if (weakRef_inData != System.IntPtr.Zero) Marshal.FreeHGlobal(weakRef_inData);
+			if (inData_ptr != System.IntPtr.Zero) Marshal.FreeHGlobal(inData_ptr);
 			// The byte-data object is released last, after the buffer it referred to is no longer
 			// needed.
-			disposeCkByteData(cbSelf);
+			disposeCkByteData(inData_ck);
 		}
 
 		/// <summary>
@@ -418,13 +418,13 @@ using System.Runtime.InteropServices;
 		/// <returns>true for success, false for failure.</returns>
 		public bool WriteFile(string path, byte[] fileData)
 		{
-			IntPtr cbSelf = newCkByteData();
+			IntPtr fileData_ck = newCkByteData();
 			// This follows the same buffer lifetime as SetHtmlBytes: the buffer must outlive the
-			// native write, then it and cbSelf are released in that order.
-			IntPtr weakRef_fileData = ckFromBytes(fileData, cbSelf);
-			int retval = CkHtmlToXmlU_WriteFileW(m_pObj, path, cbSelf);
-			if (weakRef_fileData != System.IntPtr.Zero) Marshal.FreeHGlobal(weakRef_fileData);
-			disposeCkByteData(cbSelf);
+			// native write, then it and fileData_ck are released in that order.
+			IntPtr fileData_ptr = ckFromBytes(fileData, fileData_ck);
+			int retval = CkHtmlToXmlU_WriteFileW(m_pObj, path, fileData_ck);
+			if (fileData_ptr != System.IntPtr.Zero) Marshal.FreeHGlobal(fileData_ptr);
+			disposeCkByteData(fileData_ck);
 			// The result is computed before the cleanup and returned after it, so the temporaries
 			// are released on both success and failure.
 			return (retval != 0);

@@ -392,13 +392,11 @@ namespace Chilkat
 			IntPtr data_ck = newCkByteData();
 			IntPtr data_ptr = ckFromBytes(data,data_ck);
 
-			// Despite its name, outData here is a native string pointer, not a byte-data
-			// container, so it is converted with ckFromUni rather than ckToBytes.
-			IntPtr outData = CkRsaU_encryptBytesENCW(m_pObj,data_ck,((bUsePrivateKey)?1:0));
+			IntPtr p = CkRsaU_encryptBytesENCW(m_pObj,data_ck,((bUsePrivateKey)?1:0));
 			if (data_ptr!=IntPtr.Zero) Marshal.FreeHGlobal(data_ptr);
 			disposeCkByteData(data_ck);
 
-			return ckFromUni(outData);
+			return ckFromUni(p);
 		}
 
 		public byte[] EncryptString(string stringToEncrypt, bool usePrivateKey)

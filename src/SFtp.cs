@@ -2744,13 +2744,13 @@ namespace Chilkat {
 			// also return an unmanaged buffer, which must stay allocated until the native write
 			// returns.
 			IntPtr inArray = newCkByteData();
-			IntPtr bNativeUnmanaged = ckFromBytes(byteData, inArray);
+			IntPtr unmanagedBytes = ckFromBytes(byteData, inArray);
 			int retVal = CkSFtpU_WriteFileBytesW(m_pObj,handle,inArray);
 			// The unmanaged buffer is freed only after the native call has returned, because the
 			// container may still refer to it during the write. A zero result means there is
 			// nothing to free.
-			if (bNativeUnmanaged != IntPtr.Zero) {
-				Marshal.FreeHGlobal(bNativeUnmanaged);
+			if (unmanagedBytes != IntPtr.Zero) {
+				Marshal.FreeHGlobal(unmanagedBytes);
 			}
 			// The container is disposed last, after the call and after the buffer release, so the
 			// native side never sees a disposed container mid-call.
@@ -2765,10 +2765,10 @@ namespace Chilkat {
 			// The same copy and release order as WriteFileBytes applies here. Both are freed as
 			// soon as the task-creating call returns, before the task runs.
 			IntPtr inArray = newCkByteData();
-			IntPtr bNativeUnmanaged = ckFromBytes(byteData, inArray);
+			IntPtr unmanagedBytes = ckFromBytes(byteData, inArray);
 			IntPtr retVal = CkSFtpU_WriteFileBytesAsyncW(m_pObj,handle,inArray);
-			if (bNativeUnmanaged != IntPtr.Zero) {
-				Marshal.FreeHGlobal(bNativeUnmanaged);
+			if (unmanagedBytes != IntPtr.Zero) {
+				Marshal.FreeHGlobal(unmanagedBytes);
 			}
 			disposeCkByteData(inArray);
 			// A zero pointer means the native side created no task. Callers get null and must
@@ -2786,10 +2786,10 @@ namespace Chilkat {
 			// Uses the same container and buffer lifetime as WriteFileBytes. Only the int offset
 			// differs, which limits the start position to 2147483647.
 			IntPtr inArray = newCkByteData();
-			IntPtr bNativeUnmanaged = ckFromBytes(data, inArray);
+			IntPtr unmanagedBytes = ckFromBytes(data, inArray);
 			int retVal = CkSFtpU_WriteFileBytes32W(m_pObj,handle,offset,inArray);
-			if (bNativeUnmanaged != IntPtr.Zero) {
-				Marshal.FreeHGlobal(bNativeUnmanaged);
+			if (unmanagedBytes != IntPtr.Zero) {
+				Marshal.FreeHGlobal(unmanagedBytes);
 			}
 			disposeCkByteData(inArray);
 			return (retVal != 0);
@@ -2802,10 +2802,10 @@ namespace Chilkat {
 			// Uses the same lifetime rules as WriteFileBytes. A long offset reaches positions past
 			// 2 GB, such as 3221225472 for the 3 GB mark.
 			IntPtr inArray = newCkByteData();
-			IntPtr bNativeUnmanaged = ckFromBytes(data, inArray);
+			IntPtr unmanagedBytes = ckFromBytes(data, inArray);
 			int retVal = CkSFtpU_WriteFileBytes64W(m_pObj,handle,offset64,inArray);
-			if (bNativeUnmanaged != IntPtr.Zero) {
-				Marshal.FreeHGlobal(bNativeUnmanaged);
+			if (unmanagedBytes != IntPtr.Zero) {
+				Marshal.FreeHGlobal(unmanagedBytes);
 			}
 			disposeCkByteData(inArray);
 			return (retVal != 0);
@@ -2818,10 +2818,10 @@ namespace Chilkat {
 			// Uses the same lifetime rules as WriteFileBytes. The offset travels as a decimal
 			// string, for example "5000000000" for a position past the int range.
 			IntPtr inArray = newCkByteData();
-			IntPtr bNativeUnmanaged = ckFromBytes(data, inArray);
+			IntPtr unmanagedBytes = ckFromBytes(data, inArray);
 			int retVal = CkSFtpU_WriteFileBytes64sW(m_pObj,handle,offset64,inArray);
-			if (bNativeUnmanaged != IntPtr.Zero) {
-				Marshal.FreeHGlobal(bNativeUnmanaged);
+			if (unmanagedBytes != IntPtr.Zero) {
+				Marshal.FreeHGlobal(unmanagedBytes);
 			}
 			disposeCkByteData(inArray);
 			return (retVal != 0);

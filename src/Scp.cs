@@ -693,9 +693,9 @@ public delegate void TextData([MarshalAs(UnmanagedType.LPWStr)]  string data);
 			// return an unmanaged allocation, which is freed with FreeHGlobal after the call. A
 			// zero handle means nothing was allocated, and then nothing is freed.
 			IntPtr bindata_impl_binData = newCkByteData();
-			IntPtr fromBytesMphHandle_binData = ckFromBytes(binData,bindata_impl_binData);
+			IntPtr ptr_binData = ckFromBytes(binData,bindata_impl_binData);
 			int retVal = CkScpU_UploadBinaryW(m_pObj,remotePath,bindata_impl_binData);
-			if (fromBytesMphHandle_binData != IntPtr.Zero) { Marshal.FreeHGlobal(fromBytesMphHandle_binData); }
+			if (ptr_binData != IntPtr.Zero) { Marshal.FreeHGlobal(ptr_binData); }
 			disposeCkByteData(bindata_impl_binData);
 			return (retVal != 0);
 		}
@@ -740,9 +740,9 @@ public delegate void TextData([MarshalAs(UnmanagedType.LPWStr)]  string data);
 			// runs, so this relies on the native task having taken its own copy of the data when
 			// it was created.
 			IntPtr bindata_impl_binData = newCkByteData();
-			IntPtr fromBytesMphHandle_binData = ckFromBytes(binData,bindata_impl_binData);
+			IntPtr ptr_binData = ckFromBytes(binData,bindata_impl_binData);
 			IntPtr impl_retTask = CkScpU_UploadBinaryAsyncW(m_pObj,remotePath,bindata_impl_binData);
-			if (fromBytesMphHandle_binData != IntPtr.Zero) { Marshal.FreeHGlobal(fromBytesMphHandle_binData); }
+			if (ptr_binData != IntPtr.Zero) { Marshal.FreeHGlobal(ptr_binData); }
 			disposeCkByteData(bindata_impl_binData);
 			return (impl_retTask == IntPtr.Zero) ? null : new Task(impl_retTask);
 		}

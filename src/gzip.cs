@@ -442,18 +442,18 @@ namespace Chilkat { public class Gzip : CkObject {
 
 		public byte[] CompressMemory(byte[] inData)
 		{
-			// Two containers are needed: byteData23 carries the input and byteData receives the
+			// Two containers are needed: inData_ck carries the input and byteData receives the
 			// output.
 			IntPtr byteData = newCkByteData();
-			IntPtr byteData23 = newCkByteData();
-			IntPtr bytePtr25 = ckFromBytes(inData,byteData23);
+			IntPtr inData_ck = newCkByteData();
+			IntPtr inData_ptr = ckFromBytes(inData,inData_ck);
 			// Input memory is released only after this call returns, since the native side reads
 			// it during the call.
-			CkGzipU_CompressMemoryW(m_pObj,byteData23,byteData);
+			CkGzipU_CompressMemoryW(m_pObj,inData_ck,byteData);
 			// The input is freed before the output is converted. The output container stays alive
 			// until ckToBytes has copied it.
-			if (bytePtr25 != IntPtr.Zero) Marshal.FreeHGlobal(bytePtr25);
-			disposeCkByteData(byteData23);
+			if (inData_ptr != IntPtr.Zero) Marshal.FreeHGlobal(inData_ptr);
+			disposeCkByteData(inData_ck);
 			byte[] outBytes = ckToBytes(byteData);
 			disposeCkByteData(byteData);
 			return outBytes;
@@ -555,11 +555,11 @@ namespace Chilkat { public class Gzip : CkObject {
 		{
 			// Same pattern as Encode's siblings: a temporary container holds the input and is
 			// disposed after the native call. The returned string pointer is converted afterwards.
-			IntPtr byteData23 = newCkByteData();
-			IntPtr bytePtr25 = ckFromBytes(byteData,byteData23);
-			IntPtr retStr = CkGzipU_encodeW(m_pObj, byteData23, encoding);
-			if (bytePtr25 != IntPtr.Zero) Marshal.FreeHGlobal(bytePtr25);
-			disposeCkByteData(byteData23);
+			IntPtr inData_ck = newCkByteData();
+			IntPtr inData_ptr = ckFromBytes(byteData,inData_ck);
+			IntPtr retStr = CkGzipU_encodeW(m_pObj, inData_ck, encoding);
+			if (inData_ptr != IntPtr.Zero) Marshal.FreeHGlobal(inData_ptr);
+			disposeCkByteData(inData_ck);
 			return ckFromUni(retStr);
 		}
 
@@ -573,11 +573,11 @@ namespace Chilkat { public class Gzip : CkObject {
 		{
 			// Only reports whether the native examine succeeded. Any header values it reads are
 			// exposed through the properties, not through the return value.
-			IntPtr byteData23 = newCkByteData();
-			IntPtr bytePtr25 = ckFromBytes(inGzData,byteData23);
-			int methodResult = CkGzipU_ExamineMemoryW(m_pObj, byteData23);
-			if (bytePtr25 != IntPtr.Zero) Marshal.FreeHGlobal(bytePtr25);
-			disposeCkByteData(byteData23);
+			IntPtr inData_ck = newCkByteData();
+			IntPtr inData_ptr = ckFromBytes(inGzData,inData_ck);
+			int methodResult = CkGzipU_ExamineMemoryW(m_pObj, inData_ck);
+			if (inData_ptr != IntPtr.Zero) Marshal.FreeHGlobal(inData_ptr);
+			disposeCkByteData(inData_ck);
 			return (methodResult != 0);
 		}
 
@@ -682,11 +682,11 @@ namespace Chilkat { public class Gzip : CkObject {
 		public byte[] UncompressMemory(byte[] inData)
 		{
 			IntPtr byteData = newCkByteData();
-			IntPtr byteData23 = newCkByteData();
-			IntPtr bytePtr25 = ckFromBytes(inData,byteData23);
-			CkGzipU_UncompressMemoryW(m_pObj,byteData23,byteData);
-			if (bytePtr25 != IntPtr.Zero) Marshal.FreeHGlobal(bytePtr25);
-			disposeCkByteData(byteData23);
+			IntPtr inData_ck = newCkByteData();
+			IntPtr inData_ptr = ckFromBytes(inData,inData_ck);
+			CkGzipU_UncompressMemoryW(m_pObj,inData_ck,byteData);
+			if (inData_ptr != IntPtr.Zero) Marshal.FreeHGlobal(inData_ptr);
+			disposeCkByteData(inData_ck);
 			byte[] outBytes = ckToBytes(byteData);
 			disposeCkByteData(byteData);
 			return outBytes;
