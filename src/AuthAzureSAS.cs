@@ -284,10 +284,7 @@ namespace Chilkat {
 	    // The token is built entirely on the native side from the current properties and
 	    // parameters; check LastMethodSuccess or LastErrorText to tell a failed build from a real
 	    // result.
-	    IntPtr ip0 = CkAuthAzureSASU_generateTokenW(m_pObj);
-	    string str;
-	    str = ckFromUni(ip0);
-	    return str;
+	    return ckFromUni(CkAuthAzureSASU_generateTokenW(m_pObj));
 
 	    }
 

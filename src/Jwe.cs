@@ -412,8 +412,7 @@ namespace Chilkat {
 		public int FindRecipient(string paramName, string paramValue, bool caseSensitive)
 		{
 			// The native call takes an int flag, so the bool is mapped to 1 or 0.
-			int caseSensitive_out = caseSensitive ? 1 : 0;
-			int retval = CkJweU_FindRecipientW(m_pObj, paramName, paramValue, caseSensitive_out);
+			int retval = CkJweU_FindRecipientW(m_pObj, paramName, paramValue, caseSensitive ? 1 : 0);
 			// The native index is returned as is, including -1 when no recipient header matches,
 			// so callers must check for -1 before using the value as a recipient index.
 			return retval;
